@@ -1,0 +1,6 @@
+namespace AhpCtrl.Document
+{
+    public partial class Doc
+    {
+    }
+}

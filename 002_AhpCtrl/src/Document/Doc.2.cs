@@ -1,0 +1,234 @@
+using System;
+using System.Drawing;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using System.Xml;
+using Netron.GraphLib;
+using Netron.GraphLib.UI;
+
+namespace AhpCtrl.Document
+{
+  public partial class Doc
+  {
+    /// <summary>
+    /// 装载模型
+    /// </summary>
+    /// <param name="xmlpath"> xml文件路径 </param>
+    /// <param name="graphctrl"> 模型 </param>
+    /// <param name="isResolvePath"> 是否同时读取模板及原始文档的路径 </param>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void LoadPath(string xmlpath, GraphControl graphctrl, bool isResolvePath = false)
+    {
+      //初始化
+      XmlDocument xmldoc = new XmlDocument(); //xml序列化对象
+      // With no resolver, loading does not fetch external resources such as DTDs or entities.
+      xmldoc.XmlResolver = null;
+      // The file is parsed before the graph is emptied, so text that is not well-formed XML leaves
+      // the current model untouched. A failure after this point leaves a partly loaded model.
+      xmldoc.Load(xmlpath);
+      MyEmptyGraph(graphctrl, false);
+      iajeG0axsU = false;
+      OQueP7mQJf = xmlpath;
+      OvCeEHAY0X = false;
+      kjGe6iXVUK = null;
+      wBUeRw4fD0 = null;
+      if (pb7e1TmqQS != null)
+      {
+        pb7e1TmqQS.Clear(); //清空实参
+      }
+      if (wcOeQGAPoU != null)
+      {
+        wcOeQGAPoU.Clear();
+      }
+      pUxeoefXZA = -1;
+      qoWecUuEp3 = false;
+      TcYeBRXgPw = "";
+
+      try
+      {
+        string version = ReadGraphElementText(xmldoc, "version");
+        // Only these two exact version strings are accepted.
+        if (!version.Equals("7.2.5") && !version.Equals("10.0.0"))
+        {
+          throw new Exception("文档类型不匹配。模型类型应为[决策模型]或[结构模型]。支持的高版本为[10.0.0]。");
+        }
+
+        // HashValue is optional and becomes null when absent. The other settings, apart from
+        // CreateDecisionScheme, are required.
+        try
+        {
+          Rf0egXZDSa = ReadGraphElementText(xmldoc, "HashValue");
+        }
+        catch (Exception)
+        {
+          Rf0egXZDSa = null;
+        }
+        qoWecUuEp3 = Convert.ToBoolean(ReadGraphElementText(xmldoc, "ContainChildDocument"));
+        TcYeBRXgPw = ReadGraphElementText(xmldoc, "TemplatePath");
+        AEve8PsTh7 = Convert.ToBoolean(ReadGraphElementText(xmldoc, "ContainTemplateDocument"));
+        try
+        {
+          S0Ieak4FWE = Convert.ToBoolean(ReadGraphElementText(xmldoc, "CreateDecisionScheme"));
+        }
+        catch (Exception)
+        {
+          S0Ieak4FWE = false;
+        }
+
+        //图形对象
+        XmlNode objectList = xmldoc["graph"]["graphobjectlist"];
+        int objectCount = Convert.ToInt32(ReadNodeAttribute(objectList, "CurrentModelRule"));
+        PointF point = new PointF(0f, 0f);
+        // The count comes from an attribute, and child nodes are read by position. If the count
+        // exceeds the children, the read fails inside the try.
+        for (int i = 0; i < objectCount; i++)
+        {
+          XmlNode node = objectList.ChildNodes[i];
+          point.X = Convert.ToSingle(ReadNodeAttribute(node, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(1210)));
+          point.Y = Convert.ToSingle(ReadNodeAttribute(node, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(1232)));
+          float width = Convert.ToSingle(ReadNodeAttribute(node, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(1254)));
+          float height = Convert.ToSingle(ReadNodeAttribute(node, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(1268)));
+          string text = ReadNodeAttribute(node, "text");
+          string additionalTitle;
+          // additionaltitle is optional, and the tooltip falls back to an empty string.
+          try
+          {
+            additionalTitle = ReadNodeAttribute(node, "additionaltitle");
+          }
+          catch (Exception)
+          {
+            additionalTitle = "";
+          }
+          string type = ReadNodeAttribute(node, "type");
+          long tag = Convert.ToInt64(ReadNodeAttribute(node, "fontbold"));
+
+          Shape shape;
+          switch (type)
+          {
+            case "ellipse":
+              shape = graphctrl.AddBasicShape(BasicShapeType.Ellipse, DefaultEllipseShape(), point);
+              SetShapeBackColor(shape, JtFe3G2KxZ);
+              SetShapeForeColor(shape, RJfekZOqHO);
+              break;
+            case "hexagon":
+              shape = graphctrl.AddBasicShape(BasicShapeType.Hexagon, DefaultHexagonShape(), point);
+              SetShapeBackColor(shape, V8NeuprG6o);
+              SetShapeForeColor(shape, KTYeWCs2B1);
+              break;
+            case "pentagon":
+              shape = graphctrl.AddBasicShape(BasicShapeType.Pentagon, DefaultPentagonShape(), point);
+              SetShapeBackColor(shape, vuneTi79qS);
+              SetShapeForeColor(shape, drde7sZUtO);
+              break;
+            case "diamond":
+              shape = graphctrl.AddBasicShape(BasicShapeType.Diamond, DefaultDiamondShape(), point);
+              SetShapeBackColor(shape, wYFeCpZ18T);
+              break;
+            default:
+              // An unknown type adds no shape, and the node's other values are ignored.
+              continue;
+          }
+          SetShapeFont(shape, soXeb0uhfg);
+          SetShapeName(shape, text);
+          SetShapeTooltipText(shape, additionalTitle);
+          SetShapeWidth(shape, width);
+          SetShapeHeight(shape, height);
+          SetShapeTag(shape, tag);
+          SetShapeType(shape, type);
+        }
+
+        //连接线
+        XmlNode connectionList = xmldoc["graph"][OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(1382)];
+        int connectionCount = Convert.ToInt32(ReadNodeAttribute(connectionList, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(1408)));
+        for (int i = 0; i < connectionCount; i++)
+        {
+          XmlNode node = connectionList.ChildNodes[i];
+          int fromIndex = Convert.ToInt32(ReadNodeAttribute(node, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(1444)));
+          string fromConnector = ReadNodeAttribute(node, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(1494));
+          int toIndex = Convert.ToInt32(ReadNodeAttribute(node, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(1514)));
+          string toConnector = ReadNodeAttribute(node, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(1560));
+          // Indices are positions in graphctrl.Shapes, which was emptied above and then filled in
+          // node order by the shape loop.
+          Connection connection = graphctrl.AddConnection(
+            graphctrl.Shapes[fromIndex].Connectors[fromConnector],
+            graphctrl.Shapes[toIndex].Connectors[toConnector],
+            false);
+          connection.LineEnd = ConnectionEnd.LeftFilledArrow;
+        }
+        graphctrl.Invalidate();
+        graphctrl.Refresh();
+
+        if (isResolvePath)
+        {
+          l3Cee6JOXn = ReadGraphElementText(xmldoc, "TemplateFullpath");
+          A4FefulcLO = ReadGraphElementText(xmldoc, "originaldocumentfullPath");
+          Eojen7wyHA = ReadGraphElementText(xmldoc, "templatedocumentfullpath");
+        }
+
+        //判断矩阵或专家数据
+        IdReJSC7ds = Convert.ToBoolean(ReadGraphElementText(xmldoc, "judgementmatrixs"));
+        // True means the expert list is loaded. False means judgement matrices are loaded, and
+        // only when they are enabled.
+        if (!IdReJSC7ds)
+        {
+          bool ar = Convert.ToBoolean(ReadGraphElementText(xmldoc, "judgementmatrixenabled"));
+          if (ar)
+          {
+            wBUeRw4fD0 = new JudgementMatrixs();
+            wBUeRw4fD0.Load(xmldoc);
+          }
+          else
+          {
+            wBUeRw4fD0 = null;
+          }
+        }
+        else
+        {
+          XmlNode expertList = xmldoc["graph"][OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(10162)];
+          int expertCount = Convert.ToInt32(ReadNodeAttribute(expertList, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(60526)));
+          // The list is cut to the configured limit after a warning. For example, 12 experts in
+          // the file and a limit of 10 load only the first 10.
+          if (expertCount > uFSeSa6Jry)
+          {
+            string text10 = string.Concat(new string[]
+            {
+              "\n\n预设的候选数量为[",
+              uFSeSa6Jry.ToString(),
+              "], 模型设定的数量为: [",
+              expertCount.ToString(),
+              "].\n请修改模型或者修改用户选择设定值。"
+            });
+            MessageBox.Show(text10, "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            expertCount = uFSeSa6Jry;
+          }
+          pb7e1TmqQS.Clear();
+          for (int i = 0; i < expertCount; i++)
+          {
+            Expert expert = new Expert();
+            expert.Load(expertList.ChildNodes[i]);
+            pb7e1TmqQS.Add(expert);
+          }
+          wBUeRw4fD0 = null;
+        }
+      }
+      catch (Exception ex)
+      {
+        // Every failure is rethrown as a plain Exception with advice added, including the version
+        // check. Only the message is kept, not the original type or stack.
+        throw new Exception(ex.Message + "\n\t包含部分数据为损失数据。\n\t\t请确认数据来源方式，比如：\n\t\t\t是否在本地装载原始数据源文件。\n\t\t\t或者装载模型时，选择了选项：[忽略装载不存在的文件]。");
+      }
+    }
+
+    private static string ReadGraphElementText(XmlDocument xmldoc, string name)
+    {
+      // A missing element makes this throw a NullReferenceException. The optional fields rely on
+      // catching it.
+      return xmldoc["graph"][name].InnerText;
+    }
+
+    private static string ReadNodeAttribute(XmlNode node, string name)
+    {
+      return node.Attributes[name].Value;
+    }
+  }
+}

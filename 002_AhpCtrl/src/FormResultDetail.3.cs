@@ -1,0 +1,239 @@
+using System;
+using System.Collections;
+using System.Windows.Forms;
+using AhpCtrl.CalRelative;
+using AhpCtrl.Document;
+using AhpCtrl.Properties;
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Metro;
+using MatrixInputCtrls;
+using Netron.GraphLib;
+
+namespace AhpCtrl
+{
+	public partial class FormResultDetail : MetroForm
+	{
+		private void m_TreeView_AfterSelect(object sender, EventArgs e)
+		{
+			if (this.swGuo2V5OK.Shapes.Count <= 0)
+			{
+				return;
+			}
+			long num = -1L;
+			bool flag = false;
+			// Takes the first shape whose Id equals some button's Tag; each Tag must hold a boxed
+			// long or the cast throws.
+			foreach (object obj in this.swGuo2V5OK.Shapes)
+			{
+				Shape shape = (Shape)obj;
+				foreach (object obj2 in this.Le1uyZ9JGl.Items)
+				{
+					ButtonItem buttonItem2 = (ButtonItem)obj2;
+					if (shape.Id == (long)buttonItem2.Tag)
+					{
+						num = shape.Id;
+						flag = true;
+						break;
+					}
+				}
+				if (flag)
+				{
+					break;
+				}
+			}
+			// No shape has a button, so the checks and the tab are left as they are.
+			if (num == -1L)
+			{
+				return;
+			}
+			foreach (object obj3 in this.Le1uyZ9JGl.Items)
+			{
+				ButtonItem buttonItem3 = (ButtonItem)obj3;
+				if (num == (long)buttonItem3.Tag)
+				{
+					buttonItem3.Checked = true;
+				}
+				else
+				{
+					buttonItem3.Checked = false;
+				}
+			}
+			Expert expert = null;
+			// The checked expert is looked up only when ntdaeGoSwc is set; otherwise ExpertChanged
+			// gets null.
+			if (this.ntdaeGoSwc)
+			{
+				for (int i = 0; i < this.nrjuPXHy7q.Items.Count; i++)
+				{
+					ButtonItem buttonItem = this.nrjuPXHy7q.Items[i] as ButtonItem;
+					if (buttonItem.Checked)
+					{
+						expert = buttonItem.Tag as Expert;
+						break;
+					}
+				}
+			}
+			this.ExpertChanged(expert, num);
+			this.OOl3f7X1qW.SelectedTabIndex = 1;
+		}
+
+		/// <summary>
+		/// Adds one result group per judgment matrix of the expert at index nExpertID.
+		/// </summary>
+		private void ResultControl_Load(int nExpertID, int nCalType)
+		{
+			Expert expert = (Expert)this.cqaaECnesY.Experts[nExpertID];
+			for (int i = 0; i < expert.Matrixs.Count; i++)
+			{
+				JudgeMatrix judgeMatrix = (JudgeMatrix)expert.Matrixs[i];
+				double num2;
+				// A weight of -1 means the expert has none of their own, and gyRag1Qrry forces the
+				// same fallback: an equal share among selected experts, e.g. 4 selected gives
+				// 0.2500.
+				if (-1.0 == expert.WeightValue || this.gyRag1Qrry)
+				{
+					int num = 0;
+					for (int j = 0; j < this.cqaaECnesY.ExpertCount; j++)
+					{
+						if (((Expert)this.cqaaECnesY.Experts[j]).IsSelected)
+						{
+							num++;
+						}
+					}
+					num2 = 1.0 / (double)num;
+				}
+				else
+				{
+					num2 = expert.WeightValue;
+				}
+				string text;
+				if (this.NufaJXWv3G)
+				{
+					text = "";
+				}
+				else
+				{
+					text = string.Concat("", Resources.LabelLambdaMax, judgeMatrix.LambdaMax.ToString("f4"));
+				}
+				string key = string.Concat("", nExpertID.ToString(), "", i.ToString());
+				string header = string.Concat(new string[]
+				{
+					nCalType.ToString(),
+					"",
+					(i + 1).ToString(),
+					"",
+					Resources.LabelExpert,
+					expert.Name,
+					"",
+					Resources.LabelWeight,
+					num2.ToString("f4"),
+					"",
+					this.cqaaECnesY.FindFactor(judgeMatrix.FactorId).Name,
+					"",
+					Resources.LabelWeightiness,
+					judgeMatrix.CalWeightiness(this.NufaJXWv3G, this.SBSa1KfguR, this.hR1aov5gSG, this.fxjaQEUsd8).ToString("f4"),
+					"",
+					Resources.LabelMethod,
+					this.jmKakcc6Nc,
+					Resources.LabelRatio,
+					judgeMatrix.CR.ToString("f4"),
+					text
+				});
+				ListViewGroup listViewGroup = this.AddResultGroup(key, header, ListRowDataType.Matrix);
+				this.ExpertMatrixRowAdd(judgeMatrix, listViewGroup);
+			}
+		}
+
+		private void ExpertMatrixRowAdd(JudgeMatrix pMatrix, ListViewGroup pGroup)
+		{
+			ArrayList arrayList = new ArrayList(16);
+			arrayList.Add(this.cqaaECnesY.FindFactor(pMatrix.FactorId).Name);
+			for (int i = 0; i < pMatrix.Dimension; i++)
+			{
+				arrayList.Add(this.cqaaECnesY.FindFactor(pMatrix.GetFactorId(i)).Name);
+			}
+			// The blank last header cell lines up with the weight column that ends every data row,
+			// so each row has Dimension + 2 cells.
+			arrayList.Add("");
+			this.InsertListRow(arrayList, pGroup, true, ListRowDataType.Matrix);
+			for (int j = 0; j < pMatrix.Dimension; j++)
+			{
+				arrayList.Clear();
+				arrayList.Add(this.cqaaECnesY.FindFactor(pMatrix.GetFactorId(j)).Name);
+				for (int k = 0; k < pMatrix.Dimension; k++)
+				{
+					// A stored value of -1 marks an empty cell; it is shown blank rather than as
+					// "-1.0000", matched within 1E-05 to absorb rounding.
+					if (Math.Abs(pMatrix.GetMatrixValue(j, k) + 1.0) < 1E-05)
+					{
+						arrayList.Add("");
+					}
+					else
+					{
+						arrayList.Add(pMatrix.GetMatrixValue(j, k).ToString("f4"));
+					}
+				}
+				arrayList.Add(pMatrix.GetValue(j).ToString("f4"));
+				this.InsertListRow(arrayList, pGroup, false, ListRowDataType.Matrix);
+			}
+		}
+
+		/// <summary>
+		/// Adds one group per merged matrix, laid out like the expert groups but without an expert
+		/// weight or λmax.
+		/// </summary>
+		private void MergeMatrixRowAdd()
+		{
+			ArrayList arrayList = new ArrayList(16);
+			for (int i = 0; i < this.l0talJHutr.Count; i++)
+			{
+				arrayList.Clear();
+				JudgeMatrix judgeMatrix = (JudgeMatrix)this.l0talJHutr[i];
+				string key = string.Concat("", i.ToString());
+				string header = string.Concat(new string[]
+				{
+					"",
+					(i + 1).ToString(),
+					"",
+					Resources.LabelMerge,
+					"",
+					this.cqaaECnesY.FindFactor(judgeMatrix.FactorId).Name,
+					"",
+					Resources.LabelWeightiness,
+					judgeMatrix.CalWeightiness(this.NufaJXWv3G, this.SBSa1KfguR, this.hR1aov5gSG, this.fxjaQEUsd8).ToString("f4"),
+					"",
+					Resources.LabelMethod,
+					this.jmKakcc6Nc,
+					Resources.LabelRatio,
+					judgeMatrix.CR.ToString("f4")
+				});
+				ListViewGroup pGroup = this.AddResultGroup(key, header, ListRowDataType.Matrix);
+				arrayList.Add(this.cqaaECnesY.FindFactor(judgeMatrix.FactorId).Name);
+				for (int j = 0; j < judgeMatrix.Dimension; j++)
+				{
+					arrayList.Add(this.cqaaECnesY.FindFactor(judgeMatrix.GetFactorId(j)).Name);
+				}
+				arrayList.Add("");
+				this.InsertListRow(arrayList, pGroup, true, ListRowDataType.Matrix);
+				for (int j = 0; j < judgeMatrix.Dimension; j++)
+				{
+					arrayList.Clear();
+					arrayList.Add(this.cqaaECnesY.FindFactor(judgeMatrix.GetFactorId(j)).Name);
+					for (int k = 0; k < judgeMatrix.Dimension; k++)
+					{
+						if (Math.Abs(judgeMatrix.GetMatrixValue(j, k) + 1.0) < 1E-05)
+						{
+							arrayList.Add("");
+						}
+						else
+						{
+							arrayList.Add(judgeMatrix.GetMatrixValue(j, k).ToString("f4"));
+						}
+					}
+					arrayList.Add(judgeMatrix.GetValue(j).ToString("f4"));
+					this.InsertListRow(arrayList, pGroup, false, ListRowDataType.Matrix);
+				}
+			}
+		}
+	}
+}

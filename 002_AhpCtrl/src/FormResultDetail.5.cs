@@ -1,0 +1,269 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using DevComponents.AdvTree;
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
+using DevComponents.DotNetBar.Metro;
+using AhpCtrl.CalRelative;
+using AhpCtrl.Document;
+using Netron.GraphLib;
+using ZedGraph;
+using AssistantCtrl;
+using GlacialComponents.Controls.GlacialList;
+using System.Xml.Serialization;
+using Common;
+using AhpCtrl;
+
+namespace AhpCtrl
+{
+    /// <summary>
+    /// 得到各专家判断矩阵数据及判断矩阵集合整理数据窗口
+    /// </summary>
+    public partial class FormResultDetail : MetroForm
+    {
+        /// <summary>
+        /// 得到判断矩阵集合指定元素的排序数据
+        /// </summary>
+        private void GetJudgeMatrixsColNumber(int layerIndex, System.Collections.ArrayList rowItems, System.Windows.Forms.ListViewGroup group)
+        {
+            JudgeMatrix matrix = null;
+            TextValuePair pair;
+            List<TextValuePair> pairs;
+            Expert firstExpert;
+
+            // A blank two-cell row goes first, as the group's header row, before any data rows.
+            rowItems.Clear();
+            rowItems.Add("");
+            rowItems.Add("");
+            InsertListRow(rowItems, group, true, ListRowDataType.MiddleItem);
+            pair = null;
+            pairs = new List<TextValuePair>(l0talJHutr.JudgeMatrixs.Count);
+            // Expert weights are averaged only when this flag is set and the aggregate type is
+            // neither arithmetic nor geometric matrix aggregation. Otherwise the weights come
+            // straight from the combined matrices in l0talJHutr.
+            if (ntdaeGoSwc && We3anyZj2T != AggregateType.MatrixAggregateAri && We3anyZj2T != AggregateType.MatrixAggregateGeo)
+            {
+                firstExpert = null;
+                foreach (Expert expert in cqaaECnesY.Experts)
+                {
+                    if (expert.IsExpert)
+                    {
+                        firstExpert = expert;
+                        break;
+                    }
+                }
+                if (firstExpert == null)
+                {
+                    MessageBox.Show(this, "缺少判断矩阵集合数据", "得到判断矩阵集合的计算数据失败。",
+                        System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+                    return;
+                }
+                // The first expert with IsExpert set fixes the matrix order. Every expert's
+                // MatrixsCopy is read by the same index, so all copies must list their matrices in
+                // the same order.
+                for (int matrixIndex = 0; matrixIndex < ((JudgeMatrixs)firstExpert.MatrixsCopy).JudgeMatrixs.Count; matrixIndex++)
+                {
+                    matrix = (JudgeMatrix)((JudgeMatrixs)firstExpert.MatrixsCopy).GetJudgeMatrix(matrixIndex);
+                    // A matrix gives a row only when its ID matches a shape in the chosen layer.
+                    // Layer shapes with no matrix give no row.
+                    foreach (Shape shape in (ArrayList)cqaaECnesY.Layers[layerIndex])
+                    {
+                        if (shape.GetID() != matrix.ID)
+                            continue;
+                        // 平均值方式计算
+                        double sum = 0;
+                        int expertCount = 0;
+                        foreach (Expert expert in cqaaECnesY.Experts)
+                        {
+                            if (!(expert.IsExpert))
+                                continue;
+                            expertCount++;
+                            sum += ((JudgeMatrix)((JudgeMatrixs)expert.MatrixsCopy).GetJudgeMatrix(matrixIndex)).Weight;
+                        }
+                        // expertCount is at least 1 here, because a qualifying expert was found
+                        // above. For example, weights 0.2, 0.4 and 0.3 from three experts give 0.9
+                        // / 3 = 0.3.
+                        double average = sum / expertCount;
+                        pair = new TextValuePair(shape.GetID(), (string)shape.Text, average);
+                        pairs.Add(pair);
+                    }
+                }
+                // 对数据重新排序
+                Comparison<TextValuePair> expertComparison = new Comparison<TextValuePair>(sbXgLFf189);
+                pairs.Sort(expertComparison);
+                for (int index = 0; index < pairs.Count; index++)
+                {
+                    rowItems.Clear();
+                    rowItems.Add(pairs[index].Text);
+                    // A value of -1, within 0.00001, is shown as an empty cell. Other values show
+                    // at most three decimals, so 0.12345 shows as "0.123" and 0.5 as "0.5".
+                    if (Math.Abs(pairs[index].Value + 1) < 0.00001)
+                        rowItems.Add("");
+                    else
+                        rowItems.Add(pairs[index].Value.ToString("#0.###"));
+                    InsertListRow(rowItems, group, false, ListRowDataType.MiddleItem);
+                }
+            }
+            else
+            {
+                for (int matrixIndex = 0; matrixIndex < l0talJHutr.JudgeMatrixs.Count; matrixIndex++)
+                {
+                    matrix = (JudgeMatrix)l0talJHutr.GetJudgeMatrix(matrixIndex);
+                    foreach (Shape shape in (ArrayList)cqaaECnesY.Layers[layerIndex])
+                    {
+                        if (shape.GetID() != matrix.ID)
+                            continue;
+                        pair = new TextValuePair(shape.GetID(), (string)shape.Text, matrix.Weight);
+                        pairs.Add(pair);
+                    }
+                }
+                // 对数据重新排序
+                Comparison<TextValuePair> resultComparison = new Comparison<TextValuePair>(sbXgLFf189);
+                pairs.Sort(resultComparison);
+                for (int index = 0; index < pairs.Count; index++)
+                {
+                    rowItems.Clear();
+                    rowItems.Add(pairs[index].Text);
+                    if (Math.Abs(pairs[index].Value + 1) < 0.00001)
+                        rowItems.Add("");
+                    else
+                        rowItems.Add(pairs[index].Value.ToString("#0.###"));
+                    InsertListRow(rowItems, group, false, ListRowDataType.MiddleItem);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 在ListView对象中创建判断矩阵集合指定元素的排序数据
+        /// </summary>
+        private void CreateJudgeMatrixsColNumber(Expert expert, long matrixId)
+        {
+            JudgeMatrixs matrixs = null;
+            JudgeMatrix matrix = null;
+            string sortValueText = "";
+            System.Collections.ArrayList rowItems;
+            // A null expert means the combined result is shown instead of one expert's copy.
+            if (expert != null)
+                matrixs = (JudgeMatrixs)expert.MatrixsCopy;
+            else
+                matrixs = l0talJHutr;
+            matrix = (JudgeMatrix)matrixs.GetJudgeMatrix(matrixId);
+            sortValueText = null;
+            // When NufaJXWv3G is set, the diagnostic sum is left out of the title. The same flag
+            // is also passed to CalWeightiness.
+            if (NufaJXWv3G)
+                sortValueText = "";
+            else
+                sortValueText = "；诊断判断==" + matrix.SortValueSum.ToString("#0.###");
+
+            KHG3k5E4Yl.Text = cqaaECnesY.GetTitle(matrix.ID).ToString() + "" + "基本相容性==" +
+                matrix.CalWeightiness(NufaJXWv3G, SBSa1KfguR, hR1aov5gSG, fxjaQEUsd8).ToString("#0.###") +
+                "；" + "" + jmKakcc6Nc + "权重==" + matrix.Weight.ToString("#0.###") + sortValueText + "";
+
+            MKZ3bMKLXs.Items.Clear();
+            rowItems = new System.Collections.ArrayList(16);
+            rowItems.Add(cqaaECnesY.GetTitle(matrix.ID).ToString());
+            for (int col = 0; col < matrix.OrderNumber; col++)
+            {
+                rowItems.Add(cqaaECnesY.GetTitle(matrix.GetElementID(col)).ToString());
+            }
+            // This empty cell keeps the header aligned with the priority column that each data row
+            // adds at its end.
+            rowItems.Add("");
+            InsertAMatrixListRow(rowItems, true, ListRowDataType.Matrix);
+
+            // 确定数据序列
+            List<double> values = new List<double>();
+            List<string> titles = new List<string>();
+            for (int row = 0; row < matrix.OrderNumber; row++)
+            {
+                rowItems.Clear();
+                rowItems.Add(cqaaECnesY.GetTitle(matrix.GetElementID(row)).ToString());
+                for (int col = 0; col < matrix.OrderNumber; col++)
+                {
+                    // A -1 entry in the matrix is shown as an empty cell.
+                    if (Math.Abs(matrix.GetValue(row, col) + 1) < 0.00001)
+                        rowItems.Add("");
+                    else
+                        rowItems.Add(matrix.GetValue(row, col).ToString("#0.###"));
+                }
+                rowItems.Add(matrix.GetLoadSortValue(row).ToString("#0.###"));
+                InsertAMatrixListRow(rowItems, false, ListRowDataType.Matrix);
+                values.Add(matrix.GetLoadSortValue(row));
+                titles.Add((string)cqaaECnesY.GetTitle(matrix.GetElementID(row)));
+            }
+            List<Color> colors = new List<Color>(values.Count);
+            AssistantCtrlConsts consts = new AssistantCtrlConsts();
+            for (int index = 0; index < values.Count; index++)
+            {
+                // Colours repeat through the list by index. With five colours, the sixth and
+                // seventh bars reuse the first and second.
+                colors.Add(consts.ColorList[index % consts.ColorList.Count]);
+            }
+            ShowData(values, titles, colors);
+        }
+
+        private void ShowData(List<double> doubleValues, List<string> stringValues, List<Color> colorValues)
+        {
+            ShowZedGraph(doubleValues, stringValues, colorValues);
+            ShowChart(doubleValues, stringValues, colorValues);
+        }
+
+        /// <summary>
+        /// 用ZedGraph表达数据
+        /// </summary>
+        private void ShowZedGraph(List<double> doubleValues, List<string> stringValues, List<Color> colorValues)
+        {
+            ZedGraph.GraphPane myPane = yd8u6AjDDW.GraphPane;
+            yd8u6AjDDW.IsShowPointValues = true;
+            yd8u6AjDDW.PointValueEvent += new ZedGraphControl.PointValueHandler(QDVgjadMfA);
+            yd8u6AjDDW.ContextMenuBuilder += new ZedGraphControl.ContextMenuBuilderEventHandler(Tuwgqc1p89);
+
+            myPane.Chart.Fill = new Fill(Color.White, Color.LightGray, 45.0f);
+            //调整ZedGraph的RESET按钮回到正确的位置
+            yd8u6AjDDW.ZoomOutAll(myPane);
+            // 设置图形类型
+            myPane.CurveList.Clear();
+            yd8u6AjDDW.GraphPane.GraphObjList.Clear();
+            // Setting Max and Min by hand fixes the axis at 0 to 1, so AxisChange does not rescale
+            // it. Priority values are expected to fall in that range.
+            myPane.YAxis.Scale.Max = 1;
+            myPane.YAxis.Scale.Min = 0;
+            myPane.YAxis.Scale.IsVisible = true;
+            myPane.YAxis.Scale.Is129 = false;
+            myPane.YAxis.MajorGrid.IsVisible = true;
+            myPane.Title.Text = "";
+            myPane.Title.IsVisible = false;
+            myPane.XAxis.Title.Text = null;
+            myPane.YAxis.Title.Text = null;
+            BarItem curItem1 = null;
+            for (int iLoop = 0; iLoop < doubleValues.Count; iLoop++)
+            {
+                // Each value gets its own single-point BarItem so that every bar can have its own
+                // colour. Tag carries the element title.
+                double[] dSingleLine = new double[] { doubleValues[iLoop] };
+                curItem1 = myPane.AddBar(null, null, dSingleLine, colorValues[iLoop]);
+                curItem1.Tag = stringValues[iLoop];
+                curItem1.Bar.Fill = new Fill(colorValues[iLoop], System.Drawing.Color.White,
+                    colorValues[iLoop]);
+            }
+            myPane.XAxis.Type = AxisType.Text;
+            yd8u6AjDDW.AxisChange();
+            // Labels are placed from the computed scale, so this call must come after AxisChange.
+            // It uses the same "#0.###" format as the list.
+            BarItem.CreateBarLabels(myPane, false, "#0.###", true);
+            yd8u6AjDDW.Invalidate();
+        }
+
+        /// <summary>
+        /// 用图表表达数据
+        /// </summary>
+        private void ShowChart(List<double> doubleValues, List<string> stringValues, List<Color> colorValues)
+        {
+        }
+    }
+
+}

@@ -1,0 +1,283 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+
+using iTextSharp.text;
+using iTextSharp.text.pdf;
+
+namespace AhpCtrl
+{
+    partial class FormResultDetail
+    {
+        /// <summary>
+        /// 按照特定格式导出层次矩阵
+        /// </summary>
+        public void ExportMatrix()
+        {
+            FormExportParameters dlg;
+            string l;
+            bool showParameters;
+            int filterIndex = -1;
+
+            // File and matrix names default to the current matrix name, so they stay set when the
+            // parameters dialog is skipped.
+            EGoaVFwjS9 = jmKakcc6Nc;
+            xnkaZEV97Z = jmKakcc6Nc;
+
+            // -1 means no fixed type, so the list selection decides. Only types 0 to 2 (xls and
+            // the two docx types) ask for export settings.
+            if (IgJahuUvyg == -1)
+                showParameters = (KLEuusRIpd.SelectedIndex == 0) ||
+                    (KLEuusRIpd.SelectedIndex == 1) ||
+                    (KLEuusRIpd.SelectedIndex == 2);
+            else
+                showParameters = (IgJahuUvyg == 0) ||
+                    (IgJahuUvyg == 1) ||
+                    (IgJahuUvyg == 2);
+
+            if (showParameters)
+            {
+                dlg = new FormExportParameters(KLEuusRIpd.SelectedIndex);
+
+                dlg.SetTitle(zWFabES2hu);
+                dlg.SetSubTitle("");
+                dlg.SetMatrixName(jmKakcc6Nc);
+                dlg.SetFileName(jmKakcc6Nc);
+                dlg.SetDecimalDigits(1);
+                dlg.SetLayout(1);
+                dlg.SetShowTitle(true);
+                dlg.SetShowImage(true);
+
+                // Cancelling here returns before the save dialog, so nothing is written.
+                if (dlg.ShowDialog( ) != DialogResult.OK)
+                {
+                    return;
+                }
+
+                zWFabES2hu = dlg.GetTitle();
+                EGoaVFwjS9 = dlg.GetFileName();
+                e7XaS9VomN = dlg.GetSubTitle();
+                // Without append, the matrix name keeps the default set above and the digit count
+                // keeps its earlier value.
+                if (dlg.IsAppend())
+                {
+                    S0XaFy3SGj = true;
+                    xnkaZEV97Z = dlg.GetMatrixName();
+                    E8ZasNY9Or = dlg.GetDecimalDigits();
+                }
+                else
+                    S0XaFy3SGj = false;
+
+                if (dlg.IsShowImage())
+                {
+                    Y7cadKmFwQ = true;
+                    uWCaY0dlRG = dlg.GetLayout();
+                }
+                else
+                    Y7cadKmFwQ = false;
+            }
+
+            // Only the exact name "zh-CN" gets Chinese text. Any other culture, including other
+            // Chinese ones, gets English.
+            l = Thread.CurrentThread.CurrentCulture.Name;
+
+            StringBuilder sbExcel = new StringBuilder();
+            StringBuilder sbOffice = new StringBuilder();
+            StringBuilder sbWord = new StringBuilder();
+            StringBuilder sbPdf = new StringBuilder();
+            StringBuilder sbText = new StringBuilder();
+            if (l == "zh-CN")
+            {
+                sbExcel.Append("Excel文件");
+                sbOffice.Append("Microsoft Office 文档");
+                sbWord.Append("Microsoft Word 文档");
+                sbPdf.Append("PDF文件");
+                sbText.Append("文本文件");
+            }
+            else
+            {
+                sbExcel.Append("Excel File");
+                sbOffice.Append("Microsoft Office Document");
+                sbWord.Append("Microsoft Word Document");
+                sbPdf.Append("PDF File");
+                sbText.Append("Text File");
+            }
+
+            if (IgJahuUvyg >= 0)
+                filterIndex = IgJahuUvyg;
+            else
+                filterIndex = KLEuusRIpd.SelectedIndex;
+
+            // Types 1 and 2 share the docx filter. Any other index falls back to xls, the same as
+            // the default in the write switch below.
+            switch (filterIndex)
+            {
+                case 0:
+                    F7J3xmFnIh.Filter = sbExcel.ToString() + " (*.xls)|*.xls";
+                    F7J3xmFnIh.DefaultExt = ".xls";
+                    break;
+                case 1:
+                    F7J3xmFnIh.Filter = sbOffice.ToString() + " (*.docx)|*.docx";
+                    F7J3xmFnIh.DefaultExt = ".docx";
+                    break;
+                case 2:
+                    F7J3xmFnIh.Filter = sbWord.ToString() + " (*.docx)|*.docx";
+                    F7J3xmFnIh.DefaultExt = ".docx";
+                    break;
+                case 3:
+                    F7J3xmFnIh.Filter = sbPdf.ToString() + " (*.pdf)|*.pdf";
+                    F7J3xmFnIh.DefaultExt = ".pdf";
+                    break;
+                case 4:
+                    F7J3xmFnIh.Filter = sbText.ToString() + " (*.txt)|*.txt";
+                    F7J3xmFnIh.DefaultExt = ".txt";
+                    break;
+                default:
+                    F7J3xmFnIh.Filter = sbExcel.ToString() + " (*.xls)|*.xls";
+                    F7J3xmFnIh.DefaultExt = ".xls";
+                    break;
+            }
+            F7J3xmFnIh.AddExtension = true;
+
+            // '>' is not allowed in Windows file names, so it becomes '-'.
+            F7J3xmFnIh.FileName = jmKakcc6Nc.Replace('>', '-');
+            DialogResult isDlgOK = F7J3xmFnIh.ShowDialog();
+
+            if (isDlgOK != DialogResult.OK)
+            {
+                return;
+            }
+
+            // Only write errors are caught. They are reported and return early, so success is
+            // shown only after a clean write.
+            try
+            {
+                switch (filterIndex)
+                {
+                    case 0:
+                        {
+                            KZxa2BngNG(F7J3xmFnIh.FileName);
+                        }
+                        break;
+                    case 1:
+                        {
+                            pOnaHcr2oy(F7J3xmFnIh.FileName);
+                        }
+                        break;
+                    case 2:
+                        {
+                            WordExport(F7J3xmFnIh.FileName);
+                        }
+                        break;
+                    case 3:
+                        {
+                            f0AaynfSPu(F7J3xmFnIh.FileName);
+                        }
+                        break;
+                    case 4:
+                        {
+                            zoRaBU8HK5(F7J3xmFnIh.FileName);
+                        }
+                        break;
+                    default:
+                        KZxa2BngNG(F7J3xmFnIh.FileName);
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                StringBuilder sb = new StringBuilder();
+                if (l == "zh-CN")
+                    sb.Append("导出矩阵到文档出错：");
+                else sb.Append("Error when export matrix to doc:");
+                MessageBox.Show(sb.ToString() + ex.Message,
+                    Problem,
+                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            StringBuilder sb2 = new StringBuilder();
+            if (l == "zh-CN")
+                sb2.Append("导出完成！");
+            else sb2.Append("Export Complete!");
+            MessageBox.Show(sb2.ToString(),
+                Async,
+                MessageBoxButtons.OK,
+                MessageBoxIcon.Asterisk);
+        }
+
+        void WordExport(string p)
+        {
+            int suffixPosition;
+            string pdfPath;
+            string relativePath;
+            string tempPath;
+            string suffix;
+            Document document;
+            string HTMLString;
+
+            // p must contain a '.', because -1 would make Substring throw. AddExtension above
+            // makes sure the saved name has one.
+            suffixPosition = p.LastIndexOf('.');
+            // For example, "C:\out\r.docx" gives tempPath "C:\out\r_files" and pdfPath
+            // "C:\out\r_files\_<ticks>.pdf". The tick count makes each call's name new.
+            tempPath = p.Substring(0, suffixPosition) + "_files";
+
+            suffix = "_" + System.DateTime.Now.Ticks.ToString() + ".pdf";
+            pdfPath = tempPath + @"\" + suffix;
+
+            // With no backslash, -1 + 1 = 0 keeps the whole tempPath, giving relativePath
+            // "r_files\_<ticks>.pdf".
+            suffixPosition = tempPath.LastIndexOf('\\');
+            relativePath = tempPath.Substring(suffixPosition + 1) + @"\" + suffix;
+
+            // The folder is created only when this box is checked.
+            if (kKOuTdHkbD.Checked)
+            {
+                Directory.CreateDirectory(tempPath);
+            }
+
+            // A false result drops the side file, and the method returns after writing p, skipping
+            // the rewrite.
+            if (!FOoacSue6q(pdfPath))
+                pdfPath = null;
+
+            document = new Document();
+            PdfWriter.GetInstance(document, new FileStream(p, FileMode.Create));
+            Tc7a8QnQMD(document, pdfPath, 2);
+
+            if (pdfPath == null)
+                return;
+
+            try
+            {
+                // p is reopened here, so the writing above must already have released it.
+                using (StreamReader sr = new StreamReader(p))
+                {
+                    HTMLString = sr.ReadToEnd();
+                }
+            }
+            catch (Exception ex)
+            {
+                throw new Exception("Error when reading from doc" + ex.Message);
+            }
+            // The path is passed on with forward slashes, for example "r_files/_<ticks>.pdf".
+            relativePath = relativePath.Replace(@"\", @"/");
+            HTMLString = c9MaOZAe2R(HTMLString, relativePath);
+
+            try
+            {
+                // false overwrites p instead of appending to it.
+                using (StreamWriter sw = new StreamWriter(p, false))
+                {
+                    sw.Write(HTMLString);
+                }
+            }
+            catch (Exception ex)
+            {
+                throw new Exception("Error when writing to doc" + ex.Message);
+            }
+        }
+    }
+}

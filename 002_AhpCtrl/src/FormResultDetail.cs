@@ -1,0 +1,48 @@
+using System.Collections;
+using System.Drawing;
+using System.Windows.Forms;
+
+using AhpCtrl.Document;
+using Netron.GraphLib.UI;
+using AhpCtrl.CalRelative;
+
+namespace AhpCtrl
+{
+    public partial class FormResultDetail : DevComponents.DotNetBar.Metro.MetroForm
+    {
+        /// <summary>
+        /// The constructor body only stores its arguments; directExport and exportType are kept
+        /// here and not acted on.
+        /// </summary>
+        public FormResultDetail(GraphControl graphMain, Doc doc, JudgeMatrixs jms, bool isShowGroupDecision,
+            bool isAverageExpertWeight, ArrayList eids, AggregateType aggType,bool usingPSOglobal,int preciseLevelPSO,
+            int matrixCalcMethod, double emPrecise, bool directExport, int exportType)
+        {
+            InitializeComponent();
+            NufaJXWv3G = usingPSOglobal;
+            SBSa1KfguR = preciseLevelPSO;
+            hR1aov5gSG = matrixCalcMethod;
+            fxjaQEUsd8 = emPrecise;
+            lf0aUBAlVx = graphMain;
+            cqaaECnesY = doc;
+            l0talJHutr = jms;
+
+            ntdaeGoSwc = isShowGroupDecision;
+
+            gyRag1Qrry = isAverageExpertWeight;
+
+            // The caller's list is kept by reference, not copied, so the caller's later changes
+            // show here.
+            R9nafeIdgI = eids;
+
+            We3anyZj2T = aggType;
+
+            // Any image added is scaled to 1 by 19 pixels.
+            ylsawOhSqK = new ImageList();
+            ylsawOhSqK.ImageSize = new System.Drawing.Size(1, 19);
+
+            cPNarM2Osd = directExport;
+            IgJahuUvyg = exportType;
+        }
+    }
+}

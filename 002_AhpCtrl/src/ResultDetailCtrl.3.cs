@@ -1,0 +1,286 @@
+using System;
+using System.Collections;
+using System.Windows.Forms;
+
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
+using Netron.GraphLib;
+
+using AhpCtrl.Document;
+
+namespace AhpCtrl
+{
+    public partial class ResultDetailCtrl : SlidePanel
+    {
+        /// <summary>
+        /// Takes the first diagram shape, in Shapes order, whose InternalID equals a list button's
+        /// Tag. Every Tag must hold a boxed long or the cast throws.
+        /// </summary>
+        private void GraphMouseSelect(object sender, EventArgs e)
+        {
+            if (dArJBaLTij.Shapes.Count <= 0)
+            {
+                return;
+            }
+
+            long iStatu = -1L;
+            bool hasFind = false;
+
+            // 获取图形节点对应的矩阵状态值
+            foreach (Shape s in dArJBaLTij.Shapes)
+            {
+                foreach (ButtonItem item in ruM6XBhfmh.Items)
+                {
+                    if (s.InternalID != (long)item.Tag)
+                    {
+                        continue;
+                    }
+
+                    // 获取矩阵状态值
+                    iStatu = s.InternalID;
+                    hasFind = true;
+                    break;
+                }
+
+                if (hasFind)
+                {
+                    break;
+                }
+            }
+
+            // -1 means no shape matched any button, so the checks, expert list and tab are left
+            // unchanged.
+            if (iStatu == -1L)
+            {
+                return;
+            }
+
+            // 遍历节点
+            foreach (ButtonItem item in ruM6XBhfmh.Items)
+            {
+                // Exactly the matching button ends up checked; all others are cleared.
+                if (iStatu == (long)item.Tag)
+                {
+                    item.Checked = true;
+                }
+                else
+                {
+                    item.Checked = false;
+                }
+            }
+
+            Expert tag = null;
+            // The expert is looked up only when ONXRyuLg0X is set; otherwise, or when no expert
+            // button is checked, null is passed on.
+            if (ONXRyuLg0X)
+            {
+                // 遍历专家
+                for (int i = 0; i < j6O6pwPVmA.Items.Count; i++)
+                {
+                    if ((j6O6pwPVmA.Items[i] as ButtonItem).Checked)
+                    {
+                        tag = (j6O6pwPVmA.Items[i] as ButtonItem).Tag as Expert;
+                        break;
+                    }
+                }
+            }
+
+            Xo4wNGKdSd(tag, iStatu);
+            // Switches the tab only after Xo4wNGKdSd has been given the new selection.
+            RdW6GIUOnA.SelectedTabIndex = 1;
+        }
+
+        /// <summary>
+        /// totalExpertNum indexes WY4wMALaeK.Experts; expertID is used only in the group titles.
+        /// </summary>
+        private void UpdateInfoList(int totalExpertNum, int expertID)
+        {
+            Expert expert = (Expert)WY4wMALaeK.Experts[totalExpertNum];
+
+            for (int i = 0; i < expert.CalRelAll.Count; i++)
+            {
+                CalRelative.JudgeMatrix m = (CalRelative.JudgeMatrix)expert.CalRelAll[i];
+
+                double weight;
+                // A weight of -1, or cWORlMQKQE being set, means an equal share among valid
+                // experts. For example, 4 valid experts give 0.250 each. With no valid expert, 1d
+                // / 0 gives infinity rather than throwing.
+                if (-1d == expert.Weight || cWORlMQKQE)
+                {
+                    // 平均分配给有效的专家
+                    int validCount = 0;
+                    for (int n = 0; n < WY4wMALaeK.ExpertCount; n++)
+                    {
+                        if (((Expert)WY4wMALaeK.Experts[n]).IsValid)
+                        {
+                            validCount++;
+                        }
+                    }
+                    weight = 1d / validCount;
+                }
+                else
+                {
+                    weight = expert.Weight;
+                }
+
+                string strConsistency;
+                // The same flag that hides the consistency ratio is also passed to CalWeightiness.
+                if (oIwR8OTTx4)
+                {
+                    strConsistency = "";
+                }
+                else
+                {
+                    strConsistency = " " + Properties.Resources.ConsistencyRatio + m.CR.ToString("F3");
+                }
+
+                // The key joins the expert index and matrix index, e.g. "matrixNode2-0", so
+                // matrices of different experts do not share a key. The title numbers matrices
+                // from 1.
+                ListViewGroup group = G9Swd7yxqh(
+                    "matrixNode" + totalExpertNum.ToString() + "-" + i.ToString(),
+                    string.Concat(new string[]
+                    {
+                        expertID.ToString(),
+                        "-",
+                        (i + 1).ToString(),
+                        "、",
+                        Properties.Resources.Expert,
+                        expert.Name,
+                        " ",
+                        Properties.Resources.Weight,
+                        weight.ToString("F3"),
+                        " 对 ",
+                        WY4wMALaeK.FindNode(m.NodeId).Name,
+                        " 的",
+                        Properties.Resources.Weightiness,
+                        m.CalWeightiness(oIwR8OTTx4, x7SRcoVYYp, VeaRBYANfw, oU9RPxxpMF).ToString("F3"),
+                        " ",
+                        Properties.Resources.PointDigit,
+                        SqGR1tXH5g,
+                        Properties.Resources.MaxEigenvalue,
+                        m.MaxEigenvalue().ToString("F3"),
+                        strConsistency
+                    }),
+                    ListRowDataType.Matrix
+                    );
+
+                InsertMatrixRows(m, group);
+            }
+        }
+
+        /// <summary>
+        /// The header and every data row hold Rows + 2 cells, so columns line up. A 3×3 matrix
+        /// gives a name, three values and a weight.
+        /// </summary>
+        private void InsertMatrixRows(CalRelative.JudgeMatrix matrix, ListViewGroup group)
+        {
+            ArrayList row = new ArrayList(16);
+
+            // 表头：矩阵节点及其下级节点
+            row.Add(WY4wMALaeK.FindNode(matrix.NodeId).Name);
+            for (int i = 0; i < matrix.Rows; i++)
+            {
+                row.Add(WY4wMALaeK.FindNode(matrix.GetItemId(i)).Name);
+            }
+            row.Add("权重");
+            InsertListRow(row, group, true, ListRowDataType.Matrix);
+
+            // 展示判断矩阵
+            for (int i = 0; i < matrix.Rows; i++)
+            {
+                // One list is reused for every row and must be emptied before each refill.
+                row.Clear();
+                row.Add(WY4wMALaeK.FindNode(matrix.GetItemId(i)).Name);
+
+                for (int j = 0; j < matrix.Rows; j++)
+                {
+                    double value = matrix.GetValue(i, j);
+                    // A stored -1 means no judgment was given and is shown as "-". The tolerance
+                    // avoids an exact floating-point comparison.
+                    if (Math.Abs(value + 1d) < 1e-05)
+                    {
+                        row.Add("-");
+                    }
+                    else
+                    {
+                        row.Add(value.ToString("F3"));
+                    }
+                }
+
+                row.Add(matrix.GetWeight(i).ToString("F3"));
+                InsertListRow(row, group, false, ListRowDataType.Matrix);
+            }
+        }
+
+        /// <summary>
+        /// Same table layout as InsertMatrixRows, but keyed only by matrix index, with no expert or
+        /// consistency ratio in the title.
+        /// </summary>
+        private void ExportJudgeMatrixList()
+        {
+            ArrayList row = new ArrayList(16);
+
+            for (int l = 0; l < AJFwzmYxrC.Count; l++)
+            {
+                row.Clear();
+
+                CalRelative.JudgeMatrix matrix = (CalRelative.JudgeMatrix)AJFwzmYxrC[l];
+
+                ListViewGroup group = G9Swd7yxqh(
+                    "matrixNode" + l.ToString(),
+                    string.Concat(new string[]
+                    {
+                        "第 ",
+                        (l + 1).ToString(),
+                        "、",
+                        Properties.Resources.JudgeMatrix,
+                        " 对 ",
+                        WY4wMALaeK.FindNode(matrix.NodeId).Name,
+                        " 的",
+                        Properties.Resources.Weightiness,
+                        matrix.CalWeightiness(oIwR8OTTx4, x7SRcoVYYp, VeaRBYANfw, oU9RPxxpMF).ToString("F3"),
+                        " ",
+                        Properties.Resources.PointDigit,
+                        SqGR1tXH5g,
+                        Properties.Resources.MaxEigenvalue,
+                        matrix.MaxEigenvalue().ToString("F3")
+                    }),
+                    ListRowDataType.Matrix
+                    );
+
+                // 表头：矩阵节点及其下级节点
+                row.Add(WY4wMALaeK.FindNode(matrix.NodeId).Name);
+                for (int m = 0; m < matrix.Rows; m++)
+                {
+                    row.Add(WY4wMALaeK.FindNode(matrix.GetItemId(m)).Name);
+                }
+                row.Add("权重");
+                InsertListRow(row, group, true, ListRowDataType.Matrix);
+
+                // 展示判断矩阵
+                for (int m = 0; m < matrix.Rows; m++)
+                {
+                    row.Clear();
+                    row.Add(WY4wMALaeK.FindNode(matrix.GetItemId(m)).Name);
+
+                    for (int n = 0; n < matrix.Rows; n++)
+                    {
+                        double value = matrix.GetValue(m, n);
+                        if (Math.Abs(value + 1d) < 1e-05)
+                        {
+                            row.Add("-");
+                        }
+                        else
+                        {
+                            row.Add(value.ToString("F3"));
+                        }
+                    }
+
+                    row.Add(matrix.GetWeight(m).ToString("F3"));
+                    InsertListRow(row, group, false, ListRowDataType.Matrix);
+                }
+            }
+        }
+    }
+}

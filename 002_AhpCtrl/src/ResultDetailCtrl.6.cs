@@ -1,0 +1,245 @@
+using System;
+using System.Windows.Forms;
+using Netron.GraphLib;
+using Netron.GraphLib.UI;
+using AhpCtrl.Document;
+using AhpCtrl.CalRelative;
+using DevComponents.DotNetBar.Controls;
+using DevComponents.DotNetBar;
+
+namespace AhpCtrl
+{
+    /// <summary>
+    /// 显示计算详细信息的控件
+    /// </summary>
+    public partial class ResultDetailCtrl : SlidePanel
+    {
+        /// <summary>
+        /// 加载专家按钮
+        /// </summary>
+        void LoadExpertButtons()
+        {
+            ButtonItem button = null;
+            string text = null;
+            // The aggregate button only appears in the matrix-aggregation modes. Its null Tag
+            // makes ExpertItem_Click pass a null expert, which selects the aggregate view.
+            if (E12RE4U22b == AggregateType.MatrixAggregateAri || E12RE4U22b == AggregateType.MatrixAggregateGeo)
+            {
+                text = "聚合排序";
+                button = new ButtonItem();
+                button.ButtonStyle = eButtonStyle.ImageAndText;
+                button.Name = "btnAggregate";
+                button.Text = text;
+                button.Click += new EventHandler(ExpertItem_Click);
+                button.AutoCheckOnClick = true;
+                button.ButtonStyle = eButtonStyle.ImageAndText;
+                // Sharing one option group keeps at most one expert button checked, so the first
+                // checked item found is the selection.
+                button.OptionGroup = "expertGroup";
+                button.ColorTable = eButtonColor.Office2007WithBackground;
+                button.Category = "A";
+                button.HotTrackingStyle = eHotTrackingStyle.Color;
+                button.Tag = null;
+                j6O6pwPVmA.Items.Add(button);
+            }
+            for (int i = 0; i < WY4wMALaeK.ExpertCount; i++)
+            {
+                Expert expert = (Expert)WY4wMALaeK.Experts[i];
+                if (!IsExpertShown(expert.uname))
+                {
+                    continue;
+                }
+                int weightedCount = 0;
+                double weight = 0;
+                // An expert with weighting -1, or any expert when cWORlMQKQE is set, gets an equal
+                // share among weighted experts. For example, 4 weighted experts give 0.2500. The
+                // count covers hidden experts too.
+                if (-1d == expert.dweighting || cWORlMQKQE)
+                {
+                    weightedCount = 0;
+                    for (int j = 0; j < WY4wMALaeK.ExpertCount; j++)
+                    {
+                        if ((WY4wMALaeK.Experts[j] as Expert).bweighted)
+                        {
+                            weightedCount++;
+                        }
+                    }
+                    weight = 1d / weightedCount;
+                }
+                else
+                {
+                    weight = expert.dweighting;
+                }
+                // Shows the weight to four decimals, for example "0.3333".
+                text = expert.uname + "(" + weight.ToString("F4") + ")";
+                button = new ButtonItem();
+                button.ButtonStyle = eButtonStyle.ImageAndText;
+                button.Name = "btnExpert" + expert.uname;
+                button.Text = text;
+                button.Click += new EventHandler(ExpertItem_Click);
+                button.AutoCheckOnClick = true;
+                button.ButtonStyle = eButtonStyle.ImageAndText;
+                button.OptionGroup = "expertGroup";
+                button.ColorTable = eButtonColor.Office2007WithBackground;
+                button.Category = "E";
+                button.HotTrackingStyle = eHotTrackingStyle.Color;
+                button.Tag = expert;
+                j6O6pwPVmA.Items.Add(button);
+            }
+        }
+        /// <summary>
+        /// 点击判断矩阵按钮，显示当前选中专家的数据
+        /// </summary>
+        void MatrixItem_Click(object sender, EventArgs e)
+        {
+            Expert expert = null;
+            // When ONXRyuLg0X is false, expert stays null even if an expert button is checked.
+            if (ONXRyuLg0X)
+            {
+                for (int i = 0; i < j6O6pwPVmA.Items.Count; i++)
+                {
+                    if ((j6O6pwPVmA.Items[i] as ButtonItem).Checked)
+                    {
+                        expert = (j6O6pwPVmA.Items[i] as ButtonItem).Tag as Expert;
+                        break;
+                    }
+                }
+            }
+            // The matrix button's Tag must be a boxed long, because unboxing any other numeric
+            // type throws InvalidCastException.
+            ShowExpertDetail(expert, (long)(sender as ButtonItem).Tag);
+        }
+        /// <summary>
+        /// 点击专家按钮，显示当前选中的判断矩阵
+        /// </summary>
+        void ExpertItem_Click(object sender, EventArgs e)
+        {
+            // Stays -1 when no matrix button is checked.
+            long index = -1L;
+            for (int i = 0; i < ruM6XBhfmh.Items.Count; i++)
+            {
+                if ((ruM6XBhfmh.Items[i] as ButtonItem).Checked)
+                {
+                    index = (long)(ruM6XBhfmh.Items[i] as ButtonItem).Tag;
+                    break;
+                }
+            }
+            ShowExpertDetail((sender as ButtonItem).Tag as Expert, index);
+        }
+        /// <summary>
+        /// 显示图形
+        /// </summary>
+        /// <returns></returns>
+        bool ShowGraphShapes()
+        {
+            // Any failure while drawing is reported only as false.
+            try
+            {
+                WY4wMALaeK.ShowShapes(PZTRORN3R8, dArJBaLTij);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+        /// <summary>
+        /// 在图上显示判断矩阵的权重
+        /// </summary>
+        void ShowMatrixWeights()
+        {
+            JudgeMatrix matrix = null;
+            // In these cases the stored weights are written directly, and the early return skips
+            // the expert averaging below.
+            if (!ONXRyuLg0X || E12RE4U22b == AggregateType.MatrixAggregateAri || E12RE4U22b == AggregateType.MatrixAggregateGeo)
+            {
+                #region 聚合结果
+                for (int i = 0; i < AJFwzmYxrC.Matrixs.Count; i++)
+                {
+                    matrix = (JudgeMatrix)AJFwzmYxrC[i];
+                    foreach (Shape shape in dArJBaLTij.Shapes)
+                    {
+                        if (shape.Tag != matrix.Tag)
+                        {
+                            continue;
+                        }
+                        shape.Text = matrix.dWeight.ToString("F4");
+                    }
+                }
+                for (int i = 0; i < AJFwzmYxrC.ResultItems.Count; i++)
+                {
+                    foreach (Shape shape in dArJBaLTij.Shapes)
+                    {
+                        if (shape.Tag != ((AssistantCtrl.ResultItem)AJFwzmYxrC.ResultItems[i]).Tag)
+                        {
+                            continue;
+                        }
+                        shape.Text = ((AssistantCtrl.ResultItem)AJFwzmYxrC.ResultItems[i]).Weight.ToString("F4");
+                    }
+                }
+                #endregion
+                return;
+            }
+            #region 专家平均
+            double dSum = 0;
+            double dAverage = 0;
+            Expert firstExpert = null;
+            foreach (Expert expert in WY4wMALaeK.Experts)
+            {
+                if (!expert.bweighted)
+                {
+                    continue;
+                }
+                firstExpert = expert;
+                break;
+            }
+            // With no weighted expert there is nothing to average, so the diagram is left
+            // unchanged.
+            if (firstExpert == null)
+            {
+                MessageBox.Show(this, "加载数据异常", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            for (int i = 0; i < firstExpert.JudgeMatrix.Matrixs.Count; i++)
+            {
+                matrix = (JudgeMatrix)firstExpert.JudgeMatrix[i];
+                foreach (Shape shape in dArJBaLTij.Shapes)
+                {
+                    if (shape.Tag == matrix.Tag)
+                    {
+                        dSum = 0;
+                        int iCount = 0;
+                        // Matrix i is read by position from every weighted expert, so all experts
+                        // must hold their matrices in the same order. For example, weights 0.2,
+                        // 0.4 and 0.3 give 0.3000.
+                        foreach (Expert expert in WY4wMALaeK.Experts)
+                        {
+                            if (expert.bweighted)
+                            {
+                                iCount++;
+                                dSum += ((JudgeMatrix)expert.JudgeMatrix[i]).dWeight;
+                            }
+                        }
+                        dAverage = dSum / iCount;
+                        shape.Text = dAverage.ToString("F4");
+                    }
+                }
+            }
+            // The i-th result item of the first weighted expert supplies the tag and the i-th
+            // aggregate item supplies the weight, so both lists must share one order, and the
+            // expert's list must be at least as long.
+            for (int i = 0; i < AJFwzmYxrC.ResultItems.Count; i++)
+            {
+                foreach (Shape shape in dArJBaLTij.Shapes)
+                {
+                    if (shape.Tag != ((AssistantCtrl.ResultItem)firstExpert.JudgeMatrix.ResultItems[i]).Tag)
+                    {
+                        continue;
+                    }
+                    shape.Text = ((AssistantCtrl.ResultItem)AJFwzmYxrC.ResultItems[i]).Weight.ToString("F4");
+                }
+            }
+            #endregion
+        }
+    }
+}

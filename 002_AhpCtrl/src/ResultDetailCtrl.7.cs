@@ -1,0 +1,166 @@
+using System;
+
+
+using System.Text;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
+using Common;
+
+
+using MatrixInputCtrls;
+using FuzzyComprehensiveEvaluation;
+using GlacialList.Panels;
+
+namespace AhpCtrl
+{
+    /// <summary>
+    /// 结果显示页面
+    /// </summary>
+    public partial class ResultDetailCtrl : SlidePanel
+    {
+        /// <summary>
+        /// 导出矩阵
+        /// </summary>
+        public void ExportMatrix()
+        {
+            // 默认路径
+            this.GC8RuGnZSN = this.SqGR1tXH5g;
+            // Both paths start as this caption and keep it unless the parameter dialog supplies a
+            // replacement, e.g. when the grid is not shown.
+            this.ewSRTQiREI = this.SqGR1tXH5g;
+
+            // 是否需要设置导出参数
+            bool showParameters;
+            // A value of -1 means no fixed format, so the combo box selection decides; formats 0,
+            // 1 and 2 need export parameters.
+            if (this.aA3R722Haq == -1) {
+                int selectedFormat = this.GFVJRfDgEP.SelectedIndex;
+                showParameters = selectedFormat == 0 || selectedFormat == 1 || selectedFormat == 2;
+            }
+            else {
+                showParameters = this.aA3R722Haq == 0 || this.aA3R722Haq == 1 || this.aA3R722Haq == 2;
+            }
+
+            if (showParameters) {
+                FormExportParameters formExportParameters = new FormExportParameters(this.GFVJRfDgEP.SelectedIndex);
+                // 初始化
+                formExportParameters.SolutionTemplatePath = this.SspRe4RNsh;
+                formExportParameters.Description = "";
+                formExportParameters.Caption = this.SqGR1tXH5g;
+                formExportParameters.NodePath = this.SqGR1tXH5g;
+                formExportParameters.RowSelectedNumber = 1;
+                formExportParameters.ColSelectedNumber = 1;
+                formExportParameters.AllowGrid = true;
+                formExportParameters.AllowChart = true;
+                // Cancelling the parameter dialog ends the export before the save dialog opens,
+                // leaving all fields unchanged.
+                if (DialogResult.OK != formExportParameters.ShowDialog()) {
+                    return;
+                }
+                this.SspRe4RNsh = formExportParameters.SolutionTemplatePath;
+                this.GC8RuGnZSN = formExportParameters.DataPath;
+                this.p39RfYaM3O = formExportParameters.Unit;
+                // 显示数据状态
+                if (formExportParameters.IsGridShow) {
+                    this.P5lRCWUdKa = true;
+                    // The sort path is only replaced when the grid is shown.
+                    this.ewSRTQiREI = formExportParameters.SortPath;
+                    this.d3gR3arcHE = formExportParameters.ColCount;
+                }
+                else {
+                    this.P5lRCWUdKa = false;
+                }
+                // 显示绘图状态
+                if (formExportParameters.IsChartShow) {
+                    this.sIdRk85HBn = true;
+                    this.DjrRa8kh85 = formExportParameters.RowCount;
+                }
+                else {
+                    this.sIdRk85HBn = false;
+                }
+            }
+
+            // The unit is read after the dialog; "A2" picks the English file-type names and
+            // success text.
+            string unit = DataProcess.Instance.CurrentSolution.Setting.Unit;
+
+            // 文件名称
+            StringBuilder matrixName = new StringBuilder();
+            StringBuilder sortName = new StringBuilder();
+            if (unit == "A2") {
+                matrixName.Append("Matrix file");
+                sortName.Append("Sort file");
+            }
+            else {
+                matrixName.Append("矩阵文件");
+                sortName.Append("排序文件");
+            }
+
+            // 导出格式
+            int format = this.aA3R722Haq >= 0 ? this.aA3R722Haq : this.GFVJRfDgEP.SelectedIndex;
+
+            // 获取文件类型
+            switch (format) {
+                // Only format 4 offers the sort-file filter; every other value, including unknown
+                // ones, uses the matrix-file filter.
+                case 4:
+                    this.EkQRDXVlWG.Filter = sortName.ToString() + "|*.*";
+                    break;
+                default:
+                    this.EkQRDXVlWG.Filter = matrixName.ToString() + "|*.*";
+                    break;
+            }
+            // The suggested file name is the caption with '>' turned into '-', since '>' is not
+            // allowed in Windows file names.
+            this.EkQRDXVlWG.AddExtension = true;
+
+            // 设置文件名称
+            this.EkQRDXVlWG.FileName = this.SqGR1tXH5g.Replace('>', '-');
+            if (DialogResult.OK != this.EkQRDXVlWG.ShowDialog()) {
+                return;
+            }
+
+            try {
+                this.Cursor = Cursors.WaitCursor;
+                // Format 0 and any value outside 1–4 go to ExportFormat0.
+                switch (format) {
+                    case 1:
+                        ExportFormat1(this.EkQRDXVlWG.FileName);
+                        break;
+                    case 2:
+                        ExportFormat2(this.EkQRDXVlWG.FileName);
+                        break;
+                    case 3:
+                        ExportFormat3(this.EkQRDXVlWG.FileName);
+                        break;
+                    case 4:
+                        ExportFormat4(this.EkQRDXVlWG.FileName);
+                        break;
+                    default:
+                        ExportFormat0(this.EkQRDXVlWG.FileName);
+                        break;
+                }
+                this.Cursor = Cursors.Default;
+            }
+            catch (Exception ex) {
+                StringBuilder temp = new StringBuilder();
+                if (unit == "A2")
+                    temp.Append("二级指标层");
+                else
+                    temp.Append("一级指标层");
+                // The error text is the unit-dependent prefix followed by the exception message,
+                // and the return skips the success message.
+                MessageBox.Show(temp + ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+
+            StringBuilder sbTemp = new StringBuilder();
+            if (unit == "A2")
+                sbTemp.Append("Export completed.");
+            else
+                sbTemp.Append("系统已经导出成功！");
+            MessageBox.Show(sbTemp.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+        }
+    }
+}

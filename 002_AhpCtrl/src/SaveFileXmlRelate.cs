@@ -1,0 +1,30 @@
+namespace AhpCtrl
+{
+	/// <summary>
+	/// 有关考虑到语言的文件保存和打开的Xml文件信息。
+	/// </summary>
+	public class SaveFileXmlRelate
+	{
+		/// <summary>
+		/// 构造函数，在这里，本该放在静态方法里，但是由于代码在非.net framework下运行，单有些方法由于本构架有问题，因此导致不能编译，
+		/// 因此：放在构造初始化方法内。
+		/// </summary>
+		static SaveFileXmlRelate()
+		{
+			// Not localized. Set before first field access, but the public fields stay writable by
+			// any caller.
+			FileHead = "FileHead";
+			FCEFactorFileHead = "FCEFactorFileHead";
+		}
+
+		/// <summary>
+		/// 文件头。
+		/// </summary>
+		public static string FileHead;
+
+		/// <summary>
+		/// 幂集因子的文件头。
+		/// </summary>
+		public static string FCEFactorFileHead;
+	}
+}

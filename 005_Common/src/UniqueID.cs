@@ -1,0 +1,27 @@
+using System;
+
+namespace Common
+{
+    /// <summary>
+    /// 產生獨一無二的UniqueID
+    /// </summary>
+    public class UniqueID
+    {
+        /// <summary>
+        /// 取得長整形UniqueID, 本Function起意於DevelopmentAnalysisForm, FormulationForm
+        /// </summary>
+        public static long GetLongUniqueID()
+        {
+            long longValue;
+            string str;
+            DateTime date;
+
+            date=DateTime.Now;
+            longValue =  date.Ticks; 
+            str = longValue.ToString();
+            str = (string)str.Substring(2, str.Length - 2);  //因為08年2千萬年之後的Ticks到小數點第三位數會固定不前進, 所以把它去掉
+
+            return Convert.ToInt64(str);
+        }
+    }
+}
