@@ -6,6 +6,8 @@ namespace Common
 {
     public class Crypter
     {
+        // The salt of the machine code was left out of the tree; it stays a placeholder.
+        public static string cal335 = "CAL335_PLACEHOLDER";
         /// <summary>
         /// MD5加密,默认UTF-8无BOM格式(兼容过去的BOM头MD5加密)
         /// </summary>

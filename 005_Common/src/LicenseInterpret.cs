@@ -7,6 +7,8 @@ namespace Common
     /// </summary>
     public class LicenseInterpret
     {
+        // The version secret was left out of the tree; it stays a placeholder.
+        public static string strVersion = "STR_VERSION_PLACEHOLDER";
         public static string AlphabetUpper {
             get { return Des.Decrypt(216); } }
         public static string Text { 

@@ -1,0 +1,11 @@
+using System.Windows.Forms.Design;
+
+namespace GradientControlsX
+{
+	/// <summary>
+	/// Design-time support of ColorTrackBarX.
+	/// </summary>
+	public class ColorTrackBarDesigner : ControlDesigner
+	{
+	}
+}
