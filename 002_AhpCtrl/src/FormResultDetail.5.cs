@@ -12,7 +12,6 @@ using AhpCtrl.Document;
 using Netron.GraphLib;
 using ZedGraph;
 using AssistantCtrl;
-using GlacialComponents.Controls.GlacialList;
 using System.Xml.Serialization;
 using Common;
 using AhpCtrl;

@@ -10,7 +10,6 @@ using Common;
 
 using MatrixInputCtrls;
 using FuzzyComprehensiveEvaluation;
-using GlacialList.Panels;
 
 namespace AhpCtrl
 {

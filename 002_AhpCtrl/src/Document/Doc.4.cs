@@ -8,8 +8,6 @@ using DevComponents.DotNetBar;
 using Netron.GraphLib.Visuals.Design;
 using Netron.GraphLib.Visuals;
 using System.Xml.Serialization;
-using GlacialList.List;
-using GlacialList.ImageProviders;
 using Common;
 using DevComponents.AdvTree;
 

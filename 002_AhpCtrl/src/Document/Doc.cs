@@ -22,8 +22,6 @@ using AhpCtrl.NodeRelated;
 using AhpCtrl.CalculateProcess;
 using AhpCtrl.OurGraphControl;
 using MatrixInputCtrl = MatrixInputCtrls.MatrixInputCtrl;
-using GlacialList.Utility;
-using GlacialList.Utility.Serialization;
 using AhpCtrl.Common.Serialization;
 using AhpCtrl.CalHierarchyPS;
 using NPOI.HSSF.Util;
