@@ -649,6 +649,7 @@ namespace MatrixInputCtrls
         #endregion 
 
         #region  Other ControlEvents
+        public delegate bool ValueChanged(object sender, DetailInputValueChangedEventArgs e);
         /// <summary>
         /// The shape IDs identify the compared pair in list order, left then right. A negative
         /// relative value means the right item weighs more. When the bounds are -1, only relative

@@ -93,9 +93,9 @@ namespace MatrixInputCtrls
 				GLColumn column;
 				MatrixItem item = (MatrixItem)this.items[i];
 				if (inplaceEditEnabled)
-					column = glacialList.Columns.Add(item.Name, 99, HorizontalAlignment.Center);
+					column = glacialList.Columns.Add(item.ShapeText, 99, HorizontalAlignment.Center);
 				else
-					column = glacialList.Columns.Add(item.Name, 66, HorizontalAlignment.Center);
+					column = glacialList.Columns.Add(item.ShapeText, 66, HorizontalAlignment.Center);
 
 				if (isGridLocked)
 				{
@@ -108,7 +108,7 @@ namespace MatrixInputCtrls
 
 			for (int i = 0; i < this.items.Count; i++)
 			{
-				GLItem listItem = glacialList.Items.Add(((MatrixItem)this.items[i]).Name);
+				GLItem listItem = glacialList.Items.Add(((MatrixItem)this.items[i]).ShapeText);
 				listItem.SubItems[0].BackColor = headerBkgnd;
 			}
 
@@ -120,7 +120,7 @@ namespace MatrixInputCtrls
 				{
 					MatrixItem rowItem = (MatrixItem)this.items[i];
 					MatrixItem colItem = (MatrixItem)this.items[j];
-					ShapeInfoPair pair = new ShapeInfoPair(rowItem.ShapeID, colItem.ShapeID, rowItem.Name, colItem.Name, false, rowItem.Description, colItem.Description);
+					ShapeInfoPair pair = new ShapeInfoPair(rowItem.ShapeID, colItem.ShapeID, rowItem.ShapeText, colItem.ShapeText, false, rowItem.ShapeComment, colItem.ShapeComment);
 
 					string text;
 					// The diagonal and upper triangle get fixed strings; the lower triangle starts
@@ -134,7 +134,7 @@ namespace MatrixInputCtrls
 
 					GLSubItem subItem = (GLSubItem)glacialList.Items[i].SubItems.Add(text);
 					if (i >= j)
-						subItem.BackColor = lowerBkgnd;
+						subItem.BackColor = valueNoInputBkgnd;
 					else
 						subItem.BackColor = selectedColor;
 					subItem.Tag = pair;
@@ -154,7 +154,7 @@ namespace MatrixInputCtrls
 				{
 					GLSubItem subItem = glacialList.Items[row].SubItems[col];
 					ShapeInfoPair pair = (ShapeInfoPair)subItem.Tag;
-					if (shapeID1 != pair.ShapeID1 || shapeID2 != pair.ShapeID2)
+					if (shapeID1 != pair.FormerID || shapeID2 != pair.LatterID)
 						continue;
 
 					subItem.ReadOnly = isReadonly;
@@ -164,7 +164,7 @@ namespace MatrixInputCtrls
 					if (isDirect)
 					{
 						subItem.Text = relativeValueDirect;
-						pair.IsDirect = true;
+						pair.IsDirectValue = true;
 					}
 					else
 					{
@@ -179,7 +179,7 @@ namespace MatrixInputCtrls
 						{
 							subItem.Text = GetStatusText(relative);
 						}
-						pair.IsDirect = false;
+						pair.IsDirectValue = false;
 					}
 					return true;
 				}

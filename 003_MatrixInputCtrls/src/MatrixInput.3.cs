@@ -98,7 +98,7 @@ namespace MatrixInputCtrls
                 else
                     SetControlEnabled(fuzzyScaleCtrl, true);
 
-                ShowDirectValueNotice(shapeInfo.Description);
+                ShowDirectValueNotice(shapeInfo.IsDirectValue);
                 return;
             }
 
@@ -118,7 +118,7 @@ namespace MatrixInputCtrls
             else
                 SetControlEnabled(compareScale, true);
 
-            ShowDirectValueNotice(shapeInfo.Description);
+            ShowDirectValueNotice(shapeInfo.IsDirectValue);
         }
 
         private bool HandleValueChanged(object sender, CompareScaleCtrl.ValueChangedEventArgs e)//矩阵
@@ -138,9 +138,9 @@ namespace MatrixInputCtrls
             ShapeInfoPair shapeInfo = (ShapeInfoPair)currentSubItem.Tag;
             // A value picked on the scale replaces any typed fixed value, so the fixed flag is
             // cleared.
-            shapeInfo.UseFixedAddress = false;
+            shapeInfo.IsDirectValue = false;
             // Crisp mode has no bounds, so -1 is passed for lower and upper.
-            RaiseValueChanged(EditKey, shapeInfo.Index, shapeInfo.Content, compareScale.Value, -1, -1);
+            RaiseValueChanged(EditKey, shapeInfo.FormerID, shapeInfo.LatterID, compareScale.Value, -1, -1);
 
             return false;
         }
@@ -206,8 +206,8 @@ namespace MatrixInputCtrls
                                 + GetStatusText(fuzzyScaleCtrl.UpperValue);
 
             ShapeInfoPair shapeInfo = (ShapeInfoPair)currentSubItem.Tag;
-            shapeInfo.UseFixedAddress = false;
-            RaiseValueChanged(EditKey, shapeInfo.Index, shapeInfo.Content,
+            shapeInfo.IsDirectValue = false;
+            RaiseValueChanged(EditKey, shapeInfo.FormerID, shapeInfo.LatterID,
                               fuzzyScaleCtrl.Value, fuzzyScaleCtrl.LowerValue, fuzzyScaleCtrl.UpperValue);
 
             return false;
@@ -277,7 +277,7 @@ namespace MatrixInputCtrls
                     ToastNotification.Show(this, "固定地址值不能为0", null, 6666, eToastGlowColor.Red, eToastPosition.TopCenter);
 
                     glacialList.Items[e.ItemIndex].SubItems[e.SubItemIndex].Text = Messages.StringTable.Get(3042);
-                    RaiseTextChanged(EditKey, ((ShapeInfoPair)currentSubItem.Tag).Index, ((ShapeInfoPair)currentSubItem.Tag).Content, Messages.StringTable.Get(3042));
+                    RaiseInplaceEditValueChanged(EditKey, ((ShapeInfoPair)currentSubItem.Tag).FormerID, ((ShapeInfoPair)currentSubItem.Tag).LatterID, Messages.StringTable.Get(3042));
                     SetControlEnabled(compareScale, true);
 
                     return false;
@@ -287,7 +287,7 @@ namespace MatrixInputCtrls
                 // edit is abandoned without notifying the owner.
                 try
                 {
-                    ((ShapeInfoPair)glacialList.Items[e.ItemIndex].SubItems[e.SubItemIndex].Tag).UseFixedAddress = true;
+                    ((ShapeInfoPair)glacialList.Items[e.ItemIndex].SubItems[e.SubItemIndex].Tag).IsDirectValue = true;
                 }
                 catch (Exception)
                 {
@@ -313,13 +313,13 @@ namespace MatrixInputCtrls
                 ToastNotification.Show(this, "输入的不是一个合法数字 \"" + e.Text + "\"", null, 6666, eToastGlowColor.Red, eToastPosition.TopCenter);
 
                 glacialList.Items[e.ItemIndex].SubItems[e.SubItemIndex].Text = Messages.StringTable.Get(3042);
-                RaiseTextChanged(EditKey, ((ShapeInfoPair)currentSubItem.Tag).Index, ((ShapeInfoPair)currentSubItem.Tag).Content, Messages.StringTable.Get(3042));
+                RaiseInplaceEditValueChanged(EditKey, ((ShapeInfoPair)currentSubItem.Tag).FormerID, ((ShapeInfoPair)currentSubItem.Tag).LatterID, Messages.StringTable.Get(3042));
                 SetControlEnabled(compareScale, true);
 
                 return false;
             }
 
-            RaiseTextChanged(EditKey, ((ShapeInfoPair)currentSubItem.Tag).Index, ((ShapeInfoPair)currentSubItem.Tag).Content, returnStr);
+            RaiseInplaceEditValueChanged(EditKey, ((ShapeInfoPair)currentSubItem.Tag).FormerID, ((ShapeInfoPair)currentSubItem.Tag).LatterID, returnStr);
             SetControlEnabled(compareScale, true);
 
             return false;

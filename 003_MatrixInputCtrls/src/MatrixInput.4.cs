@@ -16,7 +16,7 @@ namespace MatrixInputCtrls
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private int GetScaleStep(string e)
 		{
-			double o = s5B9g2DsYxFJtkQDhS0(B7ETXpPNSXs6srRICvN(e));
+			double o = ParseDouble(TrimString(e));
 			if (o >= 8.5) return 9;
 			if (o >= 7.5) return 8;
 			if (o >= 6.5) return 7;
@@ -45,7 +45,7 @@ namespace MatrixInputCtrls
 		private int ParseSegments(string e, out int o, out int y, out int z)
 		{
 			// On this match all three outputs are -1 and the method returns -1 without splitting.
-			if (s8HocXD2SHDAoLLKrk8(e, Messages.StringTable.anPj37XXeu(3048)))
+			if (AreStringsEqual(e, Messages.StringTable.anPj37XXeu(3048)))
 			{
 				o = -1;
 				y = -1;
@@ -54,23 +54,23 @@ namespace MatrixInputCtrls
 			}
 
 			int start = 0;
-			int end = EfcK48D773VGskYPm6T(e, ';');
+			int end = IndexOfChar(e, ';');
 			if (end == -1)
 			{
 				throw new System.Exception(Messages.StringTable.anPj37XXeu(3350));
 			}
-			string first = (string)YV9JRfD0gEd1G5ZeT7f(e, start, end - start);
+			string first = (string)SubstringRange(e, start, end - start);
 
 			start = end + 1;
-			end = eKqt7MDQTH0yLmXIEFB(e, ';', start);
+			end = IndexOfCharFrom(e, ';', start);
 			if (end == -1)
 			{
 				throw new System.Exception(Messages.StringTable.anPj37XXeu(3350));
 			}
-			string second = (string)YV9JRfD0gEd1G5ZeT7f(e, start, end - start);
+			string second = (string)SubstringRange(e, start, end - start);
 			// The third part is everything after the second separator, so any further ';' stays in
 			// it.
-			string third = (string)vmy7nhDr6fs5gp3JGeH(e, end + 1);
+			string third = (string)SubstringFrom(e, end + 1);
 
 			o = ToScaleStep(first, ref LookupTables.CodeIndex);
 			y = ToScaleStep(second, ref LookupTables.NameIndex);

@@ -39,61 +39,61 @@ namespace MatrixInputCtrls
             goalLabel = new CompareLabel();
             SuspendControlLayout(mainPanel);
             SuspendControlLayout(layoutPanel);
-            SuspendSubLayout(this);
+            SuspendPanelLayout(this);
 
-            ApplyResources(resources, mainPanel, Messages.StringTable.GetString(3632));
-            SetColorSchemeStyle(mainPanel, eDotNetBarStyle.StyleManagerControlled);
-            AddControl(GetPanelControls(mainPanel), layoutPanel);
-            AddControl(GetPanelControls(mainPanel), actionButton);
-            AddControl(GetPanelControls(mainPanel), titleLabel);
-            SetDisabledBackColor(mainPanel, Color.Empty);
+            ApplyControlResources(resources, mainPanel, Messages.StringTable.GetString(3632));
+            SetPanelColorSchemeStyle(mainPanel, eDotNetBarStyle.StyleManagerControlled);
+            AddControlToCollection(GetControlControls(mainPanel), layoutPanel);
+            AddControlToCollection(GetControlControls(mainPanel), actionButton);
+            AddControlToCollection(GetControlControls(mainPanel), titleLabel);
+            SetPanelDisabledBackColor(mainPanel, Color.Empty);
             SetControlName(mainPanel, Messages.StringTable.GetString(3632));
 
-            ApplyResources(resources, layoutPanel, Messages.StringTable.GetString(3660));
-            AddTableCell(GetTableControls(layoutPanel), endTextBox, 2, 0);
-            AddTableCell(GetTableControls(layoutPanel), fuzzyTextBox, 0, 0);
-            AddTableCell(GetTableControls(layoutPanel), goalLabel, 1, 0);
+            ApplyControlResources(resources, layoutPanel, Messages.StringTable.GetString(3660));
+            AddTableLayoutControl(GetTableLayoutControls(layoutPanel), endTextBox, 2, 0);
+            AddTableLayoutControl(GetTableLayoutControls(layoutPanel), fuzzyTextBox, 0, 0);
+            AddTableLayoutControl(GetTableLayoutControls(layoutPanel), goalLabel, 1, 0);
             SetControlName(layoutPanel, Messages.StringTable.GetString(3660));
 
-            ApplyResources(resources, endTextBox, Messages.StringTable.GetString(3698));
-            SetBorderClass(GetBorder(endTextBox), Messages.StringTable.GetString(3730));
-            SetCornerType(GetBorder(endTextBox), eCornerType.Square);
+            ApplyControlResources(resources, endTextBox, Messages.StringTable.GetString(3698));
+            SetElementStyleClass(GetTextBoxXBorder(endTextBox), Messages.StringTable.GetString(3730));
+            SetElementStyleCornerType(GetTextBoxXBorder(endTextBox), eCornerType.Square);
             SetControlName(endTextBox, Messages.StringTable.GetString(3698));
-            SetReadOnly(endTextBox, true);
+            SetTextBoxBaseReadOnly(endTextBox, true);
 
-            ApplyResources(resources, fuzzyTextBox, Messages.StringTable.GetString(3752));
-            SetBorderClass(GetBorder(fuzzyTextBox), Messages.StringTable.GetString(3730));
-            SetCornerType(GetBorder(fuzzyTextBox), eCornerType.Square);
+            ApplyControlResources(resources, fuzzyTextBox, Messages.StringTable.GetString(3752));
+            SetElementStyleClass(GetTextBoxXBorder(fuzzyTextBox), Messages.StringTable.GetString(3730));
+            SetElementStyleCornerType(GetTextBoxXBorder(fuzzyTextBox), eCornerType.Square);
             SetControlName(fuzzyTextBox, Messages.StringTable.GetString(3752));
-            SetReadOnly(fuzzyTextBox, true);
+            SetTextBoxBaseReadOnly(fuzzyTextBox, true);
 
-            SetAccessibleRole(actionButton, AccessibleRole.PushButton);
-            ApplyResources(resources, actionButton, Messages.StringTable.GetString(3784));
-            SetColorTable(actionButton, eButtonColor.OrangeWithBackground);
+            SetControlAccessibleRole(actionButton, AccessibleRole.PushButton);
+            ApplyControlResources(resources, actionButton, Messages.StringTable.GetString(3784));
+            SetButtonColorTable(actionButton, eButtonColor.OrangeWithBackground);
             SetControlName(actionButton, Messages.StringTable.GetString(3784));
-            SetButtonStyle(actionButton, eDotNetBarStyle.StyleManagerControlled);
-            AddClickHandler(actionButton, new EventHandler(OnInputStateChanged));
+            SetPopupItemStyle(actionButton, eDotNetBarStyle.StyleManagerControlled);
+            AddControlClickHandler(actionButton, new EventHandler(OnInputStateChanged));
 
-            ApplyResources(resources, titleLabel, Messages.StringTable.GetString(3822));
-            SetTitleColor(titleLabel, GetTitleColor());
+            ApplyControlResources(resources, titleLabel, Messages.StringTable.GetString(3822));
+            SetControlForeColor(titleLabel, GetDefaultRed());
             SetControlName(titleLabel, Messages.StringTable.GetString(3822));
 
-            SetBackColor(fuzzyScaleCtrl, GetWhiteColor());
-            SetBorderStyle(fuzzyScaleCtrl, System.Windows.Forms.BorderStyle.FixedSingle);
-            ApplyResources(resources, fuzzyScaleCtrl, Messages.StringTable.GetString(3864));
-            SetFuzzyLowValue(fuzzyScaleCtrl, -9);
+            SetControlBackColor(fuzzyScaleCtrl, GetWhiteColor());
+            SetUserControlBorderStyle(fuzzyScaleCtrl, System.Windows.Forms.BorderStyle.FixedSingle);
+            ApplyControlResources(resources, fuzzyScaleCtrl, Messages.StringTable.GetString(3864));
+            SetFuzzyLowerValue(fuzzyScaleCtrl, -9);
             SetControlName(fuzzyScaleCtrl, Messages.StringTable.GetString(3864));
-            SetFuzzySpread(fuzzyScaleCtrl, 2);
+            SetFuzzyUpperValue(fuzzyScaleCtrl, 2);
             SetFuzzyValue(fuzzyScaleCtrl, 1);
-            AddFuzzyValueChangedHandler(fuzzyScaleCtrl, new CompareScaleFuzzyCtrl.ValueChanged(ValidateFuzzyChange));
+            AddCompareValueChangedHandler(fuzzyScaleCtrl, new CompareScaleFuzzyCtrl.ValueChanged(ValidateFuzzyChange));
 
-            SetAllowColumnResize(glacialList, true);
+            SetListAllowColumnResize(glacialList, true);
             SetAllowMultiselect(glacialList, false);
             SetAlternateBackground(glacialList, GetDarkGreenColor());
             SetAlternatingColors(glacialList, false);
-            ApplyResources(resources, glacialList, Messages.StringTable.GetString(3896));
+            ApplyControlResources(resources, glacialList, Messages.StringTable.GetString(3896));
             SetAutoHeight(glacialList, true);
-            SetBackColor(glacialList, GetControlLightLightColor());
+            SetControlBackColor(glacialList, GetControlLightLightColor());
             SetBackgroundStretchToFit(glacialList, true);
             SetControlStyle(glacialList, GLControlStyles.XP);
             SetFullRowSelect(glacialList, false);
@@ -127,25 +127,25 @@ namespace MatrixInputCtrls
             AddInplaceEditCancelHandler(glacialList, new GlacialComponents.Controls.GlacialList.InplaceEditCancel(OnInplaceEditCancel));
             AddSelectedIndexChangedHandler(glacialList, new GlacialComponents.Controls.GlacialList.ClickedEventHandler(OnListClick));
 
-            ApplyResources(resources, compareScale, Messages.StringTable.GetString(3916));
-            SetBackColor(compareScale, GetWhiteColor());
-            SetBorderStyle(compareScale, System.Windows.Forms.BorderStyle.FixedSingle);
+            ApplyControlResources(resources, compareScale, Messages.StringTable.GetString(3916));
+            SetControlBackColor(compareScale, GetWhiteColor());
+            SetUserControlBorderStyle(compareScale, System.Windows.Forms.BorderStyle.FixedSingle);
             SetControlName(compareScale, Messages.StringTable.GetString(3916));
             SetCompareValue(compareScale, 1);
             AddItemLabelClickedHandler(compareScale, new CompareScaleCtrl.ItemLabelClicked(HandleItemLabelClicked));
-            AddValueChangedHandler(compareScale, new CompareScaleCtrl.ValueChanged(OnCompareValueChanged));
+            AddValueChangedHandler(compareScale, new CompareScaleCtrl.ValueChanged(HandleValueChanged));
 
-            ApplyResources(resources, goalLabel, Messages.StringTable.GetString(3938));
+            ApplyControlResources(resources, goalLabel, Messages.StringTable.GetString(3938));
             SetGoalText(goalLabel, Messages.StringTable.GetString(0));
             SetControlName(goalLabel, Messages.StringTable.GetString(3938));
 
-            ApplyResources(resources, this, Messages.StringTable.GetString(70));
+            ApplyControlResources(resources, this, Messages.StringTable.GetString(70));
             SetAutoScaleMode(this, AutoScaleMode.Font);
-            SetBackColor(this, GetTransparentColor());
-            AddControl(GetControls(this), fuzzyScaleCtrl);
-            AddControl(GetControls(this), glacialList);
-            AddControl(GetControls(this), mainPanel);
-            AddControl(GetControls(this), compareScale);
+            SetControlBackColor(this, GetTransparentColor());
+            AddControlToCollection(GetControls(this), fuzzyScaleCtrl);
+            AddControlToCollection(GetControls(this), glacialList);
+            AddControlToCollection(GetControls(this), mainPanel);
+            AddControlToCollection(GetControls(this), compareScale);
             SetName(this, Messages.StringTable.GetString(3974));
             ResumeControlLayout(mainPanel, false);
             PerformControlLayout(mainPanel);

@@ -464,7 +464,7 @@ namespace MatrixInputCtrls
 
 		internal static void DisposeContainer(object container, bool disposing)
 		{
-			((ContainerControl)container).Dispose(disposing);
+			((MatrixInput)container).Dispose(disposing);
 		}
 
 		internal static RuntimeTypeHandle ResolveTypeHandle(int token)
@@ -569,6 +569,14 @@ namespace MatrixInputCtrls
 		internal static void SetButtonColorTable(object button, eButtonColor color)
 		{
 			((ButtonX)button).ColorTable = color;
+		}
+
+		/// <summary>
+		/// The button images named by the key are not in the tree; a blank placeholder stands in.
+		/// </summary>
+		internal static void SetButtonImage(object button, object name)
+		{
+			((ButtonX)button).Image = new Bitmap(16, 16);
 		}
 
 		internal static void SetPopupItemStyle(object control, eDotNetBarStyle style)

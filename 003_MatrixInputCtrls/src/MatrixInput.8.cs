@@ -86,6 +86,8 @@ namespace MatrixInputCtrls
 		/// only call here that makes ResourceLoader initialise.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)] internal static void InitializeDependencies() { EmbeddedResources.ResourceLoader.EnsureInitialized(); }
+		public delegate bool ValueChanged(object sender, MatrixInputValueChangedEventArgs e);
+		public delegate bool InplaceEditValueChanged(object sender, MatrixInputInplaceEditValueChangedEventArgs e);
 		/// <summary>
 		/// These are the arguments raised when a comparison value changes between two items under a
 		/// common upper item. All fields are public and writable, so any handler can alter what

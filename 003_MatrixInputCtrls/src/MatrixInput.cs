@@ -373,8 +373,8 @@ namespace MatrixInputCtrls
         {
             // Items are synced before the list state because the state sync works on the current
             // item set.
-            SyncItems(glacialList.Items);
-            SyncListState(GetListState(glacialList));
+            ClearCollectionBase(glacialList.Items);
+            ClearColumnCollection(GetListColumns(glacialList));
         }
 
         /// <summary>
@@ -397,11 +397,11 @@ namespace MatrixInputCtrls
                     // taken by the row header; with len = 3 this touches columns 2 and 3 of row 0
                     // and column 3 of row 1.
                     GLSubItem subItem = glacialList.Items[i].SubItems[j + 1];
-                    SetSubItemState(subItem, false);
-                    if (GetSubItemState(subItem))
-                        SetSubItemColor(subItem, influencedColor);
+                    subItem.Checked = false;
+                    if (subItem.ReadOnly)
+                        subItem.BackColor = influencedColor;
                     else
-                        SetSubItemColor(subItem, selectedColor);
+                        subItem.BackColor = selectedColor;
                 }
         }
     }

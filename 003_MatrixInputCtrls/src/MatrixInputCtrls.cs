@@ -115,6 +115,14 @@ namespace MatrixInputCtrls {
         
         private bool isDirectValue;
         
+        private int minValue;
+        
+        private int maxValue;
+        
+        private string minText = "";
+        
+        private string maxText = "";
+        
         public ShapeInfoPair() {
             formerId = 0L;
             latterId = 0L;
@@ -194,6 +202,48 @@ namespace MatrixInputCtrls {
             }
             set {
                 isDirectValue = value;
+            }
+        }
+        
+        /// <summary>
+        /// The lowest level the pair may take on the comparison scale (-9..9); 0 leaves it open.
+        /// </summary>
+        public int MinValue {
+            get {
+                return minValue;
+            }
+            set {
+                minValue = value;
+            }
+        }
+        
+        /// <summary>
+        /// The highest level the pair may take on the comparison scale (-9..9); 0 leaves it open.
+        /// </summary>
+        public int MaxValue {
+            get {
+                return maxValue;
+            }
+            set {
+                maxValue = value;
+            }
+        }
+        
+        public string MinText {
+            get {
+                return minText;
+            }
+            set {
+                minText = value;
+            }
+        }
+        
+        public string MaxText {
+            get {
+                return maxText;
+            }
+            set {
+                maxText = value;
             }
         }
     }
