@@ -4,9 +4,9 @@ namespace Common
 {
     /// <summary>
     /// Particle of AdjustSwarm: its position is a reciprocal matrix whose upper triangle stays within
-    /// adjRange of the original judgements (and inside 1/9..9). The value it minimises is the squared
-    /// change from the original plus weightForConsistence times the consistency ratio above
-    /// maxConsistenceScale.
+    /// adjRange of the original judgements (and inside 1/9..9). It looks first for a consistency ratio
+    /// within maxConsistenceScale, then for the least value: the squared change from the original plus
+    /// weightForConsistence times the consistency ratio above maxConsistenceScale.
     /// </summary>
     public class AdjustParticle
     {
@@ -75,8 +75,10 @@ namespace Common
             Reciprocal(current);
             double consistence = new FillLackParticle(null, null, c1, c2, current, maxSpeed).CalWeightiness();
             double value = change + weightForConsistence * Math.Max(0, consistence - maxConsistenceScale);
-            // As in FillLackParticle, MaxValue tells the swarm that the personal best did not improve.
-            if (!(value < bestValue))
+            // As AdjustSwarm judges, a lower consistency ratio counts first while it is above
+            // maxConsistenceScale, then the lower value; MaxValue tells the swarm that the personal
+            // best did not improve, as in FillLackParticle.
+            if (!(bestConsistence > maxConsistenceScale ? consistence < bestConsistence : consistence <= maxConsistenceScale && value < bestValue))
                 return double.MaxValue;
             bestValue = value;
             bestConsistence = consistence;
