@@ -13,7 +13,9 @@ namespace AhpCtrl
 		{
 			// Not localized. Set before first field access, but the public fields stay writable by
 			// any caller.
-			FileHead = "FileHead";
+			FileHead = "<eme><type>DecisionTree</type><version/><author/><editDate/><backColorR/><backColorG/><backColorB/>" +
+				"<nodeColorR/><nodeColorG/><nodeColorB/><lineColorR/><lineColorG/><lineColorB/><fontColorR/><fontColorG/>" +
+				"<fontColorB/><fontName/><fontSize/><JudgementMatrixs/></eme>";
 			FCEFactorFileHead = "FCEFactorFileHead";
 		}
 
@@ -26,5 +28,15 @@ namespace AhpCtrl
 		/// 幂集因子的文件头。
 		/// </summary>
 		public static string FCEFactorFileHead;
+
+		/// <summary>
+		/// The element under which GetModelXml writes the model.
+		/// </summary>
+		public static string root = "eme";
+
+		public static void SaveXmlDocumentToFile(System.Xml.XmlDocument xmlDoc, string filepathname)
+		{
+			xmlDoc.Save(filepathname);
+		}
 	}
 }

@@ -8,7 +8,6 @@ using System.Xml;
 using DevComponents.DotNetBar;
 using Netron.GraphLib;
 using Netron.GraphLib.UI;
-using ShapeTree;
 using FormulationAndSchemeCtrl;
 
 namespace AhpCtrl.Document
@@ -21,34 +20,34 @@ namespace AhpCtrl.Document
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void RestoreMatrixAndExperts()
         {
-            // Two passes copy saved judgements into the live ones, first for wBUeRw4fD0 against
-            // kjGe6iXVUK, then for each expert in pb7e1TmqQS against the expert with the same ID
-            // in wcOeQGAPoU. Entries with no saved counterpart keep their current values.
+            // Two passes copy saved judgements into the live ones, first for m_matrixs against
+            // m_elasticMatrixs, then for each expert in m_Experts against the expert with the same ID
+            // in m_OpinionsList. Entries with no saved counterpart keep their current values.
             int mi = 0;
             long lastChaNodeId = -1;
             JudgementMatrix lastJM = null;
-            if (this.wBUeRw4fD0 != null && this.kjGe6iXVUK != null)
+            if (this.m_matrixs != null && this.m_elasticMatrixs != null)
             {
-                for (mi = 0; mi < this.wBUeRw4fD0.Count; mi++)
+                for (mi = 0; mi < this.m_matrixs.MatrixsCount; mi++)
                 {
-                    lastChaNodeId = Convert.ToInt64(((JudgementMatrix)(this.wBUeRw4fD0[mi])).Get_PartenerID());
-                    lastJM = (JudgementMatrix)(this.kjGe6iXVUK.GetMatrix(lastChaNodeId));
+                    lastChaNodeId = Convert.ToInt64(((JudgementMatrix)(this.m_matrixs[mi])).UpperShpaeid);
+                    lastJM = (JudgementMatrix)(this.m_elasticMatrixs.GetMatrixByUpperShapeID(lastChaNodeId));
                     // A matrix whose partner ID has no saved matrix is skipped, not cleared.
                     if (lastJM == null)
                     {
                         continue;
                     }
-                    foreach (RelativeImportance r in ((JudgementMatrix)(this.wBUeRw4fD0[mi])).Get_MatrixData())
+                    foreach (RelativeImportance r in ((JudgementMatrix)(this.m_matrixs[mi])).RelativeMatrix)
                     {
-                        foreach (RelativeImportance ri in lastJM.Get_MatrixData())
+                        foreach (RelativeImportance ri in lastJM.RelativeMatrix)
                         {
                             // Pairs match on the ordered pair, so (a,b) never takes its value from
                             // a saved (b,a). If several saved entries match, the last one wins.
                             if (r.ShapeID1 == ri.ShapeID1 && r.ShapeID2 == ri.ShapeID2)
                             {
-                                r.SetQ(ri.Q());
+                                r.Relative = ri.Relative;
                                 r.IsFitConsistency = ri.IsFitConsistency;
-                                r.QText = ri.QText;
+                                r.RelativeValueDirect = ri.RelativeValueDirect;
                                 r.IsModified = ri.IsModified;
                                 r.Remark = ri.Remark;
                             }
@@ -57,42 +56,42 @@ namespace AhpCtrl.Document
                 }
             }
 
-            // Expert judgements are restored only after an import has set IdReJSC7ds.
-            if (this.IdReJSC7ds && this.pb7e1TmqQS != null && this.wcOeQGAPoU != null)
+            // Expert judgements are restored only after an import has set m_IsGroupDecision.
+            if (this.m_IsGroupDecision && this.m_Experts != null && this.m_OpinionsList != null)
             {
-                foreach (Expert expert in this.pb7e1TmqQS)
+                foreach (Expert expert in this.m_Experts)
                 {
                     Expert tmpLastExpert = null;
-                    foreach (Expert v in this.wcOeQGAPoU)
+                    foreach (Expert v in this.m_OpinionsList)
                     {
                         // IDs are compared by their string form, and the first matching saved
                         // expert is used.
-                        if (expert.Get_EME_ExpertID().ToString() == v.Get_EME_ExpertID().ToString())
+                        if (expert.ID.ToString() == v.ID.ToString())
                         {
                             tmpLastExpert = v;
                             break;
                         }
                     }
 
-                    if (tmpLastExpert != null && expert.Get_JmList() != null)
+                    if (tmpLastExpert != null && expert.Matrixs != null)
                     {
-                        for (mi = 0; mi < expert.Get_JmList().Count; mi++)
+                        for (mi = 0; mi < expert.Matrixs.MatrixsCount; mi++)
                         {
-                            lastChaNodeId = Convert.ToInt64(((JudgementMatrix)(expert.Get_JmList()[mi])).Get_PartenerID());
-                            lastJM = (JudgementMatrix)(tmpLastExpert.Get_JmList().GetMatrix(lastChaNodeId));
+                            lastChaNodeId = Convert.ToInt64(((JudgementMatrix)(expert.Matrixs[mi])).UpperShpaeid);
+                            lastJM = (JudgementMatrix)(tmpLastExpert.Matrixs.GetMatrixByUpperShapeID(lastChaNodeId));
                             if (lastJM == null)
                             {
                                 continue;
                             }
-                            foreach (RelativeImportance r in ((JudgementMatrix)(expert.Get_JmList()[mi])).Get_MatrixData())
+                            foreach (RelativeImportance r in ((JudgementMatrix)(expert.Matrixs[mi])).RelativeMatrix)
                             {
-                                foreach (RelativeImportance ri in lastJM.Get_MatrixData())
+                                foreach (RelativeImportance ri in lastJM.RelativeMatrix)
                                 {
                                     if (r.ShapeID1 == ri.ShapeID1 && r.ShapeID2 == ri.ShapeID2)
                                     {
-                                        r.SetQ(ri.Q());
+                                        r.Relative = ri.Relative;
                                         r.IsFitConsistency = ri.IsFitConsistency;
-                                        r.QText = ri.QText;
+                                        r.RelativeValueDirect = ri.RelativeValueDirect;
                                         r.IsModified = ri.IsModified;
                                         r.Remark = ri.Remark;
                                     }
@@ -104,9 +103,9 @@ namespace AhpCtrl.Document
             }
 
             // The saved sources are dropped after one restore, so a second call copies nothing.
-            // wBUeRw4fD0 is kept.
-            this.kjGe6iXVUK = null;
-            this.wcOeQGAPoU = null;
+            // m_matrixs is kept.
+            this.m_elasticMatrixs = null;
+            this.m_OpinionsList = null;
         }
 
         /// <summary>
@@ -135,21 +134,21 @@ namespace AhpCtrl.Document
             // The diagram and state are cleared before the root name is checked, so a rejected
             // file still leaves an empty diagram and no experts.
             graph.NewDiagram(false);
-            this.iajeG0axsU = false;
-            this.OQueP7mQJf = null;
-            this.OvCeEHAY0X = false;
-            this.kjGe6iXVUK = null;
-            this.wBUeRw4fD0 = null;
-            if (this.pb7e1TmqQS != null)
+            this.m_bDirty = false;
+            this.m_FilePathname = null;
+            this.m_Encrypted = false;
+            this.m_elasticMatrixs = null;
+            this.m_matrixs = null;
+            if (this.m_Experts != null)
             {
-                this.pb7e1TmqQS.Clear();
+                this.m_Experts.Clear();
             }
-            if (this.wcOeQGAPoU != null)
+            if (this.m_OpinionsList != null)
             {
-                this.wcOeQGAPoU.Clear();
+                this.m_OpinionsList.Clear();
             }
 
-            this.pUxeoefXZA = -1;
+            this.m_CurrentExpertIndex = -1;
             this.qoWecUuEp3 = false;
             this.TcYeBRXgPw = "";
 
@@ -167,11 +166,11 @@ namespace AhpCtrl.Document
                 {
                     // This element is optional. When it is missing, the indexer returns null and
                     // the field is set to null.
-                    this.Rf0egXZDSa = xml[FormulationAndSchemeCtrl.TSSchemeFrom.RootName][FormulationAndSchemeCtrl.TSSchemeFrom.NominalScaleDecisionNodeProcess].InnerText.Trim();
+                    this.m_Pwd = xml[FormulationAndSchemeCtrl.TSSchemeFrom.RootName][FormulationAndSchemeCtrl.TSSchemeFrom.NominalScaleDecisionNodeProcess].InnerText.Trim();
                 }
                 catch (Exception)
                 {
-                    this.Rf0egXZDSa = null;
+                    this.m_Pwd = null;
                 }
 
                 // Convert.ToBoolean accepts only "True" or "False" in any case, and any other text
@@ -224,9 +223,9 @@ namespace AhpCtrl.Document
                         case FormulationAndSchemeCtrl.TSSchemeFrom.TopText:
                             {
                                 Shape tmpShape = graph.AddBasicShape(BasicShapeType.Ellipse, ItemsText.TopText, pos);
-                                tmpShape.ShapeColor = JtFe3G2KxZ;
-                                tmpShape.TextColor = RJfekZOqHO;
-                                tmpShape.Font = soXeb0uhfg;
+                                tmpShape.ShapeColor = color0;
+                                tmpShape.TextColor = color3;
+                                tmpShape.Font = m_FontText;
                                 tmpShape.Text = text;
                                 tmpShape.ShapeComment = comment;
                                 tmpShape.Width = width;
@@ -239,9 +238,9 @@ namespace AhpCtrl.Document
                         case FormulationAndSchemeCtrl.TSSchemeFrom.MiddleText:
                             {
                                 Shape tmpShape = graph.AddBasicShape(BasicShapeType.Rectangle, ItemsText.MiddleText, pos);
-                                tmpShape.ShapeColor = V8NeuprG6o;
-                                tmpShape.TextColor = KTYeWCs2B1;
-                                tmpShape.Font = soXeb0uhfg;
+                                tmpShape.ShapeColor = color1;
+                                tmpShape.TextColor = color4;
+                                tmpShape.Font = m_FontText;
                                 tmpShape.Text = text;
                                 tmpShape.ShapeComment = comment;
                                 tmpShape.Width = width;
@@ -254,9 +253,9 @@ namespace AhpCtrl.Document
                         case FormulationAndSchemeCtrl.TSSchemeFrom.BottomText:
                             {
                                 Shape tmpShape = graph.AddBasicShape(BasicShapeType.Diamond, ItemsText.BottomText, pos);
-                                tmpShape.ShapeColor = vuneTi79qS;
-                                tmpShape.TextColor = drde7sZUtO;
-                                tmpShape.Font = soXeb0uhfg;
+                                tmpShape.ShapeColor = color2;
+                                tmpShape.TextColor = color5;
+                                tmpShape.Font = m_FontText;
                                 tmpShape.Text = text;
                                 tmpShape.ShapeComment = comment;
                                 tmpShape.Width = width;
@@ -269,8 +268,8 @@ namespace AhpCtrl.Document
                         case FormulationAndSchemeCtrl.TSSchemeFrom.LabelText:
                             {
                                 Shape tmpShape = graph.AddBasicShape(BasicShapeType.Label, ItemsText.LabelText, pos);
-                                tmpShape.ShapeColor = wYFeCpZ18T;
-                                tmpShape.Font = soXeb0uhfg;
+                                tmpShape.ShapeColor = color6;
+                                tmpShape.Font = m_FontText;
                                 tmpShape.Text = text;
                                 tmpShape.ShapeComment = comment;
                                 tmpShape.Width = width;
@@ -309,8 +308,8 @@ namespace AhpCtrl.Document
                 graph.Update();
                 graph.Invalidate();
 
-                pb7e1TmqQS.Clear();
-                this.IdReJSC7ds = true;
+                m_Experts.Clear();
+                this.m_IsGroupDecision = true;
 
                 Expert expert = null;
                 foreach (string tmpFile in fileNames)
@@ -333,11 +332,11 @@ namespace AhpCtrl.Document
 
                     expert.ReadEME(xml1[FormulationAndSchemeCtrl.TSSchemeFrom.RootName]);
 
-                    pb7e1TmqQS.Add(expert);
+                    m_Experts.Add(expert);
                 }
-                // wBUeRw4fD0 stays null after an import, so the first pass of
+                // m_matrixs stays null after an import, so the first pass of
                 // RestoreMatrixAndExperts copies nothing until it is set again.
-                this.wBUeRw4fD0 = null;
+                this.m_matrixs = null;
             }
             catch (Exception ex)
             {
@@ -355,9 +354,9 @@ namespace AhpCtrl.Document
         public void SetMatricesLastMatricesAndExpertsNull()
         {
             // With all three cleared, RestoreMatrixAndExperts copies nothing.
-            this.kjGe6iXVUK = null;
-            this.wcOeQGAPoU = null;
-            this.wBUeRw4fD0 = null;
+            this.m_elasticMatrixs = null;
+            this.m_OpinionsList = null;
+            this.m_matrixs = null;
         }
     }
 }

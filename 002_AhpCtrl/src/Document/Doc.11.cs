@@ -155,7 +155,7 @@ namespace AhpCtrl.Document
                     }
                 }
 
-                e.Jms = jms;
+                e.Matrixs = jms;
                 return e;
 
             }
@@ -324,7 +324,7 @@ namespace AhpCtrl.Document
                     dir = -1;
                 }
 
-                jm = jms.GetJudgementMatrix(nodeid);
+                jm = jms.GetMatrixByUpperShapeID(nodeid);
                 jm.SetRelative(xls_cell_index, id, dir, -1, -1);
             }
         }
@@ -359,7 +359,7 @@ namespace AhpCtrl.Document
                     children.Add(shape.Connectors[AhpSurvey.BottomConnector].Connections[k].To.BelongsTo.Id);
                 }
                 jm = new JudgementMatrix(id, children);
-                jms.Add(jm);
+                jms.AddMatrix(jm);
             }
 
             for (j = 0; j < MiddleLay.Count; j++)
@@ -375,7 +375,7 @@ namespace AhpCtrl.Document
                         children.Add(shape.Connectors[AhpSurvey.BottomConnector].Connections[k].To.BelongsTo.Id);
                     }
                     jm = new JudgementMatrix(id, children);
-                    jms.Add(jm);
+                    jms.AddMatrix(jm);
                 }
             }
 

@@ -26,21 +26,21 @@ namespace AhpCtrl.Document
       // The file is parsed before the graph is emptied, so text that is not well-formed XML leaves
       // the current model untouched. A failure after this point leaves a partly loaded model.
       xmldoc.Load(xmlpath);
-      MyEmptyGraph(graphctrl, false);
-      iajeG0axsU = false;
-      OQueP7mQJf = xmlpath;
-      OvCeEHAY0X = false;
-      kjGe6iXVUK = null;
-      wBUeRw4fD0 = null;
-      if (pb7e1TmqQS != null)
+      graphctrl.NewDiagram(false);
+      m_bDirty = false;
+      m_FilePathname = xmlpath;
+      m_Encrypted = false;
+      m_elasticMatrixs = null;
+      m_matrixs = null;
+      if (m_Experts != null)
       {
-        pb7e1TmqQS.Clear(); //清空实参
+        m_Experts.Clear(); //清空实参
       }
-      if (wcOeQGAPoU != null)
+      if (m_OpinionsList != null)
       {
-        wcOeQGAPoU.Clear();
+        m_OpinionsList.Clear();
       }
-      pUxeoefXZA = -1;
+      m_CurrentExpertIndex = -1;
       qoWecUuEp3 = false;
       TcYeBRXgPw = "";
 
@@ -57,11 +57,12 @@ namespace AhpCtrl.Document
         // CreateDecisionScheme, are required.
         try
         {
-          Rf0egXZDSa = ReadGraphElementText(xmldoc, "HashValue");
+          m_Pwd = ReadGraphElementText(xmldoc, "HashValue");
+          m_Encrypted = true;
         }
         catch (Exception)
         {
-          Rf0egXZDSa = null;
+          m_Pwd = null;
         }
         qoWecUuEp3 = Convert.ToBoolean(ReadGraphElementText(xmldoc, "ContainChildDocument"));
         TcYeBRXgPw = ReadGraphElementText(xmldoc, "TemplatePath");
@@ -107,28 +108,28 @@ namespace AhpCtrl.Document
           {
             case "ellipse":
               shape = graphctrl.AddBasicShape(BasicShapeType.Ellipse, DefaultEllipseShape(), point);
-              SetShapeBackColor(shape, JtFe3G2KxZ);
-              SetShapeForeColor(shape, RJfekZOqHO);
+              SetShapeBackColor(shape, color0);
+              SetShapeForeColor(shape, color3);
               break;
             case "hexagon":
-              shape = graphctrl.AddBasicShape(BasicShapeType.Hexagon, DefaultHexagonShape(), point);
-              SetShapeBackColor(shape, V8NeuprG6o);
-              SetShapeForeColor(shape, KTYeWCs2B1);
+              shape = graphctrl.AddBasicShape(BasicShapeType.Rectangle, DefaultHexagonShape(), point);
+              SetShapeBackColor(shape, color1);
+              SetShapeForeColor(shape, color4);
               break;
             case "pentagon":
-              shape = graphctrl.AddBasicShape(BasicShapeType.Pentagon, DefaultPentagonShape(), point);
-              SetShapeBackColor(shape, vuneTi79qS);
-              SetShapeForeColor(shape, drde7sZUtO);
+              shape = graphctrl.AddBasicShape(BasicShapeType.Diamond, DefaultPentagonShape(), point);
+              SetShapeBackColor(shape, color2);
+              SetShapeForeColor(shape, color5);
               break;
             case "diamond":
               shape = graphctrl.AddBasicShape(BasicShapeType.Diamond, DefaultDiamondShape(), point);
-              SetShapeBackColor(shape, wYFeCpZ18T);
+              SetShapeBackColor(shape, color6);
               break;
             default:
               // An unknown type adds no shape, and the node's other values are ignored.
               continue;
           }
-          SetShapeFont(shape, soXeb0uhfg);
+          SetShapeFont(shape, m_FontText);
           SetShapeName(shape, text);
           SetShapeTooltipText(shape, additionalTitle);
           SetShapeWidth(shape, width);
@@ -166,20 +167,20 @@ namespace AhpCtrl.Document
         }
 
         //判断矩阵或专家数据
-        IdReJSC7ds = Convert.ToBoolean(ReadGraphElementText(xmldoc, "judgementmatrixs"));
+        m_IsGroupDecision = Convert.ToBoolean(ReadGraphElementText(xmldoc, "judgementmatrixs"));
         // True means the expert list is loaded. False means judgement matrices are loaded, and
         // only when they are enabled.
-        if (!IdReJSC7ds)
+        if (!m_IsGroupDecision)
         {
           bool ar = Convert.ToBoolean(ReadGraphElementText(xmldoc, "judgementmatrixenabled"));
           if (ar)
           {
-            wBUeRw4fD0 = new JudgementMatrixs();
-            wBUeRw4fD0.Load(xmldoc);
+            m_matrixs = new JudgementMatrixs();
+            m_matrixs.ReadXml(xmldoc);
           }
           else
           {
-            wBUeRw4fD0 = null;
+            m_matrixs = null;
           }
         }
         else
@@ -188,27 +189,27 @@ namespace AhpCtrl.Document
           int expertCount = Convert.ToInt32(ReadNodeAttribute(expertList, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(60526)));
           // The list is cut to the configured limit after a warning. For example, 12 experts in
           // the file and a limit of 10 load only the first 10.
-          if (expertCount > uFSeSa6Jry)
+          if (expertCount > m_MaxExpertNumber)
           {
             string text10 = string.Concat(new string[]
             {
               "\n\n预设的候选数量为[",
-              uFSeSa6Jry.ToString(),
+              m_MaxExpertNumber.ToString(),
               "], 模型设定的数量为: [",
               expertCount.ToString(),
               "].\n请修改模型或者修改用户选择设定值。"
             });
             MessageBox.Show(text10, "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-            expertCount = uFSeSa6Jry;
+            expertCount = m_MaxExpertNumber;
           }
-          pb7e1TmqQS.Clear();
+          m_Experts.Clear();
           for (int i = 0; i < expertCount; i++)
           {
             Expert expert = new Expert();
-            expert.Load(expertList.ChildNodes[i]);
-            pb7e1TmqQS.Add(expert);
+            expert.ReadXml(expertList.ChildNodes[i]);
+            m_Experts.Add(expert);
           }
-          wBUeRw4fD0 = null;
+          m_matrixs = null;
         }
       }
       catch (Exception ex)

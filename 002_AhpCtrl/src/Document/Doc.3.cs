@@ -41,19 +41,19 @@ namespace AhpCtrl.Document
             // State is reset before any read. A failed load therefore leaves reset or partly
             // loaded values, not the previous document's.
             graphControl.EditMode = false;
-            iajeG0axsU = false;
-            OQueP7mQJf = strFile;
-            OvCeEHAY0X = false;
-            kjGe6iXVUK = null;
-            wBUeRw4fD0 = null;
+            m_bDirty = false;
+            m_FilePathname = strFile;
+            m_Encrypted = false;
+            m_elasticMatrixs = null;
+            m_matrixs = null;
 
-            if (pb7e1TmqQS != null)
-                pb7e1TmqQS.Clear();
+            if (m_Experts != null)
+                m_Experts.Clear();
 
-            if (wcOeQGAPoU != null)
-                wcOeQGAPoU.Clear();
+            if (m_OpinionsList != null)
+                m_OpinionsList.Clear();
 
-            pUxeoefXZA = -1;
+            m_CurrentExpertIndex = -1;
             qoWecUuEp3 = false;
             TcYeBRXgPw = "";
             fs = null;
@@ -73,9 +73,9 @@ namespace AhpCtrl.Document
             {
                 string version = sr.ReadString();
 
-                // Only these two header strings are accepted. Any other value throws, and the
+                // Only these three header strings are accepted (SaveFileV2 writes V10.0.0.0). Any other value throws, and the
                 // catch below closes the streams and adds the read-error text to the message.
-                if (version != "#VER_1.2.10#" && version != "")
+                if (version != "#VER_1.2.10#" && version != "" && version != "V10.0.0.0")
                     throw new System.Exception("");
 
                 qoWecUuEp3 = sr.ReadBoolean();
@@ -115,55 +115,59 @@ namespace AhpCtrl.Document
                     Number = sr.ReadInt64();
 
                     // All seven shape fields are read before this switch, so an unrecognised type
-                    // adds no shape but the stream stays aligned.
+                    // adds no shape but the stream stays aligned. A layer key and the class name
+                    // SaveFileV2 writes give the same shape class.
                     switch (shapeType)
                     {
                         case "lb_TopLayer":
-                            entity = (Shape)graphControl.AddShape(BasicShapeType.SHAPE_RECTANGLE, getBlockRectangle(), pos);
-                            SetShapeColor(entity, JtFe3G2KxZ);
-                            SetTextColor(entity, RJfekZOqHO);
-                            SetShapeFont(entity, soXeb0uhfg);
+                        case "FuzzyComprehensiveEvaluation.Ellipse":
+                            entity = (Shape)graphControl.AddShape(BasicShapeType.Ellipse, getBlockRectangle(), pos);
+                            SetShapeColor(entity, color0);
+                            SetTextColor(entity, color3);
+                            SetShapeFont(entity, m_FontText);
                             SetShapeText(entity, Label);
                             SetShapeWidth(entity, Width);
                             SetShapeHeight(entity, Height);
                             SetShapeNumber(entity, Number);
-                            SetShapeKey(entity, "lb_TopLayer");
+                            SetShapeKey(entity, FormulationAndSchemeCtrl.TSSchemeFrom.TopText);
                             break;
 
                         case "lb_LayerLast":
-                            entity = (Shape)graphControl.AddShape(BasicShapeType.SHAPE_ROUNDRECT, getBlockRoundRect(), pos);
-                            SetShapeColor(entity, V8NeuprG6o);
-                            SetTextColor(entity, KTYeWCs2B1);
-                            SetShapeFont(entity, soXeb0uhfg);
+                        case "FuzzyComprehensiveEvaluation.Rectangle":
+                            entity = (Shape)graphControl.AddShape(BasicShapeType.Rectangle, getBlockRoundRect(), pos);
+                            SetShapeColor(entity, color1);
+                            SetTextColor(entity, color4);
+                            SetShapeFont(entity, m_FontText);
                             SetShapeText(entity, Label);
                             SetShapeWidth(entity, Width);
                             SetShapeHeight(entity, Height);
                             SetShapeNumber(entity, Number);
-                            SetShapeKey(entity, "lb_LayerLast");
+                            SetShapeKey(entity, FormulationAndSchemeCtrl.TSSchemeFrom.MiddleText);
                             break;
 
                         case "lb_Layer":
-                            entity = (Shape)graphControl.AddShape(BasicShapeType.SHAPE_ELLIPSE, getBlockEllipse(), pos);
-                            SetShapeColor(entity, vuneTi79qS);
-                            SetTextColor(entity, drde7sZUtO);
-                            SetShapeFont(entity, soXeb0uhfg);
+                        case "FuzzyComprehensiveEvaluation.Diamond":
+                            entity = (Shape)graphControl.AddShape(BasicShapeType.Diamond, getBlockEllipse(), pos);
+                            SetShapeColor(entity, color2);
+                            SetTextColor(entity, color5);
+                            SetShapeFont(entity, m_FontText);
                             SetShapeText(entity, Label);
                             SetShapeWidth(entity, Width);
                             SetShapeHeight(entity, Height);
                             SetShapeNumber(entity, Number);
-                            SetShapeKey(entity, "lb_Layer");
+                            SetShapeKey(entity, FormulationAndSchemeCtrl.TSSchemeFrom.BottomText);
                             break;
 
                         // Comment shapes get a fill colour but no text colour.
                         case "lb_Comment":
                             entity = (Shape)graphControl.AddShape(BasicShapeType.SHAPE_TEXT, getBlockText(), pos);
-                            SetShapeColor(entity, wYFeCpZ18T);
-                            SetShapeFont(entity, soXeb0uhfg);
+                            SetShapeColor(entity, color6);
+                            SetShapeFont(entity, m_FontText);
                             SetShapeText(entity, Label);
                             SetShapeWidth(entity, Width);
                             SetShapeHeight(entity, Height);
                             SetShapeNumber(entity, Number);
-                            SetShapeKey(entity, "lb_Comment");
+                            SetShapeKey(entity, FormulationAndSchemeCtrl.TSSchemeFrom.LabelText);
                             break;
                     }
                 }
@@ -188,8 +192,8 @@ namespace AhpCtrl.Document
                     SetLineEnd(line, ConnectionEnd.LeftFilledArrow);
                 }
 
-                UpdateGraph(graphControl);
-                RefreshGraph(graphControl);
+                graphControl.Update();
+                graphControl.Refresh();
 
                 // The judgement-matrix and expert data follow the links. The second argument to
                 // LoadJudgementMatrixs differs between the two header versions.
@@ -199,32 +203,32 @@ namespace AhpCtrl.Document
 
                     if (bMatrix1)
                     {
-                        wBUeRw4fD0 = new JudgementMatrixs();
-                        LoadJudgementMatrixs(wBUeRw4fD0, sr, 1);
+                        m_matrixs = new JudgementMatrixs();
+                        m_matrixs.Read(sr, 1);
                     }
                     else
                     {
-                        wBUeRw4fD0 = null;
+                        m_matrixs = null;
                     }
                 }
-                else if (version == "")
+                else if (version == "" || version == "V10.0.0.0")
                 {
-                    // With an empty header, IdReJSC7ds chooses between expert entries and a
+                    // With an empty or V10.0.0.0 header, m_IsGroupDecision chooses between expert entries and a
                     // judgement matrix, and the two are never both loaded.
-                    IdReJSC7ds = sr.ReadBoolean();
+                    m_IsGroupDecision = sr.ReadBoolean();
 
-                    if (IdReJSC7ds)
+                    if (m_IsGroupDecision)
                     {
                         intExperts = sr.ReadInt32();
 
-                        // Only the first uFSeSa6Jry experts are read. For example, a file with 8
+                        // Only the first m_MaxExpertNumber experts are read. For example, a file with 8
                         // experts and a limit of 5 loads 5, and the remaining expert data is left
                         // unread.
-                        if (intExperts > uFSeSa6Jry)
+                        if (intExperts > m_MaxExpertNumber)
                         {
                             arry = new string[5];
                             arry[0] = "多准则评定模块（lb_EvaluationMatrix）";
-                            arry[1] = uFSeSa6Jry.ToString();
+                            arry[1] = m_MaxExpertNumber.ToString();
                             arry[2] = "   作者：王明    时间：2009/01/18";
                             arry[3] = intExperts.ToString();
                             arry[4] = "";
@@ -234,21 +238,21 @@ namespace AhpCtrl.Document
                                 MessageBoxIcon.Hand
                             );
 
-                            intExperts = uFSeSa6Jry;
+                            intExperts = m_MaxExpertNumber;
                         }
 
-                        pb7e1TmqQS.Clear();
+                        m_Experts.Clear();
                         expert = null;
 
                         for (intNode = 0; intNode < intExperts; intNode++)
                         {
                             expert = new Expert();
-                            LoadExpert(expert, sr);
-                            pb7e1TmqQS.Add(expert);
+                            expert.Read(sr);
+                            m_Experts.Add(expert);
                         }
 
-                        // Loading experts always clears wBUeRw4fD0.
-                        wBUeRw4fD0 = null;
+                        // Loading experts always clears m_matrixs.
+                        m_matrixs = null;
                     }
                     else
                     {
@@ -256,12 +260,12 @@ namespace AhpCtrl.Document
 
                         if (bMatrix2)
                         {
-                            wBUeRw4fD0 = new JudgementMatrixs();
-                            LoadJudgementMatrixs(wBUeRw4fD0, sr, 2);
+                            m_matrixs = new JudgementMatrixs();
+                            m_matrixs.Read(sr, 2);
                         }
                         else
                         {
-                            wBUeRw4fD0 = null;
+                            m_matrixs = null;
                         }
                     }
                 }

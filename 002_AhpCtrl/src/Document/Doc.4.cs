@@ -31,10 +31,10 @@ namespace AhpCtrl.Document
         public void SaveFile(GraphControl graph, string expertName = "", string sendToEmail = "", string bkgndTxt = "", bool isSaveModelImg = true)
         {
             //1.检查文件的存放地址
-            if (OQueP7mQJf == null)
+            if (m_FilePathname == null)
                 throw new Exception("文件路径不能为空");
             //2.根据扩展名确定保存的格式
-            string strExt = OQueP7mQJf.Substring(OQueP7mQJf.LastIndexOf(".")).ToLower();
+            string strExt = m_FilePathname.Substring(m_FilePathname.LastIndexOf(".")).ToLower();
             // The extension is lowercased, so ".AHP" also matches. A path without a dot makes
             // Substring throw before this point.
             if (strExt == ".ahp")
@@ -53,11 +53,11 @@ namespace AhpCtrl.Document
             //3.保存数据
             if (dKpey2TwmE == 2)
             {
-                SaveFileV2(OQueP7mQJf, graph);
+                SaveFileV2(m_FilePathname, graph);
             }
             else
             {
-                SaveFileXml(OQueP7mQJf, graph, expertName, sendToEmail, bkgndTxt, isSaveModelImg);
+                SaveFileXml(m_FilePathname, graph, expertName, sendToEmail, bkgndTxt, isSaveModelImg);
             }
         }
 
@@ -73,7 +73,7 @@ namespace AhpCtrl.Document
             int hash;
             if (filepathname == null)
                 throw new Exception("文件路径不能为空");
-            OQueP7mQJf = filepathname;
+            m_FilePathname = filepathname;
             dKpey2TwmE = 2;
             FileStream fs = null;
             BinaryWriter w = null;
@@ -103,22 +103,22 @@ namespace AhpCtrl.Document
                 w.Write(AEve8PsTh7);
 
                 //保存图形的三色信息
-                w.Write(JtFe3G2KxZ.R);
-                w.Write(JtFe3G2KxZ.G);
-                w.Write(JtFe3G2KxZ.B);
-                w.Write(V8NeuprG6o.R);
-                w.Write(V8NeuprG6o.G);
-                w.Write(V8NeuprG6o.B);
-                w.Write(vuneTi79qS.R);
-                w.Write(vuneTi79qS.G);
-                w.Write(vuneTi79qS.B);
-                w.Write(wYFeCpZ18T.R);
-                w.Write(wYFeCpZ18T.G);
-                w.Write(wYFeCpZ18T.B);
+                w.Write(color0.R);
+                w.Write(color0.G);
+                w.Write(color0.B);
+                w.Write(color1.R);
+                w.Write(color1.G);
+                w.Write(color1.B);
+                w.Write(color2.R);
+                w.Write(color2.G);
+                w.Write(color2.B);
+                w.Write(color6.R);
+                w.Write(color6.G);
+                w.Write(color6.B);
                 //保存图形的文本字体
-                w.Write(soXeb0uhfg.Name);                                   // 字体名称
+                w.Write(m_FontText.Name);                                   // 字体名称
                 // Size is written as a float.
-                w.Write(soXeb0uhfg.Size);                                   // 字体大小
+                w.Write(m_FontText.Size);                                   // 字体大小
                 w.Write(S0Ieak4FWE);
 
                 //3.3 保存层次结构图的图形
@@ -130,10 +130,10 @@ namespace AhpCtrl.Document
                     w.Write(shape.Location.Y);                              // 图形的Y轴坐标
                     w.Write(shape.Width);                                   // 图形的宽度
                     w.Write(shape.Height);                                  // 图形的高度
+                    w.Write(shape.Text);                                    // 图形的标题内容
                     // The full type name lets the reader recreate the same shape class.
                     w.Write(shape.GetType().FullName);                      // 图形的类型
-                    w.Write(shape.Text);                                    // 图形的标题内容
-                    w.Write(shape.ZOrder);
+                    w.Write(shape.ShapeID);
                 }
 
                 //3.4 保存连接线
@@ -183,29 +183,29 @@ namespace AhpCtrl.Document
                 }
 
                 //3.5 关于专家的信息
-                w.Write(IdReJSC7ds);
+                w.Write(m_IsGroupDecision);
                 // This flag decides which block follows, so the reader must check it first.
-                if (IdReJSC7ds)
+                if (m_IsGroupDecision)
                 {
                     //保存专家个数
                     w.Write(ExpertNumber);
                     //保存专家矩阵
-                    for (i = 0; i < pb7e1TmqQS.Count; i++)
+                    for (i = 0; i < m_Experts.Count; i++)
                     {
                         // A null expert aborts the whole save.
-                        if (pb7e1TmqQS[i] == null)
+                        if (m_Experts[i] == null)
                             throw new Exception("数据保存出问题");
-                        WriteExpert((Expert)pb7e1TmqQS[i], w);
+                        ((Expert)m_Experts[i]).WriteV2(w);
                     }
                 }
                 else
                 {
                     //保存判断矩阵值
-                    if (wBUeRw4fD0 != null)
+                    if (m_matrixs != null)
                     {
                         // This marker tells the reader whether a matrix follows.
                         w.Write(true);
-                        WriteMatrix(wBUeRw4fD0, w);
+                        m_matrixs.WriteV2(w);
                     }
                     else
                     {

@@ -31,26 +31,26 @@ namespace AhpCtrl.Document
             // missing child makes SelectSingleNode return null, which throws outside the try and
             // is not wrapped.
             xmlDoc.LoadXml(SaveFileXmlRelate.FileHead);
-            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("ModelType").InnerText = modelType.ToString();
-            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("Name").InnerText = modelName;
-            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("ModelVersion").InnerText = modelVersion.ToString();
+            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("ModelType").InnerText = ModelType.ToString();
+            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("Name").InnerText = ModelName;
+            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("ModelVersion").InnerText = Version.ToString();
             // Only R, G and B are written, so any alpha value in these colours is not saved.
-            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("BackColorR").InnerText = backColor.R.ToString();
-            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("BackColorG").InnerText = backColor.G.ToString();
-            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("BackColorB").InnerText = backColor.B.ToString();
-            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("NodeColorR").InnerText = nodeColor.R.ToString();
-            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("NodeColorG").InnerText = nodeColor.G.ToString();
-            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("NodeColorB").InnerText = nodeColor.B.ToString();
-            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("LineColorR").InnerText = lineColor.R.ToString();
-            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("LineColorG").InnerText = lineColor.G.ToString();
-            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("LineColorB").InnerText = lineColor.B.ToString();
-            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("FontColorR").InnerText = fontColor.R.ToString();
-            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("FontColorG").InnerText = fontColor.G.ToString();
-            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("FontColorB").InnerText = fontColor.B.ToString();
-            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("FontName").InnerText = font.Name;
+            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("BackColorR").InnerText = BackColor.R.ToString();
+            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("BackColorG").InnerText = BackColor.G.ToString();
+            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("BackColorB").InnerText = BackColor.B.ToString();
+            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("NodeColorR").InnerText = NodeColor.R.ToString();
+            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("NodeColorG").InnerText = NodeColor.G.ToString();
+            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("NodeColorB").InnerText = NodeColor.B.ToString();
+            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("LineColorR").InnerText = LineColor.R.ToString();
+            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("LineColorG").InnerText = LineColor.G.ToString();
+            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("LineColorB").InnerText = LineColor.B.ToString();
+            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("FontColorR").InnerText = TextColor.R.ToString();
+            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("FontColorG").InnerText = TextColor.G.ToString();
+            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("FontColorB").InnerText = TextColor.B.ToString();
+            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("FontName").InnerText = FontText.Name;
             // float.ToString uses the current culture, so a size such as 10.5 may be written as
             // "10,5".
-            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("FontSize").InnerText = font.Size.ToString();
+            xmlDoc.SelectSingleNode(SaveFileXmlRelate.root).SelectSingleNode("FontSize").InnerText = FontText.Size.ToString();
 
             try
             {

@@ -38,7 +38,7 @@ namespace AhpCtrl.Document
                     varName = "<text 61684>";
                 if (shapeType == "<text 1352>")
                     varName = "<text 61700>";
-                model.AddNode(graph.Shapes[i].ID, varName);
+                model.AddElement(graph.Shapes[i].ID, varName);
             }
             for (i = 0; i < graph.Connections.Count; i++)
             {
@@ -46,7 +46,7 @@ namespace AhpCtrl.Document
                 // to AddNode.
                 fromId = graph.Connections[i].From.BelongsTo.ID;
                 toId = graph.Connections[i].To.BelongsTo.ID;
-                model.AddLink(fromId, toId);
+                model.AddConnection(fromId, toId);
             }
 
             dataFuzzy = null;
@@ -54,40 +54,40 @@ namespace AhpCtrl.Document
             fuzzyExpert = null;
             noFuzzyExpert = null;
 
-            if (IdReJSC7ds)
+            if (m_IsGroupDecision)
             {
                 // Only one of dataFuzzy and dataNoFuzzy is created; the other stays null, so every
                 // later branch must test isFuzzy the same way.
-                if (isFuzzy) dataFuzzy = new AhpDataFuzzy(pb7e1TmqQS.Count); else dataNoFuzzy = new AhpDataNoFuzzy(pb7e1TmqQS.Count);
-                for (i = 0; i < pb7e1TmqQS.Count; i++)
+                if (isFuzzy) dataFuzzy = new AhpDataFuzzy(m_Experts.Count); else dataNoFuzzy = new AhpDataNoFuzzy(m_Experts.Count);
+                for (i = 0; i < m_Experts.Count; i++)
                 {
-                    if (pb7e1TmqQS[i] == null)
+                    if (m_Experts[i] == null)
                         throw new Exception("ahp expertList has null Element!");
 
-                    expert = (Expert)pb7e1TmqQS[i];
-                    if (expert.Jm_whole == null)
+                    expert = (Expert)m_Experts[i];
+                    if (expert.Matrixs == null)
                         throw new Exception("ahp expertList has null Element!");
 
                     if (isFuzzy)
                     {
-                        fuzzyExpert = new FuzzyExpert(expert.ID, expert.Jm_whole.Count);
+                        fuzzyExpert = new FuzzyExpert(expert.IDNum, expert.Matrixs.MatrixsCount);
                     }
                     else
                     {
-                        noFuzzyExpert = new NoFuzzyExpert(expert.ID, expert.Jm_whole.Count);
+                        noFuzzyExpert = new NoFuzzyExpert(expert.IDNum, expert.Matrixs.MatrixsCount);
                     }
 
-                    // Values are added in Jm_whole order, and the position of each value is all
+                    // Values are added in Matrixs order, and the position of each value is all
                     // that links it to its comparison.
-                    for (j = 0; j < expert.Jm_whole.Count; j++)
+                    for (j = 0; j < expert.Matrixs.MatrixsCount; j++)
                     {
                         if (isFuzzy)
                         {
-                            fuzzyExpert.AddValue(expert.Jm_whole.Give(j).FuzzyValue);
+                            fuzzyExpert.AddMatrix(expert.Matrixs[j].GetMatrixDataFuzzy());
                         }
                         else
                         {
-                            noFuzzyExpert.AddValue(expert.Jm_whole.Give(j).AhpValue);
+                            noFuzzyExpert.AddValue(expert.Matrixs[j].GetMatrixDataNoFuzzy());
                         }
                     }
 
@@ -99,25 +99,25 @@ namespace AhpCtrl.Document
             }
             else
             {
-                // One expert with ID -1 carries every value of wBUeRw4fD0.
+                // One expert with ID -1 carries every value of m_matrixs.
                 if (isFuzzy) dataFuzzy = new AhpDataFuzzy(1); else dataNoFuzzy = new AhpDataNoFuzzy(1);
 
-                if (wBUeRw4fD0 == null)
+                if (m_matrixs == null)
                     throw new Exception("ahp expertList has null Element!");
 
-                for (i = 0; i < wBUeRw4fD0.Count; i++)
+                for (i = 0; i < m_matrixs.MatrixsCount; i++)
                 {
                     if (isFuzzy)
                     {
                         if (fuzzyExpert == null)
-                            fuzzyExpert = new FuzzyExpert(-1L, wBUeRw4fD0.Count);
-                        fuzzyExpert.AddValue(wBUeRw4fD0.Give(i).FuzzyValue);
+                            fuzzyExpert = new FuzzyExpert(-1L, m_matrixs.MatrixsCount);
+                        fuzzyExpert.AddMatrix(m_matrixs[i].GetMatrixDataFuzzy());
                     }
                     else
                     {
                         if (noFuzzyExpert == null)
-                            noFuzzyExpert = new NoFuzzyExpert(-1L, wBUeRw4fD0.Count);
-                        noFuzzyExpert.AddValue(wBUeRw4fD0.Give(i).AhpValue);
+                            noFuzzyExpert = new NoFuzzyExpert(-1L, m_matrixs.MatrixsCount);
+                        noFuzzyExpert.AddValue(m_matrixs[i].GetMatrixDataNoFuzzy());
                     }
                 }
 
@@ -129,7 +129,7 @@ namespace AhpCtrl.Document
 
             try
             {
-                modleString = (string)model.GetJson();
+                modleString = (string)model.GetJsonString();
 
                 if (isFuzzy)
                     dataString = (string)dataFuzzy.GetJson();

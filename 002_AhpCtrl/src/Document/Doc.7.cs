@@ -67,11 +67,11 @@ namespace AhpCtrl.Document
             root["lineColorR"].InnerText = LineColor.R.ToString();
             root["lineColorG"].InnerText = LineColor.G.ToString();
             root["lineColorB"].InnerText = LineColor.B.ToString();
-            root["fontColorR"].InnerText = FontColor.R.ToString();
-            root["fontColorG"].InnerText = FontColor.G.ToString();
-            root["fontColorB"].InnerText = FontColor.B.ToString();
-            root["fontName"].InnerText = TextFont.Name;
-            root["fontSize"].InnerText = TextFont.Size.ToString();
+            root["fontColorR"].InnerText = TextColor.R.ToString();
+            root["fontColorG"].InnerText = TextColor.G.ToString();
+            root["fontColorB"].InnerText = TextColor.B.ToString();
+            root["fontName"].InnerText = FontText.Name;
+            root["fontSize"].InnerText = FontText.Size.ToString();
 
             XmlElement newElem = null;
             XmlAttribute textAttr = null;
@@ -207,11 +207,11 @@ namespace AhpCtrl.Document
                 ele = root;
                 newElem = xmlDoc.CreateElement("matrix");
                 // The flag is "true" only when matrix data exists and the caller asked to save it.
-                if (MatrixSet != null && isSaveMatrix)
+                if (Matrixs != null && isSaveMatrix)
                 {
                     newElem.InnerText = "true";
                     ele.AppendChild(newElem);
-                    MatrixSet.WriteXml(xmlDoc, isSaveMatrix);
+                    Matrixs.WriteXml(xmlDoc, isSaveMatrix);
                 }
                 else
                 {

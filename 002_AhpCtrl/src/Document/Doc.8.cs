@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using System.Xml;
 using AssistantCtrl;
 using AhpCtrl.Document;
-using DropDownPanel;
 using Common;
 using System.Xml.Serialization;
 
@@ -50,9 +49,9 @@ namespace AhpCtrl.Document
                 {
                     case "FuzzyComprehensiveEvaluation.Ellipse":
                         newShape = (Netron.GraphLib.Shape)target.AddNewShape(BasicShapeType.Ellipse, new ShapeTemplate(), position);
-                        newShape.FillColor = JtFe3G2KxZ;
-                        newShape.BorderColor = RJfekZOqHO;
-                        newShape.Font = soXeb0uhfg;
+                        newShape.FillColor = color0;
+                        newShape.BorderColor = color3;
+                        newShape.Font = m_FontText;
                         newShape.Text = shapeCaption;
                         newShape.Width = x;
                         newShape.Height = y;
@@ -61,9 +60,9 @@ namespace AhpCtrl.Document
                         break;
                     case "FuzzyComprehensiveEvaluation.Rectangle":
                         newShape = (Netron.GraphLib.Shape)target.AddNewShape(BasicShapeType.Rectangle, new ShapeTemplate(), position);
-                        newShape.FillColor = V8NeuprG6o;
-                        newShape.BorderColor = KTYeWCs2B1;
-                        newShape.Font = soXeb0uhfg;
+                        newShape.FillColor = color1;
+                        newShape.BorderColor = color4;
+                        newShape.Font = m_FontText;
                         newShape.Text = shapeCaption;
                         newShape.Width = x;
                         newShape.Height = y;
@@ -73,9 +72,9 @@ namespace AhpCtrl.Document
                         break;
                     case "FuzzyComprehensiveEvaluation.Diamond":
                         newShape = (Netron.GraphLib.Shape)target.AddNewShape(BasicShapeType.Diamond, new ShapeTemplate(), position);
-                        newShape.FillColor = vuneTi79qS;
-                        newShape.BorderColor = drde7sZUtO;
-                        newShape.Font = soXeb0uhfg;
+                        newShape.FillColor = color2;
+                        newShape.BorderColor = color5;
+                        newShape.Font = m_FontText;
                         newShape.Text = shapeCaption;
                         newShape.Width = x;
                         newShape.Height = y;
@@ -85,8 +84,8 @@ namespace AhpCtrl.Document
                         break;
                     case "FuzzyComprehensiveEvaluation.Rectangle-Ellipse Union":
                         newShape = (Netron.GraphLib.Shape)target.AddNewShape(BasicShapeType.UnionOfEllipseAndRectangle, new ShapeTemplate(), position);
-                        newShape.FillColor = wYFeCpZ18T;
-                        newShape.Font = soXeb0uhfg;
+                        newShape.FillColor = color6;
+                        newShape.Font = m_FontText;
                         newShape.Text = shapeCaption;
                         newShape.Width = x;
                         newShape.Height = y;
@@ -284,9 +283,9 @@ namespace AhpCtrl.Document
             {
                 myDocument.Load(ahpFilePathName);
 
-                // A file without the ahpControl/graphArea/graph0 path gives a null node here, and
+                // A file without the graph/graphArea/graph0 path (SaveFileXml writes it) gives a null node here, and
                 // the next SelectSingleNode throws.
-                XmlNode node0 = myDocument.SelectSingleNode("ahpControl");
+                XmlNode node0 = myDocument.SelectSingleNode("graph");
                 XmlNode node1 = node0.SelectSingleNode("graphArea");
                 XmlNode node2 = node1.SelectSingleNode("graph0");
                 graphData = node2.InnerText.Trim();

@@ -49,29 +49,29 @@ namespace AhpCtrl.Document
         public string GetTextByShapeID(long shapeID)
         {
             //遍历垂直层次
-            for (int i = 0; i < ScdelTwr4D.Count; i++)
+            for (int i = 0; i < m_TopLay.Count; i++)
             {
                 // Search order is vertical layer, then horizontal layer, then each group. The
                 // first shape with a matching ID wins.
-                if (((Shape)ScdelTwr4D[i]).ID != shapeID) continue;
+                if (((Shape)m_TopLay[i]).ID != shapeID) continue;
 
-                return getTextSafety((Shape)ScdelTwr4D[i]);
+                return getTextSafety((Shape)m_TopLay[i]);
             }
             //遍历水平层次
-            for (int i = 0; i < weaeUYS3Rs.Count; i++)
+            for (int i = 0; i < m_BottomLay.Count; i++)
             {
-                if (((Shape)weaeUYS3Rs[i]).ID != shapeID) continue;
+                if (((Shape)m_BottomLay[i]).ID != shapeID) continue;
 
-                return getTextSafety((Shape)weaeUYS3Rs[i]);
+                return getTextSafety((Shape)m_BottomLay[i]);
             }
             //遍历各叉分组
-            for (int i = 0; i < TBdewawvMg.Count; i++)
+            for (int i = 0; i < m_MiddleLay.Count; i++)
             {
-                for (int j = 0; j < ((ArrayList)TBdewawvMg[i]).Count; j++)
+                for (int j = 0; j < ((ArrayList)m_MiddleLay[i]).Count; j++)
                 {
-                    if (((Shape)((ArrayList)TBdewawvMg[i])[j]).ID != shapeID) continue;
+                    if (((Shape)((ArrayList)m_MiddleLay[i])[j]).ID != shapeID) continue;
 
-                    return getTextSafety((Shape)((ArrayList)TBdewawvMg[i])[j]);
+                    return getTextSafety((Shape)((ArrayList)m_MiddleLay[i])[j]);
                 }
             }
 
@@ -87,27 +87,27 @@ namespace AhpCtrl.Document
         public string GetCommentByShapeID(long shapeID)
         {
             //遍历垂直层次
-            for (int i = 0; i < ScdelTwr4D.Count; i++)
+            for (int i = 0; i < m_TopLay.Count; i++)
             {
-                if (((Shape)ScdelTwr4D[i]).ID != shapeID) continue;
+                if (((Shape)m_TopLay[i]).ID != shapeID) continue;
 
-                return getCommentSafety((Shape)ScdelTwr4D[i]);
+                return getCommentSafety((Shape)m_TopLay[i]);
             }
             //遍历水平层次
-            for (int i = 0; i < weaeUYS3Rs.Count; i++)
+            for (int i = 0; i < m_BottomLay.Count; i++)
             {
-                if (((Shape)weaeUYS3Rs[i]).ID != shapeID) continue;
+                if (((Shape)m_BottomLay[i]).ID != shapeID) continue;
 
-                return getCommentSafety((Shape)weaeUYS3Rs[i]);
+                return getCommentSafety((Shape)m_BottomLay[i]);
             }
             //遍历各叉分组
-            for (int i = 0; i < TBdewawvMg.Count; i++)
+            for (int i = 0; i < m_MiddleLay.Count; i++)
             {
-                for (int j = 0; j < ((ArrayList)TBdewawvMg[i]).Count; j++)
+                for (int j = 0; j < ((ArrayList)m_MiddleLay[i]).Count; j++)
                 {
-                    if (((Shape)((ArrayList)TBdewawvMg[i])[j]).ID != shapeID) continue;
+                    if (((Shape)((ArrayList)m_MiddleLay[i])[j]).ID != shapeID) continue;
 
-                    return getCommentSafety((Shape)((ArrayList)TBdewawvMg[i])[j]);
+                    return getCommentSafety((Shape)((ArrayList)m_MiddleLay[i])[j]);
                 }
             }
 
@@ -121,35 +121,35 @@ namespace AhpCtrl.Document
         public void SaveMatrixAndExperts()
         {
             //备份判断矩阵集合
-            if (wBUeRw4fD0 != null)
+            if (m_matrixs != null)
             {
                 // The backup is replaced on every save. A null live set gives a null backup, so
                 // restore skips the matrices.
-                kjGe6iXVUK = (JudgementMatrixs)wBUeRw4fD0.Clone();
+                m_elasticMatrixs = (JudgementMatrixs)m_matrixs.Clone();
             }
             else
             {
-                kjGe6iXVUK = null;
+                m_elasticMatrixs = null;
             }
 
-            // When IdReJSC7ds is false, only the matrices are backed up and any earlier expert
+            // When m_IsGroupDecision is false, only the matrices are backed up and any earlier expert
             // backup is left unchanged.
-            if (!IdReJSC7ds) return;
+            if (!m_IsGroupDecision) return;
 
             //备份专家表和专家
-            if (pb7e1TmqQS != null)
+            if (m_Experts != null)
             {
-                wcOeQGAPoU = new ArrayList(pb7e1TmqQS.Count);//备份专家表的长度就定为原来的长度
+                m_OpinionsList = new ArrayList(m_Experts.Count);//备份专家表的长度就定为原来的长度
 
-                foreach (Expert expert in pb7e1TmqQS)
+                foreach (Expert expert in m_Experts)
                 {
                     // Each expert is stored through its Clone rather than as the live object.
-                    wcOeQGAPoU.Add(expert.Clone());
+                    m_OpinionsList.Add(expert.Clone());
                 }
             }
             else
             {
-                wcOeQGAPoU = null;
+                m_OpinionsList = null;
             }
         }
 
@@ -165,20 +165,20 @@ namespace AhpCtrl.Document
             JudgementMatrix leftMx = null;
 
             //设置判断矩阵
-            if (wBUeRw4fD0 != null && kjGe6iXVUK != null)
+            if (m_matrixs != null && m_elasticMatrixs != null)
             {
-                for (i = 0; i < kjGe6iXVUK.Count; i++)
+                for (i = 0; i < m_elasticMatrixs.MatrixsCount; i++)
                 {
-                    shapeID1 = ((JudgementMatrix)kjGe6iXVUK[i]).ShapeID1;
+                    shapeID1 = ((JudgementMatrix)m_elasticMatrixs[i]).UpperShpaeid;
                     // Backed-up matrices are matched to live ones by their ShapeID1 key. Backups
                     // with no live matrix are skipped.
-                    leftMx = (JudgementMatrix)wBUeRw4fD0[shapeID1];
+                    leftMx = m_matrixs.GetMatrixByUpperShapeID(shapeID1);
 
                     if (leftMx == null) continue;
 
-                    foreach (RelativeImportance tgtRelImpt in leftMx.Values)
+                    foreach (RelativeImportance tgtRelImpt in leftMx.RelativeMatrix)
                     {
-                        foreach (RelativeImportance srcRelImpt in ((JudgementMatrix)kjGe6iXVUK[i]).Values)
+                        foreach (RelativeImportance srcRelImpt in ((JudgementMatrix)m_elasticMatrixs[i]).RelativeMatrix)
                         {
                             // Values are copied only where both shape IDs match. Pairs found on
                             // one side only keep their current values.
@@ -187,26 +187,26 @@ namespace AhpCtrl.Document
 
                             // The fields are copied into the existing live objects, so the objects
                             // keep their identity rather than being replaced.
-                            tgtRelImpt.BehindToValue = srcRelImpt.BehindToValue;
-                            tgtRelImpt.Tail = srcRelImpt.Tail;
-                            tgtRelImpt.Value = srcRelImpt.Value;
+                            tgtRelImpt.LowerRelative = srcRelImpt.LowerRelative;
+                            tgtRelImpt.UpperRelative = srcRelImpt.UpperRelative;
+                            tgtRelImpt.Relative = srcRelImpt.Relative;
                         }
                     }
                 }
             }
 
             //设置专家
-            if (IdReJSC7ds && pb7e1TmqQS != null && wcOeQGAPoU != null)
+            if (m_IsGroupDecision && m_Experts != null && m_OpinionsList != null)
             {
-                foreach (Expert orgExpt in pb7e1TmqQS)
+                foreach (Expert orgExpt in m_Experts)
                 {
                     Expert tgtExpt = null;
 
-                    foreach (Expert stackExpt in wcOeQGAPoU)
+                    foreach (Expert stackExpt in m_OpinionsList)
                     {
                         // Experts are matched by trimmed name, and the first backup with that name
                         // is used. Live experts with no matching backup stay unchanged.
-                        if (orgExpt.Name.Trim() == stackExpt.Name.Trim())
+                        if (orgExpt.ID.Trim() == stackExpt.ID.Trim())
                         {
                             tgtExpt = stackExpt;
                             break;
@@ -215,23 +215,23 @@ namespace AhpCtrl.Document
 
                     if (tgtExpt == null || orgExpt.Matrixs == null) continue;
 
-                    for (i = 0; i < tgtExpt.Matrixs.Count; i++)
+                    for (i = 0; i < tgtExpt.Matrixs.MatrixsCount; i++)
                     {
-                        shapeID1 = ((JudgementMatrix)kjGe6iXVUK[i]).ShapeID1;
-                        JudgementMatrix orgMx = (JudgementMatrix)orgExpt.Matrixs[shapeID1];
+                        shapeID1 = ((JudgementMatrix)m_elasticMatrixs[i]).UpperShpaeid;
+                        JudgementMatrix orgMx = orgExpt.Matrixs.GetMatrixByUpperShapeID(shapeID1);
 
                         if (orgMx != null)
                         {
-                            foreach (RelativeImportance orgRelImpt in orgMx.Values)
+                            foreach (RelativeImportance orgRelImpt in orgMx.RelativeMatrix)
                             {
-                                foreach (RelativeImportance tgtRelImpt in ((JudgementMatrix)tgtExpt.Matrixs[i]).Values)
+                                foreach (RelativeImportance tgtRelImpt in ((JudgementMatrix)tgtExpt.Matrixs[i]).RelativeMatrix)
                                 {
                                     if (orgRelImpt.ShapeID1 != tgtRelImpt.ShapeID1) continue;
                                     if (orgRelImpt.ShapeID2 != tgtRelImpt.ShapeID2) continue;
 
-                                    orgRelImpt.BehindToValue = tgtRelImpt.BehindToValue;
-                                    orgRelImpt.Tail = tgtRelImpt.Tail;
-                                    orgRelImpt.Value = tgtRelImpt.Value;
+                                    orgRelImpt.LowerRelative = tgtRelImpt.LowerRelative;
+                                    orgRelImpt.UpperRelative = tgtRelImpt.UpperRelative;
+                                    orgRelImpt.Relative = tgtRelImpt.Relative;
                                 }
                             }
                         }
@@ -240,8 +240,8 @@ namespace AhpCtrl.Document
             }
 
             //清除备份
-            kjGe6iXVUK = null;
-            wcOeQGAPoU = null;
+            m_elasticMatrixs = null;
+            m_OpinionsList = null;
         }
 
         #endregion

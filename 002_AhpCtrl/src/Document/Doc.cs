@@ -17,20 +17,10 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using DevComponents.DotNetBar;
 using System.Security.Cryptography;
-using AhpCtrl.Common;
-using AhpCtrl.NodeRelated;
-using AhpCtrl.CalculateProcess;
-using AhpCtrl.OurGraphControl;
-using MatrixInputCtrl = MatrixInputCtrls.MatrixInputCtrl;
-using AhpCtrl.Common.Serialization;
-using AhpCtrl.CalHierarchyPS;
 using NPOI.HSSF.Util;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 using NPOI.XSSF.UserModel;
-using AhpCtrl.ScriptLuaInterface;
-using AhpCtrl.ElasticModel;
-using AhpCtrl.ProgramData;
 
 namespace AhpCtrl.Document
 {
@@ -259,7 +249,7 @@ namespace AhpCtrl.Document
             bool result = false;
             try
             {
-                string strMDS = MD5(str);
+                string strMDS = Encrypt.MD5OfString(str);
                 m_Pwd = strMDS;
                 m_Encrypted = true;
                 result = true;
@@ -276,7 +266,7 @@ namespace AhpCtrl.Document
             bool result = false;
             try
             {
-                string strMDS = MD5(str);
+                string strMDS = Encrypt.MD5OfString(str);
                 if (m_Pwd == strMDS)
                     result = true;
                 else
@@ -294,7 +284,7 @@ namespace AhpCtrl.Document
             bool result = false;
             try
             {
-                string strMDS = MD5(str);
+                string strMDS = Encrypt.MD5OfString(str);
                 if (encryptedStr == strMDS)
                 {
                     result = true;
@@ -336,14 +326,14 @@ namespace AhpCtrl.Document
         public void OpenFile(string filepathname, GraphControl graph, bool isEMEOpen = false)
         {
             string extension = Path.GetExtension(filepathname).ToLower();
-            if (extension == ".ext1")
+            if (extension == ".ahp")
             {
-                LoadLegacyFile(filepathname, graph);
+                Open(filepathname, graph);
                 return;
             }
-            else if (extension == ".ext2" || extension == ".ext3")
+            else if (extension == ".ahpx" || extension == ".xml")
             {
-                LoadModelFile(filepathname, graph, isEMEOpen);
+                LoadPath(filepathname, graph, isEMEOpen);
                 return;
             }
             else
@@ -352,7 +342,7 @@ namespace AhpCtrl.Document
 
         public void CleanInnerDataForNew(GraphControl graph)
         {
-            ResetGraph(graph, false);
+            graph.NewDiagram(false);
             m_FilePathname = null;
             m_bDirty = false;
 

@@ -142,7 +142,7 @@ namespace AhpCtrl.Document
             XmlAttribute attribute = null;
             // The container node must already exist in the document; without it nothing is
             // written. A new inner JudgementMatrixs element is added under it on every call.
-            XmlNode jm = xmlDoc.SelectSingleNode( "/FuzzyComprehensiveEvaluation/JudgementMatrixs" );
+            XmlNode jm = xmlDoc.SelectSingleNode( "/*/JudgementMatrixs" );
             if ( jm == null )
                 return;
 
@@ -199,14 +199,14 @@ namespace AhpCtrl.Document
             // Returns without change unless at least one matrix node exists under the nested path
             // WriteXml produces.
             if ( xmlDoc.SelectSingleNode(
-                "/FuzzyComprehensiveEvaluation/JudgementMatrixs/JudgementMatrixs/JudgementMatrix" ) == null )
+                "/*/JudgementMatrixs/JudgementMatrixs/" + OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa( 9500 ) ) == null )
                 return;
             try
             {
                 // The count comes from the MatrixsCount attribute, not from the number of child
                 // nodes.
                 mxyJudgementMatrixsCount = Convert.ToInt32 (
-                    ( xmlDoc.SelectSingleNode( "/FuzzyComprehensiveEvaluation/JudgementMatrixs" ) ).SelectSingleNode(
+                    ( xmlDoc.SelectSingleNode( "/*/JudgementMatrixs" ) ).SelectSingleNode(
                     "JudgementMatrixs" ).Attributes[ "MatrixsCount" ].Value.Trim() );
 
                 for ( int i = 0; i < mxyJudgementMatrixsCount; i++ )
@@ -217,7 +217,7 @@ namespace AhpCtrl.Document
                     // matrix, so that element must hold only matrix nodes, in the order WriteXml
                     // appended them.
                     matrix.ReadXml( ( ( xmlDoc.SelectSingleNode(
-                        "/FuzzyComprehensiveEvaluation/JudgementMatrixs" ).SelectSingleNode( "JudgementMatrixs" ).ChildNodes )[ i ] ) );
+                        "/*/JudgementMatrixs" ).SelectSingleNode( "JudgementMatrixs" ).ChildNodes )[ i ] ) );
                     myJudgementMatrixs.Add( matrix );
                 }
             }

@@ -225,5 +225,11 @@ namespace AhpCtrl.Document
                 return relativeNoType;
             }
         }
+
+        // Whether the pair fits the matrix's consistency, whether it was changed, and a note on it.
+        // Doc.RestoreMatrixAndExperts copies them back with the value.
+        public bool IsFitConsistency { get; set; }
+        public bool IsModified { get; set; }
+        public string Remark { get; set; }
     }
 }
