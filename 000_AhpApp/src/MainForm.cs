@@ -5,11 +5,12 @@ using System.Windows.Forms;
 namespace AhpApp
 {
     /// <summary>
-    /// The main window: a menu whose items call the program's classes.
+    /// The main window: the model's central control and a menu whose items call the program's classes.
     /// </summary>
     public class MainForm : Form
     {
         private int licenseType;
+        private AhpCtrl.AhpCtrl ahpCtrl;
 
         public MainForm(int licenseType)
         {
@@ -18,8 +19,21 @@ namespace AhpApp
             Text = zh ? "层次分析法决策工具" : "AHP Decision Tool";
             Width = 1024;
             Height = 720;
+            ahpCtrl = new AhpCtrl.AhpCtrl(licenseType);
+            ahpCtrl.Dock = DockStyle.Fill;
+            Controls.Add(ahpCtrl);
             MenuStrip menu = new MenuStrip();
             ToolStripMenuItem file = new ToolStripMenuItem(zh ? "文件(&F)" : "&File");
+            file.DropDownItems.Add(zh ? "新建(&N)" : "&New", null, delegate { ahpCtrl.NewFile(); });
+            file.DropDownItems.Add(zh ? "打开(&O)..." : "&Open...", null, delegate { ahpCtrl.OpenFile(); });
+            file.DropDownItems.Add(zh ? "保存(&S)" : "&Save", null, delegate { ahpCtrl.SaveFile(); });
+            file.DropDownItems.Add(zh ? "另存为(&A)..." : "Save &As...", null, delegate { ahpCtrl.SaveFileAs(); });
+            file.DropDownItems.Add(zh ? "密码(&P)..." : "&Password...", null, delegate { ahpCtrl.ModifyPassword(); });
+            file.DropDownItems.Add(zh ? "导出JSON(&J)..." : "Export &JSON...", null, delegate { ahpCtrl.ExportJson(); });
+            file.DropDownItems.Add(zh ? "保存专家问卷(&Q)..." : "Save &questionnaire...", null, delegate { ahpCtrl.SaveQuestionnaire(); });
+            file.DropDownItems.Add(zh ? "导入专家问卷(&E)..." : "Import &experts' questionnaires...", null, delegate { ahpCtrl.ImportExperts(); });
+            file.DropDownItems.Add(zh ? "导入AHP调查表(&U)..." : "Import s&urvey .xls...", null, delegate { ahpCtrl.ImportSurveyXls(); });
+            file.DropDownItems.Add(zh ? "保存模型图片(&I)..." : "Save model p&icture...", null, delegate { ahpCtrl.SaveModelPicture(); });
             file.DropDownItems.Add(zh ? "退出(&X)" : "E&xit", null, delegate { Close(); });
             menu.Items.Add(file);
             MainMenuStrip = menu;

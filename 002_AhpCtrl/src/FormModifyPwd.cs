@@ -28,7 +28,7 @@ namespace AhpCtrl
 
             string lang = Thread.CurrentThread.CurrentUICulture.Name.ToLower();
 
-            if (lang.Equals("en-US"))
+            if (lang.Equals("en-us"))
             {
                 this.GbTableBorder.Text = "New password";
                 this.Text = "Reset password";

@@ -159,7 +159,7 @@ namespace AhpCtrl.Document
         private static XmlElement AddElement(XmlDocument xmldoc, XmlNode parent, string name, string text)
         {
             XmlElement element = xmldoc.CreateElement(name);
-            if (text != null)
+            if (!string.IsNullOrEmpty(text))
                 element.InnerText = text;
             parent.AppendChild(element);
             return element;

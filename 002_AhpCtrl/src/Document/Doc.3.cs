@@ -40,6 +40,7 @@ namespace AhpCtrl.Document
 
             // State is reset before any read. A failed load therefore leaves reset or partly
             // loaded values, not the previous document's.
+            graphControl.NewDiagram(false);
             graphControl.EditMode = false;
             m_bDirty = false;
             m_FilePathname = strFile;
