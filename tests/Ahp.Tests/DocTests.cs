@@ -143,10 +143,10 @@ namespace Ahp.Tests
             BuildModel(2);
             Doc.SetPassword("secret1");
             ahp.NewFile();
-            Assert.Equal(0, Graph.Shapes.Count);
+            Assert.Empty(Graph.Shapes);
             Assert.Null(Doc.Matrixs);
             Assert.Empty(Doc.Experts);
-            Assert.False(Doc.Encrypted || Doc.Saved);
+            Assert.False(Doc.Encrypted || Doc.Saved || Doc.IsGroupDecision);
         }
 
         [Theory]
@@ -243,7 +243,7 @@ namespace Ahp.Tests
 
             Answer(f => { f.Controls[0].Text = "wrong"; f.DialogResult = DialogResult.OK; Answer(Close); });
             ahp.OpenFile(File("p.ahpx"));
-            Assert.Equal(0, Graph.Shapes.Count);
+            Assert.Empty(Graph.Shapes);
             Answer(f => { f.Controls[0].Text = "secret1"; f.DialogResult = DialogResult.OK; });
             ahp.OpenFile(File("p.ahpx"));
             Assert.Equal(5, Graph.Shapes.Count);

@@ -197,7 +197,7 @@ namespace AhpCtrl.Document
                 graphControl.Refresh();
 
                 // The judgement-matrix and expert data follow the links. The second argument to
-                // LoadJudgementMatrixs differs between the two header versions.
+                // JudgementMatrixs.Read differs between the two header versions.
                 if (version == "#VER_1.2.10#")
                 {
                     bMatrix1 = sr.ReadBoolean();

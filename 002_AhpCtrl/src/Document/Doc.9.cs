@@ -170,7 +170,7 @@ namespace AhpCtrl.Document
                 for (i = 0; i < m_elasticMatrixs.MatrixsCount; i++)
                 {
                     shapeID1 = ((JudgementMatrix)m_elasticMatrixs[i]).UpperShpaeid;
-                    // Backed-up matrices are matched to live ones by their ShapeID1 key. Backups
+                    // Backed-up matrices are matched to live ones by their upper shape ID. Backups
                     // with no live matrix are skipped.
                     leftMx = m_matrixs.GetMatrixByUpperShapeID(shapeID1);
 

@@ -303,6 +303,7 @@ namespace AhpCtrl.Document
         {
             if (m_Experts != null) { m_Experts.Clear(); }
             if (m_OpinionsList != null) { m_OpinionsList.Clear(); }
+            m_IsGroupDecision = false;
 
             m_matrixs = null;
             m_elasticMatrixs = null;
