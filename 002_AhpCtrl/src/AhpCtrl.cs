@@ -69,6 +69,7 @@ namespace AhpCtrl
         public void OpenFile(string path)
         {
             m_MainDoc.OpenFile(path, m_ModelGraphic);
+            SetLayers();
             if (!m_MainDoc.Encrypted)
                 return;
             m_ModelGraphic.Hide();
@@ -150,7 +151,7 @@ namespace AhpCtrl
             OpenFileDialog dialog = new OpenFileDialog();
             dialog.Multiselect = true;
             if (AskFile(dialog, Zh ? "专家问卷|*.eme" : "Questionnaires|*.eme") != null)
-                Try(delegate { m_MainDoc.ImportEME(new List<string>(dialog.FileNames), m_ModelGraphic); }, FileOperMsg.CannotOpenFile);
+                Try(delegate { m_MainDoc.ImportEME(new List<string>(dialog.FileNames), m_ModelGraphic); SetLayers(); }, FileOperMsg.CannotOpenFile);
         }
 
         public void ImportSurveyXls()
@@ -165,9 +166,7 @@ namespace AhpCtrl
         /// </summary>
         public void ImportSurveyXls(string path)
         {
-            m_MainDoc.TopLay = ShapesOf(TSSchemeFrom.TopText);
-            m_MainDoc.MiddleLay = new ArrayList { ShapesOf(TSSchemeFrom.MiddleText) };
-            m_MainDoc.BottomLay = ShapesOf(TSSchemeFrom.BottomText);
+            SetLayers();
             Expert expert = m_MainDoc.ReadExpertDataFromAhpXls(path);
             if (expert == null)
                 return;
@@ -181,6 +180,14 @@ namespace AhpCtrl
             long size;
             if (path != null)
                 Try(delegate { File.WriteAllBytes(path, m_MainDoc.ModelPic(out size, m_ModelGraphic)); }, FileOperMsg.CannotSaveFile);
+        }
+
+        // The Doc's layers (they name the model's shapes and lead its matrices): the shapes of each kind.
+        private void SetLayers()
+        {
+            m_MainDoc.TopLay = ShapesOf(TSSchemeFrom.TopText);
+            m_MainDoc.MiddleLay = new ArrayList { ShapesOf(TSSchemeFrom.MiddleText) };
+            m_MainDoc.BottomLay = ShapesOf(TSSchemeFrom.BottomText);
         }
 
         // The shapes of one kind, in canvas order.

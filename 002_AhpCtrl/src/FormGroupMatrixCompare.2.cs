@@ -12,7 +12,6 @@ using DevComponents.DotNetBar.SuperGrid;
 using AhpCtrl.Document;
 using Common;
 using ZedGraph;
-using AhpCtrl.Calculate;
 
 namespace AhpCtrl
 {
@@ -23,7 +22,7 @@ namespace AhpCtrl
     {
         private void ButtonResetMethod_Click(object sender, EventArgs e)
         {
-            foreach (LabelItem label in lgQUrcuucH.Items)
+            foreach (LabelItem label in MatrixScale.Items)
             {
                 label.Symbol = "";
                 label.Tag = "";
@@ -65,9 +64,9 @@ namespace AhpCtrl
                     // The row Tag must hold a boxed long, or the unboxing cast throws.
                     long expertId = (long)activeRow.Tag;
                     string expertName = activeRow.Cells[0].Value.ToString();
-                    ShowExpertMatrix(expertId, expertName);
+                    RaiseExpertGridRowSelectChanged(expertId, expertName);
 
-                    foreach (GridRow row in unAUK2c5g4.PrimaryGrid.Rows)
+                    foreach (GridRow row in superGridControl1.PrimaryGrid.Rows)
                     {
                         if (!row.Expanded)
                             continue;
@@ -77,9 +76,9 @@ namespace AhpCtrl
                             // Detach the handler while collapsing another row, so the collapse
                             // does not re-enter this method. Only the first expanded row is
                             // handled, since at most one is expected open.
-                            unAUK2c5g4.SelectionChanged -= new EventHandler<GridEventArgs>(Cell_SelectionChanged);
+                            superGridControl1.SelectionChanged -= new EventHandler<GridEventArgs>(Cell_SelectionChanged);
                             row.Expanded = false;
-                            unAUK2c5g4.SelectionChanged += new EventHandler<GridEventArgs>(Cell_SelectionChanged);
+                            superGridControl1.SelectionChanged += new EventHandler<GridEventArgs>(Cell_SelectionChanged);
                             break;
                         }
 
@@ -105,28 +104,28 @@ namespace AhpCtrl
                 GridRow activeRow = panel.ActiveRow as GridRow;
                 matrixItem = activeRow.Tag as ExceptDataOfMatrixItem;
 
-                foreach (ButtonItem button in ctVUd8BJXJ.Items)
+                foreach (ButtonItem button in expertDefine.Items)
                 {
                     // Each expert button's Tag must be a boxed long holding the expert ID.
-                    if ((long)button.Tag == matrixItem.ExpertID)
+                    if ((long)button.Tag == matrixItem.MatrixUpperID)
                     {
                         button.Checked = true;
-                        ButtonItemExpert_Click(button, new EventArgs());
+                        RefreshData(button, new EventArgs());
                         break;
                     }
                     button.Checked = false;
                 }
 
                 RelativeImportance importance = null;
-                foreach (SuperTabItem tab in NjUUtE29dw.Tabs)
+                foreach (SuperTabItem tab in superTabControl1.Tabs)
                 {
                     importance = tab.Tag as RelativeImportance;
                     // A tab matches only when both shape IDs agree in the same order.
-                    if (importance.ShapeID1 != matrixItem.ShapeID1)
+                    if (importance.ShapeID1 != matrixItem.Shape1ID)
                         continue;
-                    if (importance.ShapeID2 != matrixItem.ShapeID2)
+                    if (importance.ShapeID2 != matrixItem.Shape2ID)
                         continue;
-                    NjUUtE29dw.SelectedTab = tab;
+                    superTabControl1.SelectedTab = tab;
                     break;
                 }
             }
@@ -141,12 +140,12 @@ namespace AhpCtrl
 
             // Clearing and setting the active row raise selection events, so the handler stays
             // detached until the nested panel is reset.
-            unAUK2c5g4.SelectionChanged -= new EventHandler<GridEventArgs>(Cell_SelectionChanged);
+            superGridControl1.SelectionChanged -= new EventHandler<GridEventArgs>(Cell_SelectionChanged);
             panel.ClearAll();
             if (panel.Rows != null && panel.Rows.Count != 0)
                 panel.SetActiveRow(panel.Rows[0] as GridRow);
             panel.InvalidateRender();
-            unAUK2c5g4.SelectionChanged += new EventHandler<GridEventArgs>(Cell_SelectionChanged);
+            superGridControl1.SelectionChanged += new EventHandler<GridEventArgs>(Cell_SelectionChanged);
         }
 
         /// <summary>
@@ -190,23 +189,23 @@ namespace AhpCtrl
         private void SuperTabControl_SelectedTabChanged(object sender, SuperTabStripSelectedTabChangedEventArgs e)
         {
             // Skip the redraw while this flag is set.
-            if (YxcUiir5wR)
+            if (refreshMatrix)
                 return;
             DrawGraph();
         }
 
         private void SwitchButton_ValueChanged(object sender, EventArgs e)
         {
-            // The button's enabled state and VagUSdwUnQ always follow the switch value.
-            if (Rw3wPlCO7A.Value)
+            // The button's enabled state and autoRefresh always follow the switch value.
+            if (switchButtonItem1.Value)
             {
-                gjjUVAMLul.Enabled = false;
-                VagUSdwUnQ = true;
+                buttonItem1.Enabled = false;
+                autoRefresh = true;
             }
             else
             {
-                gjjUVAMLul.Enabled = true;
-                VagUSdwUnQ = false;
+                buttonItem1.Enabled = true;
+                autoRefresh = false;
             }
         }
 

@@ -7,8 +7,6 @@ using DevComponents.DotNetBar.Metro;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.SuperGrid;
 
-using AhpCtrl.GraphCtr;
-using AhpCtrl.XmlHelper;
 using AhpCtrl.Document;
 using Common;
 
@@ -21,12 +19,12 @@ namespace AhpCtrl
         {
             // Reset the counters before the rows are rebuilt, so the label texts set after the
             // loop never carry totals from an earlier refresh.
-            f9SUuHrNWD = 0;
-            T83UTeJjnI = 0;
-            BqdUCN6qhs = 0;
-            this.unAUK2c5g4.PrimaryGrid.Rows.Clear();
+            colsOfPlan = 0;
+            foldCells = 0;
+            numOfPlanMatrix = 0;
+            this.superGridControl1.PrimaryGrid.Rows.Clear();
 
-            if (X1jUaGFFrn == null || X1jUaGFFrn.Count == 0)
+            if (experts == null || experts.Count == 0)
             {
                 MessageBox.Show(this, "专家个数为0", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
@@ -36,17 +34,17 @@ namespace AhpCtrl
             int matrixCount = 0;
             // The first expert fixes the expected matrix count. Any expert with no matrices, or
             // with a different count, stops the load and leaves the grid empty.
-            for (int e = 0; e < X1jUaGFFrn.Count; e++)
+            for (int e = 0; e < experts.Count; e++)
             {
-                judge = (JudgementMatrixs)((Expert)X1jUaGFFrn[e]).JudgementMatrixs;
-                if (judge == null || judge.Count == 0)
+                judge = (JudgementMatrixs)((Expert)experts[e]).Matrixs;
+                if (judge == null || judge.MatrixsCount == 0)
                 {
                     MessageBox.Show(this, "专家判断矩阵为空", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
                 if (e == 0)
-                    matrixCount = judge.Count;
-                if (matrixCount != judge.Count)
+                    matrixCount = judge.MatrixsCount;
+                if (matrixCount != judge.MatrixsCount)
                 {
                     MessageBox.Show(this, "专家判断矩阵个数不一致", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
@@ -54,71 +52,71 @@ namespace AhpCtrl
             }
 
             this.Cursor = Cursors.WaitCursor;
-            this.unAUK2c5g4.SelectionChanged -= this.ctNDRinputgrid1_SelectionChanged;//将事件处理函数在强制刷新后都强制清除，防止重复响应导致的UI线程报错
+            this.superGridControl1.SelectionChanged -= this.Cell_SelectionChanged;//将事件处理函数在强制刷新后都强制清除，防止重复响应导致的UI线程报错
 
             // The rows are built from the first expert's matrices only. The other experts were
             // checked above just for matching counts.
-            judge = (JudgementMatrixs)((Expert)X1jUaGFFrn[0]).JudgementMatrixs;
-            if (wnqU39LmU3 != null)
-                wnqU39LmU3.Clear();
+            judge = (JudgementMatrixs)((Expert)experts[0]).Matrixs;
+            if (exceptData != null)
+                exceptData.Clear();
             else
-                wnqU39LmU3 = new List<ExceptDataOfMatrixItem>();//对比矩阵的专家列表
+                exceptData = new List<ExceptDataOfMatrixItem>();//对比矩阵的专家列表
 
-            int count1 = judge.Count;
+            int count1 = judge.MatrixsCount;
             //遍历记要矩阵，计算比较表
             for (int j = 0; j < count1; j++)
             {
-                long upper = judge[j].UpperID;
-                int count2 = judge[j].JM.Count;
+                long upper = judge[j].UpperShpaeid;
+                int count2 = judge[j].RelativeMatrix.Count;
                 for (int i = 0; i < count2; i++)
                 {
-                    RelativeImportance ri = (RelativeImportance)judge[j].JM[i];
-                    ExceptDataOfMatrixItem row = CreateMatrixItem(upper, ri);
+                    RelativeImportance ri = (RelativeImportance)judge[j].RelativeMatrix[i];
+                    ExceptDataOfMatrixItem row = CheckMatrixItem(upper, ri);
                     if (row != null)
-                        wnqU39LmU3.Add(row);
+                        exceptData.Add(row);
                 }
             }
 
-            if (pCvw2s4MEs.Checked)
-                pyuwxB1tRL.Text = f9SUuHrNWD.ToString() + " 项";
+            if (checkBoxX1.Checked)
+                labelX1.Text = colsOfPlan.ToString() + " 项";
             else
-                pyuwxB1tRL.Text = "";
+                labelX1.Text = "";
 
-            if (J1Iw83KeM0.Checked)
-                J1Iw83KeM0.Text = "最大级差 " + BqdUCN6qhs.ToString() + " 项";
+            if (checkBoxX2.Checked)
+                checkBoxX2.Text = "最大级差 " + numOfPlanMatrix.ToString() + " 项";
             else
-                J1Iw83KeM0.Text = "最大级差 ";
+                checkBoxX2.Text = "最大级差 ";
 
-            if (dNUwcrcG1h.Checked)
-                dNUwcrcG1h.Text = "判断矩阵 " + T83UTeJjnI.ToString() + " 项";
+            if (checkBoxX3.Checked)
+                checkBoxX3.Text = "判断矩阵 " + foldCells.ToString() + " 项";
             else
-                dNUwcrcG1h.Text = "判断矩阵 ";
+                checkBoxX3.Text = "判断矩阵 ";
 
-            u5qUkYonp3 = 0;
+            rows = 0;
             GridRow firstRow = null;
             int index = 0;
-            foreach (ExceptDataOfMatrixItem item in wnqU39LmU3)
+            foreach (ExceptDataOfMatrixItem item in exceptData)
             {
                 // Only the first added row is kept, so it can be made the active row once the grid
                 // is expanded.
                 if (index == 0)
                 {
-                    firstRow = this.GetRowFromResultSheet(item);
+                    firstRow = this.CreateExceptRow(item);
                     index++;
                 }
                 else
                 {
-                    this.GetRowFromResultSheet(item);
+                    this.CreateExceptRow(item);
                 }
-                u5qUkYonp3++;
+                rows++;
             }
-            this.unAUK2c5g4.PrimaryGrid.ExpandAll();
-            this.unAUK2c5g4.PrimaryGrid.ClearSelectedRows();
+            this.superGridControl1.PrimaryGrid.ExpandAll();
+            this.superGridControl1.PrimaryGrid.ClearSelectedRows();
             if (firstRow != null)
-                this.unAUK2c5g4.PrimaryGrid.SetActiveRow(firstRow);
+                this.superGridControl1.PrimaryGrid.SetActiveRow(firstRow);
             // The handler is subscribed again only after SetActiveRow, so activating the first row
             // does not raise it.
-            unAUK2c5g4.SelectionChanged += new EventHandler<GridEventArgs>(ctNDRinputgrid1_SelectionChanged);
+            superGridControl1.SelectionChanged += new EventHandler<GridEventArgs>(Cell_SelectionChanged);
             this.Cursor = Cursors.Default;
         }
         #endregion
@@ -127,12 +125,12 @@ namespace AhpCtrl
         public void EnsureRowShow(string expertID, long upperID, long shape1ID, long shape2ID)
         {
             ExceptDataOfMatrixItem item = null;
-            foreach (GridRow row in this.unAUK2c5g4.PrimaryGrid.Rows)
+            foreach (GridRow row in this.superGridControl1.PrimaryGrid.Rows)
             {
                 item = row.Tag as ExceptDataOfMatrixItem;
                 // A row matches on the criterion and both item IDs. The first match wins.
-                if (item.GetUpper() == upperID && item.GetShape1ID() == shape1ID
-                    && item.GetShape2ID() == shape2ID)
+                if (item.MatrixUpperID == upperID && item.Shape1ID == shape1ID
+                    && item.Shape2ID == shape2ID)
                 {
                     row.EnsureVisible();
                     // Bring the row's first nested panel into view as well, not just the row
@@ -149,7 +147,7 @@ namespace AhpCtrl
         public void DrawGraph()
         {
             ButtonItem selected = null;
-            foreach (ButtonItem bt in this.ctVUd8BJXJ.Items)
+            foreach (ButtonItem bt in this.expertDefine.Items)
             {
                 // If several buttons are checked, the last one in the list is drawn.
                 if (bt.Checked)
@@ -158,25 +156,25 @@ namespace AhpCtrl
                 }
             }
             if (selected != null)
-                DrawUpperGraph((long)selected.Tag);
+                CacluateRelativeImportanceOfAp((long)selected.Tag);
         }
         public void DrawGraph(long upperID, long shape1ID, long shape2ID)
         {
-            foreach (ButtonItem graphSelectItem in this.ctVUd8BJXJ.Items)
+            foreach (ButtonItem graphSelectItem in this.expertDefine.Items)
             {
                 // Exactly one criterion button ends up checked. Its click handler runs before the
                 // tab search below.
                 if ((long)graphSelectItem.Tag == upperID)
                 {
                     graphSelectItem.Checked = true;
-                    GraphButtonItem_Click(graphSelectItem, new EventArgs());
+                    RefreshData(graphSelectItem, new EventArgs());
                 }
                 else
                 {
                     graphSelectItem.Checked = false;
                 }
             }
-            foreach (SuperTabItem tb in this.NjUUtE29dw.Tabs)
+            foreach (SuperTabItem tb in this.superTabControl1.Tabs)
             {
                 RelativeImportance graph = tb.Tag as RelativeImportance;
                 // The pair must match in the same order; a tab holding the two IDs swapped is not
@@ -185,7 +183,7 @@ namespace AhpCtrl
                 {
                     if (graph.ShapeID2 == shape2ID)
                     {
-                        this.NjUUtE29dw.SelectedTab = tb;
+                        this.superTabControl1.SelectedTab = tb;
                     }
                 }
             }

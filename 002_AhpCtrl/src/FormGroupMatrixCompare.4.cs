@@ -24,7 +24,7 @@ namespace AhpCtrl
         private ExceptDataOfMatrixItem CheckMatrixItem(long objectId, RelativeImportance relation)
         {
             // The threshold value is truncated to a whole number before comparison.
-            double threshold = (int)this.IpTwHn22G1.Value;
+            double threshold = (int)this.doubleInput1.Value;
             ExceptDataOfMatrixItem result = null;
             double value;
             double otherValue;
@@ -42,15 +42,15 @@ namespace AhpCtrl
 
             // The first expert's sign is the reference: any valid answer on the other side of zero
             // marks the item incompatible. Zero counts as positive.
-            value = this.GetExpertValue(objectId, relation, (Expert)this.X1jUaGFFrn[0]);
+            value = this.GetExpertCompareValue(objectId, relation, (Expert)this.experts[0]);
             if (value >= 0)
             {
                 firstPositive = true;
             }
 
-            for (int i = 0; i < this.X1jUaGFFrn.Count; i++)
+            for (int i = 0; i < this.experts.Count; i++)
             {
-                value = this.GetExpertValue(objectId, relation, (Expert)this.X1jUaGFFrn[i]);
+                value = this.GetExpertCompareValue(objectId, relation, (Expert)this.experts[i]);
                 if (Math.Abs(value - GroupMatrixItemValue.InvalidateDoubleValue) < GroupMatrixItemValue.DoubleMinToIgnore)
                 {
                     hasNA = true;
@@ -64,9 +64,9 @@ namespace AhpCtrl
 
                 // Each pair is compared once, skipping missing answers, so maxDiff is the widest
                 // gap between any two valid answers, e.g. answers 3 and -2 give 5.
-                for (int j = i + 1; j < this.X1jUaGFFrn.Count; j++)
+                for (int j = i + 1; j < this.experts.Count; j++)
                 {
-                    otherValue = this.GetExpertValue(objectId, relation, (Expert)this.X1jUaGFFrn[j]);
+                    otherValue = this.GetExpertCompareValue(objectId, relation, (Expert)this.experts[j]);
                     if (Math.Abs(otherValue - GroupMatrixItemValue.InvalidateDoubleValue) < GroupMatrixItemValue.DoubleMinToIgnore)
                     {
                         continue;
@@ -83,9 +83,9 @@ namespace AhpCtrl
             validCount = 0;
             items = new List<MatrixItemData>();
 
-            for (int i = 0; i < this.X1jUaGFFrn.Count; i++)
+            for (int i = 0; i < this.experts.Count; i++)
             {
-                value = this.GetExpertValue(objectId, relation, (Expert)this.X1jUaGFFrn[i]);
+                value = this.GetExpertCompareValue(objectId, relation, (Expert)this.experts[i]);
                 if (Math.Abs(value - GroupMatrixItemValue.InvalidateDoubleValue) < GroupMatrixItemValue.DoubleMinToIgnore)
                 {
                     continue;
@@ -97,9 +97,9 @@ namespace AhpCtrl
             average = (double)sum / validCount;
 
             sum = 0;
-            for (int i = 0; i < this.X1jUaGFFrn.Count; i++)
+            for (int i = 0; i < this.experts.Count; i++)
             {
-                value = this.GetExpertValue(objectId, relation, (Expert)this.X1jUaGFFrn[i]);
+                value = this.GetExpertCompareValue(objectId, relation, (Expert)this.experts[i]);
                 if (Math.Abs(value - GroupMatrixItemValue.InvalidateDoubleValue) < GroupMatrixItemValue.DoubleMinToIgnore)
                 {
                     continue;
@@ -109,40 +109,40 @@ namespace AhpCtrl
                 sum += (value - average) * (value - average);
             }
 
-            deviation = MFyuBwNIGMtpAu2deyJ((double)sum / validCount);
-            average = SivWdxNBLOV0fS64WUT(average);
-            deviation = SivWdxNBLOV0fS64WUT(deviation);
+            deviation = SqrtValue((double)sum / validCount);
+            average = Get129FromEvenValue(average);
+            deviation = Get129FromEvenValue(deviation);
 
             // Returns null unless at least one enabled check fires; an unticked box disables its
             // check even when the condition holds. The statistics above are computed first either
             // way.
-            if (!((maxDiff >= threshold && this.pCvw2s4MEs.Checked)
-                || (hasNA && this.dNUwcrcG1h.Checked)
-                || (incompatible && this.J1Iw83KeM0.Checked)))
+            if (!((maxDiff >= threshold && this.checkBoxX1.Checked)
+                || (hasNA && this.checkBoxX3.Checked)
+                || (incompatible && this.checkBoxX2.Checked)))
             {
                 return result;
             }
 
             // Every expert gets a detail entry, including those with a missing answer, so this
             // list can be longer than validCount.
-            for (int i = 0; i < this.X1jUaGFFrn.Count; i++)
+            for (int i = 0; i < this.experts.Count; i++)
             {
-                Expert expert = (Expert)this.X1jUaGFFrn[i];
-                string expertName = (string)IUT9YhNUbZY7nqv5IOS(expert);
+                Expert expert = (Expert)this.experts[i];
+                string expertName = (string)GetExpertId(expert);
                 double itemValue;
 
-                if (sBvGlxNkwNhifYQhume(HypeU2Q0IqUd7un0MWC(ORWR1EQl5vAGpoq9EbM(expert), objectId), relation.ShapeID1, relation.ShapeID2))
+                if (GetIsDirectValue(expert.Matrixs.GetMatrixByUpperShapeID(objectId), relation.ShapeID1, relation.ShapeID2))
                 {
                     // When this check passes, the value is read directly. Otherwise an index is
                     // looked up, and -1 yields the invalid marker.
-                    itemValue = xkXaEgNYJr6cBLkd87G(QSbekHN2pOihKC5jMnR(HypeU2Q0IqUd7un0MWC(ORWR1EQl5vAGpoq9EbM(expert), objectId), relation.ShapeID1, relation.ShapeID2));
+                    itemValue = StrToDouble(GetRelativeValueDirect(expert.Matrixs.GetMatrixByUpperShapeID(objectId), relation.ShapeID1, relation.ShapeID2));
                 }
                 else
                 {
-                    int index = tr2f4TNFYllyht0OXJu(HypeU2Q0IqUd7un0MWC(ORWR1EQl5vAGpoq9EbM(expert), objectId), relation.ShapeID1, relation.ShapeID2);
+                    int index = GetRelative(expert.Matrixs.GetMatrixByUpperShapeID(objectId), relation.ShapeID1, relation.ShapeID2);
                     if (index != -1)
                     {
-                        itemValue = G1539tNhMLwHHtQY5q0(index);
+                        itemValue = GetDoubleByIntValue(index);
                     }
                     else
                     {
@@ -158,24 +158,24 @@ namespace AhpCtrl
 
             reasons = new StringBuilder(8);
 
-            if (maxDiff >= threshold && this.pCvw2s4MEs.Checked)
+            if (maxDiff >= threshold && this.checkBoxX1.Checked)
             {
-                reasons.Append(rhkGUHO6TK27x4k7RiT(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(606), GroupMatrixItemExceptReason.BigDiff));
+                reasons.Append(string.Concat(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(606), GroupMatrixItemExceptReason.BigDiff));
                 // Counters rise once per reason, so one item flagged for two reasons counts under
                 // both.
-                this.f9SUuHrNWD++;
+                this.colsOfPlan++;
             }
 
-            if (hasNA && this.dNUwcrcG1h.Checked)
+            if (hasNA && this.checkBoxX3.Checked)
             {
-                reasons.Append(rhkGUHO6TK27x4k7RiT(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(606), GroupMatrixItemExceptReason.NA));
-                this.T83UTeJjnI++;
+                reasons.Append(string.Concat(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(606), GroupMatrixItemExceptReason.NA));
+                this.foldCells++;
             }
 
-            if (incompatible && this.J1Iw83KeM0.Checked)
+            if (incompatible && this.checkBoxX2.Checked)
             {
-                reasons.Append(rhkGUHO6TK27x4k7RiT(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(606), GroupMatrixItemExceptReason.InCompatible));
-                this.BqdUCN6qhs++;
+                reasons.Append(string.Concat(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(606), GroupMatrixItemExceptReason.InCompatible));
+                this.numOfPlanMatrix++;
             }
 
             // Drops the first character, taking each appended piece to start with a one-character
@@ -191,7 +191,7 @@ namespace AhpCtrl
 
         private GridRow CreateExceptRow(ExceptDataOfMatrixItem data)
         {
-            GridPanel primaryPanel = (GridPanel)this.unAUK2c5g4.PrimaryGrid;
+            GridPanel primaryPanel = (GridPanel)this.superGridControl1.PrimaryGrid;
             GridCell cell;
             List<GridCell> cells;
             GridRow row;
@@ -200,30 +200,30 @@ namespace AhpCtrl
 
             cells = new List<GridCell>();
 
-            cell = new GridCell(dI9EXFNVXiRtMS1Kgkl(data));
+            cell = new GridCell(GetExceptReason(data));
             cells.Add(cell);
 
-            cell = new GridCell(this.kLKUgsLZag.GetObject<ShapeItem>(data.ShapeID1).Name
+            cell = new GridCell(this.doc.GetTextByShapeID(data.Shape1ID)
                 + OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(44658)
-                + this.kLKUgsLZag.GetObject<ShapeItem>(data.ShapeID2).Name);
+                + this.doc.GetTextByShapeID(data.Shape2ID));
             cells.Add(cell);
 
-            cell = new GridCell(this.kLKUgsLZag.GetObject<ShapeItem>(data.ObjectID).Name);
+            cell = new GridCell(this.doc.GetTextByShapeID(data.MatrixUpperID));
             cells.Add(cell);
 
-            maxDiff = Yc3RkFNslM9qxDNRuLC(data);
+            maxDiff = GetExceptMaxDiff(data);
             // The maximum gap uses the default number format, while the mean and spread share a
             // fixed format string.
             cell = new GridCell(maxDiff.ToString());
             cell.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleCenter;
             cells.Add(cell);
 
-            average = EFbPb8NXC5yPf2AD4Ay(data);
+            average = GetExceptAvg(data);
             cell = new GridCell(average.ToString(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(8922)));
             cell.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleCenter;
             cells.Add(cell);
 
-            deviation = LaA7Q1NDFnf7HaT97aA(data);
+            deviation = GetExceptStd(data);
             cell = new GridCell(deviation.ToString(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(8922)));
             cell.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleCenter;
             cells.Add(cell);
@@ -233,32 +233,32 @@ namespace AhpCtrl
             primaryPanel.Rows.Add(row);
 
             expertPanel = new GridPanel();
-            hXsXuqNgHXaZp2uLeDC(expertPanel, false);
-            Ob4gcgNOOYMEAvoOar2(ainScqNQiDhFDrxjqVV(expertPanel), 29);
+            SetPanelAllowEdit(expertPanel, false);
+            SetColumnHeaderRowHeight(GetColumnHeader(expertPanel), 29);
             expertPanel.SelectionGranularity = SelectionGranularity.Row;
-            n9EOENNotpEjtnPJqcv(expertPanel, false);
+            SetShowRowHeaders(expertPanel, false);
             expertPanel.GridLines = GridLines.Both;
-            t0QRrXNi1UxfF2TcC0C(expertPanel, false);
-            U6bxunNn0Xb45ZmpLL5(expertPanel, true);
-            SkFOc9NAVsXnctW1t7P(expertPanel, 21);
+            SetMultiSelect(expertPanel, false);
+            SetContainerReadOnly(expertPanel, true);
+            SetRowHeaderWidth(expertPanel, 21);
             expertPanel.Caption = new GridCaption();
-            OWL9BVNxmTGXThUFuhH(lnMcuHNeNvYRQsEmiEB(expertPanel), OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(44672));
-            ((VisualStyles<TextRowVisualStyle>)TIGr1QNWELSSe5F051t(SdC5VRN1v9UWJy18Oqc(expertPanel))).Default.Alignment =
+            SetTextRowText(GetCaption(expertPanel), OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(44672));
+            ((VisualStyles<TextRowVisualStyle>)GetCaptionStyles(GetDefaultVisualStyles(expertPanel))).Default.Alignment =
                 DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleLeft;
-            KAgiAxNfPDqBO6yOgDZ(expertPanel, true);
-            MbtwBNNlxY6EC9T2y9Y(expertPanel);
+            SetUseAlternateRowStyle(expertPanel, true);
+            InvokeGridSetup(expertPanel);
 
             // Reset for each row so the counter covers only experts added to this panel.
-            this.No7UWUjRxL = 0;
-            for (int i = 0; i < this.X1jUaGFFrn.Count; i++)
+            this.cols = 0;
+            for (int i = 0; i < this.experts.Count; i++)
             {
-                this.AssignData(expertPanel, (Expert)this.X1jUaGFFrn[i], data.ObjectID, data.ShapeID1, data.ShapeID2, i);
-                this.No7UWUjRxL++;
+                this.AddExpertCompareRow(expertPanel, (Expert)this.experts[i], data.MatrixUpperID, data.Shape1ID, data.Shape2ID, i);
+                this.cols++;
             }
 
             // The expert panel becomes a nested child of the summary row.
             row.Rows.Add(expertPanel);
-            aoHvonN05rnIRdXpSLe(row, data);
+            SetElementTag(row, data);
             return row;
         }
 

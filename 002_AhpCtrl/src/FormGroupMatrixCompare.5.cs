@@ -25,29 +25,29 @@ namespace AhpCtrl
             string valueText;
             int scaleIndex;
 
-            cell = new GridCell(expert.Name);
+            cell = new GridCell(expert.ID);
             cells.Add(cell);
 
-            var matrix = expert.Matrices.GetMatrix(matrixShapeId);
+            var matrix = expert.Matrixs.GetMatrixByUpperShapeID(matrixShapeId);
             // Direct values show the number to three decimals followed by the stored value in the
             // extra text. Scale values show the index itself.
-            if (matrix.IsDirectValue(shapeId1, shapeId2))
+            if (matrix.GetIsDirectValue(shapeId1, shapeId2))
             {
-                double directValue = Convert.ToDouble(matrix.GetItemValue(shapeId1, shapeId2));
+                double directValue = Convert.ToDouble(matrix.GetRelativeValueDirect(shapeId1, shapeId2));
                 valueText = directValue.ToString("N3");
                 valueText = valueText + OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(11684)
-                    + matrix.GetItemValue(shapeId1, shapeId2) + OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(11690);
+                    + matrix.GetRelativeValueDirect(shapeId1, shapeId2) + OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(11690);
             }
             else
             {
-                scaleIndex = matrix.GetScaleIndex(shapeId1, shapeId2);
+                scaleIndex = matrix.GetRelative(shapeId1, shapeId2);
                 // A scale index of -1 leaves the value cell empty.
                 if (-1 != scaleIndex)
                 {
                     double scaleValue = Convert.ToDouble(scaleIndex);
                     valueText = scaleValue.ToString("N3");
                     valueText = valueText + OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(11684)
-                        + oLrUolpeve(scaleIndex) + OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(11690);
+                        + GetImportanceText(scaleIndex) + OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(11690);
                 }
                 else
                 {
@@ -133,19 +133,19 @@ namespace AhpCtrl
             compareValue = 0.0d;
             int scaleIndex = 0;
 
-            matrix = (JudgementMatrix)expert.Matrices.GetMatrix(matrixShapeId);
-            isDirectValue = matrix.IsDirectValue(importance.ShapeID1, importance.ShapeID2);
+            matrix = (JudgementMatrix)expert.Matrixs.GetMatrixByUpperShapeID(matrixShapeId);
+            isDirectValue = matrix.GetIsDirectValue(importance.ShapeID1, importance.ShapeID2);
             // A directly entered value is returned as stored, without the scale mapping.
             if (isDirectValue)
             {
-                compareValue = Convert.ToDouble(matrix.GetItemValue(importance.ShapeID1, importance.ShapeID2));
+                compareValue = Convert.ToDouble(matrix.GetRelativeValueDirect(importance.ShapeID1, importance.ShapeID2));
                 return compareValue;
             }
 
             // Values that were not entered directly go through ScaleIndexToValue, so an unset
             // index of -1 comes back as GroupMatrixItemValue.InvalidateDoubleValue rather than a
             // number.
-            scaleIndex = matrix.GetScaleIndex(importance.ShapeID1, importance.ShapeID2);
+            scaleIndex = matrix.GetRelative(importance.ShapeID1, importance.ShapeID2);
             compareValue = ScaleIndexToValue(scaleIndex);
             return compareValue;
         }
@@ -175,24 +175,24 @@ namespace AhpCtrl
             string shapeName;
             // The buttons come from the first expert's matrices only, so this needs at least one
             // expert in the list.
-            for (Int32 index = 0; index < ((Expert)this.X1jUaGFFrn[0]).Matrices.Count; index++)
+            for (Int32 index = 0; index < ((Expert)this.experts[0]).Matrixs.MatrixsCount; index++)
             {
-                shapeName = (string)this.kLKUgsLZag.GetShapeName(((Expert)this.X1jUaGFFrn[0]).Matrices[index].ShapeID);
+                shapeName = (string)this.doc.GetTextByShapeID(((Expert)this.experts[0]).Matrixs[index].UpperShpaeid);
                 matrixButton = new ButtonItem();
                 matrixButton.ButtonStyle = eButtonStyle.ImageAndText;
                 matrixButton.Tooltip = OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(44826)
-                    + ((Expert)this.X1jUaGFFrn[0]).Matrices[index].ShapeID.ToString();
+                    + ((Expert)this.experts[0]).Matrixs[index].UpperShpaeid.ToString();
                 matrixButton.Text = shapeName;
-                matrixButton.Click += llylt373Rs;
+                matrixButton.Click += RefreshData;
                 matrixButton.AutoCheckOnClick = true;
                 matrixButton.Category = OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(44844);
                 matrixButton.ColorTable = eButtonColor.Flat;
                 // All buttons share one option group, so checking one button unchecks the others.
                 matrixButton.OptionGroup = OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(44858);
                 // The tag holds the matrix shape id for the click handler.
-                matrixButton.Tag = ((Expert)this.X1jUaGFFrn[0]).Matrices[index].ShapeID;
+                matrixButton.Tag = ((Expert)this.experts[0]).Matrixs[index].UpperShpaeid;
 
-                this.ctVUd8BJXJ.Items.Add(matrixButton);
+                this.expertDefine.Items.Add(matrixButton);
             }
         }
 
@@ -202,26 +202,26 @@ namespace AhpCtrl
             int colorIndex = 0;
             AssistantCtrlConsts consts = new AssistantCtrlConsts();
 
-            foreach (Expert expert in X1jUaGFFrn)
+            foreach (Expert expert in experts)
             {
                 expertLabel = new LabelItem();
                 expertLabel.BorderType = eBorderType.RaisedInner;
-                expertLabel.Tooltip = OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(44864) + expert.Name;
+                expertLabel.Tooltip = OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(44864) + expert.ID;
                 expertLabel.Name = OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(44366);
-                expertLabel.Text = expert.Name;
+                expertLabel.Text = expert.ID;
                 expertLabel.PaddingBottom = 3;
 
-                expertLabel.Click += ijrljqR3tO;
-                expertLabel.MouseEnter += GEilKkaylT;
-                expertLabel.MouseLeave += aOdlDYt5DI;
+                expertLabel.Click += MatrixScaleItemClick;
+                expertLabel.MouseEnter += MatrixValueDefine;
+                expertLabel.MouseLeave += UpdateMatrix;
 
                 expertLabel.Description = OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(44348);
                 expertLabel.Tag = expert;
                 // The colour wraps the same way as in AddExpertCompareRow, so the same index gives
                 // an expert's label and grid cell the same colour.
-                expertLabel.BackColor = consts.ColorList[colorIndex % consts.ColorList.Length];
+                expertLabel.BackColor = expertLabel.SymbolColor = consts.ColorList[colorIndex % consts.ColorList.Length];
 
-                this.lgQUrcuucH.Items.Add(expertLabel);
+                this.MatrixScale.Items.Add(expertLabel);
                 colorIndex++;
             }
         }

@@ -6,7 +6,6 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Metro;
 using ZedGraph;
 using AhpCtrl.Document;
-using Common.Helper;
 using OlVyAav8UAXyst5u8Z;
 
 namespace AhpCtrl
@@ -28,35 +27,35 @@ namespace AhpCtrl
             List<Color> colorValueList = new List<Color>();
             // Without a selected pair tab there is nothing to compare, so the chart is left as it
             // is.
-            if (NjUUtE29dw.SelectedTab == null || NjUUtE29dw.SelectedTab.Tag == null)
+            if (superTabControl1.SelectedTab == null || superTabControl1.SelectedTab.Tag == null)
                 return;
-            shapeID1 = (NjUUtE29dw.SelectedTab.Tag as RelativeImportance).ShapeID1;
-            shapeID2 = (NjUUtE29dw.SelectedTab.Tag as RelativeImportance).ShapeID2;
+            shapeID1 = (superTabControl1.SelectedTab.Tag as RelativeImportance).ShapeID1;
+            shapeID2 = (superTabControl1.SelectedTab.Tag as RelativeImportance).ShapeID2;
 
-            foreach (LabelItem item in lgQUrcuucH.Items)
+            foreach (LabelItem item in MatrixScale.Items)
             {
                 // This item is not an expert and is left out of the chart.
                 if (item.Name == R6mBuvexa2I4lPHXtU.XHubtwtPYa(44348))
                     continue;
                 expert = item.Tag as Expert;
-                JudgementMatrix judgeMatrix = expert.JudgementMatrixList[apID];
+                JudgementMatrix judgeMatrix = expert.Matrixs.GetMatrixByUpperShapeID(apID);
 
                 double importance = 0.0;
                 int rValue;
                 string title;
                 // A value typed directly into the matrix takes precedence over the scale
                 // judgement.
-                if (judgeMatrix.IsValueInJudgeMartix(shapeID1, shapeID2))
+                if (judgeMatrix.GetIsDirectValue(shapeID1, shapeID2))
                 {
-                    string textImportance = judgeMatrix.GetValueFromJudgeMartix(shapeID1, shapeID2);
-                    importance = Importace2Bar(Convert.ToDouble(textImportance));
+                    string textImportance = judgeMatrix.GetRelativeValueDirect(shapeID1, shapeID2);
+                    importance = GetEvenFrom129Value(Convert.ToDouble(textImportance));
                     double value = Convert.ToDouble(textImportance);
                     // "#.###" drops the leading zero, so 0.5 prints as ".5" and 1/3 as ".333".
                     title = value.ToString("#.###") + " (" + textImportance + ")";
                 }
                 else
                 {
-                    rValue = judgeMatrix.GetRFromJudgeMartix(shapeID1, shapeID2);
+                    rValue = judgeMatrix.GetRelative(shapeID1, shapeID2);
                     // -1 means this expert has not judged the pair: the bar is 0 and the label is
                     // just the name.
                     if (rValue == -1)
@@ -66,8 +65,8 @@ namespace AhpCtrl
                     }
                     else
                     {
-                        importance = Importace2Bar(R2Importace(rValue));
-                        double value = R2Importace(rValue);
+                        importance = GetEvenFrom129Value(GetDoubleByIntValue(rValue));
+                        double value = GetDoubleByIntValue(rValue);
                         title = value.ToString("#.###") + " (" + GetImportanceText(rValue) + ")";
                     }
                 }
@@ -75,13 +74,13 @@ namespace AhpCtrl
                 // The three lists grow together, one entry per expert item, because DrawBarChart
                 // pairs them by index.
                 doubleValueList.Add(importance);
-                stringValueList.Add(expert.Name + R6mBuvexa2I4lPHXtU.XHubtwtPYa(44890) + title);
+                stringValueList.Add(expert.ID + R6mBuvexa2I4lPHXtU.XHubtwtPYa(44890) + title);
                 colorValueList.Add(item.SymbolColor);
             }
 
-            String strID1 = kLKUgsLZag.GetShapeNameByID(apID);
-            String strID2 = kLKUgsLZag.GetShapeNameByID(shapeID1);
-            String strID3 = kLKUgsLZag.GetShapeNameByID(shapeID2);
+            String strID1 = doc.GetTextByShapeID(apID);
+            String strID2 = doc.GetTextByShapeID(shapeID1);
+            String strID3 = doc.GetTextByShapeID(shapeID2);
 
             DrawBarChart(strID1, strID2, strID3, doubleValueList, stringValueList, colorValueList);
         }
@@ -92,14 +91,14 @@ namespace AhpCtrl
 
         private void DrawBarChart(string apID,string ID1,string ID2,List<double> doubleValues, List<string> stringValues, List<Color> colorValues)
         {
-            GraphPane myPane = gw1wBg9PJT.GraphPane;
+            GraphPane myPane = zedGraphControl1.GraphPane;
             
-            gw1wBg9PJT.IsShowPointValues = true;
-            gw1wBg9PJT.PointValueEvent += new ZedGraphControl.PointValueHandler(gw1wBg9PJT_PointValueEvent);
-            gw1wBg9PJT.ContextMenuBuilder += new ZedGraphControl.ContextMenuBuilderEventHandler(gw1wBg9PJT_ContextMenuBuilder);
+            zedGraphControl1.IsShowPointValues = true;
+            zedGraphControl1.PointValueEvent += new ZedGraphControl.PointValueHandler(zedGraphControl_PointValueEvent);
+            zedGraphControl1.ContextMenuBuilder += new ZedGraphControl.ContextMenuBuilderEventHandler(zedGraphControl_ContextMenuBuilder);
 
             myPane.Chart.Fill = new Fill(Color.White, Color.LightGray, 45.0f);
-            gw1wBg9PJT.ZoomOutAll(myPane);
+            zedGraphControl1.ZoomOutAll(myPane);
             // Curves from the previously shown pair are removed so that only the current experts'
             // bars remain.
             myPane.CurveList.Clear();
@@ -108,7 +107,6 @@ namespace AhpCtrl
             myPane.YAxis.Scale.Max = 8.0;
             myPane.YAxis.Scale.Min = -8.0;
             myPane.YAxis.Scale.IsVisible = true;
-            myPane.YAxis.Scale.Is129 = true;
             myPane.YAxis.MajorGrid.IsVisible = true;
             myPane.Title.Text = R6mBuvexa2I4lPHXtU.XHubtwtPYa(44980);
             myPane.XAxis.Title.Text = null; 
@@ -127,8 +125,8 @@ namespace AhpCtrl
             
             // Set after the bars are added; AxisChange then recomputes both axes.
             myPane.XAxis.Type = ZedGraph.AxisType.Text;
-            gw1wBg9PJT.AxisChange();					// X轴 Y轴 都要刷新图像
-            gw1wBg9PJT.Invalidate();					// 刷新整个容器
+            zedGraphControl1.AxisChange();					// X轴 Y轴 都要刷新图像
+            zedGraphControl1.Invalidate();					// 刷新整个容器
 
         }
 
@@ -224,9 +222,9 @@ namespace AhpCtrl
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && GWhUNZIBAN != null)
+            if (disposing && components != null)
             {
-                GWhUNZIBAN.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

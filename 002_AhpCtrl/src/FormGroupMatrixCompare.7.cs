@@ -243,7 +243,7 @@ namespace AhpCtrl
 
         internal static void InvokeGridSetup(object grid)
         {
-            kq9UlFNprB(grid);
+            InitCompareColumns((DevComponents.DotNetBar.SuperGrid.GridPanel)grid);
         }
 
         internal static void SetElementTag(object element, object tag)

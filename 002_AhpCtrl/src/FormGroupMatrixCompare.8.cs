@@ -222,7 +222,7 @@ namespace AhpCtrl
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetButtonColorTable(object target, DevComponents.DotNetBar.eButtonColor value)
+        internal static void SetButtonXColorTable(object target, DevComponents.DotNetBar.eButtonColor value)
         {
             ((DevComponents.DotNetBar.ButtonX)target).ColorTable = value;
         }

@@ -193,6 +193,9 @@ namespace AhpCtrl
       control.ResumeLayout(performLayout);
     }
 
+    public delegate void MagneticStateChanged(object sender, MagneticStateChangedEventArgs e);
+    public delegate void ExpertGridRowSelectChanged(object sender, ExpertGridRowSelectChangedEventArgs e);
+
     /// <summary>
     /// Immutable: the flag is fixed at construction and exposed read-only to handlers.
     /// </summary>

@@ -150,8 +150,8 @@ namespace AhpCtrl
             DevComponents.DotNetBar.SuperGrid.GridPanel gridPanel = superGridControl1.PrimaryGrid;
             gridPanel.ShowRowGridIndex = true;
             gridPanel.UseAlternateRowStyle = true;
-            InitExpertPanel();
-            InitMatrixScale();
+            InitExpertLabels();
+            InitMatrixMenu();
             InitGlobalGrid();
             ((DevComponents.DotNetBar.ButtonItem)expertDefine.Items[0]).Checked = true;
             // Calls the expert switch handler directly so the tabs and expert grid are filled for
@@ -203,7 +203,7 @@ namespace AhpCtrl
             expertId = (long)((DevComponents.DotNetBar.ButtonItem)sender).Tag;
             // Pairs are always read from the first entry of the expert list, using the clicked
             // expert's id as the key into its Groups.
-            compare = ((Expert)experts[0]).Groups[expertId].RelativeImportances;
+            compare = ((Expert)experts[0]).Matrixs.GetMatrixByUpperShapeID(expertId).RelativeMatrix;
             this.SuspendLayout();
             // The flag is true only while the old tabs are being cleared, and false again before
             // new tabs are added.
@@ -214,7 +214,7 @@ namespace AhpCtrl
             {
                 // Each tab title joins the two compared element names with a dash, e.g.
                 // "Cost-Quality"; both shape ids must resolve to elements.
-                str = doc.GetElement(relative.ShapeID1).Name + "-" + doc.GetElement(relative.ShapeID2).Name;
+                str = doc.GetTextByShapeID(relative.ShapeID1) + "-" + doc.GetTextByShapeID(relative.ShapeID2);
                 tabControlPanel = new SuperTabControlPanel();
                 tabItem = new SuperTabItem();
                 // The tab keeps its RelativeImportance in Tag so later code can find the pair for
@@ -239,8 +239,8 @@ namespace AhpCtrl
             // Selecting Tabs[0] needs at least one pair in the list.
             superTabControl1.SelectedTab = superTabControl1.Tabs[0] as SuperTabItem;
             superTabControl1.Refresh();
-            // The expert grid is refreshed after the tabs, with the same expert id.
-            RefreshExpertGrid(expertId);
+            // The experts' chart of the matrix is drawn after the tabs, with the same id.
+            CacluateRelativeImportanceOfAp(expertId);
         }
         //重置所有标度项并重绘图形
         private void MatrixScaleChange(object sender, EventArgs e)

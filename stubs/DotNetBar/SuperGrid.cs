@@ -59,7 +59,8 @@ namespace DevComponents.DotNetBar.SuperGrid
 				if (grid == null)
 					return;
 				grid.Invalidate();
-				if (value)
+				// Only a row with rows under it has something to expand.
+				if (value && rows.Count > 0)
 					grid.RaiseAfterExpand(this);
 			}
 		}
