@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -36,8 +37,25 @@ namespace AhpApp
             file.DropDownItems.Add(zh ? "保存模型图片(&I)..." : "Save model p&icture...", null, delegate { ahpCtrl.SaveModelPicture(); });
             file.DropDownItems.Add(zh ? "退出(&X)" : "E&xit", null, delegate { Close(); });
             menu.Items.Add(file);
+            ToolStripMenuItem group = new ToolStripMenuItem(zh ? "群组(&G)" : "&Group");
+            group.DropDownItems.Add(zh ? "比较专家判断(&C)..." : "&Compare experts...", null, delegate { CompareExperts(); });
+            menu.Items.Add(group);
             MainMenuStrip = menu;
             Controls.Add(menu);
+        }
+
+        private void CompareExperts()
+        {
+            AhpCtrl.FormGroupMatrixCompare compare = new AhpCtrl.FormGroupMatrixCompare(ahpCtrl.MainDoc);
+            compare.OnExpertGridRowSelectChanged += ShowExpertMatrix;
+            compare.Show(this);
+        }
+
+        // An expert's row picked in the comparison: that expert becomes the document's current one.
+        // The matrix editor (issue 8) joins here to show the expert's matrix of e.UpperID.
+        private void ShowExpertMatrix(object sender, AhpCtrl.FormGroupMatrixCompare.ExpertGridRowSelectChangedEventArgs e)
+        {
+            ahpCtrl.MainDoc.CurrentExpertIndex = ahpCtrl.MainDoc.Experts.Cast<AhpCtrl.Document.Expert>().ToList().FindIndex(x => x.ID == e.ExpertID);
         }
     }
 }
