@@ -1,21 +1,85 @@
+using System;
 using System.Collections;
+using AhpCtrl.Document;
+using Common;
 
 namespace AhpCtrl.CalRelative
 {
     /// <summary>
     /// The calculation side of a judgement matrix: its upper shape, the lower shapes with their
-    /// weights, and the upper shape's weight to the goal. Only the members JudgeMatrixs reads are
-    /// here; the construction from a Document.JudgementMatrix and the calculation come with the
-    /// calculation part.
+    /// weights, the pairwise values, λmax, CR and the upper shape's weight to the goal.
     /// </summary>
     public class JudgeMatrix
     {
         private ArrayList lowerShapeIDs = new ArrayList();
         private Hashtable weights = new Hashtable();
+        private double[][] values;
+
+        /// <summary>
+        /// Reads the pairwise values of source: a typed-in value as written, else the judgement on
+        /// the 1-9 scale, -1 where none is given; the lower triangle holds the reciprocals. The
+        /// weights, λmax and CR are calculated at once by the eigenvector method.
+        /// </summary>
+        public JudgeMatrix(long upperShapeID, JudgementMatrix source, ScaleType scale, bool isAdjustMatrix, bool isGenLackValue)
+        {
+            UpperShapeID = upperShapeID;
+            MatrixScaleType = scale;
+            int n = source.LowerShapesCount;
+            values = new double[n][];
+            for (int i = 0; i < n; i++)
+            {
+                lowerShapeIDs.Add(source.GetLowerShapeIdByIndex(i));
+                values[i] = new double[n];
+                values[i][i] = 1;
+            }
+            foreach (RelativeImportance r in source.RelativeMatrix)
+            {
+                int i = lowerShapeIDs.IndexOf(r.ShapeID1), j = lowerShapeIDs.IndexOf(r.ShapeID2);
+                double v = r.IsDirectValue ? CommonStaticCalc.Str2Double(r.RelativeValueDirect)
+                    : r.Relative == -1 ? -1 : CommonStaticCalc.GetDoubleByIntValue(r.Relative);
+                values[i][j] = v;
+                values[j][i] = v == -1 ? -1 : 1 / v;
+            }
+            CalWeightiness(false, 2, MatrixCalcMethod.EM, 0.00001);
+        }
+
+        public static explicit operator JudgeMatrix(JudgementMatrix source)
+        {
+            return new JudgeMatrix(source.UpperShpaeid, source, ScaleType.Normal19, source.IsAdjustMatrix, source.IsGenLackValue);
+        }
 
         public long UpperShapeID { get; set; }
 
         public double WeightinessToGoal { get; set; }
+
+        public ScaleType MatrixScaleType { get; private set; }
+
+        /// <summary>
+        /// The largest eigenvalue, from the last CalWeightiness.
+        /// </summary>
+        public double LambdaMax { get; private set; }
+
+        /// <summary>
+        /// The consistency ratio CI / RI, from the last CalWeightiness; 0 where RI is 0 (n ≤ 2).
+        /// </summary>
+        public double CR { get; private set; }
+
+        /// <summary>
+        /// The average random index RI of the matrix's order.
+        /// </summary>
+        public double AVGRandomityIndex
+        {
+            get { return FillLackParticle.lX9WQTRZZ(values.Length); }
+        }
+
+        /// <summary>
+        /// MatrixConsistentState.NA where RI is 0 (n ≤ 2), Consistent where CR &lt; 0.1, else
+        /// NoConsistent.
+        /// </summary>
+        public int ConsistentState
+        {
+            get { return AVGRandomityIndex == 0 ? MatrixConsistentState.NA : CR < 0.1 ? MatrixConsistentState.Consistent : MatrixConsistentState.NoConsistent; }
+        }
 
         public int LowerShapeCount
         {
@@ -27,6 +91,16 @@ namespace AhpCtrl.CalRelative
             return (long)lowerShapeIDs[index];
         }
 
+        public double GetMatrixValueByIndex(int row, int col)
+        {
+            return values[row][col];
+        }
+
+        public double GetWeightinessScaleByIndex(int index)
+        {
+            return GetWeightinessScaleByShapeID(GetLowerShapeIDByIndex(index));
+        }
+
         public double GetWeightinessScaleByShapeID(long shapeID)
         {
             return weights.ContainsKey(shapeID) ? (double)weights[shapeID] : 0;
@@ -35,6 +109,57 @@ namespace AhpCtrl.CalRelative
         public void SetWeightinessScaleByShapeID(long shapeID, double weight)
         {
             weights[shapeID] = weight;
+        }
+
+        /// <summary>
+        /// Calculates the weights (the principal eigenvector by the power method, until no weight
+        /// changes by more than emPrecise), λmax and CR, and returns CI = (λmax - n) / (n - 1).
+        /// The PSO weighting (usingPSO, precision, method MatrixCalcMethod.PSO) is the native
+        /// engine's (psoahp), which is not here, so every method calculates as EM.
+        /// </summary>
+        public double CalWeightiness(bool usingPSO, int precision, int method, double emPrecise)
+        {
+            int n = values.Length;
+            double[] w = new double[n], aw = new double[n];
+            double diff = 1, sum;
+            for (int i = 0; i < n; i++)
+            {
+                w[i] = 1.0 / n;
+            }
+            // A matrix with missing (-1) values may not converge, so the iterations are bounded.
+            for (int k = 0; k < 1000 && diff > emPrecise; k++)
+            {
+                sum = 0;
+                for (int i = 0; i < n; i++)
+                {
+                    aw[i] = 0;
+                    for (int j = 0; j < n; j++)
+                    {
+                        aw[i] += values[i][j] * w[j];
+                    }
+                    sum += aw[i];
+                }
+                diff = 0;
+                for (int i = 0; i < n; i++)
+                {
+                    diff = Math.Max(diff, Math.Abs(aw[i] / sum - w[i]));
+                    w[i] = aw[i] / sum;
+                }
+            }
+            LambdaMax = 0;
+            for (int i = 0; i < n; i++)
+            {
+                sum = 0;
+                for (int j = 0; j < n; j++)
+                {
+                    sum += values[i][j] * w[j];
+                }
+                LambdaMax += sum / w[i] / n;
+                SetWeightinessScaleByShapeID(GetLowerShapeIDByIndex(i), w[i]);
+            }
+            double ci = n > 1 ? (LambdaMax - n) / (n - 1) : 0;
+            CR = AVGRandomityIndex > 0 ? ci / AVGRandomityIndex : 0;
+            return ci;
         }
     }
 }

@@ -1,0 +1,132 @@
+using System;
+using System.Collections;
+using System.Linq;
+using System.Windows.Forms;
+using AhpCtrl;
+using AhpCtrl.CalRelative;
+using AhpCtrl.Document;
+using AssistantCtrl;
+using Xunit;
+
+namespace Ahp.Tests
+{
+    public class CalculationTests
+    {
+        const long Goal = 1, A = 5, B = 6;
+        static readonly long[] Criteria = { 2, 3, 4 };
+
+        // A judgement matrix of the Doc over the given lower shapes, with the judgements of the
+        // upper triangle row by row (1-9 scale, negative = reciprocal).
+        static JudgementMatrix Matrix(long upper, long[] lower, params int[] relatives)
+        {
+            JudgementMatrix jm = new JudgementMatrix(upper, new ArrayList(lower));
+            int k = 0;
+            for (int i = 0; i < lower.Length; i++)
+                for (int j = i + 1; j < lower.Length; j++)
+                    jm.SetRelative(lower[i], lower[j], relatives[k++]);
+            return jm;
+        }
+
+        static double[] Weights(JudgeMatrix jm)
+        {
+            return Enumerable.Range(0, jm.LowerShapeCount).Select(jm.GetWeightinessScaleByIndex).ToArray();
+        }
+
+        [Fact]
+        public void AModelOfThreeCriteriaAndTwoAlternativesIsRankedByItsGlobalWeights()
+        {
+            // Goal: C1 = 2 C2, C1 = 8 C3, C2 = 2 C3; alternatives A:B = 3, 1/2 and 1 under C1..C3.
+            JudgeMatrix goal = (JudgeMatrix)Matrix(Goal, Criteria, 2, 8, 2);
+            JudgeMatrix[] crit = { (JudgeMatrix)Matrix(2, new[] { A, B }, 3), (JudgeMatrix)Matrix(3, new[] { A, B }, -2), (JudgeMatrix)Matrix(4, new[] { A, B }, 1) };
+
+            // By hand: for a 3x3 reciprocal matrix the eigenvector is the row geometric mean and
+            // λmax = 1 + t + 1/t with t = (a13 / (a12 a23))^(1/3) = 2^(1/3).
+            double[] gm = { Math.Pow(16, 1.0 / 3), 1, Math.Pow(1.0 / 16, 1.0 / 3) };
+            double[] w = gm.Select(g => g / gm.Sum()).ToArray();
+            double t = Math.Pow(2, 1.0 / 3), lambda = 1 + t + 1 / t, ci = (lambda - 3) / 2;
+            Assert.Equal(ci, goal.CalWeightiness(false, 2, MatrixCalcMethod.EM, 1e-10), 8);
+            for (int i = 0; i < 3; i++)
+                Assert.Equal(w[i], goal.GetWeightinessScaleByShapeID(Criteria[i]), 8);
+            Assert.Equal(lambda, goal.LambdaMax, 8);
+            Assert.Equal(ci / 0.58, goal.CR, 8);
+            Assert.Equal(MatrixConsistentState.Consistent, goal.ConsistentState);
+            Assert.Equal(new[] { 0.75, 0.25 }, Weights(crit[0]), new Tolerance(1e-8));
+            Assert.Equal(new[] { 1.0 / 3, 2.0 / 3 }, Weights(crit[1]), new Tolerance(1e-8));
+            Assert.Equal(new[] { 0.5, 0.5 }, Weights(crit[2]), new Tolerance(1e-8));
+
+            TreeView tv = new TreeView();
+            TreeNode root = tv.Nodes.Add("Goal");
+            root.Tag = Goal;
+            foreach (long c in Criteria)
+            {
+                TreeNode node = root.Nodes.Add("C" + c);
+                node.Tag = c;
+                node.Nodes.Add("A").Tag = A;
+                node.Nodes.Add("B").Tag = B;
+            }
+            JudgeMatrixs jms = new JudgeMatrixs(4, Goal, tv, new[] { A, B });
+            jms.AddMatrix(goal);
+            foreach (JudgeMatrix jm in crit)
+                jms.AddMatrix(jm);
+            jms.CalculateTheFinalResult();
+
+            ResultItem[] results = jms.FinalResults.Cast<ResultItem>().ToArray();
+            Assert.Equal(new[] { A, B }, results.Select(r => r.ShapeID));
+            Assert.Equal(w[0] * 0.75 + w[1] / 3 + w[2] * 0.5, results[0].Value, 8);
+            Assert.Equal(1, results.Sum(r => r.Value), 8);
+        }
+
+        [Fact]
+        public void AnInconsistentMatrixFailsTheTest()
+        {
+            // a12 = 5, a13 = 1/3, a23 = 5: t = (1/75)^(1/3), λmax = 1 + t + 1/t ≈ 5.45.
+            JudgeMatrix jm = (JudgeMatrix)Matrix(Goal, Criteria, 5, -3, 5);
+            double t = Math.Pow(1.0 / 75, 1.0 / 3);
+            Assert.Equal(1 + t + 1 / t, jm.LambdaMax, 6);
+            Assert.True(jm.CR > 0.1);
+            Assert.Equal(MatrixConsistentState.NoConsistent, jm.ConsistentState);
+        }
+
+        [Fact]
+        public void ValuesAreReciprocalAndTypedValuesAreReadAsWritten()
+        {
+            JudgementMatrix source = Matrix(Goal, Criteria, -4, 3, 7);
+            source.SetIsIsDirectValue(3, 4, true);
+            source.SetRelativeValueDirect(3, 4, "5/2");
+            JudgeMatrix jm = (JudgeMatrix)source;
+            Assert.Equal(0.25, jm.GetMatrixValueByIndex(0, 1));
+            Assert.Equal(3, jm.GetMatrixValueByIndex(0, 2));
+            Assert.Equal(2.5, jm.GetMatrixValueByIndex(1, 2));
+            for (int i = 0; i < 3; i++)
+                for (int j = 0; j < 3; j++)
+                    Assert.Equal(1, jm.GetMatrixValueByIndex(i, j) * jm.GetMatrixValueByIndex(j, i), 12);
+        }
+
+        [Fact]
+        public void SmallMatricesAreConsistentAndRandomIndexFollowsTheOrder()
+        {
+            // A Doc matrix of one lower shape has no pairs (Combination refuses n = 1, so it is set up by hand).
+            JudgementMatrix single = new JudgementMatrix { UpperShpaeid = Goal, LowerShapesCount = 1, LowerShapeids = new ArrayList { A } };
+            JudgeMatrix one = (JudgeMatrix)single, two = (JudgeMatrix)Matrix(Goal, new[] { A, B }, 9);
+            Assert.Equal(1, one.GetWeightinessScaleByShapeID(A));
+            Assert.Equal(new[] { 0.9, 0.1 }, Weights(two), new Tolerance(1e-8));
+            Assert.Equal(2, two.LambdaMax, 8);
+            foreach (JudgeMatrix jm in new[] { one, two })
+            {
+                Assert.Equal(0, jm.AVGRandomityIndex);
+                Assert.Equal(0, jm.CR);
+                Assert.Equal(MatrixConsistentState.NA, jm.ConsistentState);
+            }
+            Assert.Equal(0.58, ((JudgeMatrix)Matrix(Goal, Criteria, 1, 1, 1)).AVGRandomityIndex);
+            Assert.Equal(0.90, ((JudgeMatrix)Matrix(Goal, new long[] { 2, 3, 4, 5 }, 1, 1, 1, 1, 1, 1)).AVGRandomityIndex);
+        }
+
+        class Tolerance : System.Collections.Generic.IEqualityComparer<double>
+        {
+            readonly double eps;
+            public Tolerance(double eps) { this.eps = eps; }
+            public bool Equals(double x, double y) { return Math.Abs(x - y) < eps; }
+            public int GetHashCode(double x) { return 0; }
+        }
+    }
+}
