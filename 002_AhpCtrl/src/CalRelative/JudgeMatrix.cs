@@ -18,7 +18,9 @@ namespace AhpCtrl.CalRelative
         /// <summary>
         /// Reads the pairwise values of source: a typed-in value as written, else the judgement on
         /// the 1-9 scale, -1 where none is given; the lower triangle holds the reciprocals. The
-        /// weights, λmax and CR are calculated at once by the eigenvector method.
+        /// weights, λmax and CR are calculated at once by the eigenvector method. isAdjustMatrix and
+        /// isGenLackValue are the source's flags of the same names (the cast passes them); no member
+        /// here reads them yet.
         /// </summary>
         public JudgeMatrix(long upperShapeID, JudgementMatrix source, ScaleType scale, bool isAdjustMatrix, bool isGenLackValue)
         {
