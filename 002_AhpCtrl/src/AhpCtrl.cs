@@ -239,5 +239,28 @@ namespace AhpCtrl
                 return form.ShowDialog(this) == DialogResult.OK ? text.Text : "";
             }
         }
+
+        public string GetAHPLocalText(int id)
+        {
+            return OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(id);
+        }
+
+        /// <summary>
+        /// Order consistency: where i is at least as important as j and j as k, i is at least as
+        /// important as k, and more important where either step is.
+        /// </summary>
+        public bool CheckMatrixOrderConsistency(JudgementMatrix matrix)
+        {
+            CalRelative.JudgeMatrix jm = (CalRelative.JudgeMatrix)matrix;
+            for (int i = 0; i < jm.LowerShapeCount; i++)
+                for (int j = 0; j < jm.LowerShapeCount; j++)
+                    for (int k = 0; k < jm.LowerShapeCount; k++)
+                    {
+                        double ij = jm.GetMatrixValueByIndex(i, j), jk = jm.GetMatrixValueByIndex(j, k), ik = jm.GetMatrixValueByIndex(i, k);
+                        if (ij >= 1 && jk >= 1 && ik != -1 && (ik < 1 || ik == 1 && ij * jk > 1))
+                            return false;
+                    }
+            return true;
+        }
     }
 }

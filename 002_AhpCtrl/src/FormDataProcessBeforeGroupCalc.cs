@@ -60,6 +60,26 @@ namespace AhpCtrl
         /// </summary>
         public int GlobalFillMethod { get { return comboBoxGlobalFillMethod.SelectedIndex; } }
 
+        public FormDataProcessBeforeGroupCalc(AhpCtrl ahpCtrl, global::AhpCtrl.Document.Doc document, bool checkConsistency, bool allowMatrixAdjust,
+            int weightCalcMethod, double weightCalcParameter, List<string> expertNames, List<global::AhpCtrl.Document.JudgementMatrix> expertMatrices,
+            List<string> groupMatrixNames, List<global::AhpCtrl.Document.JudgementMatrix> groupMatrices,
+            List<global::AhpCtrl.Document.RelativeImportance> relativeImportances, List<bool> importanceStates, List<int> expertRanks)
+        {
+            this.ahpCtrl = ahpCtrl;
+            this.document = document;
+            this.checkConsistency = checkConsistency;
+            this.allowMatrixAdjust = allowMatrixAdjust;
+            this.weightCalcMethod = weightCalcMethod;
+            this.weightCalcParameter = weightCalcParameter;
+            this.expertNames = expertNames;
+            this.expertMatrices = expertMatrices;
+            this.groupMatrixNames = groupMatrixNames;
+            this.groupMatrices = groupMatrices;
+            this.relativeImportances = relativeImportances;
+            this.importanceStates = importanceStates;
+            this.expertRanks = expertRanks;
+            InitializeComponent();
+        }
 
         private void FormDataProcessBeforeGroupCalc_Load(object sender, System.EventArgs args)
         {
