@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -12,6 +14,20 @@ namespace AhpApp
     {
         private int licenseType;
         private AhpCtrl.AhpCtrl ahpCtrl;
+        // The group decision, as the result windows take it: group mode, equal expert weights, the
+        // chosen experts (null: all), the aggregation, and the last group result.
+        private bool isShowGroupDecision;
+        private bool isAverageExpertWeight;
+        private ArrayList eids;
+        private AhpCtrl.AggregateType aggType = AhpCtrl.AggregateType.MatrixAggregateGeo;
+        private AhpCtrl.CalRelative.JudgeMatrixs groupJms;
+        // The data check before the group calculation: its settings and its decision.
+        private bool checkConsistency = true;
+        private bool allowMatrixAdjust;
+        private AhpCtrl.GroupCalcPreProcessResult preProcessResult;
+        private int globalFillMethod = -1;
+        private List<AhpCtrl.Document.RelativeImportance> emptyRiList = new List<AhpCtrl.Document.RelativeImportance>();
+        private List<AhpCtrl.Document.JudgementMatrix> emptyMatrixList = new List<AhpCtrl.Document.JudgementMatrix>();
 
         public MainForm(int licenseType)
         {
@@ -39,6 +55,17 @@ namespace AhpApp
             menu.Items.Add(file);
             ToolStripMenuItem group = new ToolStripMenuItem(zh ? "群组(&G)" : "&Group");
             group.DropDownItems.Add(zh ? "比较专家判断(&C)..." : "&Compare experts...", null, delegate { CompareExperts(); });
+            group.DropDownItems.Add(zh ? "选择专家(&E)..." : "Choose &experts...", null, delegate { ChooseExperts(); });
+            group.DropDownItems.Add(new ToolStripMenuItem(zh ? "专家权重相等(&W)" : "Equal expert &weights", null, delegate(object s, EventArgs e) { isAverageExpertWeight = ((ToolStripMenuItem)s).Checked; }) { CheckOnClick = true });
+            group.DropDownItems.Add(new ToolStripMenuItem(zh ? "检验一致性(&I)" : "Check cons&istency", null, delegate(object s, EventArgs e) { checkConsistency = ((ToolStripMenuItem)s).Checked; }) { CheckOnClick = true, Checked = true });
+            group.DropDownItems.Add(new ToolStripMenuItem(zh ? "允许调整矩阵(&J)" : "Allow ad&justing matrices", null, delegate(object s, EventArgs e) { allowMatrixAdjust = ((ToolStripMenuItem)s).Checked; }) { CheckOnClick = true });
+            group.DropDownItems.Add(zh ? "检查专家数据(&D)..." : "Check the &data...", null, delegate { CheckGroupData(); });
+            ToolStripMenuItem calculate = new ToolStripMenuItem(zh ? "群组计算(&G)" : "Calculate the &group");
+            calculate.DropDownItems.Add(zh ? "判断矩阵的加权几何平均" : "Weighted geometric mean of the matrices", null, delegate { CalculateGroup(AhpCtrl.AggregateType.MatrixAggregateGeo); });
+            calculate.DropDownItems.Add(zh ? "判断矩阵的加权算术平均" : "Weighted arithmetic mean of the matrices", null, delegate { CalculateGroup(AhpCtrl.AggregateType.MatrixAggregateAri); });
+            calculate.DropDownItems.Add(zh ? "结果的加权几何平均" : "Weighted geometric mean of the results", null, delegate { CalculateGroup(AhpCtrl.AggregateType.ResultAggregateGeo); });
+            calculate.DropDownItems.Add(zh ? "结果的加权算术平均" : "Weighted arithmetic mean of the results", null, delegate { CalculateGroup(AhpCtrl.AggregateType.ResultAggregateAri); });
+            group.DropDownItems.Add(calculate);
             menu.Items.Add(group);
             MainMenuStrip = menu;
             Controls.Add(menu);
@@ -49,6 +76,37 @@ namespace AhpApp
             AhpCtrl.FormGroupMatrixCompare compare = new AhpCtrl.FormGroupMatrixCompare(ahpCtrl.MainDoc);
             compare.OnExpertGridRowSelectChanged += ShowExpertMatrix;
             compare.Show(this);
+        }
+
+        private void ChooseExperts()
+        {
+            using (AhpCtrl.FormGroupDetailSetting form = new AhpCtrl.FormGroupDetailSetting(new ArrayList(ahpCtrl.MainDoc.Experts.Cast<AhpCtrl.Document.Expert>().Select(e => e.ID).ToArray())))
+            {
+                if (form.ShowDialog(this) == DialogResult.OK)
+                    eids = form.SelectedExpertIDs;
+            }
+        }
+
+        private void CheckGroupData()
+        {
+            using (AhpCtrl.FormDataProcessBeforeGroupCalc form = AhpCtrl.MultiThreadCalc.GroupCalculation.CheckData(ahpCtrl, eids, checkConsistency, allowMatrixAdjust,
+                AhpCtrl.MatrixCalcMethod.EM, 0.00001, emptyRiList, emptyMatrixList))
+            {
+                form.ShowDialog(this);
+                preProcessResult = form.Result;
+                globalFillMethod = form.GlobalFillMethod;
+            }
+        }
+
+        private void CalculateGroup(AhpCtrl.AggregateType type)
+        {
+            aggType = type;
+            isShowGroupDecision = ahpCtrl.MainDoc.IsGroupDecision;
+            groupJms = AhpCtrl.MultiThreadCalc.GroupCalculation.Run(this, ahpCtrl.MainDoc, eids, isAverageExpertWeight, aggType, emptyRiList, emptyMatrixList,
+                preProcessResult != AhpCtrl.GroupCalcPreProcessResult.Failed);
+            if (groupJms != null)
+                DevComponents.DotNetBar.MessageBoxEx.Show(this, string.Join("\n", groupJms.FinalResults.Cast<AssistantCtrl.ResultItem>().OrderByDescending(r => r.Value)
+                    .Select(r => ahpCtrl.MainDoc.GetTextByShapeID(r.ShapeID) + ": " + r.Value.ToString("0.####"))), AhpCtrl.ExpertRelative.AggregatedText, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         // An expert's row picked in the comparison: that expert becomes the document's current one.
