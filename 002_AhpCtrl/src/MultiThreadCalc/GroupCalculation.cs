@@ -122,11 +122,16 @@ namespace AhpCtrl.MultiThreadCalc
                 },
                 null, isGenLackAndAdjustMatrix);
             List<Expert> experts = ChosenExperts(doc, eids);
-            Thread worker = new Thread(delegate() { CalcGroup(experts, isAverageExpertWeight, aggType, group, single); });
+            // The model's tree (node tags: the shape ids), from the goal down through the matrices.
+            TreeView tree = new TreeView();
+            if (experts.Count > 0 && doc.TopLay.Count > 0)
+                AddNode(tree.Nodes, ((Shape)doc.TopLay[0]).ShapeID, experts[0].Matrixs);
+            Thread worker = new Thread(delegate() { CalcGroup(experts, isAverageExpertWeight, aggType, group, single, tree); });
             worker.CurrentCulture = Thread.CurrentThread.CurrentCulture;
             worker.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
             worker.IsBackground = true;
             progress.CanClose = false;
+            progress.ExpertProcessValue = progress.MatrixProcessValue = 0;
             progress.CirProgressColor = Color.SteelBlue;
             worker.Start();
             progress.ShowDialog(owner);
@@ -135,7 +140,7 @@ namespace AhpCtrl.MultiThreadCalc
             return result;
         }
 
-        private static void CalcGroup(List<Expert> experts, bool isAverageExpertWeight, AggregateType aggType, CalcGroupParas group, CalcMatrixParas single)
+        private static void CalcGroup(List<Expert> experts, bool isAverageExpertWeight, AggregateType aggType, CalcGroupParas group, CalcMatrixParas single, TreeView tree)
         {
             try
             {
@@ -151,9 +156,9 @@ namespace AhpCtrl.MultiThreadCalc
                     weights[k] /= sum;
                     group.ProgressDelegate(k + 1, experts.Count, experts[k].ID);
                     single.JudgementMatrixs = experts[k].Matrixs;
-                    experts[k].MatrixCalculate = CalcMatrixs(single);
+                    experts[k].MatrixCalculate = CalcMatrixs(single, tree);
                 }
-                group.EndInvokeDelegate(Aggregate(experts, weights, aggType, single), null);
+                group.EndInvokeDelegate(Aggregate(experts, weights, aggType, single, tree), null);
             }
             catch (Exception e)
             {
@@ -168,7 +173,7 @@ namespace AhpCtrl.MultiThreadCalc
         /// expert who left a pair out is left out of its mean), or the experts' final results
         /// merged item by item and taken to sum to 1.
         /// </summary>
-        private static JudgeMatrixs Aggregate(List<Expert> experts, double[] weights, AggregateType aggType, CalcMatrixParas single)
+        private static JudgeMatrixs Aggregate(List<Expert> experts, double[] weights, AggregateType aggType, CalcMatrixParas single, TreeView tree)
         {
             bool geo = aggType == AggregateType.MatrixAggregateGeo || aggType == AggregateType.ResultAggregateGeo;
             double given, mean;
@@ -197,9 +202,9 @@ namespace AhpCtrl.MultiThreadCalc
                     merged.AddMatrix(matrix);
                 }
                 single.JudgementMatrixs = merged;
-                return CalcMatrixs(single);
+                return CalcMatrixs(single, tree);
             }
-            JudgeMatrixs result = NewJudgeMatrixs(single);
+            JudgeMatrixs result = new JudgeMatrixs(0, (long)tree.Nodes[0].Tag, tree, experts[0].MatrixCalculate.BottomItemIDs);
             double total = 0;
             foreach (ResultItem item in experts[0].MatrixCalculate.FinalResults)
             {
@@ -219,11 +224,11 @@ namespace AhpCtrl.MultiThreadCalc
 
         /// <summary>
         /// Calculates the matrices of p (each reported to p.ProgressDelegate) and the final result
-        /// from the goal down, and hands it to p.EndInvokeDelegate.
+        /// from the goal (the tree's root) down, and hands it to p.EndInvokeDelegate.
         /// </summary>
-        private static JudgeMatrixs CalcMatrixs(CalcMatrixParas p)
+        private static JudgeMatrixs CalcMatrixs(CalcMatrixParas p, TreeView tree)
         {
-            JudgeMatrixs jms = NewJudgeMatrixs(p);
+            JudgeMatrixs jms = new JudgeMatrixs(p.JudgementMatrixs.MatrixsCount, (long)tree.Nodes[0].Tag, tree, p.BottomItems.Cast<Shape>().Select(s => s.ShapeID).ToArray());
             for (int i = 0; i < p.JudgementMatrixs.MatrixsCount; i++)
             {
                 JudgementMatrix matrix = p.JudgementMatrixs[i];
@@ -235,16 +240,6 @@ namespace AhpCtrl.MultiThreadCalc
             if (p.EndInvokeDelegate != null)
                 p.EndInvokeDelegate(jms);
             return jms;
-        }
-
-        // An empty JudgeMatrixs over the model of p: the goal (its top item), the tree its matrices
-        // make from the goal down (node tags: the shape ids) and its bottom items.
-        private static JudgeMatrixs NewJudgeMatrixs(CalcMatrixParas p)
-        {
-            long goal = ((Shape)p.TopItems[0]).ShapeID;
-            TreeView tree = new TreeView();
-            AddNode(tree.Nodes, goal, p.JudgementMatrixs);
-            return new JudgeMatrixs(p.JudgementMatrixs.MatrixsCount, goal, tree, p.BottomItems.Cast<Shape>().Select(s => s.ShapeID).ToArray());
         }
 
         private static void AddNode(TreeNodeCollection nodes, long shapeID, JudgementMatrixs matrixs)
