@@ -36,6 +36,15 @@ namespace AhpApp
             file.DropDownItems.Add(zh ? "保存模型图片(&I)..." : "Save model p&icture...", null, delegate { ahpCtrl.SaveModelPicture(); });
             file.DropDownItems.Add(zh ? "退出(&X)" : "E&xit", null, delegate { Close(); });
             menu.Items.Add(file);
+            ToolStripMenuItem edit = new ToolStripMenuItem(zh ? "编辑(&E)" : "&Edit");
+            edit.DropDownItems.Add(zh ? "添加元素(&A)..." : "&Add element...", null, delegate { ahpCtrl.AddItem(); });
+            edit.DropDownItems.Add(zh ? "连接(&C)" : "&Connect", null, delegate { ahpCtrl.ConnectSelectedItems(); });
+            edit.DropDownItems.Add(zh ? "重命名(&R)..." : "&Rename...", null, delegate { ahpCtrl.RenameSelectedItem(); });
+            edit.DropDownItems.Add(zh ? "删除(&D)" : "&Delete", null, delegate { ahpCtrl.DeleteSelectedItems(); });
+            menu.Items.Add(edit);
+            ToolStripMenuItem matrix = new ToolStripMenuItem(zh ? "矩阵(&M)" : "&Matrix");
+            matrix.DropDownItems.Add(zh ? "判断矩阵(&J)" : "&Judgement matrix", null, delegate { ahpCtrl.ShowMatrixPanel(); });
+            menu.Items.Add(matrix);
             MainMenuStrip = menu;
             Controls.Add(menu);
         }

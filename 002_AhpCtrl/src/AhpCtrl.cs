@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
@@ -9,17 +10,30 @@ using Netron.GraphLib;
 using Netron.GraphLib.UI;
 using AhpCtrl.Document;
 using FormulationAndSchemeCtrl;
+using MatrixInputCtrls;
+using OlVyAav8UAXyst5u8Z;
 
 namespace AhpCtrl
 {
     /// <summary>
-    /// The central control: the model document (MainDoc) and the canvas that shows the model
-    /// (ModelGraphic), with the file jobs of the model.
+    /// The central control: the model document (MainDoc), the canvas where the hierarchy is built
+    /// (ModelGraphic), the hierarchy as a tree beside it (hierarchyModelCtrl) and the matrix panel,
+    /// where the judgements of the selected element's lower elements are entered, with the file jobs
+    /// of the model.
     /// </summary>
     public class AhpCtrl : UserControl
     {
+        // The three layers: the kind a shape's Tag holds, and the shape the model files give it.
+        private static readonly string[] Kinds = { TSSchemeFrom.TopText, TSSchemeFrom.MiddleText, TSSchemeFrom.BottomText };
+        private static readonly BasicShapeType[] ShapeTypes = { BasicShapeType.Ellipse, BasicShapeType.Rectangle, BasicShapeType.Diamond };
+
         private Doc m_MainDoc;
         private GraphControl m_ModelGraphic;
+        public HierarchyModelCtrl hierarchyModelCtrl;
+        private Panel m_MatrixPanel;
+        private MatrixInput m_MatrixInput;
+        private DetailInput m_DetailInput;
+        private Label m_ConsistencyLabel;
 
         /// <param name="licenseType">the edition the start decided (-1: the free edition)</param>
         public AhpCtrl(int licenseType)
@@ -29,7 +43,30 @@ namespace AhpCtrl
             m_MainDoc = new Doc(5);
             m_ModelGraphic = new GraphControl();
             m_ModelGraphic.Dock = DockStyle.Fill;
+            m_ModelGraphic.MouseUp += delegate { ShowSelectedMatrix(); };
+            hierarchyModelCtrl = new HierarchyModelCtrl();
+            hierarchyModelCtrl.Dock = DockStyle.Left;
+            hierarchyModelCtrl.Width = 160;
+            m_MatrixInput = new MatrixInput(false);
+            // Smaller than its layout, its anchored parts lose their places.
+            m_MatrixInput.MinimumSize = m_MatrixInput.Size;
+            m_MatrixInput.Dock = DockStyle.Fill;
+            m_MatrixInput.OnValueChanged += delegate (object sender, MatrixInput.MatrixInputValueChangedEventArgs e) { return SetRelative(sender, e.upperShapeID, e.shape1ID, e.shape2ID, e.relative, e.lowerValue, e.upperValue); };
+            m_DetailInput = new DetailInput(false);
+            m_DetailInput.Dock = DockStyle.Bottom;
+            m_DetailInput.Height = 200;
+            m_DetailInput.OnValueChanged += delegate (object sender, DetailInput.DetailInputValueChangedEventArgs e) { return SetRelative(sender, e.upperShapeID, e.shape1ID, e.shape2ID, e.relative, e.lowerValue, e.upperValue); };
+            m_ConsistencyLabel = new Label();
+            m_ConsistencyLabel.Dock = DockStyle.Bottom;
+            m_MatrixPanel = new Panel();
+            m_MatrixPanel.Dock = DockStyle.Right;
+            m_MatrixPanel.Width = m_MatrixInput.Width;
+            m_MatrixPanel.Controls.Add(m_MatrixInput);
+            m_MatrixPanel.Controls.Add(m_ConsistencyLabel);
+            m_MatrixPanel.Controls.Add(m_DetailInput);
             Controls.Add(m_ModelGraphic);
+            Controls.Add(hierarchyModelCtrl);
+            Controls.Add(m_MatrixPanel);
             NewFile();
         }
 
@@ -54,6 +91,7 @@ namespace AhpCtrl
         {
             m_MainDoc.NewDoc();
             m_MainDoc.CleanInnerDataForNew(m_ModelGraphic);
+            ShowModel();
         }
 
         public void OpenFile()
@@ -69,10 +107,11 @@ namespace AhpCtrl
         public void OpenFile(string path)
         {
             m_MainDoc.OpenFile(path, m_ModelGraphic);
+            ShowModel();
             if (!m_MainDoc.Encrypted)
                 return;
             m_ModelGraphic.Hide();
-            bool verified = m_MainDoc.VerifyPassword(AskPassword());
+            bool verified = m_MainDoc.VerifyPassword(Ask(Zh ? "请输入文档的密码" : "The document's password", "", true, null));
             m_ModelGraphic.Show();
             if (!verified)
             {
@@ -150,7 +189,7 @@ namespace AhpCtrl
             OpenFileDialog dialog = new OpenFileDialog();
             dialog.Multiselect = true;
             if (AskFile(dialog, Zh ? "专家问卷|*.eme" : "Questionnaires|*.eme") != null)
-                Try(delegate { m_MainDoc.ImportEME(new List<string>(dialog.FileNames), m_ModelGraphic); }, FileOperMsg.CannotOpenFile);
+                Try(delegate { m_MainDoc.ImportEME(new List<string>(dialog.FileNames), m_ModelGraphic); ShowModel(); }, FileOperMsg.CannotOpenFile);
         }
 
         public void ImportSurveyXls()
@@ -181,6 +220,385 @@ namespace AhpCtrl
             long size;
             if (path != null)
                 Try(delegate { File.WriteAllBytes(path, m_MainDoc.ModelPic(out size, m_ModelGraphic)); }, FileOperMsg.CannotSaveFile);
+        }
+
+        /// <summary>
+        /// Asks for the layer and the text of a new element and adds it.
+        /// </summary>
+        public void AddItem()
+        {
+            ComboBox layer = new ComboBox();
+            layer.Items.AddRange(Zh ? new object[] { "目标", "准则", "方案" } : new object[] { "Goal", "Criterion", "Alternative" });
+            layer.SelectedIndex = 0;
+            string text = Ask(Zh ? "添加元素" : "Add an element", "", false, layer);
+            if (text != null)
+                AddItem(Kinds[layer.SelectedIndex], text);
+        }
+
+        /// <summary>
+        /// Adds an element to the layer of its kind (TSSchemeFrom.TopText, MiddleText, BottomText) in
+        /// the shape and colours the model files give that layer; a layer full to the edition's limit
+        /// refuses it.
+        /// </summary>
+        public Shape AddItem(string kind, string text)
+        {
+            int layer = Array.IndexOf(Kinds, kind);
+            int count = ShapesOf(kind).Count;
+            if (count >= MaxItemsOfLay)
+            {
+                MessageBoxEx.Show(this, ModelCheckFailedMsg.TooManyMidLayItems, MessageBoxCaption.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return null;
+            }
+            Shape shape = m_ModelGraphic.AddBasicShape(ShapeTypes[layer], text, new PointF(20 + 120 * count, 20 + 100 * layer));
+            shape.Tag = kind;
+            shape.ShapeColor = new Color[] { m_MainDoc.TopColor, m_MainDoc.MidColor, m_MainDoc.BottomColor }[layer];
+            shape.TextColor = new Color[] { m_MainDoc.TopTextColor, m_MainDoc.MidTextColor, m_MainDoc.BottomTextColor }[layer];
+            shape.Font = m_MainDoc.FontText;
+            ModelChanged();
+            return shape;
+        }
+
+        /// <summary>
+        /// Links the first selected element to each other selected one, as its lower elements.
+        /// </summary>
+        public void ConnectSelectedItems()
+        {
+            ShapeCollection selected = m_ModelGraphic.SelectedShapes;
+            for (int i = 1; i < selected.Count && Connect(selected[0], selected[i]); i++)
+            {
+            }
+        }
+
+        /// <summary>
+        /// Links an upper element to a lower one; a link into a goal, out of an alternative or
+        /// between elements already linked is refused with its message.
+        /// </summary>
+        public bool Connect(Shape upper, Shape lower)
+        {
+            string refused = null;
+            if (TSSchemeFrom.TopText.Equals(lower.Tag))
+                refused = ConnectionFailedMsg.TopAsFrom;
+            else if (TSSchemeFrom.BottomText.Equals(upper.Tag))
+                refused = ConnectionFailedMsg.BottomAsTo;
+            else if (Lowers(upper).Contains(lower) || Lowers(lower).Contains(upper))
+                refused = ConnectionFailedMsg.DuplicatedConnection;
+            if (refused != null)
+            {
+                MessageBoxEx.Show(this, refused, MessageBoxCaption.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return false;
+            }
+            m_ModelGraphic.AddConnection(upper.Connectors[AhpSurvey.BottomConnector], lower.Connectors["Top"], false).LineEnd = ConnectionEnd.LeftFilledArrow;
+            ModelChanged();
+            return true;
+        }
+
+        public void RenameSelectedItem()
+        {
+            if (m_ModelGraphic.SelectedShapes.Count == 0)
+                return;
+            Shape shape = m_ModelGraphic.SelectedShapes[0];
+            string text = Ask(Zh ? "重命名" : "Rename", shape.Text, false, null);
+            if (text == null)
+                return;
+            shape.Text = text;
+            ModelChanged();
+        }
+
+        /// <summary>
+        /// Deletes the selected elements with their links.
+        /// </summary>
+        public void DeleteSelectedItems()
+        {
+            foreach (Shape shape in new ArrayList(m_ModelGraphic.SelectedShapes))
+                shape.Delete();
+            ModelChanged();
+        }
+
+        // After an edit the model is shown again; its matrices follow it when the matrix panel opens.
+        private void ModelChanged()
+        {
+            m_MainDoc.Dirty = true;
+            ShowModel();
+        }
+
+        private void ShowModel()
+        {
+            m_MatrixPanel.Hide();
+            hierarchyModelCtrl.ShowModel(m_ModelGraphic);
+        }
+
+        // The edition's limits (AmountRestrict): the free edition's, or those of the paid editions, which are equal.
+        private int MaxItemsOfLay
+        {
+            get { return LicenseType == -1 ? AmountRestrict.FreeMaxItemsNumberOfMidLay : AmountRestrict.PersonalMaxItemsNumberOfMidLay; }
+        }
+
+        private int MaxMidLays
+        {
+            get { return LicenseType == -1 ? AmountRestrict.FreeMaxNumberOfMidLay : AmountRestrict.PersonalMaxNumberOfMidLay; }
+        }
+
+        private int MaxChildren
+        {
+            get { return LicenseType == -1 ? AmountRestrict.FreeMaxNumberOfChild : AmountRestrict.PersonalMaxNumberOfChild; }
+        }
+
+        /// <summary>
+        /// Checks the model before its judgements are entered: enough elements and links, every
+        /// element linked, the criteria in layers, and the edition's limits. A model that passes
+        /// gives the Doc its layers.
+        /// </summary>
+        public CheckError CheckModel()
+        {
+            ArrayList tops = ShapesOf(TSSchemeFrom.TopText), mids = ShapesOf(TSSchemeFrom.MiddleText), bottoms = ShapesOf(TSSchemeFrom.BottomText);
+            if (m_ModelGraphic.Shapes.Count < 3)
+                return new CheckError(ModelCheckFailedMsg.LessShapes, -1);
+            if (m_ModelGraphic.Connections.Count < 2)
+                return new CheckError(ModelCheckFailedMsg.LessConnections, -1);
+            if (tops.Count < 1)
+                return new CheckError(ModelCheckFailedMsg.TopItemLessThan1, -1);
+            if (mids.Count < 2)
+                return new CheckError(ModelCheckFailedMsg.MidItemLessThan2, -1);
+            if (bottoms.Count < 1)
+                return new CheckError(ModelCheckFailedMsg.BottomItemLessThan1, -1);
+            foreach (Shape shape in tops)
+            {
+                if (Lowers(shape).Count == 0)
+                    return new CheckError(ModelCheckFailedMsg.NotAllTopItemConnected, shape.GetHashCode());
+            }
+            foreach (Shape shape in mids)
+            {
+                if (Uppers(shape).Count == 0)
+                    return new CheckError(ModelCheckFailedMsg.NotAllMidItemConnectedTop, shape.GetHashCode());
+                if (Lowers(shape).Count == 0)
+                    return new CheckError(ModelCheckFailedMsg.NotAllMidItemConnectedBottom, shape.GetHashCode());
+            }
+            foreach (Shape shape in bottoms)
+            {
+                if (Uppers(shape).Count == 0)
+                    return new CheckError(ModelCheckFailedMsg.NotAllBottomItemConnected, shape.GetHashCode());
+            }
+            ArrayList lays = MiddleLays(tops, mids);
+            if (lays == null)
+                return new CheckError(ModelCheckFailedMsg.DisorderedLay, -1);
+            if (lays.Count > MaxMidLays)
+                return new CheckError(ModelCheckFailedMsg.TooManyMidLay, -1);
+            foreach (ArrayList lay in lays)
+            {
+                if (lay.Count > MaxItemsOfLay)
+                    return new CheckError(ModelCheckFailedMsg.TooManyMidLayItems, -1);
+            }
+            foreach (Shape shape in m_ModelGraphic.Shapes)
+            {
+                if (Lowers(shape).Count > MaxChildren)
+                    return new CheckError(ModelCheckFailedMsg.TooManyChild, true, shape.GetHashCode());
+            }
+            m_MainDoc.TopLay = tops;
+            m_MainDoc.MiddleLay = lays;
+            m_MainDoc.BottomLay = bottoms;
+            return new CheckError(ModelCheckFailedMsg.ModelOk, -1);
+        }
+
+        // The criteria by layer: the first under the goals, each next one under the one before; null
+        // when a criterion hangs under two layers or under a loop.
+        private static ArrayList MiddleLays(ArrayList tops, ArrayList mids)
+        {
+            ArrayList lays = new ArrayList(), upper = tops;
+            for (int placed = 0; placed < mids.Count; placed += upper.Count)
+            {
+                ArrayList lay = new ArrayList();
+                foreach (Shape shape in mids)
+                {
+                    ArrayList uppers = Uppers(shape);
+                    int under = 0;
+                    foreach (Shape u in uppers)
+                        under += upper.Contains(u) ? 1 : 0;
+                    if (under == uppers.Count)
+                        lay.Add(shape);
+                    else if (under > 0)
+                        return null;
+                }
+                if (lay.Count == 0)
+                    return null;
+                lays.Add(lay);
+                upper = lay;
+            }
+            return lays;
+        }
+
+        // The elements linked under and over a shape.
+        private static ArrayList Lowers(Shape shape)
+        {
+            ArrayList shapes = new ArrayList();
+            foreach (Connection connection in shape.Connectors[AhpSurvey.BottomConnector].Connections)
+                shapes.Add(connection.To.BelongsTo);
+            return shapes;
+        }
+
+        private static ArrayList Uppers(Shape shape)
+        {
+            ArrayList shapes = new ArrayList();
+            foreach (Connection connection in shape.Connectors["Top"].Connections)
+                shapes.Add(connection.From.BelongsTo);
+            return shapes;
+        }
+
+        /// <summary>
+        /// Opens the matrix panel beside the canvas once the model passes its check; the Doc's
+        /// matrices follow the model, and the selected element's (or the goal's) matrix is shown.
+        /// </summary>
+        public void ShowMatrixPanel()
+        {
+            CheckError check = CheckModel();
+            if (check.Message != ModelCheckFailedMsg.ModelOk)
+            {
+                MessageBoxEx.Show(this, check.Message, ChangePageFailedMsg.InvalidateModelCheck, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            try
+            {
+                UpdateMatrixs();
+            }
+            catch (Exception)
+            {
+                // An element with one lower element has no pair to judge.
+                MessageBoxEx.Show(this, ChangePageFailedMsg.InvalidateModel, MessageBoxCaption.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            m_MatrixPanel.Show();
+            ShowSelectedMatrix();
+        }
+
+        // One matrix for each goal and criterion over its lower elements, keeping the judgements of
+        // the pairs still in the model.
+        private void UpdateMatrixs()
+        {
+            JudgementMatrixs jms = m_MainDoc.CreateJudgementMatrixs();
+            for (int i = 0; m_MainDoc.Matrixs != null && i < jms.MatrixsCount; i++)
+            {
+                JudgementMatrix old = m_MainDoc.Matrixs.GetMatrixByUpperShapeID(jms[i].UpperShpaeid);
+                for (int j = 0; old != null && j < jms[i].RelativeCount; j++)
+                {
+                    foreach (RelativeImportance r in old.RelativeMatrix)
+                    {
+                        if (r.ShapeID1 == jms[i].GetRelativeByIndex(j).ShapeID1 && r.ShapeID2 == jms[i].GetRelativeByIndex(j).ShapeID2)
+                            jms[i].RelativeMatrix[j] = r;
+                    }
+                }
+            }
+            m_MainDoc.Matrixs = jms;
+        }
+
+        private void ShowSelectedMatrix()
+        {
+            if (!m_MatrixPanel.Visible)
+                return;
+            ShapeCollection selected = m_ModelGraphic.SelectedShapes;
+            long id = selected.Count > 0 ? selected[0].ShapeID : ((Shape)m_MainDoc.TopLay[0]).ShapeID;
+            JudgementMatrix jm = m_MainDoc.Matrixs.GetMatrixByUpperShapeID(id);
+            if (jm == null)
+                return;
+            MatrixItem[] items = new MatrixItem[jm.LowerShapesCount];
+            for (int i = 0; i < items.Length; i++)
+            {
+                long lower = jm.GetLowerShapeIdByIndex(i);
+                items[i] = new MatrixItem(m_MainDoc.GetTextByShapeID(lower), lower, m_MainDoc.GetCommentByShapeID(lower));
+            }
+            m_MatrixInput.IsFuzzy = m_DetailInput.IsFuzzy = m_MainDoc.IsFuzzy;
+            m_MatrixInput.UpperShapeID = id;
+            m_MatrixInput.GoalText = m_MainDoc.GetTextByShapeID(id);
+            m_MatrixInput.InitGridItems(items);
+            foreach (RelativeImportance r in jm.RelativeMatrix)
+            {
+                if (r.Relative != -1 || r.IsDirectValue)
+                    m_MatrixInput.SetGridItemValue(r.ShapeID1, r.ShapeID2, r.Relative, r.IsDirectValue, r.RelativeValueDirect, r.LowerRelative, r.UpperRelative, r.IsReadonly);
+            }
+            ShowDetail(jm);
+        }
+
+        // The matrix as a list of pairs, and its consistency.
+        private void ShowDetail(JudgementMatrix jm)
+        {
+            m_DetailInput.CleanListView();
+            foreach (RelativeImportance r in jm.RelativeMatrix)
+            {
+                string text1 = m_MainDoc.GetTextByShapeID(r.ShapeID1), text2 = m_MainDoc.GetTextByShapeID(r.ShapeID2);
+                m_DetailInput.InsertListRow(text1 + " - " + text2, jm.UpperShpaeid, r.ShapeID1, r.ShapeID2, text1, text2, r.Relative, null, r.IsReadonly);
+            }
+        }
+
+        // A judgement entered in either view goes to the Doc's matrix; the other view follows.
+        private bool SetRelative(object sender, long upper, long id1, long id2, int relative, int lowerValue, int upperValue)
+        {
+            JudgementMatrix jm = m_MainDoc.Matrixs.GetMatrixByUpperShapeID(upper);
+            jm.SetRelative(id1, id2, relative, lowerValue, upperValue);
+            jm.SetIsIsDirectValue(id1, id2, false);
+            m_MainDoc.Dirty = true;
+            if (sender == m_DetailInput)
+                m_MatrixInput.SetGridItemValue(id1, id2, relative, false, "", lowerValue, upperValue);
+            else
+                ShowDetail(jm);
+            return false;
+        }
+
+        /// <summary>
+        /// Whether the judgements order the elements without contradiction: when a is preferred to
+        /// or equal with b and b to c, a is preferred to c, as strongly as the stronger of the two;
+        /// pairs not judged yet are passed over.
+        /// </summary>
+        public bool CheckMatrixOrderConsistency(JudgementMatrix jm)
+        {
+            int n = jm.LowerShapesCount;
+            int?[,] order = new int?[n, n];
+            for (int i = 0; i < n; i++)
+                order[i, i] = 0;
+            foreach (RelativeImportance r in jm.RelativeMatrix)
+            {
+                int i = jm.LowerShapeids.IndexOf(r.ShapeID1), j = jm.LowerShapeids.IndexOf(r.ShapeID2);
+                if (r.Relative == -1)
+                    continue;
+                order[i, j] = r.Relative == 1 ? 0 : Math.Sign(r.Relative);
+                order[j, i] = -order[i, j];
+            }
+            for (int i = 0; i < n; i++)
+                for (int j = 0; j < n; j++)
+                    for (int k = 0; k < n; k++)
+                    {
+                        if (order[i, j] >= 0 && order[j, k] >= 0 && order[i, k] != null && order[i, k] != Math.Max(order[i, j].Value, order[j, k].Value))
+                            return false;
+                    }
+            return true;
+        }
+
+        public bool IsRootNode(long id)
+        {
+            foreach (TreeNode node in hierarchyModelCtrl.GlacialTreeView.Nodes)
+            {
+                if ((long)node.Tag == id)
+                    return true;
+            }
+            return false;
+        }
+
+        public string GetIndexNameByID(long id)
+        {
+            return hierarchyModelCtrl.GetIndexNameByID(id);
+        }
+
+        public string GetNodeText(long id)
+        {
+            return hierarchyModelCtrl.GetIndexNameByID(id);
+        }
+
+        public string GetNodeName(long id)
+        {
+            return hierarchyModelCtrl.GetIndexNameByID(id);
+        }
+
+        // The texts of the control's dialogs, from the hidden-string table.
+        public string GetAHPLocalText(int id)
+        {
+            return R6mBuvexa2I4lPHXtU.XHubtwtPYa(id);
         }
 
         // The shapes of one kind, in canvas order.
@@ -216,20 +634,27 @@ namespace AhpCtrl
             }
         }
 
-        private string AskPassword()
+        // A small dialog for a text (and a choice when one is given); null when it is cancelled.
+        private string Ask(string title, string text, bool password, ComboBox choice)
         {
             using (Form form = new Form())
             {
-                TextBox text = new TextBox { UseSystemPasswordChar = true, Dock = DockStyle.Top };
+                TextBox box = new TextBox { Text = text, UseSystemPasswordChar = password, Dock = DockStyle.Top };
                 Button ok = new Button { Text = Zh ? "确定" : "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
-                form.Text = Zh ? "请输入文档的密码" : "The document's password";
-                form.ClientSize = new System.Drawing.Size(260, 56);
+                form.Text = title;
+                form.ClientSize = new Size(260, choice == null ? 56 : 80);
                 form.FormBorderStyle = FormBorderStyle.FixedDialog;
                 form.StartPosition = FormStartPosition.CenterParent;
-                form.Controls.Add(text);
+                form.Controls.Add(box);
+                if (choice != null)
+                {
+                    choice.Dock = DockStyle.Top;
+                    choice.DropDownStyle = ComboBoxStyle.DropDownList;
+                    form.Controls.Add(choice);
+                }
                 form.Controls.Add(ok);
                 form.AcceptButton = ok;
-                return form.ShowDialog(this) == DialogResult.OK ? text.Text : "";
+                return form.ShowDialog(this) == DialogResult.OK ? box.Text : null;
             }
         }
     }

@@ -329,7 +329,7 @@ namespace AhpCtrl.Document
             }
         }
 
-        private JudgementMatrixs CreateJudgementMatrixs()
+        internal JudgementMatrixs CreateJudgementMatrixs()
         {
             JudgementMatrixs jms;
             int i, j, k, count;
