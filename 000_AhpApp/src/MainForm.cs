@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -45,8 +46,25 @@ namespace AhpApp
             ToolStripMenuItem matrix = new ToolStripMenuItem(zh ? "矩阵(&M)" : "&Matrix");
             matrix.DropDownItems.Add(zh ? "判断矩阵(&J)" : "&Judgement matrix", null, delegate { ahpCtrl.ShowMatrixPanel(); });
             menu.Items.Add(matrix);
+            ToolStripMenuItem group = new ToolStripMenuItem(zh ? "群组(&G)" : "&Group");
+            group.DropDownItems.Add(zh ? "比较专家判断(&C)..." : "&Compare experts...", null, delegate { CompareExperts(); });
+            menu.Items.Add(group);
             MainMenuStrip = menu;
             Controls.Add(menu);
+        }
+
+        private void CompareExperts()
+        {
+            AhpCtrl.FormGroupMatrixCompare compare = new AhpCtrl.FormGroupMatrixCompare(ahpCtrl.MainDoc);
+            compare.OnExpertGridRowSelectChanged += ShowExpertMatrix;
+            compare.Show(this);
+        }
+
+        // An expert's row picked in the comparison: that expert becomes the document's current one.
+        // The matrix editor (issue 8) joins here to show the expert's matrix of e.UpperID.
+        private void ShowExpertMatrix(object sender, AhpCtrl.FormGroupMatrixCompare.ExpertGridRowSelectChangedEventArgs e)
+        {
+            ahpCtrl.MainDoc.CurrentExpertIndex = ahpCtrl.MainDoc.Experts.Cast<AhpCtrl.Document.Expert>().ToList().FindIndex(x => x.ID == e.ExpertID);
         }
     }
 }

@@ -204,9 +204,7 @@ namespace AhpCtrl
         /// </summary>
         public void ImportSurveyXls(string path)
         {
-            m_MainDoc.TopLay = ShapesOf(TSSchemeFrom.TopText);
-            m_MainDoc.MiddleLay = new ArrayList { ShapesOf(TSSchemeFrom.MiddleText) };
-            m_MainDoc.BottomLay = ShapesOf(TSSchemeFrom.BottomText);
+            SetLayers();
             Expert expert = m_MainDoc.ReadExpertDataFromAhpXls(path);
             if (expert == null)
                 return;
@@ -323,6 +321,7 @@ namespace AhpCtrl
 
         private void ShowModel()
         {
+            SetLayers();
             m_MatrixPanel.Hide();
             hierarchyModelCtrl.ShowModel(m_ModelGraphic);
         }
@@ -599,6 +598,14 @@ namespace AhpCtrl
         public string GetAHPLocalText(int id)
         {
             return R6mBuvexa2I4lPHXtU.XHubtwtPYa(id);
+        }
+
+        // The Doc's layers (they name the model's shapes and lead its matrices): the shapes of each kind.
+        private void SetLayers()
+        {
+            m_MainDoc.TopLay = ShapesOf(TSSchemeFrom.TopText);
+            m_MainDoc.MiddleLay = new ArrayList { ShapesOf(TSSchemeFrom.MiddleText) };
+            m_MainDoc.BottomLay = ShapesOf(TSSchemeFrom.BottomText);
         }
 
         // The shapes of one kind, in canvas order.
