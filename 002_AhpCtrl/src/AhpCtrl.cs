@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Netron.GraphLib;
 using Netron.GraphLib.UI;
+using AhpCtrl.CalRelative;
 using AhpCtrl.Document;
 using FormulationAndSchemeCtrl;
 using MatrixInputCtrls;
@@ -513,9 +514,10 @@ namespace AhpCtrl
                     m_MatrixInput.SetGridItemValue(r.ShapeID1, r.ShapeID2, r.Relative, r.IsDirectValue, r.RelativeValueDirect, r.LowerRelative, r.UpperRelative, r.IsReadonly);
             }
             ShowDetail(jm);
+            ShowConsistency(jm);
         }
 
-        // The matrix as a list of pairs, and its consistency.
+        // The matrix as a list of pairs.
         private void ShowDetail(JudgementMatrix jm)
         {
             m_DetailInput.CleanListView();
@@ -537,7 +539,41 @@ namespace AhpCtrl
                 m_MatrixInput.SetGridItemValue(id1, id2, relative, false, "", lowerValue, upperValue);
             else
                 ShowDetail(jm);
+            ShowConsistency(jm);
             return false;
+        }
+
+        // The consistency of a matrix whose pairs are all judged: its CR, and when it is not
+        // consistent, the pair whose judgement departs most from the ratio of the two weights marked.
+        private void ShowConsistency(JudgementMatrix jm)
+        {
+            JudgeMatrix matrix = (JudgeMatrix)jm;
+            int n = matrix.LowerShapeCount, row = 0, col = 0;
+            double worst = -1;
+            bool judged = true;
+            for (int i = 0; i < n; i++)
+                for (int j = i + 1; j < n; j++)
+                {
+                    double value = matrix.GetMatrixValueByIndex(i, j);
+                    double departure = Math.Abs(Math.Log(value * matrix.GetWeightinessScaleByIndex(j) / matrix.GetWeightinessScaleByIndex(i)));
+                    judged &= value != -1;
+                    if (departure > worst)
+                    {
+                        worst = departure;
+                        row = i;
+                        col = j;
+                    }
+                }
+            m_MatrixInput.ClearMaxInfluencedItem(n);
+            if (!judged || matrix.ConsistentState == MatrixConsistentState.NA)
+            {
+                m_ConsistencyLabel.Text = MatrixConsistent.NA;
+                return;
+            }
+            bool consistent = matrix.ConsistentState == MatrixConsistentState.Consistent;
+            m_ConsistencyLabel.Text = "CR = " + matrix.CR.ToString("0.0000") + "  " + (consistent ? MatrixConsistent.Consistence : MatrixConsistent.NotConsistence);
+            if (!consistent)
+                m_MatrixInput.SetMaxNormalItem(row, col + 1);
         }
 
         /// <summary>

@@ -50,7 +50,7 @@ namespace Ahp.Tests
             Ahp.SaveFileAs(file);
             main.Show();
             Ahp.OpenFile(file);
-            ((ToolStripMenuItem)main.MainMenuStrip.Items[1]).DropDownItems[0].PerformClick();
+            main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Single(m => m.Text.Contains("&G")).DropDownItems[0].PerformClick();
             compare = Application.OpenForms.OfType<FormGroupMatrixCompare>().Single();
             return compare;
         }
