@@ -95,7 +95,7 @@ namespace Ahp.Tests
 
         ToolStripMenuItem Group(int index)
         {
-            return (ToolStripMenuItem)((ToolStripMenuItem)main.MainMenuStrip.Items[1]).DropDownItems[index];
+            return (ToolStripMenuItem)main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Single(m => m.Text.Contains("&G")).DropDownItems[index];
         }
 
         // Acts on the next open modal window that matches, once.
