@@ -46,6 +46,9 @@ namespace AhpApp
             ToolStripMenuItem matrix = new ToolStripMenuItem(zh ? "矩阵(&M)" : "&Matrix");
             matrix.DropDownItems.Add(zh ? "判断矩阵(&J)" : "&Judgement matrix", null, delegate { ahpCtrl.ShowMatrixPanel(); });
             menu.Items.Add(matrix);
+            ToolStripMenuItem calc = new ToolStripMenuItem(zh ? "计算(&C)" : "&Calculate");
+            calc.DropDownItems.Add(zh ? "计算(&C)" : "&Calculate", null, delegate { if (ahpCtrl.Calculate()) ahpCtrl.ShowCalcResults(); });
+            menu.Items.Add(calc);
             ToolStripMenuItem group = new ToolStripMenuItem(zh ? "群组(&G)" : "&Group");
             group.DropDownItems.Add(zh ? "比较专家判断(&C)..." : "&Compare experts...", null, delegate { CompareExperts(); });
             menu.Items.Add(group);

@@ -605,6 +605,131 @@ namespace AhpCtrl
             return true;
         }
 
+        // The calculation's settings: the PSO weighting and its precision, the weighting method
+        // (AhpCtrl.MatrixCalcMethod: EM = 0, PSO = 1) and the eigenvector method's precision.
+        public bool UsingPSO { get; set; }
+
+        public int PreciseLevelPSO { get; set; } = 2;
+
+        public int MatrixCalcMethod { get; set; } = global::AhpCtrl.MatrixCalcMethod.EM;
+
+        public double EMPrecise { get; set; } = 1e-5;
+
+        /// <summary>
+        /// The last calculation of the whole model; null before one has succeeded.
+        /// </summary>
+        public JudgeMatrixs CalcJudgeMatrixs { get; private set; }
+
+        /// <summary>
+        /// The alternatives' global weights from the last calculation.
+        /// </summary>
+        public List<TextValuePair> CalcResults { get; private set; }
+
+        /// <summary>
+        /// The global weights of the criteria of each middle layer from the last calculation.
+        /// </summary>
+        public List<List<TextValuePair>> MiddleLayWeightsResult { get; private set; }
+
+        /// <summary>
+        /// Checks the model, then calculates over the Doc's matrices (in a group decision, the
+        /// current expert's, as the editor shows them) and keeps the result. A model that fails its
+        /// check, a matrix not wholly judged or a matrix whose CR is 0.1 or more is named in a
+        /// message, and false is returned.
+        /// </summary>
+        public bool Calculate()
+        {
+            CalcJudgeMatrixs = null;
+            CheckError check = CheckModel();
+            if (check.Message != ModelCheckFailedMsg.ModelOk)
+                return Failed(check.Message, ChangePageFailedMsg.InvalidateModelCheck);
+            try
+            {
+                UpdateMatrixs();
+            }
+            catch (Exception)
+            {
+                return Failed(ChangePageFailedMsg.InvalidateModel, MessageBoxCaption.Error);
+            }
+            for (int i = 0; i < m_MainDoc.Matrixs.MatrixsCount; i++)
+            {
+                foreach (RelativeImportance r in m_MainDoc.Matrixs[i].RelativeMatrix)
+                {
+                    if (r.Relative == -1 && !r.IsDirectValue)
+                        return Failed(MatrixCheckFaildMsg.ScaleOfValueLackNeedAutoFill + "\n" + m_MainDoc.GetTextByShapeID(m_MainDoc.Matrixs[i].UpperShpaeid), ChangePageFailedMsg.InvalidateMatrixCheck);
+                }
+            }
+            JudgeMatrixs jms = CalWeighingForSubTree(((Shape)m_MainDoc.TopLay[0]).ShapeID, false, false, false, -1L, null);
+            string inconsistent = "";
+            for (int i = 0; i < jms.Count; i++)
+            {
+                if (jms[i].ConsistentState == MatrixConsistentState.NoConsistent)
+                    inconsistent += "\n" + m_MainDoc.GetTextByShapeID(jms[i].UpperShapeID) + ": CR = " + jms[i].CR.ToString("0.0000");
+            }
+            if (inconsistent != "")
+                return Failed(ChangePageFailedMsg.NonConsistentMatrix + inconsistent, ChangePageFailedMsg.InvalidateMatrixCheck);
+            CalcResults = new List<TextValuePair>();
+            foreach (AssistantCtrl.ResultItem ri in jms.FinalResults)
+                CalcResults.Add(new TextValuePair(ri.ShapeID, ri.Text, ri.Value));
+            MiddleLayWeightsResult = new List<List<TextValuePair>>();
+            foreach (ArrayList lay in m_MainDoc.MiddleLay)
+            {
+                List<TextValuePair> weights = new List<TextValuePair>();
+                foreach (Shape shape in lay)
+                    weights.Add(new TextValuePair(shape.ShapeID, shape.Text, jms.GetMatrixByShapeID(shape.ShapeID).WeightinessToGoal));
+                MiddleLayWeightsResult.Add(weights);
+            }
+            CalcJudgeMatrixs = jms;
+            return true;
+        }
+
+        private bool Failed(string message, string caption)
+        {
+            MessageBoxEx.Show(this, message, caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            return false;
+        }
+
+        /// <summary>
+        /// Calculates the weights of the elements under id: one JudgeMatrix of each of the Doc's
+        /// matrices (isAdjustMatrix and isGenLackValue are handed to it), the model's tree and its
+        /// alternatives; with isSpecial, the weights of upperId's matrix are the pairs' instead of
+        /// its own. The results carry the elements' texts.
+        /// </summary>
+        public JudgeMatrixs CalWeighingForSubTree(long id, bool isAdjustMatrix, bool isGenLackValue, bool isSpecial, long upperId, List<ShapeIDWeightPair> pairs)
+        {
+            long[] bottoms = new long[m_MainDoc.BottomLay.Count];
+            for (int i = 0; i < bottoms.Length; i++)
+                bottoms[i] = ((Shape)m_MainDoc.BottomLay[i]).ShapeID;
+            JudgeMatrixs jms = new JudgeMatrixs(m_MainDoc.Matrixs.MatrixsCount, id, hierarchyModelCtrl.GlacialTreeView, bottoms);
+            for (int i = 0; i < m_MainDoc.Matrixs.MatrixsCount; i++)
+            {
+                JudgementMatrix source = m_MainDoc.Matrixs[i];
+                JudgeMatrix jm = new JudgeMatrix(source.UpperShpaeid, source, ScaleType.Normal19, isAdjustMatrix, isGenLackValue);
+                jm.CalWeightiness(UsingPSO, PreciseLevelPSO, MatrixCalcMethod, EMPrecise);
+                jms.AddMatrix(jm);
+            }
+            jms.CalculateTheFinalResult(isSpecial, upperId, pairs);
+            foreach (AssistantCtrl.ResultItem ri in jms.FinalResults)
+                ri.Text = m_MainDoc.GetTextByShapeID(ri.ShapeID);
+            return jms;
+        }
+
+        /// <summary>
+        /// Shows the last calculation: the alternatives by their global weights, and the CR of
+        /// each matrix.
+        /// </summary>
+        public void ShowCalcResults()
+        {
+            List<TextValuePair> ranking = new List<TextValuePair>(CalcResults);
+            ranking.Sort(delegate (TextValuePair x, TextValuePair y) { return y.Value.CompareTo(x.Value); });
+            string text = Zh ? "方案排序" : "Ranking of the alternatives";
+            foreach (TextValuePair pair in ranking)
+                text += "\n" + pair.Text + "  " + pair.Value.ToString("0.0000");
+            text += "\n";
+            for (int i = 0; i < CalcJudgeMatrixs.Count; i++)
+                text += "\n" + m_MainDoc.GetTextByShapeID(CalcJudgeMatrixs[i].UpperShapeID) + "  CR = " + CalcJudgeMatrixs[i].CR.ToString("0.0000");
+            MessageBoxEx.Show(this, text, MessageBoxCaption.Hint, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
         public bool IsRootNode(long id)
         {
             foreach (TreeNode node in hierarchyModelCtrl.GlacialTreeView.Nodes)

@@ -68,7 +68,7 @@ namespace Ahp.Tests
         }
 
         // The texts of the message boxes shown while act runs; each is closed at once.
-        static List<string> Messages(Action act)
+        internal static List<string> Messages(Action act)
         {
             List<string> texts = new List<string>();
             Timer timer = new Timer { Interval = 50 };

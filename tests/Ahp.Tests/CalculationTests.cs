@@ -1,17 +1,104 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using AhpApp;
 using AhpCtrl;
 using AhpCtrl.CalRelative;
 using AhpCtrl.Document;
 using AssistantCtrl;
+using Netron.GraphLib;
 using Xunit;
+using Kind = FormulationAndSchemeCtrl.TSSchemeFrom;
 
 namespace Ahp.Tests
 {
-    public class CalculationTests
+    // The calculation's message boxes are closed as AhpCtrlTests closes its own.
+    [Collection("modal dialogs")]
+    public class CalculationTests : IDisposable
     {
+        MainForm form;
+        AhpCtrl.AhpCtrl ahp;
+        Shape goal;
+        Shape[] c, ab;
+
+        public void Dispose()
+        {
+            if (form != null)
+                form.Dispose();
+        }
+
+        // In the main window: a goal over three criteria, each over alternatives A and B, the
+        // matrix panel opened and the judgements of the goal's matrix (C1/C2, C1/C3, C2/C3) and of
+        // the criteria's (A/B) entered in the Doc's matrices; -1 leaves a pair unjudged.
+        void Model(int[] criteria, params int[] alternatives)
+        {
+            form = new MainForm(-1);
+            form.Show();
+            ahp = form.Controls.OfType<AhpCtrl.AhpCtrl>().Single();
+            goal = ahp.AddItem(Kind.TopText, "Goal");
+            c = new[] { "C1", "C2", "C3" }.Select(t => ahp.AddItem(Kind.MiddleText, t)).ToArray();
+            ab = new[] { "A", "B" }.Select(t => ahp.AddItem(Kind.BottomText, t)).ToArray();
+            foreach (Shape criterion in c)
+            {
+                ahp.Connect(goal, criterion);
+                ahp.Connect(criterion, ab[0]);
+                ahp.Connect(criterion, ab[1]);
+            }
+            ahp.ShowMatrixPanel();
+            JudgementMatrixs jms = ahp.MainDoc.Matrixs;
+            jms.GetMatrixByUpperShapeID(goal.ShapeID).SetRelative(c[0].ShapeID, c[1].ShapeID, criteria[0]);
+            jms.GetMatrixByUpperShapeID(goal.ShapeID).SetRelative(c[0].ShapeID, c[2].ShapeID, criteria[1]);
+            jms.GetMatrixByUpperShapeID(goal.ShapeID).SetRelative(c[1].ShapeID, c[2].ShapeID, criteria[2]);
+            for (int i = 0; i < 3; i++)
+                jms.GetMatrixByUpperShapeID(c[i].ShapeID).SetRelative(ab[0].ShapeID, ab[1].ShapeID, alternatives[i]);
+        }
+
+        [Fact]
+        public void TheCalculateMenuRanksTheAlternativesOfTheModelAndShowsEachMatrixCR()
+        {
+            // The model of the test below: the alternatives' weights are A = 0.75 w1 + w2 / 3 + 0.5 w3, B = 1 - A.
+            Model(new[] { 2, 8, 2 }, 3, -2, 1);
+            double[] gm = { Math.Pow(16, 1.0 / 3), 1, Math.Pow(1.0 / 16, 1.0 / 3) };
+            double[] w = gm.Select(g => g / gm.Sum()).ToArray();
+            double t = Math.Pow(2, 1.0 / 3), a = w[0] * 0.75 + w[1] / 3 + w[2] * 0.5;
+            List<string> messages = AhpCtrlTests.Messages(form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Single(m => m.Text.Contains("&C")).DropDownItems[0].PerformClick);
+
+            Assert.Equal(new[] { "A", "B" }, ahp.CalcResults.Select(p => p.Text));
+            Assert.Equal(new[] { a, 1 - a }, ahp.CalcResults.Select(p => p.Value), new Tolerance(1e-4));
+            Assert.Equal(w, ahp.MiddleLayWeightsResult.Single().Select(p => p.Value), new Tolerance(1e-4));
+            Assert.Equal((t + 1 / t - 2) / 2 / 0.58, ahp.CalcJudgeMatrixs.GetMatrixByShapeID(goal.ShapeID).CR, 4);
+            string shown = "\nA  " + a.ToString("0.0000") + "\nB  " + (1 - a).ToString("0.0000") + "\n\nGoal  CR = " + ahp.CalcJudgeMatrixs[0].CR.ToString("0.0000");
+            Assert.Contains(shown + "\nC1  CR = 0.0000\nC2  CR = 0.0000\nC3  CR = 0.0000", messages.Single());
+        }
+
+        [Theory]
+        [InlineData(5, -3, 5, 2)]
+        [InlineData(2, 8, 2, -1)]
+        public void AnInconsistentOrIncompleteMatrixStopsTheCalculationWithItsMessage(int c12, int c13, int c23, int ab3)
+        {
+            Model(new[] { c12, c13, c23 }, 3, -2, ab3);
+            bool calculated = true;
+            List<string> messages = AhpCtrlTests.Messages(() => calculated = ahp.Calculate());
+            Assert.False(calculated);
+            Assert.Null(ahp.CalcJudgeMatrixs);
+            // a12 = 5, a13 = 1/3, a23 = 5: λmax ≈ 5.45, CR = (λmax - 3) / 2 / 0.58 (AnInconsistentMatrixFailsTheTest below).
+            Assert.Equal(ab3 == -1 ? MatrixCheckFaildMsg.ScaleOfValueLackNeedAutoFill + "\nC3" : ChangePageFailedMsg.NonConsistentMatrix + "\nGoal: CR = 2.1158", messages.Single());
+        }
+
+        [Fact]
+        public void TheWeightsOfASubTreeFollowTheSpecialWeightsOfItsMatrix()
+        {
+            Model(new[] { 2, 8, 2 }, 3, -2, 1);
+            Assert.Equal(new[] { 0.75, 0.25 }, ahp.CalWeighingForSubTree(c[0].ShapeID, false, false, false, -1L, null).FinalResults.Cast<ResultItem>().Select(r => r.Value), new Tolerance(1e-8));
+            // All the goal's weight on C2, where B is twice A: B comes first.
+            List<ShapeIDWeightPair> pairs = new List<ShapeIDWeightPair> { new ShapeIDWeightPair(c[0].ShapeID, 0), new ShapeIDWeightPair(c[1].ShapeID, 1), new ShapeIDWeightPair(c[2].ShapeID, 0) };
+            ResultItem[] results = ahp.CalWeighingForSubTree(goal.ShapeID, false, false, true, goal.ShapeID, pairs).FinalResults.Cast<ResultItem>().ToArray();
+            Assert.Equal(new[] { "A", "B" }, results.Select(r => r.Text));
+            Assert.Equal(new[] { 1.0 / 3, 2.0 / 3 }, results.Select(r => r.Value), new Tolerance(1e-8));
+        }
+
         const long Goal = 1, A = 5, B = 6;
         static readonly long[] Criteria = { 2, 3, 4 };
 

@@ -2,6 +2,9 @@ using System.Windows.Forms;
 using AhpApp;
 using Xunit;
 
+// Windows made on several test threads at once upset Mono's one window system (crashes, lost clicks).
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Ahp.Tests
 {
     public class StartTests
