@@ -102,7 +102,7 @@ namespace AhpApp
         private void CheckGroupData()
         {
             using (AhpCtrl.FormDataProcessBeforeGroupCalc form = AhpCtrl.MultiThreadCalc.GroupCalculation.CheckData(ahpCtrl, eids, checkConsistency, allowMatrixAdjust,
-                AhpCtrl.MatrixCalcMethod.EM, 0.00001, emptyRiList, emptyMatrixList))
+                emptyRiList, emptyMatrixList))
             {
                 form.ShowDialog(this);
                 preProcessResult = form.Result;
@@ -114,7 +114,7 @@ namespace AhpApp
         {
             aggType = type;
             isShowGroupDecision = ahpCtrl.MainDoc.IsGroupDecision;
-            groupJms = AhpCtrl.MultiThreadCalc.GroupCalculation.Run(this, ahpCtrl.MainDoc, eids, isAverageExpertWeight, aggType, emptyRiList, emptyMatrixList,
+            groupJms = AhpCtrl.MultiThreadCalc.GroupCalculation.Run(ahpCtrl, eids, isAverageExpertWeight, aggType, emptyRiList, emptyMatrixList,
                 preProcessResult != AhpCtrl.GroupCalcPreProcessResult.Failed);
             if (groupJms != null)
                 DevComponents.DotNetBar.MessageBoxEx.Show(this, string.Join("\n", groupJms.FinalResults.Cast<AssistantCtrl.ResultItem>().OrderByDescending(r => r.Value)

@@ -42,6 +42,12 @@ namespace Ahp.Tests
             return shape;
         }
 
+        void Link(Shape upper, params Shape[] lower)
+        {
+            foreach (Shape shape in lower)
+                Ahp.ModelGraphic.AddConnection(upper.Connectors["Bottom"], shape.Connectors["Top"], false);
+        }
+
         // The judgement matrix of upper over lower, with the answers of the upper triangle row by
         // row (1-9 scale, negative: reciprocal, 0: no answer).
         static JudgementMatrix Matrix(Shape upper, Shape[] lower, params int[] answers)
@@ -80,6 +86,9 @@ namespace Ahp.Tests
             quality = Add(TSSchemeFrom.MiddleText, "Quality");
             a = Add(TSSchemeFrom.BottomText, "A");
             b = Add(TSSchemeFrom.BottomText, "B");
+            Link(goal, cost, quality);
+            Link(cost, a, b);
+            Link(quality, a, b);
             Open(weights, answers.Select(x => new[] { Matrix(goal, new[] { cost, quality }, x[0]), Matrix(cost, new[] { a, b }, x[1]), Matrix(quality, new[] { a, b }, x[2]) }).ToArray());
         }
 
@@ -90,6 +99,7 @@ namespace Ahp.Tests
             a = Add(TSSchemeFrom.BottomText, "A");
             b = Add(TSSchemeFrom.BottomText, "B");
             c = Add(TSSchemeFrom.BottomText, "C");
+            Link(goal, a, b, c);
             Open(answers.Select(x => -1.0).ToArray(), answers.Select(x => new[] { Matrix(goal, new[] { a, b, c }, x) }).ToArray());
         }
 

@@ -40,7 +40,7 @@ namespace AhpCtrl.MultiThreadCalc
         /// their matrices.
         /// </summary>
         public static FormDataProcessBeforeGroupCalc CheckData(AhpCtrl ahpCtrl, ArrayList eids, bool checkConsistency, bool allowMatrixAdjust,
-            int weightCalcMethod, double weightCalcParameter, List<RelativeImportance> emptyRiList, List<JudgementMatrix> emptyMatrixList)
+            List<RelativeImportance> emptyRiList, List<JudgementMatrix> emptyMatrixList)
         {
             List<Expert> experts = ChosenExperts(ahpCtrl.MainDoc, eids);
             List<string> expertNames = new List<string>(), groupMatrixNames = new List<string>();
@@ -76,25 +76,27 @@ namespace AhpCtrl.MultiThreadCalc
                     }
                 }
             }
-            return new FormDataProcessBeforeGroupCalc(ahpCtrl, ahpCtrl.MainDoc, checkConsistency, allowMatrixAdjust, weightCalcMethod, weightCalcParameter,
+            return new FormDataProcessBeforeGroupCalc(ahpCtrl, ahpCtrl.MainDoc, checkConsistency, allowMatrixAdjust, ahpCtrl.MatrixCalcMethod, ahpCtrl.EMPrecise,
                 expertNames, expertMatrices, groupMatrixNames, emptyMatrixList, emptyRiList, importanceStates, expertRanks);
         }
 
         /// <summary>
         /// Calculates the group under the progress window (the upper bar: the experts, the lower:
         /// the matrices being calculated), which closes at the end, and returns the group's result
-        /// (null, after a message why, where there is none).
+        /// (null, after a message why, where there is none). The matrices are calculated as the
+        /// central control calculates them: over its tree of the model, with its settings.
         /// </summary>
-        public static JudgeMatrixs Run(Control owner, Doc doc, ArrayList eids, bool isAverageExpertWeight, AggregateType aggType,
+        public static JudgeMatrixs Run(AhpCtrl ahpCtrl, ArrayList eids, bool isAverageExpertWeight, AggregateType aggType,
             List<RelativeImportance> emptyRiList, List<JudgementMatrix> emptyMatrixList, bool isGenLackAndAdjustMatrix)
         {
+            Doc doc = ahpCtrl.MainDoc;
             FormGroupProgress progress = FormGroupProgress.GetInstance();
             JudgeMatrixs result = null;
             string error = null;
             CalcGroupParas group = new CalcGroupParas(
                 delegate(int index, int count, string expertID)
                 {
-                    owner.BeginInvoke((MethodInvoker)delegate
+                    ahpCtrl.BeginInvoke((MethodInvoker)delegate
                     {
                         progress.ExpertProgressText = string.Format(Zh ? "专家 {0}/{1}：{2}" : "Expert {0}/{1}: {2}", index, count, expertID);
                         progress.ExpertProcessValue = 100 * index / count;
@@ -102,7 +104,7 @@ namespace AhpCtrl.MultiThreadCalc
                 },
                 delegate(JudgeMatrixs jms, string message)
                 {
-                    owner.BeginInvoke((MethodInvoker)delegate
+                    ahpCtrl.BeginInvoke((MethodInvoker)delegate
                     {
                         result = jms;
                         error = message;
@@ -114,7 +116,7 @@ namespace AhpCtrl.MultiThreadCalc
             CalcMatrixParas single = new CalcMatrixParas(null, doc.TopLay, doc.MiddleLay, doc.BottomLay, null, true, false,
                 delegate(int index, int count, long upperShapeID)
                 {
-                    owner.BeginInvoke((MethodInvoker)delegate
+                    ahpCtrl.BeginInvoke((MethodInvoker)delegate
                     {
                         progress.MatrixProgressText = string.Format(Zh ? "判断矩阵 {0}/{1}：{2}" : "Matrix {0}/{1}: {2}", index, count, doc.GetTextByShapeID(upperShapeID));
                         progress.MatrixProcessValue = 100 * index / count;
@@ -122,11 +124,7 @@ namespace AhpCtrl.MultiThreadCalc
                 },
                 null, isGenLackAndAdjustMatrix);
             List<Expert> experts = ChosenExperts(doc, eids);
-            // The model's tree (node tags: the shape ids), from the goal down through the matrices.
-            TreeView tree = new TreeView();
-            if (experts.Count > 0 && doc.TopLay.Count > 0)
-                AddNode(tree.Nodes, ((Shape)doc.TopLay[0]).ShapeID, experts[0].Matrixs);
-            Thread worker = new Thread(delegate() { CalcGroup(experts, isAverageExpertWeight, aggType, group, single, tree); });
+            Thread worker = new Thread(delegate() { CalcGroup(ahpCtrl, experts, isAverageExpertWeight, aggType, group, single); });
             worker.CurrentCulture = Thread.CurrentThread.CurrentCulture;
             worker.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
             worker.IsBackground = true;
@@ -134,13 +132,13 @@ namespace AhpCtrl.MultiThreadCalc
             progress.ExpertProcessValue = progress.MatrixProcessValue = 0;
             progress.CirProgressColor = Color.SteelBlue;
             worker.Start();
-            progress.ShowDialog(owner);
+            progress.ShowDialog(ahpCtrl);
             if (result == null)
-                MessageBoxEx.Show(owner, error, MessageBoxCaption.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBoxEx.Show(ahpCtrl, error, MessageBoxCaption.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             return result;
         }
 
-        private static void CalcGroup(List<Expert> experts, bool isAverageExpertWeight, AggregateType aggType, CalcGroupParas group, CalcMatrixParas single, TreeView tree)
+        private static void CalcGroup(AhpCtrl ahpCtrl, List<Expert> experts, bool isAverageExpertWeight, AggregateType aggType, CalcGroupParas group, CalcMatrixParas single)
         {
             try
             {
@@ -156,9 +154,9 @@ namespace AhpCtrl.MultiThreadCalc
                     weights[k] /= sum;
                     group.ProgressDelegate(k + 1, experts.Count, experts[k].ID);
                     single.JudgementMatrixs = experts[k].Matrixs;
-                    experts[k].MatrixCalculate = CalcMatrixs(single, tree);
+                    experts[k].MatrixCalculate = CalcMatrixs(ahpCtrl, single);
                 }
-                group.EndInvokeDelegate(Aggregate(experts, weights, aggType, single, tree), null);
+                group.EndInvokeDelegate(Aggregate(ahpCtrl, experts, weights, aggType, single), null);
             }
             catch (Exception e)
             {
@@ -173,7 +171,7 @@ namespace AhpCtrl.MultiThreadCalc
         /// expert who left a pair out is left out of its mean), or the experts' final results
         /// merged item by item and taken to sum to 1.
         /// </summary>
-        private static JudgeMatrixs Aggregate(List<Expert> experts, double[] weights, AggregateType aggType, CalcMatrixParas single, TreeView tree)
+        private static JudgeMatrixs Aggregate(AhpCtrl ahpCtrl, List<Expert> experts, double[] weights, AggregateType aggType, CalcMatrixParas single)
         {
             bool geo = aggType == AggregateType.MatrixAggregateGeo || aggType == AggregateType.ResultAggregateGeo;
             double given, mean;
@@ -202,9 +200,9 @@ namespace AhpCtrl.MultiThreadCalc
                     merged.AddMatrix(matrix);
                 }
                 single.JudgementMatrixs = merged;
-                return CalcMatrixs(single, tree);
+                return CalcMatrixs(ahpCtrl, single);
             }
-            JudgeMatrixs result = new JudgeMatrixs(0, (long)tree.Nodes[0].Tag, tree, experts[0].MatrixCalculate.BottomItemIDs);
+            JudgeMatrixs result = new JudgeMatrixs(0, experts[0].MatrixCalculate.TopShapeID, ahpCtrl.hierarchyModelCtrl.GlacialTreeView, experts[0].MatrixCalculate.BottomItemIDs);
             double total = 0;
             foreach (ResultItem item in experts[0].MatrixCalculate.FinalResults)
             {
@@ -223,35 +221,27 @@ namespace AhpCtrl.MultiThreadCalc
         }
 
         /// <summary>
-        /// Calculates the matrices of p (each reported to p.ProgressDelegate) and the final result
-        /// from the goal (the tree's root) down, and hands it to p.EndInvokeDelegate.
+        /// Calculates the matrices of p (each reported to p.ProgressDelegate) with the central
+        /// control's settings, and the final result from the goal (the top item) down its tree, and
+        /// hands it to p.EndInvokeDelegate.
         /// </summary>
-        private static JudgeMatrixs CalcMatrixs(CalcMatrixParas p, TreeView tree)
+        private static JudgeMatrixs CalcMatrixs(AhpCtrl ahpCtrl, CalcMatrixParas p)
         {
-            JudgeMatrixs jms = new JudgeMatrixs(p.JudgementMatrixs.MatrixsCount, (long)tree.Nodes[0].Tag, tree, p.BottomItems.Cast<Shape>().Select(s => s.ShapeID).ToArray());
+            JudgeMatrixs jms = new JudgeMatrixs(p.JudgementMatrixs.MatrixsCount, ((Shape)p.TopItems[0]).ShapeID, ahpCtrl.hierarchyModelCtrl.GlacialTreeView,
+                p.BottomItems.Cast<Shape>().Select(s => s.ShapeID).ToArray());
             for (int i = 0; i < p.JudgementMatrixs.MatrixsCount; i++)
             {
                 JudgementMatrix matrix = p.JudgementMatrixs[i];
                 if (p.ProgressDelegate != null)
                     p.ProgressDelegate(i + 1, p.JudgementMatrixs.MatrixsCount, matrix.UpperShpaeid);
-                jms.AddMatrix(new JudgeMatrix(matrix.UpperShpaeid, matrix, ScaleType.Normal19, p.IsGenLackAndAdjustMatrix, p.IsGenLackAndAdjustMatrix));
+                JudgeMatrix jm = new JudgeMatrix(matrix.UpperShpaeid, matrix, ScaleType.Normal19, p.IsGenLackAndAdjustMatrix, p.IsGenLackAndAdjustMatrix);
+                jm.CalWeightiness(ahpCtrl.UsingPSO, ahpCtrl.PreciseLevelPSO, ahpCtrl.MatrixCalcMethod, ahpCtrl.EMPrecise);
+                jms.AddMatrix(jm);
             }
             jms.CalculateTheFinalResult(p.IsSpecialWeightOfMatrix, p.SpecialUpperId, p.LowerShapeIDWeightPairs);
             if (p.EndInvokeDelegate != null)
                 p.EndInvokeDelegate(jms);
             return jms;
-        }
-
-        private static void AddNode(TreeNodeCollection nodes, long shapeID, JudgementMatrixs matrixs)
-        {
-            TreeNode node = nodes.Add(shapeID.ToString());
-            node.Tag = shapeID;
-            JudgementMatrix matrix = matrixs.GetMatrixByUpperShapeID(shapeID);
-            if (matrix != null)
-            {
-                foreach (long lower in matrix.LowerShapeids)
-                    AddNode(node.Nodes, lower, matrixs);
-            }
         }
 
         // The value of a pair in a calculated matrix (-1: not given).
