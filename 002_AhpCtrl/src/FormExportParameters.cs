@@ -126,6 +126,40 @@ namespace AhpCtrl
 			this.groupBoxFooter.Enabled = false;
 		}
 
+		// The result window's export settings (FormResultDetail.ExportMatrix) on this dialog's fields: its
+		// four texts, its two check boxes and its two positions.
+		public void SetTitle(string title) { this.Title = title; }
+
+		public string GetTitle() { return this.Title; }
+
+		public void SetSubTitle(string subTitle) { this.Subject = subTitle; }
+
+		public string GetSubTitle() { return this.Subject; }
+
+		public void SetMatrixName(string matrixName) { this.Author = matrixName; }
+
+		public string GetMatrixName() { return this.Author; }
+
+		public void SetFileName(string fileName) { this.HeaderText = fileName; }
+
+		public string GetFileName() { return this.HeaderText; }
+
+		public void SetShowTitle(bool showTitle) { this.PrintHeader = showTitle; }
+
+		public bool IsAppend() { return this.PrintHeader; }
+
+		public void SetShowImage(bool showImage) { this.PrintFooter = showImage; }
+
+		public bool IsShowImage() { return this.PrintFooter; }
+
+		public void SetLayout(int layout) { this.HeaderPos = layout; }
+
+		public int GetLayout() { return this.HeaderPos; }
+
+		public void SetDecimalDigits(int digits) { this.FooterPos = digits; }
+
+		public int GetDecimalDigits() { return this.FooterPos; }
+
 		private void FormExportParameters_Load(object sender, EventArgs e)
 		{
 			this.textBoxAuthor.Text = this.Author;

@@ -8,6 +8,7 @@ using System.IO;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using AhpCtrl.CalRelative;
 
 namespace AhpCtrl
 {
@@ -39,14 +40,14 @@ namespace AhpCtrl
             headFont.Charset = 9;
             headFont.FontHeightInPoints = 12;
             ICellStyle titleStyle = book.CreateCellStyle();
-            titleStyle.Alignment = HorizontalAlignment.Center;
+            titleStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             titleStyle.VerticalAlignment = VerticalAlignment.Center;
             titleStyle.SetFont(titleFont);
             titleStyle.WrapText = true;
             ICellStyle headStyle = book.CreateCellStyle();
             headStyle.SetFont(headFont);
             ICellStyle labelStyle = book.CreateCellStyle();
-            labelStyle.Alignment = HorizontalAlignment.Center;
+            labelStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             labelStyle.VerticalAlignment = VerticalAlignment.Center;
             labelStyle.FillBackgroundColor = 31;
             labelStyle.FillPattern = FillPattern.FineDots;

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
+using AhpCtrl.CalRelative;
 
 namespace AhpCtrl
 {
@@ -87,7 +88,7 @@ namespace AhpCtrl
                     stringBuilder.Append("没有写入权限，请验证是否被Office占用！");
                 }
                 // The system's exception message follows the fixed text.
-                MessageBox.Show(string.Concat(stringBuilder.ToString(), ex.Message), GetMessageBoxCaption(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(string.Concat(stringBuilder.ToString(), ex.Message), MessageBoxCaption.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 

@@ -8,7 +8,6 @@ using Netron.GraphLib.UI;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.Util;
 using NPOI.SS.UserModel;
-using PriorityCtrl;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -17,7 +16,6 @@ using System.Drawing;
 using System.IO;
 using System.Runtime.CompilerServices;
 using Common;
-using FCE;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using NPOI.POIFS.Properties;
@@ -96,7 +94,7 @@ namespace AhpCtrl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void SetRectangleBackgroundColor(object rectangle, object color)
 		{
-			((iTextSharp.text.Rectangle)rectangle).BackgroundColor = (iTextSharp.text.Color)color;
+			((iTextSharp.text.Rectangle)rectangle).BackgroundColor = (iTextSharp.text.BaseColor)color;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

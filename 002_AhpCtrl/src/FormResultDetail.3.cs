@@ -21,9 +21,9 @@ namespace AhpCtrl
 			}
 			long num = -1L;
 			bool flag = false;
-			// Takes the first shape whose Id equals some button's Tag; each Tag must hold a boxed
+			// Takes the first selected shape whose Id equals some button's Tag; each Tag must hold a boxed
 			// long or the cast throws.
-			foreach (object obj in this.swGuo2V5OK.Shapes)
+			foreach (object obj in this.swGuo2V5OK.SelectedShapes)
 			{
 				Shape shape = (Shape)obj;
 				foreach (object obj2 in this.Le1uyZ9JGl.Items)
@@ -73,7 +73,7 @@ namespace AhpCtrl
 					}
 				}
 			}
-			this.ExpertChanged(expert, num);
+			this.CreateJudgeMatrixsColNumber(expert, num);
 			this.OOl3f7X1qW.SelectedTabIndex = 1;
 		}
 
@@ -83,19 +83,19 @@ namespace AhpCtrl
 		private void ResultControl_Load(int nExpertID, int nCalType)
 		{
 			Expert expert = (Expert)this.cqaaECnesY.Experts[nExpertID];
-			for (int i = 0; i < expert.Matrixs.Count; i++)
+			for (int i = 0; i < expert.Matrixs.MatrixsCount; i++)
 			{
 				JudgeMatrix judgeMatrix = (JudgeMatrix)expert.Matrixs[i];
 				double num2;
 				// A weight of -1 means the expert has none of their own, and gyRag1Qrry forces the
 				// same fallback: an equal share among selected experts, e.g. 4 selected gives
 				// 0.2500.
-				if (-1.0 == expert.WeightValue || this.gyRag1Qrry)
+				if (-1.0 == expert.Weight || this.gyRag1Qrry)
 				{
 					int num = 0;
-					for (int j = 0; j < this.cqaaECnesY.ExpertCount; j++)
+					for (int j = 0; j < this.cqaaECnesY.ExpertNumber; j++)
 					{
-						if (((Expert)this.cqaaECnesY.Experts[j]).IsSelected)
+						if (((Expert)this.cqaaECnesY.Experts[j]).Enable)
 						{
 							num++;
 						}
@@ -104,7 +104,7 @@ namespace AhpCtrl
 				}
 				else
 				{
-					num2 = expert.WeightValue;
+					num2 = expert.Weight;
 				}
 				string text;
 				if (this.NufaJXWv3G)
@@ -123,12 +123,12 @@ namespace AhpCtrl
 					(i + 1).ToString(),
 					"",
 					Resources.LabelExpert,
-					expert.Name,
+					expert.ID,
 					"",
 					Resources.LabelWeight,
 					num2.ToString("f4"),
 					"",
-					this.cqaaECnesY.FindFactor(judgeMatrix.FactorId).Name,
+					this.cqaaECnesY.GetTextByShapeID(judgeMatrix.UpperShapeID),
 					"",
 					Resources.LabelWeightiness,
 					judgeMatrix.CalWeightiness(this.NufaJXWv3G, this.SBSa1KfguR, this.hR1aov5gSG, this.fxjaQEUsd8).ToString("f4"),
@@ -139,7 +139,7 @@ namespace AhpCtrl
 					judgeMatrix.CR.ToString("f4"),
 					text
 				});
-				ListViewGroup listViewGroup = this.AddResultGroup(key, header, ListRowDataType.Matrix);
+				ListViewGroup listViewGroup = this.AddListGroup(key, header, ListRowDataType.Matrix);
 				this.ExpertMatrixRowAdd(judgeMatrix, listViewGroup);
 			}
 		}
@@ -147,33 +147,33 @@ namespace AhpCtrl
 		private void ExpertMatrixRowAdd(JudgeMatrix pMatrix, ListViewGroup pGroup)
 		{
 			ArrayList arrayList = new ArrayList(16);
-			arrayList.Add(this.cqaaECnesY.FindFactor(pMatrix.FactorId).Name);
-			for (int i = 0; i < pMatrix.Dimension; i++)
+			arrayList.Add(this.cqaaECnesY.GetTextByShapeID(pMatrix.UpperShapeID));
+			for (int i = 0; i < pMatrix.LowerShapeCount; i++)
 			{
-				arrayList.Add(this.cqaaECnesY.FindFactor(pMatrix.GetFactorId(i)).Name);
+				arrayList.Add(this.cqaaECnesY.GetTextByShapeID(pMatrix.GetLowerShapeIDByIndex(i)));
 			}
 			// The blank last header cell lines up with the weight column that ends every data row,
 			// so each row has Dimension + 2 cells.
 			arrayList.Add("");
 			this.InsertListRow(arrayList, pGroup, true, ListRowDataType.Matrix);
-			for (int j = 0; j < pMatrix.Dimension; j++)
+			for (int j = 0; j < pMatrix.LowerShapeCount; j++)
 			{
 				arrayList.Clear();
-				arrayList.Add(this.cqaaECnesY.FindFactor(pMatrix.GetFactorId(j)).Name);
-				for (int k = 0; k < pMatrix.Dimension; k++)
+				arrayList.Add(this.cqaaECnesY.GetTextByShapeID(pMatrix.GetLowerShapeIDByIndex(j)));
+				for (int k = 0; k < pMatrix.LowerShapeCount; k++)
 				{
 					// A stored value of -1 marks an empty cell; it is shown blank rather than as
 					// "-1.0000", matched within 1E-05 to absorb rounding.
-					if (Math.Abs(pMatrix.GetMatrixValue(j, k) + 1.0) < 1E-05)
+					if (Math.Abs(pMatrix.GetMatrixValueByIndex(j, k) + 1.0) < 1E-05)
 					{
 						arrayList.Add("");
 					}
 					else
 					{
-						arrayList.Add(pMatrix.GetMatrixValue(j, k).ToString("f4"));
+						arrayList.Add(pMatrix.GetMatrixValueByIndex(j, k).ToString("f4"));
 					}
 				}
-				arrayList.Add(pMatrix.GetValue(j).ToString("f4"));
+				arrayList.Add(pMatrix.GetWeightinessScaleByIndex(j).ToString("f4"));
 				this.InsertListRow(arrayList, pGroup, false, ListRowDataType.Matrix);
 			}
 		}
@@ -197,7 +197,7 @@ namespace AhpCtrl
 					"",
 					Resources.LabelMerge,
 					"",
-					this.cqaaECnesY.FindFactor(judgeMatrix.FactorId).Name,
+					this.cqaaECnesY.GetTextByShapeID(judgeMatrix.UpperShapeID),
 					"",
 					Resources.LabelWeightiness,
 					judgeMatrix.CalWeightiness(this.NufaJXWv3G, this.SBSa1KfguR, this.hR1aov5gSG, this.fxjaQEUsd8).ToString("f4"),
@@ -207,30 +207,30 @@ namespace AhpCtrl
 					Resources.LabelRatio,
 					judgeMatrix.CR.ToString("f4")
 				});
-				ListViewGroup pGroup = this.AddResultGroup(key, header, ListRowDataType.Matrix);
-				arrayList.Add(this.cqaaECnesY.FindFactor(judgeMatrix.FactorId).Name);
-				for (int j = 0; j < judgeMatrix.Dimension; j++)
+				ListViewGroup pGroup = this.AddListGroup(key, header, ListRowDataType.Matrix);
+				arrayList.Add(this.cqaaECnesY.GetTextByShapeID(judgeMatrix.UpperShapeID));
+				for (int j = 0; j < judgeMatrix.LowerShapeCount; j++)
 				{
-					arrayList.Add(this.cqaaECnesY.FindFactor(judgeMatrix.GetFactorId(j)).Name);
+					arrayList.Add(this.cqaaECnesY.GetTextByShapeID(judgeMatrix.GetLowerShapeIDByIndex(j)));
 				}
 				arrayList.Add("");
 				this.InsertListRow(arrayList, pGroup, true, ListRowDataType.Matrix);
-				for (int j = 0; j < judgeMatrix.Dimension; j++)
+				for (int j = 0; j < judgeMatrix.LowerShapeCount; j++)
 				{
 					arrayList.Clear();
-					arrayList.Add(this.cqaaECnesY.FindFactor(judgeMatrix.GetFactorId(j)).Name);
-					for (int k = 0; k < judgeMatrix.Dimension; k++)
+					arrayList.Add(this.cqaaECnesY.GetTextByShapeID(judgeMatrix.GetLowerShapeIDByIndex(j)));
+					for (int k = 0; k < judgeMatrix.LowerShapeCount; k++)
 					{
-						if (Math.Abs(judgeMatrix.GetMatrixValue(j, k) + 1.0) < 1E-05)
+						if (Math.Abs(judgeMatrix.GetMatrixValueByIndex(j, k) + 1.0) < 1E-05)
 						{
 							arrayList.Add("");
 						}
 						else
 						{
-							arrayList.Add(judgeMatrix.GetMatrixValue(j, k).ToString("f4"));
+							arrayList.Add(judgeMatrix.GetMatrixValueByIndex(j, k).ToString("f4"));
 						}
 					}
-					arrayList.Add(judgeMatrix.GetValue(j).ToString("f4"));
+					arrayList.Add(judgeMatrix.GetWeightinessScaleByIndex(j).ToString("f4"));
 					this.InsertListRow(arrayList, pGroup, false, ListRowDataType.Matrix);
 				}
 			}

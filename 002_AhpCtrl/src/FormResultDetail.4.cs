@@ -8,7 +8,6 @@ using DevComponents.DotNetBar.Metro;
 
 using System.Linq;
 using Common;
-using Common.Utility;
 using AhpCtrl.Document;
 using AhpCtrl.CalRelative;
 using AssistantCtrl;
@@ -23,15 +22,15 @@ namespace AhpCtrl
         private void InsertSortedResultRows(ArrayList insertRowCells, ListViewGroup group)
         {
             insertRowCells.Clear();
-            insertRowCells.Add(Q8VR2g6aEHyQ4fQdGcsO());
-            insertRowCells.Add(krWodV6aGYkSMHefKQQp());
+            insertRowCells.Add(ResultDetail.FirstLine1);
+            insertRowCells.Add(ResultDetail.FirstLine2);
             InsertListRow(insertRowCells, group, true, ListRowDataType.BottomItem);
             //
-            List<TextValuePair> textValuePairs = new List<TextValuePair>(KK45IFzGLGxfgb5SjiN(YGvF2T6awlQTDXkdHouL(this.l0talJHutr)));
-            for (int i = 0; i < KK45IFzGLGxfgb5SjiN(YGvF2T6awlQTDXkdHouL(this.l0talJHutr)); i++)
+            List<TextValuePair> textValuePairs = new List<TextValuePair>(this.l0talJHutr.FinalResults.Count);
+            for (int i = 0; i < this.l0talJHutr.FinalResults.Count; i++)
             {
-                ResultItem resultItem = (ResultItem)sKhc8KzbPTychJb4OIJ(YGvF2T6awlQTDXkdHouL(this.l0talJHutr), i);
-                textValuePairs.Add(new TextValuePair(resultItem.ID, (string)eR1SQK6abmnqq6xkXELY(resultItem), YgS4UT6az5Ou8tXhN4Ad(resultItem)));
+                ResultItem resultItem = (ResultItem)this.l0talJHutr.FinalResults[i];
+                textValuePairs.Add(new TextValuePair(resultItem.ShapeID, resultItem.Text, resultItem.Value));
             }
             textValuePairs.Sort(new Comparison<TextValuePair>(CompareByValueDescending));
             //
@@ -40,15 +39,15 @@ namespace AhpCtrl
                 // The cell list is shared between rows, so it must be cleared or the previous
                 // row's cells would carry over.
                 insertRowCells.Clear();
-                insertRowCells.Add(nRuh4366apIT88asgkof(textValuePairs[i]));
+                insertRowCells.Add(textValuePairs[i].Text);
                 // A value of -1 means "no value" and is shown as a dash instead of "-1.000".
-                if (Math.Abs(BuRURe666TE7hAFDbJTA(textValuePairs[i]) + 1d) < 1e-05)
+                if (Math.Abs(textValuePairs[i].Value + 1d) < 1e-05)
                 {
                     insertRowCells.Add("—");
                 }
                 else
                 {
-                    insertRowCells.Add(BuRURe666TE7hAFDbJTA(textValuePairs[i]).ToString("0.000"));
+                    insertRowCells.Add(textValuePairs[i].Value.ToString("0.000"));
                 }
                 InsertListRow(insertRowCells, group, false, ListRowDataType.BottomItem);
             }
@@ -69,7 +68,7 @@ namespace AhpCtrl
             }
             else
             {
-                randomityText = string.Concat("；", JDMC6Q6aQ5chaClwEEOT(), judgeMatrix.AVGRandomityIndex.ToString("0.000"));
+                randomityText = string.Concat("；", ResultDetail.LambdaMax, judgeMatrix.AVGRandomityIndex.ToString("0.000"));
             }
             //
             string groupName = string.Concat("判断矩阵", index.ToString());
@@ -78,48 +77,48 @@ namespace AhpCtrl
             {
                 (index + 1).ToString(),
                 " w = ",
-                (string)vshr3a6aACb7anvTX9pY(aLWlnW6anIFTVH7XxWXF(this.cqaaECnesY, vuoBwm6ainNfj4uBGeW4(judgeMatrix))),
+                this.cqaaECnesY.GetTextByShapeID(judgeMatrix.UpperShapeID).Trim(),
                 " = ",
-                (string)hOTqI06a76gPhcD4OIII(),
+                ResultDetail.Consistence,
                 judgeMatrix.CalWeightiness(this.NufaJXWv3G, this.SBSa1KfguR, this.hR1aov5gSG, this.fxjaQEUsd8).ToString("0.000"),
                 "；",
-                (string)ifa4R26ae5v6uf7DZwKs(),
+                ResultDetail.WeightnessToGoalPart1,
                 this.jmKakcc6Nc,
-                (string)zGgdLg6axoyX1669gDjK(),
-                judgeMatrix.ConsistencyTest().ToString("0.000"),
+                ResultDetail.WeightnessToGoalPart2,
+                judgeMatrix.CR.ToString("0.000"),
                 randomityText
             });
-            ListViewGroup group = rjcgDsIqtR(groupName, groupHeader, ListRowDataType.Matrix);
+            ListViewGroup group = AddListGroup(groupName, groupHeader, ListRowDataType.Matrix);
             //
-            insertRowCells.Add(vshr3a6aACb7anvTX9pY(aLWlnW6anIFTVH7XxWXF(this.cqaaECnesY, vuoBwm6ainNfj4uBGeW4(judgeMatrix))));
-            // The header row has Size + 2 cells: the matrix label, one per column and "w". This
-            // matches each data row: the row label, Size members and the weight.
-            for (int i = 0; i < judgeMatrix.Size; i++)
+            insertRowCells.Add(this.cqaaECnesY.GetTextByShapeID(judgeMatrix.UpperShapeID).Trim());
+            // The header row has LowerShapeCount + 2 cells: the matrix label, one per column and "w". This
+            // matches each data row: the row label, LowerShapeCount members and the weight.
+            for (int i = 0; i < judgeMatrix.LowerShapeCount; i++)
             {
-                insertRowCells.Add(vshr3a6aACb7anvTX9pY(aLWlnW6anIFTVH7XxWXF(this.cqaaECnesY, TaDAvD6alEm5YpZGOS9y(judgeMatrix, i))));
+                insertRowCells.Add(this.cqaaECnesY.GetTextByShapeID(judgeMatrix.GetLowerShapeIDByIndex(i)).Trim());
             }
             insertRowCells.Add("w");
             InsertListRow(insertRowCells, group, true, ListRowDataType.Matrix);
             //
-            for (int i = 0; i < judgeMatrix.Size; i++)
+            for (int i = 0; i < judgeMatrix.LowerShapeCount; i++)
             {
                 insertRowCells.Clear();
-                insertRowCells.Add(vshr3a6aACb7anvTX9pY(aLWlnW6anIFTVH7XxWXF(this.cqaaECnesY, TaDAvD6alEm5YpZGOS9y(judgeMatrix, i))));
-                for (int j = 0; j < judgeMatrix.Size; j++)
+                insertRowCells.Add(this.cqaaECnesY.GetTextByShapeID(judgeMatrix.GetLowerShapeIDByIndex(i)).Trim());
+                for (int j = 0; j < judgeMatrix.LowerShapeCount; j++)
                 {
                     // A member of -1 marks a missing comparison and is shown as a dash. The 1e-05
                     // tolerance also catches values that are only approximately -1.
-                    if (Math.Abs(judgeMatrix.GetMember(i, j) + 1d) < 1e-05)
+                    if (Math.Abs(judgeMatrix.GetMatrixValueByIndex(i, j) + 1d) < 1e-05)
                     {
                         insertRowCells.Add("—");
                     }
                     else
                     {
-                        insertRowCells.Add(judgeMatrix.GetMember(i, j).ToString("0.000"));
+                        insertRowCells.Add(judgeMatrix.GetMatrixValueByIndex(i, j).ToString("0.000"));
                     }
                 }
                 // This cell falls under the "w" header column.
-                insertRowCells.Add(a5f1NY6adtiuxoYosK6Z(judgeMatrix, i).ToString("0.000"));
+                insertRowCells.Add(judgeMatrix.GetWeightinessScaleByIndex(i).ToString("0.000"));
                 InsertListRow(insertRowCells, group, false, ListRowDataType.Matrix);
             }
         }
@@ -128,17 +127,17 @@ namespace AhpCtrl
             // Values within 1e-08 of each other compare as equal. List.Sort is not stable, so
             // equal values may come out in any order. A -1 entry sorts after every value greater
             // than it.
-            if (Math.Abs(BuRURe666TE7hAFDbJTA(textValuePair1) - BuRURe666TE7hAFDbJTA(textValuePair2)) < 1e-08)
+            if (Math.Abs(textValuePair1.Value - textValuePair2.Value) < 1e-08)
             {
                 return 0;
             }
-            else if (BuRURe666TE7hAFDbJTA(textValuePair1) > BuRURe666TE7hAFDbJTA(textValuePair2))
+            else if (textValuePair1.Value > textValuePair2.Value)
             {
                 // Negative when the first value is larger, so the sort runs from largest to
                 // smallest.
                 return -1;
             }
-            else if (BuRURe666TE7hAFDbJTA(textValuePair1) < BuRURe666TE7hAFDbJTA(textValuePair2))
+            else if (textValuePair1.Value < textValuePair2.Value)
             {
                 return 1;
             }
@@ -150,18 +149,18 @@ namespace AhpCtrl
         private void InsertSortedNonEmptyResultRows(ArrayList insertRowCells, ListViewGroup group)
         {
             insertRowCells.Clear();
-            insertRowCells.Add(Q8VR2g6aEHyQ4fQdGcsO());
-            insertRowCells.Add(krWodV6aGYkSMHefKQQp());
+            insertRowCells.Add(ResultDetail.FirstLine1);
+            insertRowCells.Add(ResultDetail.FirstLine2);
             InsertListRow(insertRowCells, group, true, ListRowDataType.BottomItem);
             //
-            List<TextValuePair> textValuePairs = new List<TextValuePair>(KK45IFzGLGxfgb5SjiN(YGvF2T6awlQTDXkdHouL(this.l0talJHutr)));
-            for (int i = 0; i < KK45IFzGLGxfgb5SjiN(YGvF2T6awlQTDXkdHouL(this.l0talJHutr)); i++)
+            List<TextValuePair> textValuePairs = new List<TextValuePair>(this.l0talJHutr.FinalResults.Count);
+            for (int i = 0; i < this.l0talJHutr.FinalResults.Count; i++)
             {
-                ResultItem resultItem = (ResultItem)sKhc8KzbPTychJb4OIJ(YGvF2T6awlQTDXkdHouL(this.l0talJHutr), i);
+                ResultItem resultItem = (ResultItem)this.l0talJHutr.FinalResults[i];
                 // Items whose ID is 0 are left out here, but InsertSortedResultRows keeps them.
-                if (0L != resultItem.ID)
+                if (0L != resultItem.ShapeID)
                 {
-                    textValuePairs.Add(new TextValuePair(resultItem.ID, (string)eR1SQK6abmnqq6xkXELY(resultItem), YgS4UT6az5Ou8tXhN4Ad(resultItem)));
+                    textValuePairs.Add(new TextValuePair(resultItem.ShapeID, resultItem.Text, resultItem.Value));
                 }
             }
             textValuePairs.Sort(new Comparison<TextValuePair>(CompareByValueDescending));
@@ -169,16 +168,16 @@ namespace AhpCtrl
             for (int i = 0; i < textValuePairs.Count; i++)
             {
                 insertRowCells.Clear();
-                insertRowCells.Add(nRuh4366apIT88asgkof(textValuePairs[i]));
+                insertRowCells.Add(textValuePairs[i].Text);
                 // A value of -1 means "no value" and is shown as a dash, as in the unfiltered
                 // list.
-                if (Math.Abs(BuRURe666TE7hAFDbJTA(textValuePairs[i]) + 1d) < 1e-05)
+                if (Math.Abs(textValuePairs[i].Value + 1d) < 1e-05)
                 {
                     insertRowCells.Add("—");
                 }
                 else
                 {
-                    insertRowCells.Add(BuRURe666TE7hAFDbJTA(textValuePairs[i]).ToString("0.000"));
+                    insertRowCells.Add(textValuePairs[i].Value.ToString("0.000"));
                 }
                 InsertListRow(insertRowCells, group, false, ListRowDataType.BottomItem);
             }

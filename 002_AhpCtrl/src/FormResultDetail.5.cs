@@ -39,7 +39,7 @@ namespace AhpCtrl
             rowItems.Add("");
             InsertListRow(rowItems, group, true, ListRowDataType.MiddleItem);
             pair = null;
-            pairs = new List<TextValuePair>(l0talJHutr.JudgeMatrixs.Count);
+            pairs = new List<TextValuePair>(l0talJHutr.Count);
             // Expert weights are averaged only when this flag is set and the aggregate type is
             // neither arithmetic nor geometric matrix aggregation. Otherwise the weights come
             // straight from the combined matrices in l0talJHutr.
@@ -48,7 +48,7 @@ namespace AhpCtrl
                 firstExpert = null;
                 foreach (Expert expert in cqaaECnesY.Experts)
                 {
-                    if (expert.IsExpert)
+                    if (expert.Enable)
                     {
                         firstExpert = expert;
                         break;
@@ -63,24 +63,24 @@ namespace AhpCtrl
                 // The first expert with IsExpert set fixes the matrix order. Every expert's
                 // MatrixsCopy is read by the same index, so all copies must list their matrices in
                 // the same order.
-                for (int matrixIndex = 0; matrixIndex < ((JudgeMatrixs)firstExpert.MatrixsCopy).JudgeMatrixs.Count; matrixIndex++)
+                for (int matrixIndex = 0; matrixIndex < firstExpert.MatrixCalculate.Count; matrixIndex++)
                 {
-                    matrix = (JudgeMatrix)((JudgeMatrixs)firstExpert.MatrixsCopy).GetJudgeMatrix(matrixIndex);
+                    matrix = firstExpert.MatrixCalculate[matrixIndex];
                     // A matrix gives a row only when its ID matches a shape in the chosen layer.
                     // Layer shapes with no matrix give no row.
-                    foreach (Shape shape in (ArrayList)cqaaECnesY.Layers[layerIndex])
+                    foreach (Shape shape in (ArrayList)cqaaECnesY.MiddleLay[layerIndex])
                     {
-                        if (shape.GetID() != matrix.ID)
+                        if (shape.GetID() != matrix.UpperShapeID)
                             continue;
                         // 平均值方式计算
                         double sum = 0;
                         int expertCount = 0;
                         foreach (Expert expert in cqaaECnesY.Experts)
                         {
-                            if (!(expert.IsExpert))
+                            if (!(expert.Enable))
                                 continue;
                             expertCount++;
-                            sum += ((JudgeMatrix)((JudgeMatrixs)expert.MatrixsCopy).GetJudgeMatrix(matrixIndex)).Weight;
+                            sum += expert.MatrixCalculate[matrixIndex].WeightinessToGoal;
                         }
                         // expertCount is at least 1 here, because a qualifying expert was found
                         // above. For example, weights 0.2, 0.4 and 0.3 from three experts give 0.9
@@ -91,7 +91,7 @@ namespace AhpCtrl
                     }
                 }
                 // 对数据重新排序
-                Comparison<TextValuePair> expertComparison = new Comparison<TextValuePair>(sbXgLFf189);
+                Comparison<TextValuePair> expertComparison = new Comparison<TextValuePair>(CompareByValueDescending);
                 pairs.Sort(expertComparison);
                 for (int index = 0; index < pairs.Count; index++)
                 {
@@ -108,19 +108,19 @@ namespace AhpCtrl
             }
             else
             {
-                for (int matrixIndex = 0; matrixIndex < l0talJHutr.JudgeMatrixs.Count; matrixIndex++)
+                for (int matrixIndex = 0; matrixIndex < l0talJHutr.Count; matrixIndex++)
                 {
-                    matrix = (JudgeMatrix)l0talJHutr.GetJudgeMatrix(matrixIndex);
-                    foreach (Shape shape in (ArrayList)cqaaECnesY.Layers[layerIndex])
+                    matrix = l0talJHutr[matrixIndex];
+                    foreach (Shape shape in (ArrayList)cqaaECnesY.MiddleLay[layerIndex])
                     {
-                        if (shape.GetID() != matrix.ID)
+                        if (shape.GetID() != matrix.UpperShapeID)
                             continue;
-                        pair = new TextValuePair(shape.GetID(), (string)shape.Text, matrix.Weight);
+                        pair = new TextValuePair(shape.GetID(), (string)shape.Text, matrix.WeightinessToGoal);
                         pairs.Add(pair);
                     }
                 }
                 // 对数据重新排序
-                Comparison<TextValuePair> resultComparison = new Comparison<TextValuePair>(sbXgLFf189);
+                Comparison<TextValuePair> resultComparison = new Comparison<TextValuePair>(CompareByValueDescending);
                 pairs.Sort(resultComparison);
                 for (int index = 0; index < pairs.Count; index++)
                 {
@@ -146,10 +146,10 @@ namespace AhpCtrl
             System.Collections.ArrayList rowItems;
             // A null expert means the combined result is shown instead of one expert's copy.
             if (expert != null)
-                matrixs = (JudgeMatrixs)expert.MatrixsCopy;
+                matrixs = expert.MatrixCalculate;
             else
                 matrixs = l0talJHutr;
-            matrix = (JudgeMatrix)matrixs.GetJudgeMatrix(matrixId);
+            matrix = matrixs.GetMatrixByShapeID(matrixId);
             sortValueText = null;
             // When NufaJXWv3G is set, the diagnostic sum is left out of the title. The same flag
             // is also passed to CalWeightiness.
@@ -158,16 +158,16 @@ namespace AhpCtrl
             else
                 sortValueText = "；诊断判断==" + matrix.SortValueSum.ToString("#0.###");
 
-            KHG3k5E4Yl.Text = cqaaECnesY.GetTitle(matrix.ID).ToString() + "" + "基本相容性==" +
+            KHG3k5E4Yl.Text = cqaaECnesY.GetTextByShapeID(matrix.UpperShapeID).ToString() + "" + "基本相容性==" +
                 matrix.CalWeightiness(NufaJXWv3G, SBSa1KfguR, hR1aov5gSG, fxjaQEUsd8).ToString("#0.###") +
-                "；" + "" + jmKakcc6Nc + "权重==" + matrix.Weight.ToString("#0.###") + sortValueText + "";
+                "；" + "" + jmKakcc6Nc + "权重==" + matrix.WeightinessToGoal.ToString("#0.###") + sortValueText + "";
 
             MKZ3bMKLXs.Items.Clear();
             rowItems = new System.Collections.ArrayList(16);
-            rowItems.Add(cqaaECnesY.GetTitle(matrix.ID).ToString());
-            for (int col = 0; col < matrix.OrderNumber; col++)
+            rowItems.Add(cqaaECnesY.GetTextByShapeID(matrix.UpperShapeID).ToString());
+            for (int col = 0; col < matrix.LowerShapeCount; col++)
             {
-                rowItems.Add(cqaaECnesY.GetTitle(matrix.GetElementID(col)).ToString());
+                rowItems.Add(cqaaECnesY.GetTextByShapeID(matrix.GetLowerShapeIDByIndex(col)).ToString());
             }
             // This empty cell keeps the header aligned with the priority column that each data row
             // adds at its end.
@@ -177,22 +177,22 @@ namespace AhpCtrl
             // 确定数据序列
             List<double> values = new List<double>();
             List<string> titles = new List<string>();
-            for (int row = 0; row < matrix.OrderNumber; row++)
+            for (int row = 0; row < matrix.LowerShapeCount; row++)
             {
                 rowItems.Clear();
-                rowItems.Add(cqaaECnesY.GetTitle(matrix.GetElementID(row)).ToString());
-                for (int col = 0; col < matrix.OrderNumber; col++)
+                rowItems.Add(cqaaECnesY.GetTextByShapeID(matrix.GetLowerShapeIDByIndex(row)).ToString());
+                for (int col = 0; col < matrix.LowerShapeCount; col++)
                 {
                     // A -1 entry in the matrix is shown as an empty cell.
-                    if (Math.Abs(matrix.GetValue(row, col) + 1) < 0.00001)
+                    if (Math.Abs(matrix.GetMatrixValueByIndex(row, col) + 1) < 0.00001)
                         rowItems.Add("");
                     else
-                        rowItems.Add(matrix.GetValue(row, col).ToString("#0.###"));
+                        rowItems.Add(matrix.GetMatrixValueByIndex(row, col).ToString("#0.###"));
                 }
-                rowItems.Add(matrix.GetLoadSortValue(row).ToString("#0.###"));
+                rowItems.Add(matrix.GetWeightinessScaleByIndex(row).ToString("#0.###"));
                 InsertAMatrixListRow(rowItems, false, ListRowDataType.Matrix);
-                values.Add(matrix.GetLoadSortValue(row));
-                titles.Add((string)cqaaECnesY.GetTitle(matrix.GetElementID(row)));
+                values.Add(matrix.GetWeightinessScaleByIndex(row));
+                titles.Add((string)cqaaECnesY.GetTextByShapeID(matrix.GetLowerShapeIDByIndex(row)));
             }
             List<Color> colors = new List<Color>(values.Count);
             AssistantCtrlConsts consts = new AssistantCtrlConsts();
@@ -200,7 +200,7 @@ namespace AhpCtrl
             {
                 // Colours repeat through the list by index. With five colours, the sixth and
                 // seventh bars reuse the first and second.
-                colors.Add(consts.ColorList[index % consts.ColorList.Count]);
+                colors.Add(consts.ColorList[index % consts.ColorList.Length]);
             }
             ShowData(values, titles, colors);
         }
@@ -218,8 +218,8 @@ namespace AhpCtrl
         {
             ZedGraph.GraphPane myPane = yd8u6AjDDW.GraphPane;
             yd8u6AjDDW.IsShowPointValues = true;
-            yd8u6AjDDW.PointValueEvent += new ZedGraphControl.PointValueHandler(QDVgjadMfA);
-            yd8u6AjDDW.ContextMenuBuilder += new ZedGraphControl.ContextMenuBuilderEventHandler(Tuwgqc1p89);
+            yd8u6AjDDW.PointValueEvent += new ZedGraphControl.PointValueHandler(ZedGraph_PointValueEvent);
+            yd8u6AjDDW.ContextMenuBuilder += new ZedGraphControl.ContextMenuBuilderEventHandler(ZedGraph_ContextMenuBuilder);
 
             myPane.Chart.Fill = new Fill(Color.White, Color.LightGray, 45.0f);
             //调整ZedGraph的RESET按钮回到正确的位置
@@ -232,7 +232,6 @@ namespace AhpCtrl
             myPane.YAxis.Scale.Max = 1;
             myPane.YAxis.Scale.Min = 0;
             myPane.YAxis.Scale.IsVisible = true;
-            myPane.YAxis.Scale.Is129 = false;
             myPane.YAxis.MajorGrid.IsVisible = true;
             myPane.Title.Text = "";
             myPane.Title.IsVisible = false;
@@ -253,7 +252,7 @@ namespace AhpCtrl
             yd8u6AjDDW.AxisChange();
             // Labels are placed from the computed scale, so this call must come after AxisChange.
             // It uses the same "#0.###" format as the list.
-            BarItem.CreateBarLabels(myPane, false, "#0.###", true);
+            BarItem.CreateBarLabels(myPane, false, "#0.###");
             yd8u6AjDDW.Invalidate();
         }
 

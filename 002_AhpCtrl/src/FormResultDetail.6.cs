@@ -30,7 +30,7 @@ namespace AhpCtrl
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private ListViewGroup AddListGroup(string key, string headerText, AhpCtrl.CalRelative.ListRowDataType dataType)
+		private ListViewGroup AddListGroup(string key, string headerText, global::AhpCtrl.CalRelative.ListRowDataType dataType)
 		{
 			ListViewGroup listViewGroup = new ListViewGroup(key, headerText);
 			listViewGroup.Tag = dataType;
@@ -44,7 +44,7 @@ namespace AhpCtrl
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void InsertListRow(System.Collections.ArrayList cols, System.Windows.Forms.ListViewGroup group, bool isFirstRow, AhpCtrl.CalRelative.ListRowDataType dataType)
+		public void InsertListRow(System.Collections.ArrayList cols, System.Windows.Forms.ListViewGroup group, bool isFirstRow, global::AhpCtrl.CalRelative.ListRowDataType dataType)
 		{
 			// Rows with more than 128 columns are rejected with a message and nothing is added.
 			// The row needs at least one entry, since cols[0] becomes the item text.
@@ -77,7 +77,7 @@ namespace AhpCtrl
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void InsertAMatrixListRow(System.Collections.ArrayList cols, bool isFirstRow, AhpCtrl.CalRelative.ListRowDataType dataType)
+		public void InsertAMatrixListRow(System.Collections.ArrayList cols, bool isFirstRow, global::AhpCtrl.CalRelative.ListRowDataType dataType)
 		{
 			// The group is created once on first use and shared by every later row. It is created
 			// before the column check, so a rejected row still leaves the group in place.
@@ -130,7 +130,7 @@ namespace AhpCtrl
 		{
 			ButtonItem buttonItem = null;
 			string text = null;
-			AhpCtrl.CalRelative.JudgeMatrixs judgeMatrixs = null;
+			global::AhpCtrl.CalRelative.JudgeMatrixs judgeMatrixs = null;
 			// When ntdaeGoSwc is true, the matrices come from the first selected expert. Otherwise
 			// they come from l0talJHutr.
 			if (ntdaeGoSwc)
@@ -138,7 +138,7 @@ namespace AhpCtrl
 				Expert expert = null;
 				foreach (Expert expert2 in this.cqaaECnesY.Experts)
 				{
-					if (expert2.Selected)
+					if (expert2.Enable)
 					{
 						expert = expert2;
 						break;
@@ -150,7 +150,7 @@ namespace AhpCtrl
 					MessageBox.Show(this, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47420), OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(1082), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return;
 				}
-				judgeMatrixs = expert.JudgeMatrixs;
+				judgeMatrixs = expert.MatrixCalculate;
 			}
 			else
 			{
@@ -158,12 +158,12 @@ namespace AhpCtrl
 			}
 			for (int i = 0; i < judgeMatrixs.Count; i++)
 			{
-				text = this.cqaaECnesY.GetElement(judgeMatrixs[i].ElementId).Name;
+				text = this.cqaaECnesY.GetTextByShapeID(judgeMatrixs[i].UpperShapeID);
 				buttonItem = new ButtonItem();
 				buttonItem.ButtonStyle = eButtonStyle.ImageAndText;
-				buttonItem.Name = OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(44826) + judgeMatrixs[i].ElementId.ToString();
+				buttonItem.Name = OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(44826) + judgeMatrixs[i].UpperShapeID.ToString();
 				buttonItem.Text = text;
-				buttonItem.Click += new EventHandler(this.fTJgpwxA73);
+				buttonItem.Click += new EventHandler(this.NodeButton_Click);
 				// The shared OptionGroup plus AutoCheckOnClick keeps only one matrix button
 				// checked at a time.
 				buttonItem.AutoCheckOnClick = true;
@@ -171,9 +171,9 @@ namespace AhpCtrl
 				buttonItem.OptionGroup = OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(44844);
 				buttonItem.ColorTable = eButtonColor.Office2007WithBackground;
 				buttonItem.Tooltip = OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(44858);
-				// The ElementId is stored here so the click handler can tell which matrix was
+				// The UpperShapeID is stored here so the click handler can tell which matrix was
 				// chosen.
-				buttonItem.Tag = judgeMatrixs[i].ElementId;
+				buttonItem.Tag = judgeMatrixs[i].UpperShapeID;
 				this.Le1uyZ9JGl.Items.Add(buttonItem);
 			}
 		}

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using AhpCtrl.CalRelative;
 using AhpCtrl.Document;
 using AssistantCtrl;
-using Common.DataExchanges;
 using DevComponents.DotNetBar;
 using Netron.GraphLib;
 namespace AhpCtrl
@@ -21,7 +20,7 @@ namespace AhpCtrl
             ButtonItem button = null;
             string text = null;
             // Only the matrix aggregation modes get this extra first button. Its Tag is null, so
-            // choosing it passes a null expert to zw1gvFCxyi.
+            // choosing it passes a null expert to CreateJudgeMatrixsColNumber.
             if (We3anyZj2T == AggregateType.MatrixAggregateAri || We3anyZj2T == AggregateType.MatrixAggregateGeo)
             {
                 text = OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47732);
@@ -39,26 +38,26 @@ namespace AhpCtrl
                 nrjuPXHy7q.Items.Add(button);
             }
 
-            for (var i = 0; i < cqaaECnesY.ExpertCount; i++)
+            for (var i = 0; i < cqaaECnesY.ExpertNumber; i++)
             {
                 var expert = (Expert) cqaaECnesY.Experts[i];
-                // Experts rejected by fePgK0Ob56 get no button, but they still count in the
+                // Experts rejected by ContainsName get no button, but they still count in the
                 // equal-weight divisor below if they are valid.
-                if (!fePgK0Ob56(expert.GetName()))
+                if (!ContainsName(expert.ID))
                 {
                     continue;
                 }
 
-                var weight = expert.GetWeight();
+                var weight = expert.Weight;
                 // A weight of -1, or gyRag1Qrry being set, means equal weights. The weight becomes
                 // 1 over the number of valid experts, so 4 valid experts give 0.25 each. With no
                 // valid expert the double division gives infinity rather than throwing.
                 if (-1d == weight || gyRag1Qrry)
                 {
                     var validCount = 0;
-                    for (var j = 0; j < cqaaECnesY.ExpertCount; j++)
+                    for (var j = 0; j < cqaaECnesY.ExpertNumber; j++)
                     {
-                        if (((Expert) cqaaECnesY.Experts[j]).IsValid())
+                        if (((Expert) cqaaECnesY.Experts[j]).Enable)
                         {
                             validCount++;
                         }
@@ -67,12 +66,12 @@ namespace AhpCtrl
                     weight = 1d / validCount;
                 }
 
-                text = string.Concat(expert.GetName(), OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(11684),
+                text = string.Concat(expert.ID, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(11684),
                     weight.ToString(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(8922)),
                     OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(11690));
                 button = new ButtonItem();
                 button.ButtonStyle = eButtonStyle.ImageAndText;
-                button.Name = OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(44864) + expert.GetName();
+                button.Name = OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(44864) + expert.ID;
                 button.Text = text;
                 button.Click += ExpertButton_Click;
                 button.AutoCheckOnClick = true;
@@ -110,7 +109,7 @@ namespace AhpCtrl
             }
 
             // Node button Tags must hold a boxed long, or this unboxing cast throws.
-            zw1gvFCxyi(expert, (long) (sender as ButtonItem).Tag);
+            CreateJudgeMatrixsColNumber(expert, (long) (sender as ButtonItem).Tag);
         }
 
         /// <summary>
@@ -134,7 +133,7 @@ namespace AhpCtrl
                 break;
             }
 
-            zw1gvFCxyi((sender as ButtonItem).Tag as Expert, nodeId);
+            CreateJudgeMatrixsColNumber((sender as ButtonItem).Tag as Expert, nodeId);
         }
 
         /// <summary>
@@ -167,27 +166,27 @@ namespace AhpCtrl
             if (!ntdaeGoSwc || We3anyZj2T == AggregateType.MatrixAggregateAri ||
                 We3anyZj2T == AggregateType.MatrixAggregateGeo)
             {
-                for (var i = 0; i < l0talJHutr.Matrixs.Count; i++)
+                for (var i = 0; i < l0talJHutr.Count; i++)
                 {
                     itmJudge = (JudgeMatrix) l0talJHutr[i];
                     foreach (Shape shape in swGuo2V5OK.Shapes)
                     {
                         // The static Equals also handles shapes whose Tag is null.
-                        if (!Equals(shape.Tag, itmJudge.GetID()))
+                        if (!Equals(shape.Tag, itmJudge.UpperShapeID))
                         {
                             continue;
                         }
 
-                        shape.Text = itmJudge.GetTargetValue().ToString(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(8922));
+                        shape.Text = itmJudge.WeightinessToGoal.ToString(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(8922));
                     }
                 }
 
-                for (var i = 0; i < l0talJHutr.ResultItems.Count; i++)
+                for (var i = 0; i < l0talJHutr.FinalResults.Count; i++)
                 {
-                    var item = (ResultItem) l0talJHutr.ResultItems[i];
+                    var item = (ResultItem) l0talJHutr.FinalResults[i];
                     foreach (Shape shape in swGuo2V5OK.Shapes)
                     {
-                        if (!Equals(shape.Tag, item.ID))
+                        if (!Equals(shape.Tag, item.ShapeID))
                         {
                             continue;
                         }
@@ -204,7 +203,7 @@ namespace AhpCtrl
             Expert firstExpert = null;
             foreach (Expert expert in cqaaECnesY.Experts)
             {
-                if (!expert.IsValid())
+                if (!expert.Enable)
                 {
                     continue;
                 }
@@ -222,13 +221,13 @@ namespace AhpCtrl
                 return;
             }
 
-            var firstMatrixs = firstExpert.GetJudgeMatrixs();
-            for (var i = 0; i < firstMatrixs.Matrixs.Count; i++)
+            var firstMatrixs = firstExpert.MatrixCalculate;
+            for (var i = 0; i < firstMatrixs.Count; i++)
             {
                 itmJudge = (JudgeMatrix) firstMatrixs[i];
                 foreach (Shape shape in swGuo2V5OK.Shapes)
                 {
-                    if (!Equals(shape.Tag, itmJudge.GetID()))
+                    if (!Equals(shape.Tag, itmJudge.UpperShapeID))
                     {
                         continue;
                     }
@@ -237,13 +236,13 @@ namespace AhpCtrl
                     var count = 0;
                     foreach (Expert expert in cqaaECnesY.Experts)
                     {
-                        if (!expert.IsValid())
+                        if (!expert.Enable)
                         {
                             continue;
                         }
 
                         count++;
-                        sum += ((JudgeMatrix) expert.GetJudgeMatrixs()[i]).GetTargetValue();
+                        sum += expert.MatrixCalculate[i].WeightinessToGoal;
                     }
 
                     // This is a plain mean that ignores expert weights: 0.2, 0.3 and 0.4 give 0.3.
@@ -255,17 +254,17 @@ namespace AhpCtrl
             // Result IDs come from the first expert's list but the text is the combined value, not
             // an average. Both lists must match by index, and the expert list must be at least as
             // long as the combined one.
-            for (var i = 0; i < l0talJHutr.ResultItems.Count; i++)
+            for (var i = 0; i < l0talJHutr.FinalResults.Count; i++)
             {
-                var expertItem = (ResultItem) firstMatrixs.ResultItems[i];
+                var expertItem = (ResultItem) firstMatrixs.FinalResults[i];
                 foreach (Shape shape in swGuo2V5OK.Shapes)
                 {
-                    if (!Equals(shape.Tag, expertItem.ID))
+                    if (!Equals(shape.Tag, expertItem.ShapeID))
                     {
                         continue;
                     }
 
-                    shape.Text = ((ResultItem) l0talJHutr.ResultItems[i]).Value
+                    shape.Text = ((ResultItem) l0talJHutr.FinalResults[i]).Value
                         .ToString(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(8922));
                 }
             }

@@ -158,12 +158,12 @@ namespace AhpCtrl
                 {
                     case 0:
                         {
-                            KZxa2BngNG(F7J3xmFnIh.FileName);
+                            ExportExcel(F7J3xmFnIh.FileName);
                         }
                         break;
                     case 1:
                         {
-                            pOnaHcr2oy(F7J3xmFnIh.FileName);
+                            writerResultToPdf(F7J3xmFnIh.FileName);
                         }
                         break;
                     case 2:
@@ -173,16 +173,16 @@ namespace AhpCtrl
                         break;
                     case 3:
                         {
-                            f0AaynfSPu(F7J3xmFnIh.FileName);
+                            writerResultToPdfWithPageSize(F7J3xmFnIh.FileName);
                         }
                         break;
                     case 4:
                         {
-                            zoRaBU8HK5(F7J3xmFnIh.FileName);
+                            OutputToExcel(F7J3xmFnIh.FileName);
                         }
                         break;
                     default:
-                        KZxa2BngNG(F7J3xmFnIh.FileName);
+                        ExportExcel(F7J3xmFnIh.FileName);
                         break;
                 }
             }
@@ -193,7 +193,7 @@ namespace AhpCtrl
                     sb.Append("导出矩阵到文档出错：");
                 else sb.Append("Error when export matrix to doc:");
                 MessageBox.Show(sb.ToString() + ex.Message,
-                    Problem,
+                    MessageBoxCaption.Error,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
@@ -202,7 +202,7 @@ namespace AhpCtrl
                 sb2.Append("导出完成！");
             else sb2.Append("Export Complete!");
             MessageBox.Show(sb2.ToString(),
-                Async,
+                MessageBoxCaption.Hint,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Asterisk);
         }
@@ -214,7 +214,7 @@ namespace AhpCtrl
             string relativePath;
             string tempPath;
             string suffix;
-            Document document;
+            iTextSharp.text.Document document;
             string HTMLString;
 
             // p must contain a '.', because -1 would make Substring throw. AddExtension above
@@ -240,12 +240,12 @@ namespace AhpCtrl
 
             // A false result drops the side file, and the method returns after writing p, skipping
             // the rewrite.
-            if (!FOoacSue6q(pdfPath))
+            if (!CsvsTextExport(pdfPath))
                 pdfPath = null;
 
-            document = new Document();
+            document = new iTextSharp.text.Document();
             PdfWriter.GetInstance(document, new FileStream(p, FileMode.Create));
-            Tc7a8QnQMD(document, pdfPath, 2);
+            ImportCSVDatatoPDF(document, pdfPath, 2);
 
             if (pdfPath == null)
                 return;
@@ -264,7 +264,7 @@ namespace AhpCtrl
             }
             // The path is passed on with forward slashes, for example "r_files/_<ticks>.pdf".
             relativePath = relativePath.Replace(@"\", @"/");
-            HTMLString = c9MaOZAe2R(HTMLString, relativePath);
+            HTMLString = replaceSection(HTMLString, relativePath);
 
             try
             {

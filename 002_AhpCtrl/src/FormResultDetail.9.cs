@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using DevComponents.AdvTree;
 using System.IO;
 using iTextSharp.text.pdf;
 using iTextSharp.text;
@@ -13,18 +12,13 @@ using DevComponents.DotNetBar.Metro;
 using NPOI.SS.UserModel;
 using NPOI.HSSF.Util;
 using NPOI.XSSF.UserModel;
-using DevComponents.DotNetBar.SuperGrid;
-using DevComponents.AdvTree.Display;
 using Microsoft.VisualBasic;
 using ZedGraph;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
-using ScriptEngine;
 using System.Data.OleDb;
 using iTextSharp.text.pdf.codec;
 using DevComponents.Editors;
-using DevComponents.Editors.DateTimeAdv;
-using AhpCtrl.Control;
 
 namespace AhpCtrl {
     public partial class FormResultDetail : MetroForm {
@@ -60,7 +54,7 @@ namespace AhpCtrl {
                 // the delete below.
                 csvsFile_Path = null;
             }
-            Document pdDoc = new Document();
+            iTextSharp.text.Document pdDoc = new iTextSharp.text.Document();
             PdfWriter.GetInstance(pdDoc, new FileStream(_path, FileMode.Create));
             ImportCSVDatatoPDF(pdDoc, csvsFile_Path, 1);
             if (csvsFile_Path != null) {
@@ -81,7 +75,7 @@ namespace AhpCtrl {
             }
             iTextSharp.text.Rectangle pageRect = getPageSize();
             // Margins follow the iTextSharp order: left, right, top, bottom.
-            Document pdDoc = new Document(pageRect, this.trvaTDL2MM, this.Xi0aCuQ1Dj, this.Kiga3PDsBd, this.Gegau4GJDu);
+            iTextSharp.text.Document pdDoc = new iTextSharp.text.Document(pageRect, this.trvaTDL2MM, this.Xi0aCuQ1Dj, this.Kiga3PDsBd, this.Gegau4GJDu);
             PdfWriter.GetInstance(pdDoc, new FileStream(_path, FileMode.Create));
             ImportCSVDatatoPDF(pdDoc, csvsFile_Path, 0);
             if (csvsFile_Path != null) {

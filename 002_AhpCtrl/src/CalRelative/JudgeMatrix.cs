@@ -163,5 +163,21 @@ namespace AhpCtrl.CalRelative
             CR = AVGRandomityIndex > 0 ? ci / AVGRandomityIndex : 0;
             return ci;
         }
+
+        /// <summary>
+        /// The sum of the lower shapes' weights.
+        /// </summary>
+        public double SortValueSum
+        {
+            get
+            {
+                double sum = 0;
+                foreach (double weight in weights.Values)
+                {
+                    sum += weight;
+                }
+                return sum;
+            }
+        }
     }
 }
