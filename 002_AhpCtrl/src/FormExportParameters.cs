@@ -126,8 +126,13 @@ namespace AhpCtrl
 			this.groupBoxFooter.Enabled = false;
 		}
 
-		// The result window's export settings (FormResultDetail.ExportMatrix) on this dialog's fields: its
-		// four texts, its two check boxes and its two positions.
+		// The result window's export settings (FormResultDetail.ExportMatrix) on this dialog's fields: the
+		// title, the subject, the header text (the file name), the two check boxes and the header's
+		// position; the matrix name and the digits are kept as they are given.
+		private string matrixName;
+
+		private int decimalDigits;
+
 		public void SetTitle(string title) { this.Title = title; }
 
 		public string GetTitle() { return this.Title; }
@@ -136,9 +141,9 @@ namespace AhpCtrl
 
 		public string GetSubTitle() { return this.Subject; }
 
-		public void SetMatrixName(string matrixName) { this.Author = matrixName; }
+		public void SetMatrixName(string matrixName) { this.matrixName = matrixName; }
 
-		public string GetMatrixName() { return this.Author; }
+		public string GetMatrixName() { return this.matrixName; }
 
 		public void SetFileName(string fileName) { this.HeaderText = fileName; }
 
@@ -156,9 +161,9 @@ namespace AhpCtrl
 
 		public int GetLayout() { return this.HeaderPos; }
 
-		public void SetDecimalDigits(int digits) { this.FooterPos = digits; }
+		public void SetDecimalDigits(int digits) { this.decimalDigits = digits; }
 
-		public int GetDecimalDigits() { return this.FooterPos; }
+		public int GetDecimalDigits() { return this.decimalDigits; }
 
 		private void FormExportParameters_Load(object sender, EventArgs e)
 		{

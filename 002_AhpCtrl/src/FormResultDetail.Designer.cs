@@ -145,7 +145,7 @@ namespace AhpCtrl
                 for (int i = 0; i < 16; i++)
                     list.Columns.Add("", i == 0 ? 160 : 80);
             }
-            OOl3f7X1qW = new DevComponents.DotNetBar.TabControl { Name = "OOl3f7X1qW", Dock = DockStyle.Fill };
+            OOl3f7X1qW = new DevComponents.DotNetBar.TabControl { Name = "OOl3f7X1qW", Size = new Size(830, 626), Dock = DockStyle.Fill };
             OOl3f7X1qW.Controls.Add(panelResult);
             OOl3f7X1qW.Controls.Add(panelMatrix);
             OOl3f7X1qW.Tabs.Add(panelResult.TabItem);
