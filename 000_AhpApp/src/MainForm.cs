@@ -48,12 +48,22 @@ namespace AhpApp
             menu.Items.Add(matrix);
             ToolStripMenuItem calc = new ToolStripMenuItem(zh ? "计算(&C)" : "&Calculate");
             calc.DropDownItems.Add(zh ? "计算(&C)" : "&Calculate", null, delegate { if (ahpCtrl.Calculate()) ahpCtrl.ShowCalcResults(); });
+            calc.DropDownItems.Add(zh ? "结果详细(&D)..." : "Result &details...", null, delegate { ShowResultDetail(); });
             menu.Items.Add(calc);
             ToolStripMenuItem group = new ToolStripMenuItem(zh ? "群组(&G)" : "&Group");
             group.DropDownItems.Add(zh ? "比较专家判断(&C)..." : "&Compare experts...", null, delegate { CompareExperts(); });
             menu.Items.Add(group);
             MainMenuStrip = menu;
             Controls.Add(menu);
+        }
+
+        // The details of a calculation of the model as it is now, with the calculation's settings.
+        private void ShowResultDetail()
+        {
+            if (!ahpCtrl.Calculate())
+                return;
+            new AhpCtrl.FormResultDetail(ahpCtrl.ModelGraphic, ahpCtrl.MainDoc, ahpCtrl.CalcJudgeMatrixs, false, false, null, AhpCtrl.AggregateType.None,
+                ahpCtrl.UsingPSO, ahpCtrl.PreciseLevelPSO, ahpCtrl.MatrixCalcMethod, ahpCtrl.EMPrecise, false, -1).Show(this);
         }
 
         private void CompareExperts()

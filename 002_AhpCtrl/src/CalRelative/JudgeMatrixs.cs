@@ -318,7 +318,6 @@ namespace AhpCtrl.CalRelative
                 if (!Modified(searchID, weighness_sum))
                 {
                     ri = new ResultItem(searchID, weighness_sum);
-                    ri.Text = GetNodeByTag(searchID).Text;
                     finalResults.Add(ri);
                 }
 
