@@ -84,12 +84,14 @@ namespace AhpApp
             Controls.Add(menu);
         }
 
-        // The details of a calculation of the model as it is now, with the calculation's settings.
+        // The details of the last group calculation, else of a calculation of the model as it is now,
+        // with the calculation's settings.
         private void ShowResultDetail()
         {
-            if (!ahpCtrl.Calculate())
+            bool group = isShowGroupDecision && groupJms != null;
+            if (!group && !ahpCtrl.Calculate())
                 return;
-            new AhpCtrl.FormResultDetail(ahpCtrl.ModelGraphic, ahpCtrl.MainDoc, ahpCtrl.CalcJudgeMatrixs, false, false, null, AhpCtrl.AggregateType.None,
+            new AhpCtrl.FormResultDetail(ahpCtrl.ModelGraphic, ahpCtrl.MainDoc, group ? groupJms : ahpCtrl.CalcJudgeMatrixs, group, isAverageExpertWeight, eids, group ? aggType : AhpCtrl.AggregateType.None,
                 ahpCtrl.UsingPSO, ahpCtrl.PreciseLevelPSO, ahpCtrl.MatrixCalcMethod, ahpCtrl.EMPrecise, false, -1).Show(this);
         }
 
