@@ -12,6 +12,9 @@ namespace AhpApp
     {
         private int licenseType;
         private AhpCtrl.AhpCtrl ahpCtrl;
+        // The options of the last confirmed FCE survey dialog; what reads them (loading the FCE summary
+        // from the .xls) is not in the tree.
+        private AhpCtrl.FormFceXlsSurveyOptions fceSurveyOptions;
 
         public MainForm(int licenseType)
         {
@@ -37,11 +40,22 @@ namespace AhpApp
             file.DropDownItems.Add(zh ? "保存模型图片(&I)..." : "Save model p&icture...", null, delegate { ahpCtrl.SaveModelPicture(); });
             file.DropDownItems.Add(zh ? "退出(&X)" : "E&xit", null, delegate { Close(); });
             menu.Items.Add(file);
+            ToolStripMenuItem calc = new ToolStripMenuItem(zh ? "计算(&C)" : "&Calculate");
+            calc.DropDownItems.Add(zh ? "模糊评价调查表选项(&O)..." : "FCE survey &options...", null, delegate { FceSurveyOptions(); });
+            menu.Items.Add(calc);
             ToolStripMenuItem group = new ToolStripMenuItem(zh ? "群组(&G)" : "&Group");
             group.DropDownItems.Add(zh ? "比较专家判断(&C)..." : "&Compare experts...", null, delegate { CompareExperts(); });
             menu.Items.Add(group);
             MainMenuStrip = menu;
             Controls.Add(menu);
+        }
+
+        // Opens the FCE survey options, with the sheet name of the last confirmed ones; kept on OK.
+        private void FceSurveyOptions()
+        {
+            AhpCtrl.FormFceXlsSurveyOptions options = fceSurveyOptions == null ? new AhpCtrl.FormFceXlsSurveyOptions() : new AhpCtrl.FormFceXlsSurveyOptions(fceSurveyOptions.SheetName);
+            if (options.ShowDialog(this) == DialogResult.OK)
+                fceSurveyOptions = options;
         }
 
         private void CompareExperts()

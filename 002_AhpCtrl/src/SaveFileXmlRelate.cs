@@ -16,7 +16,7 @@ namespace AhpCtrl
 			FileHead = "<eme><type>DecisionTree</type><version/><author/><editDate/><backColorR/><backColorG/><backColorB/>" +
 				"<nodeColorR/><nodeColorG/><nodeColorB/><lineColorR/><lineColorG/><lineColorB/><fontColorR/><fontColorG/>" +
 				"<fontColorB/><fontName/><fontSize/><JudgementMatrixs/></eme>";
-			FCEFactorFileHead = "FCEFactorFileHead";
+			FCEFactorFileHead = "<FCEFactor/>";
 		}
 
 		/// <summary>
@@ -33,6 +33,24 @@ namespace AhpCtrl
 		/// The element under which GetModelXml writes the model.
 		/// </summary>
 		public static string root = "eme";
+
+		/// <summary>
+		/// The names of the FCE factor file (FCEFactor.Save): the root, the factor list, the layer
+		/// weights, the model picture and the attributes of an entry.
+		/// </summary>
+		public static string FCEFactorFileRoot = "FCEFactor";
+		public static string FCEFactorFileChild1 = "Factors";
+		public static string FCEFactorFileChild2 = "Factor";
+		public static string MidAHPResultFileChild1 = "MidAHPResults";
+		public static string MidAHPResultFileChild2 = "Layer";
+		public static string MidAHPResultFileChild3 = "Weight";
+		public static string FCEFactorPicChild1 = "ModelPic";
+		public static string FCEFactorPicChildOne1 = "Length";
+		public static string FCEFactorPicChildOne2 = "Data";
+		public static string Count = "Count";
+		public static string ID = "ID";
+		public static string Text = "Text";
+		public static string Value = "Value";
 
 		public static void SaveXmlDocumentToFile(System.Xml.XmlDocument xmlDoc, string filepathname)
 		{

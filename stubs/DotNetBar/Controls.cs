@@ -204,6 +204,7 @@ namespace DevComponents.DotNetBar.Controls
 		readonly ElementStyle border = new ElementStyle();
 		readonly InputButtonSettings buttonCustom = new InputButtonSettings();
 		readonly Button button = new Button();
+		readonly Label watermark = new Label();
 		Color disabledBackColor;
 
 		public event EventHandler ButtonCustomClick;
@@ -222,11 +223,22 @@ namespace DevComponents.DotNetBar.Controls
 			};
 			buttonCustom.OnChange = delegate { button.Visible = buttonCustom.Visible; };
 			Controls.Add(button);
+			// The watermark shows while the box is empty; a click on it goes to the box.
+			watermark.AutoSize = true;
+			watermark.ForeColor = SystemColors.GrayText;
+			watermark.Click += delegate { Focus(); };
+			Controls.Add(watermark);
+		}
+
+		protected override void OnTextChanged(EventArgs e)
+		{
+			base.OnTextChanged(e);
+			watermark.Visible = Text.Length == 0;
 		}
 
 		public ElementStyle Border { get { return border; } }
 		public InputButtonSettings ButtonCustom { get { return buttonCustom; } }
-		public string WatermarkText { get; set; }
+		public string WatermarkText { get { return watermark.Text; } set { watermark.Text = value; } }
 
 		public Color DisabledBackColor
 		{

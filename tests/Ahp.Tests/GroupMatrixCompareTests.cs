@@ -50,7 +50,7 @@ namespace Ahp.Tests
             Ahp.SaveFileAs(file);
             main.Show();
             Ahp.OpenFile(file);
-            ((ToolStripMenuItem)main.MainMenuStrip.Items[1]).DropDownItems[0].PerformClick();
+            ((ToolStripMenuItem)main.MainMenuStrip.Items[2]).DropDownItems[0].PerformClick();
             compare = Application.OpenForms.OfType<FormGroupMatrixCompare>().Single();
             return compare;
         }

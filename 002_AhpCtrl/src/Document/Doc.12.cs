@@ -26,6 +26,9 @@ namespace AhpCtrl.Document
         private static readonly string[] Kinds = { TSSchemeFrom.TopText, TSSchemeFrom.MiddleText, TSSchemeFrom.BottomText, TSSchemeFrom.LabelText };
         private static readonly string[] XmlTypes = { "ellipse", "hexagon", "pentagon", "diamond" };
 
+        // The number format of a weight drawn on a shape (FCEFactor), as ResultDetailCtrl draws them.
+        public static string ShowPointNum2 = "F4";
+
         // The model's look and the head of a questionnaire (GetModelXml, SaveEMEModel).
         public System.Drawing.Color BackColor { get; set; } = Color.White;
         public System.Drawing.Color NodeColor { get; set; } = Color.White;

@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AhpApp;
+using AhpCtrl;
+using DevComponents.DotNetBar.SuperGrid;
+using Xunit;
+
+namespace Ahp.Tests
+{
+    public class FceTests : IDisposable
+    {
+        readonly MainForm main = new MainForm(-1);
+        readonly List<string> refusals = new List<string>();
+
+        public void Dispose()
+        {
+            main.Dispose();
+        }
+
+        ToolStripItem Calculate(int item) { return ((ToolStripMenuItem)main.MainMenuStrip.Items[1]).DropDownItems[item]; }
+
+        // Runs act on the next modal window (a dialog or message box) once it is open.
+        static void Answer(Action<Form> act)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                if (form == null)
+                    return;
+                timer.Dispose();
+                act(form);
+            };
+            timer.Start();
+        }
+
+        // Calculate > FCE survey options, filled by fill once it is open.
+        FormFceXlsSurveyOptions SurveyOptions(Action<FormFceXlsSurveyOptions> fill)
+        {
+            FormFceXlsSurveyOptions options = null;
+            main.Show();
+            Answer(f => fill(options = (FormFceXlsSurveyOptions)f));
+            Calculate(0).PerformClick();
+            return options;
+        }
+
+        static void Fill(Form form, string sheet, string title, string summary, string path, params string[] levels)
+        {
+            foreach (var box in new[] { Tuple.Create("textBoxSheetName", sheet), Tuple.Create("textBoxTitleRange", title), Tuple.Create("textBoxSummaryRange", summary), Tuple.Create("textBoxFilePathname", path) })
+                form.Controls.Find(box.Item1, true)[0].Text = box.Item2;
+            GridPanel grid = ((SuperGridControl)form.Controls.Find("levelsGridControl", true)[0]).PrimaryGrid;
+            grid.Rows.Clear();
+            foreach (string level in levels)
+                grid.Rows.Add(new GridRow(new[] { new GridCell(level) }));
+        }
+
+        // Clicks OK; a refusal's message box is read and closed.
+        void Ok(Form form)
+        {
+            Answer(box => { refusals.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box)); box.Close(); });
+            ((Button)form.Controls.Find("btnOk", true)[0]).PerformClick();
+        }
+
+        [Fact]
+        public void SurveyOptionsGivenInFullCloseWithOkAndReadBack()
+        {
+            FormFceXlsSurveyOptions options = SurveyOptions(f =>
+            {
+                Fill(f, "Sheet1", "C3:F1", "H3:H12", "/tmp/survey.xls", "Good", "Fair", "Poor");
+                ((CheckBox)f.Controls.Find("checkBoxXOnlyOneTestee", true)[0]).Checked = true;
+                ((Button)f.Controls.Find("btnOk", true)[0]).PerformClick();
+            });
+            Assert.Equal(DialogResult.OK, options.DialogResult);
+            Assert.Equal(new object[] { "Sheet1", "C3:F1", "H3:H12", "/tmp/survey.xls", true }, new object[] { options.SheetName, options.TitleName, options.SummaryName, options.FilePathname, options.IsSingleTestee });
+            Assert.Equal(new[] { "Good", "Fair", "Poor" }, options.LevelTexts);
+        }
+
+        [Fact]
+        public void SurveyOptionsRefuseRepeatedOrSingleLevelsAndMissingSheetTitleOrPath()
+        {
+            bool? singleLevelTexts = null;
+            FormFceXlsSurveyOptions options = SurveyOptions(f =>
+            {
+                Fill(f, "Sheet1", "C3:F1", "", "/tmp/survey.xls", "Good", "Fair", " Good");
+                Ok(f);
+                Fill(f, "Sheet1", "C3:F1", "", "/tmp/survey.xls", "Good", " ");
+                singleLevelTexts = ((FormFceXlsSurveyOptions)f).LevelTexts == null;
+                Ok(f);
+                Fill(f, "Sheet1", "C3:F1", "", "/tmp/survey.xls", "Good");
+                Ok(f);
+                Fill(f, " ", "C3:F1", "", "/tmp/survey.xls", "Good", "Fair");
+                Ok(f);
+                Fill(f, "Sheet1", "", "", "/tmp/survey.xls", "Good", "Fair");
+                Ok(f);
+                Fill(f, "Sheet1", "C3:F1", "", "", "Good", "Fair");
+                Ok(f);
+                ((Button)f.Controls.Find("btnCancel", true)[0]).PerformClick();
+            });
+            Assert.Equal(new[] { "为模型所设置的所有层次的名称必须不允许重复，层次名：Good", "请设置模型的层次数量", "请设置模型的层次数量",
+                "请输入被打开的EXCEL文件中的工作表名称", "请输入EXCEL文件中的标题区域", "请先设置待打开的EXCEL文件的路径" }, refusals);
+            Assert.True(singleLevelTexts);
+            Assert.Equal(DialogResult.Cancel, options.DialogResult);
+        }
+    }
+}
