@@ -10,6 +10,8 @@ using Xunit;
 
 namespace Ahp.Tests
 {
+    // Its dialogs are answered by timers that take the open modal window: with DocTests, one at a time.
+    [Collection("modal dialogs")]
     public class FceTests : IDisposable
     {
         readonly MainForm main = new MainForm(-1);
