@@ -22,7 +22,7 @@ namespace Ahp.Tests
             main.Dispose();
         }
 
-        ToolStripItem Calculate(int item) { return ((ToolStripMenuItem)main.MainMenuStrip.Items[1]).DropDownItems[item]; }
+        ToolStripItem Calculate(int item) { return main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Single(m => m.Text.Contains("&C")).DropDownItems[item]; }
 
         // Runs act on the next modal window (a dialog or message box) once it is open.
         static void Answer(Action<Form> act)
