@@ -50,6 +50,8 @@ namespace AhpApp
             matrix.DropDownItems.Add(zh ? "判断矩阵(&J)" : "&Judgement matrix", null, delegate { ahpCtrl.ShowMatrixPanel(); });
             menu.Items.Add(matrix);
             ToolStripMenuItem calc = new ToolStripMenuItem(zh ? "计算(&C)" : "&Calculate");
+            calc.DropDownItems.Add(zh ? "计算(&C)" : "&Calculate", null, delegate { if (ahpCtrl.Calculate()) ahpCtrl.ShowCalcResults(); });
+            calc.DropDownItems.Add(zh ? "保存模糊评价因素(&F)..." : "Save &FCE factors...", null, delegate { if (ahpCtrl.Calculate()) ahpCtrl.SaveFceFactors(); });
             calc.DropDownItems.Add(zh ? "模糊评价调查表选项(&O)..." : "FCE survey &options...", null, delegate { FceSurveyOptions(); });
             menu.Items.Add(calc);
             ToolStripMenuItem group = new ToolStripMenuItem(zh ? "群组(&G)" : "&Group");

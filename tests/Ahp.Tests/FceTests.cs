@@ -1,12 +1,18 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
 using AhpApp;
 using AhpCtrl;
+using AhpCtrl.Document;
 using DevComponents.DotNetBar.SuperGrid;
+using Netron.GraphLib;
 using Xunit;
+using Kind = FormulationAndSchemeCtrl.TSSchemeFrom;
 
 namespace Ahp.Tests
 {
@@ -16,10 +22,12 @@ namespace Ahp.Tests
     {
         readonly MainForm main = new MainForm(-1);
         readonly List<string> refusals = new List<string>();
+        readonly string file = Path.Combine(Path.GetTempPath(), "fce-" + Guid.NewGuid().ToString("N") + ".xml");
 
         public void Dispose()
         {
             main.Dispose();
+            File.Delete(file);
         }
 
         ToolStripItem Calculate(int item) { return main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Single(m => m.Text.Contains("&C")).DropDownItems[item]; }
@@ -45,7 +53,7 @@ namespace Ahp.Tests
             FormFceXlsSurveyOptions options = null;
             main.Show();
             Answer(f => fill(options = (FormFceXlsSurveyOptions)f));
-            Calculate(0).PerformClick();
+            Calculate(2).PerformClick();
             return options;
         }
 
@@ -64,6 +72,41 @@ namespace Ahp.Tests
         {
             Answer(box => { refusals.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box)); box.Close(); });
             ((Button)form.Controls.Find("btnOk", true)[0]).PerformClick();
+        }
+
+        [Fact]
+        public void TheFceFactorsOfTheModelAreSavedWithItsWeightsAndPicture()
+        {
+            // Goal: Cost = 3 Quality; A = 2 B under Cost, B = 4 A under Quality: A = 0.75 * 2/3 + 0.25 * 1/5 = 0.55.
+            main.Show();
+            AhpCtrl.AhpCtrl ahp = main.Controls.OfType<AhpCtrl.AhpCtrl>().Single();
+            Shape goal = ahp.AddItem(Kind.TopText, "Goal");
+            Shape[] c = { ahp.AddItem(Kind.MiddleText, "Cost"), ahp.AddItem(Kind.MiddleText, "Quality") }, ab = { ahp.AddItem(Kind.BottomText, "A"), ahp.AddItem(Kind.BottomText, "B") };
+            foreach (Shape criterion in c)
+            {
+                ahp.Connect(goal, criterion);
+                ahp.Connect(criterion, ab[0]);
+                ahp.Connect(criterion, ab[1]);
+            }
+            ahp.ShowMatrixPanel();
+            JudgementMatrixs jms = ahp.MainDoc.Matrixs;
+            jms.GetMatrixByUpperShapeID(goal.ShapeID).SetRelative(c[0].ShapeID, c[1].ShapeID, 3);
+            jms.GetMatrixByUpperShapeID(c[0].ShapeID).SetRelative(ab[0].ShapeID, ab[1].ShapeID, 2);
+            jms.GetMatrixByUpperShapeID(c[1].ShapeID).SetRelative(ab[0].ShapeID, ab[1].ShapeID, -4);
+            // Calculate > Save FCE factors, the file named in its save dialog.
+            Answer(dialog => { dialog.ActiveControl.Text = file; ((Button)dialog.AcceptButton).PerformClick(); });
+            Calculate(1).PerformClick();
+
+            XmlDocument doc = new XmlDocument();
+            doc.Load(file);
+            Func<string, string[]> entries = path => doc.SelectNodes(path).Cast<XmlElement>().Select(e => e.GetAttribute("ID") + " " + e.GetAttribute("Text") + " " + e.GetAttribute("Value")).ToArray();
+            Assert.Equal(ahp.CalcResults.Select(p => p.ShapeID + " " + p.Text + " " + p.Value), entries("/FCEFactor/Factors[@Count='2']/Factor"));
+            Assert.Equal(new[] { 0.55, 0.45 }, ahp.CalcResults.Select(p => Math.Round(p.Value, 6)));
+            Assert.Equal(new[] { c[0].ShapeID + " Cost 0.75", c[1].ShapeID + " Quality 0.25" }, entries("/FCEFactor/MidAHPResults[@Count='1']/Layer[@Count='2']/Weight"));
+            byte[] picture = Convert.FromBase64String(doc.SelectSingleNode("/FCEFactor/ModelPic/Data").InnerText);
+            Assert.Equal(picture.Length.ToString(), doc.SelectSingleNode("/FCEFactor/ModelPic/Length").InnerText);
+            using (Image image = Image.FromStream(new MemoryStream(picture)))
+                Assert.True(image.Width > 0 && image.Height > 0);
         }
 
         [Fact]
