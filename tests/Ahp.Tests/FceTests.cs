@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using AhpApp;
@@ -16,7 +15,7 @@ using Kind = FormulationAndSchemeCtrl.TSSchemeFrom;
 
 namespace Ahp.Tests
 {
-    // Its dialogs are answered by timers that take the open modal window: with DocTests, one at a time.
+    // Its dialogs are answered by timers that take the open modal window, as DocTests' are.
     [Collection("modal dialogs")]
     public class FceTests : IDisposable
     {
@@ -70,8 +69,7 @@ namespace Ahp.Tests
         // Clicks OK; a refusal's message box is read and closed.
         void Ok(Form form)
         {
-            Answer(box => { refusals.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box)); box.Close(); });
-            ((Button)form.Controls.Find("btnOk", true)[0]).PerformClick();
+            refusals.AddRange(AhpCtrlTests.Messages(((Button)form.Controls.Find("btnOk", true)[0]).PerformClick));
         }
 
         [Fact]
