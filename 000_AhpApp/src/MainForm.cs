@@ -28,6 +28,9 @@ namespace AhpApp
         private int globalFillMethod = -1;
         private List<AhpCtrl.Document.RelativeImportance> emptyRiList = new List<AhpCtrl.Document.RelativeImportance>();
         private List<AhpCtrl.Document.JudgementMatrix> emptyMatrixList = new List<AhpCtrl.Document.JudgementMatrix>();
+        // The options of the last confirmed FCE survey dialog; what reads them (loading the FCE summary
+        // from the .xls) is not in the tree.
+        private AhpCtrl.FormFceXlsSurveyOptions fceSurveyOptions;
 
         public MainForm(int licenseType)
         {
@@ -65,6 +68,8 @@ namespace AhpApp
             ToolStripMenuItem calc = new ToolStripMenuItem(zh ? "计算(&C)" : "&Calculate");
             calc.DropDownItems.Add(zh ? "计算(&C)" : "&Calculate", null, delegate { if (ahpCtrl.Calculate()) ahpCtrl.ShowCalcResults(); });
             calc.DropDownItems.Add(zh ? "结果详细(&D)..." : "Result &details...", null, delegate { ShowResultDetail(); });
+            calc.DropDownItems.Add(zh ? "保存模糊评价因素(&F)..." : "Save &FCE factors...", null, delegate { if (ahpCtrl.Calculate()) ahpCtrl.SaveFceFactors(); });
+            calc.DropDownItems.Add(zh ? "模糊评价调查表选项(&O)..." : "FCE survey &options...", null, delegate { FceSurveyOptions(); });
             menu.Items.Add(calc);
             ToolStripMenuItem group = new ToolStripMenuItem(zh ? "群组(&G)" : "&Group");
             group.DropDownItems.Add(zh ? "比较专家判断(&C)..." : "&Compare experts...", null, delegate { CompareExperts(); });
@@ -93,6 +98,14 @@ namespace AhpApp
                 return;
             new AhpCtrl.FormResultDetail(ahpCtrl.ModelGraphic, ahpCtrl.MainDoc, group ? groupJms : ahpCtrl.CalcJudgeMatrixs, group, isAverageExpertWeight, eids, group ? aggType : AhpCtrl.AggregateType.None,
                 ahpCtrl.UsingPSO, ahpCtrl.PreciseLevelPSO, ahpCtrl.MatrixCalcMethod, ahpCtrl.EMPrecise, false, -1).Show(this);
+        }
+
+        // Opens the FCE survey options, with the sheet name of the last confirmed ones; kept on OK.
+        private void FceSurveyOptions()
+        {
+            AhpCtrl.FormFceXlsSurveyOptions options = fceSurveyOptions == null ? new AhpCtrl.FormFceXlsSurveyOptions() : new AhpCtrl.FormFceXlsSurveyOptions(fceSurveyOptions.SheetName);
+            if (options.ShowDialog(this) == DialogResult.OK)
+                fceSurveyOptions = options;
         }
 
         private void CompareExperts()

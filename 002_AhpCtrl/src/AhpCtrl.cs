@@ -222,6 +222,16 @@ namespace AhpCtrl
         }
 
         /// <summary>
+        /// Writes the FCE factor file of the last calculation: the weights and the model picture.
+        /// </summary>
+        public void SaveFceFactors()
+        {
+            string path = AskFile(new SaveFileDialog(), Zh ? "模糊评价因素|*.xml" : "FCE factors|*.xml");
+            if (path != null)
+                Try(delegate { DA.FCEFactor.Save(path, this); }, FileOperMsg.CannotSaveFile);
+        }
+
+        /// <summary>
         /// Asks for the layer and the text of a new element and adds it.
         /// </summary>
         public void AddItem()
