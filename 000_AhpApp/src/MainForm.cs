@@ -38,10 +38,23 @@ namespace AhpApp
             file.DropDownItems.Add(zh ? "退出(&X)" : "E&xit", null, delegate { Close(); });
             menu.Items.Add(file);
             ToolStripMenuItem edit = new ToolStripMenuItem(zh ? "编辑(&E)" : "&Edit");
+            ToolStripItem undo = edit.DropDownItems.Add("", null, delegate { ahpCtrl.Undo(); });
+            ToolStripItem redo = edit.DropDownItems.Add("", null, delegate { ahpCtrl.Redo(); });
+            // Undo and Redo name the step they act on.
+            edit.DropDownOpening += delegate
+            {
+                undo.Text = (zh ? "撤销(&U) " : "&Undo ") + ahpCtrl.UndoOperateType;
+                redo.Text = (zh ? "重做(&O) " : "Red&o ") + ahpCtrl.RedoOperateType;
+                undo.Enabled = ahpCtrl.UndoOperateType != null;
+                redo.Enabled = ahpCtrl.RedoOperateType != null;
+            };
             edit.DropDownItems.Add(zh ? "添加元素(&A)..." : "&Add element...", null, delegate { ahpCtrl.AddItem(); });
             edit.DropDownItems.Add(zh ? "连接(&C)" : "&Connect", null, delegate { ahpCtrl.ConnectSelectedItems(); });
             edit.DropDownItems.Add(zh ? "重命名(&R)..." : "&Rename...", null, delegate { ahpCtrl.RenameSelectedItem(); });
+            edit.DropDownItems.Add(zh ? "注释(&M)..." : "Com&ment...", null, delegate { ahpCtrl.CommentSelectedItem(); });
             edit.DropDownItems.Add(zh ? "删除(&D)" : "&Delete", null, delegate { ahpCtrl.DeleteSelectedItems(); });
+            edit.DropDownItems.Add(zh ? "粘贴(&P)" : "&Paste", null, delegate { ahpCtrl.Paste(); });
+            edit.DropDownItems.Add(zh ? "工具面板(&T)" : "&Tool panel", null, delegate { ahpCtrl.ShowToolsPanel(); });
             menu.Items.Add(edit);
             ToolStripMenuItem matrix = new ToolStripMenuItem(zh ? "矩阵(&M)" : "&Matrix");
             matrix.DropDownItems.Add(zh ? "判断矩阵(&J)" : "&Judgement matrix", null, delegate { ahpCtrl.ShowMatrixPanel(); });

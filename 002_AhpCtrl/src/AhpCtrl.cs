@@ -10,6 +10,7 @@ using Netron.GraphLib;
 using Netron.GraphLib.UI;
 using AhpCtrl.CalRelative;
 using AhpCtrl.Document;
+using AhpCtrl.UndoRedo;
 using FormulationAndSchemeCtrl;
 using MatrixInputCtrls;
 using OlVyAav8UAXyst5u8Z;
@@ -68,6 +69,7 @@ namespace AhpCtrl
             Controls.Add(m_ModelGraphic);
             Controls.Add(hierarchyModelCtrl);
             Controls.Add(m_MatrixPanel);
+            InitToolsAndUndo();
             NewFile();
         }
 
@@ -92,6 +94,7 @@ namespace AhpCtrl
         {
             m_MainDoc.NewDoc();
             m_MainDoc.CleanInnerDataForNew(m_ModelGraphic);
+            ForgetSteps();
             ShowModel();
         }
 
@@ -108,6 +111,7 @@ namespace AhpCtrl
         public void OpenFile(string path)
         {
             m_MainDoc.OpenFile(path, m_ModelGraphic);
+            ForgetSteps();
             ShowModel();
             if (!m_MainDoc.Encrypted)
                 return;
@@ -190,7 +194,7 @@ namespace AhpCtrl
             OpenFileDialog dialog = new OpenFileDialog();
             dialog.Multiselect = true;
             if (AskFile(dialog, Zh ? "专家问卷|*.eme" : "Questionnaires|*.eme") != null)
-                Try(delegate { m_MainDoc.ImportEME(new List<string>(dialog.FileNames), m_ModelGraphic); ShowModel(); }, FileOperMsg.CannotOpenFile);
+                Try(delegate { m_MainDoc.ImportEME(new List<string>(dialog.FileNames), m_ModelGraphic); ForgetSteps(); ShowModel(); }, FileOperMsg.CannotOpenFile);
         }
 
         public void ImportSurveyXls()
@@ -253,6 +257,7 @@ namespace AhpCtrl
             shape.ShapeColor = new Color[] { m_MainDoc.TopColor, m_MainDoc.MidColor, m_MainDoc.BottomColor }[layer];
             shape.TextColor = new Color[] { m_MainDoc.TopTextColor, m_MainDoc.MidTextColor, m_MainDoc.BottomTextColor }[layer];
             shape.Font = m_MainDoc.FontText;
+            Record(UndoRedoType.AddItem).Add(ItemOf(shape));
             ModelChanged();
             return shape;
         }
@@ -287,6 +292,7 @@ namespace AhpCtrl
                 return false;
             }
             m_ModelGraphic.AddConnection(upper.Connectors[AhpSurvey.BottomConnector], lower.Connectors["Top"], false).LineEnd = ConnectionEnd.LeftFilledArrow;
+            Record(UndoRedoType.AddConn).Add(new ItemUndoRedo { FromShapeID = upper.ShapeID, ToShapeID = lower.ShapeID });
             ModelChanged();
             return true;
         }
@@ -299,8 +305,7 @@ namespace AhpCtrl
             string text = Ask(Zh ? "重命名" : "Rename", shape.Text, false, null);
             if (text == null)
                 return;
-            shape.Text = text;
-            ModelChanged();
+            SetItemText(shape, text, false);
         }
 
         /// <summary>
@@ -308,9 +313,353 @@ namespace AhpCtrl
         /// </summary>
         public void DeleteSelectedItems()
         {
+            RecordDelete();
             foreach (Shape shape in new ArrayList(m_ModelGraphic.SelectedShapes))
                 shape.Delete();
             ModelChanged();
+        }
+
+        // The canvas tools (FormToolsPanel2 through EventAgency, a clipboard) and undo/redo of the
+        // canvas edits (UndoRedoEntity steps with the shapes and links they touch).
+        private Stack<UndoRedoEntity> m_UndoSteps = new Stack<UndoRedoEntity>();
+        private Stack<UndoRedoEntity> m_RedoSteps = new Stack<UndoRedoEntity>();
+        // The step that the edits of a paste join; null when each edit is its own step.
+        private UndoRedoEntity m_Recording;
+        // The place and size of each shape when a mouse button went down on the canvas.
+        private Dictionary<Shape, RectangleF> m_Bounds;
+        private FormToolsPanel2 m_ToolsPanel;
+        // The element the tool panel was opened over: Connect links the other selected ones under it.
+        private Shape m_ToolsTarget;
+
+        /// <summary>
+        /// What Copy and Cut put on the clipboard of the canvas, one DataItemForClipboard per element;
+        /// the pages share it.
+        /// </summary>
+        public static readonly ArrayList ClipboardItems = new ArrayList();
+
+        private void InitToolsAndUndo()
+        {
+            m_ModelGraphic.MouseDown += delegate
+            {
+                m_Bounds = new Dictionary<Shape, RectangleF>();
+                foreach (Shape shape in m_ModelGraphic.Shapes)
+                    m_Bounds[shape] = shape.Rectangle;
+            };
+            m_ModelGraphic.MouseUp += CanvasMouseUp;
+            // The panel goes when the pointer moves far from it.
+            m_ModelGraphic.MouseMove += delegate (object sender, MouseEventArgs e)
+            {
+                if (m_ToolsPanel == null || !m_ToolsPanel.Visible)
+                    return;
+                Point at = m_ModelGraphic.PointToScreen(e.Location);
+                Rectangle panel = m_ToolsPanel.Bounds;
+                if (Math.Sqrt(Math.Pow(at.X - panel.X - panel.Width / 2, 2) + Math.Pow(at.Y - panel.Y - panel.Height / 2, 2)) > ToolsPanelPara.MaxDistance)
+                    m_ToolsPanel.Hide();
+            };
+            EventAgency.sendEvent += CarryOut;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            EventAgency.sendEvent -= CarryOut;
+            if (disposing && m_ToolsPanel != null)
+                m_ToolsPanel.Dispose();
+            base.Dispose(disposing);
+        }
+
+        // A shape moved or resized with the mouse is one step; a right click opens the tool panel over
+        // the element under the pointer.
+        private void CanvasMouseUp(object sender, MouseEventArgs e)
+        {
+            UndoRedoEntity step = null;
+            foreach (Shape shape in m_ModelGraphic.Shapes)
+            {
+                RectangleF old;
+                if (m_Bounds == null || !m_Bounds.TryGetValue(shape, out old) || old == shape.Rectangle)
+                    continue;
+                ItemUndoRedo item = ItemOf(shape);
+                item.OldLocation = old.Location;
+                item.OldItemSize = old.Size;
+                (step = step ?? Record(UndoRedoType.MoveResizeItems)).Add(item);
+            }
+            m_Bounds = null;
+            if (e.Button != MouseButtons.Right)
+                return;
+            PointF p = new PointF((e.X - m_ModelGraphic.AutoScrollPosition.X) / m_ModelGraphic.Zoom, (e.Y - m_ModelGraphic.AutoScrollPosition.Y) / m_ModelGraphic.Zoom);
+            Shape target = null;
+            foreach (Shape shape in m_ModelGraphic.Shapes)
+                target = shape.Hit(p) ? shape : target;
+            ShowToolsPanel(target);
+        }
+
+        /// <summary>
+        /// Opens the tool panel over the first selected element.
+        /// </summary>
+        public void ShowToolsPanel()
+        {
+            ShowToolsPanel(m_ModelGraphic.SelectedShapes.Count > 0 ? m_ModelGraphic.SelectedShapes[0] : null);
+        }
+
+        /// <summary>
+        /// Opens the tool panel over an element (at the pointer when there is none), translucent until
+        /// the pointer comes to it; Connect is offered when other elements are selected.
+        /// </summary>
+        public void ShowToolsPanel(Shape target)
+        {
+            if (m_ToolsPanel == null)
+            {
+                m_ToolsPanel = new FormToolsPanel2();
+                m_ToolsPanel.Owner = FindForm();
+            }
+            m_ToolsTarget = target;
+            if (target != null && OthersSelected().Count > 0)
+                m_ToolsPanel.ShowMultiConnButton();
+            else
+                m_ToolsPanel.HideMultiConnButton();
+            Point at = target == null ? Cursor.Position : m_ModelGraphic.PointToScreen(new Point((int)((target.Location.X + target.Width / 2) * m_ModelGraphic.Zoom) + m_ModelGraphic.AutoScrollPosition.X, (int)((target.Location.Y + target.Height / 2) * m_ModelGraphic.Zoom) + m_ModelGraphic.AutoScrollPosition.Y));
+            m_ToolsPanel.Location = new Point(at.X - m_ToolsPanel.Width / 2, at.Y - m_ToolsPanel.Height / 2);
+            m_ToolsPanel.Opacity = 0.6;
+            m_ToolsPanel.Show();
+            m_ToolsPanel.OpenMenu(true);
+        }
+
+        private ArrayList OthersSelected()
+        {
+            ArrayList others = new ArrayList(m_ModelGraphic.SelectedShapes);
+            others.Remove(m_ToolsTarget);
+            return others;
+        }
+
+        // The messages go to every page; the page whose panel is open carries them out.
+        private void CarryOut(ToolPanelMessage msgType)
+        {
+            if (m_ToolsPanel == null || !m_ToolsPanel.Visible)
+                return;
+            m_ToolsPanel.Hide();
+            switch (msgType)
+            {
+                case ToolPanelMessage.ConnectionAllSelectedItemToAItems:
+                    foreach (Shape shape in OthersSelected())
+                    {
+                        if (!Connect(m_ToolsTarget, shape))
+                            break;
+                    }
+                    break;
+                case ToolPanelMessage.DeleteAllSelectedItems:
+                    DeleteSelectedItems();
+                    break;
+                case ToolPanelMessage.CopySelectedItems:
+                    CopySelectedItems();
+                    break;
+                case ToolPanelMessage.CutSelectedItems:
+                    CopySelectedItems();
+                    DeleteSelectedItems();
+                    break;
+            }
+        }
+
+        public void CopySelectedItems()
+        {
+            ClipboardItems.Clear();
+            foreach (Shape shape in m_ModelGraphic.SelectedShapes)
+                ClipboardItems.Add(new DataItemForClipboard((string)shape.Tag, shape.Location, shape.Text));
+        }
+
+        /// <summary>
+        /// Adds the elements on the clipboard a grid step from where they were copied, as one step.
+        /// </summary>
+        public void Paste()
+        {
+            if (ClipboardItems.Count == 0)
+                return;
+            m_Recording = Record(UndoRedoType.AddItemsAndConns);
+            foreach (DataItemForClipboard data in ClipboardItems)
+            {
+                Shape shape = AddItem(data.Type, data.Text);
+                if (shape == null)
+                    break;
+                shape.Location = new PointF(data.Location.X + m_ModelGraphic.GridSize, data.Location.Y + m_ModelGraphic.GridSize);
+                m_Recording[m_Recording.Count - 1].Location = shape.Location;
+            }
+            if (m_Recording.Count == 0)
+                m_UndoSteps.Pop();
+            m_Recording = null;
+            m_ModelGraphic.InvalidateCanvas();
+        }
+
+        public void CommentSelectedItem()
+        {
+            if (m_ModelGraphic.SelectedShapes.Count == 0)
+                return;
+            Shape shape = m_ModelGraphic.SelectedShapes[0];
+            string text = Ask(Zh ? "注释" : "Comment", shape.ShapeComment, false, null);
+            if (text != null)
+                SetItemText(shape, text, true);
+        }
+
+        /// <summary>
+        /// Changes the text of an element, or its comment.
+        /// </summary>
+        public void SetItemText(Shape shape, string text, bool comment)
+        {
+            ItemUndoRedo item = ItemOf(shape);
+            item.OldItemtext = comment ? shape.ShapeComment : shape.Text;
+            item.ItemText = text;
+            Record(comment ? UndoRedoType.ChangeItemCommentText : UndoRedoType.ChangeItemText).Add(item);
+            if (comment)
+                shape.ShapeComment = text;
+            else
+                shape.Text = text;
+            m_ModelGraphic.Invalidate();
+            ModelChanged();
+        }
+
+        /// <summary>
+        /// Takes the last edit back; the judgements go back to those before the last edit (the Doc
+        /// keeps one level).
+        /// </summary>
+        public void Undo()
+        {
+            if (m_UndoSteps.Count == 0)
+                return;
+            UndoRedoEntity step = m_UndoSteps.Pop();
+            step.CallMeAfterUndo();
+            m_RedoSteps.Push(step);
+            m_MainDoc.RestoreMatrixAndExperts();
+            ModelChanged();
+        }
+
+        public void Redo()
+        {
+            if (m_RedoSteps.Count == 0)
+                return;
+            UndoRedoEntity step = m_RedoSteps.Pop();
+            step.CallMeAfterRedo();
+            m_UndoSteps.Push(step);
+            ModelChanged();
+        }
+
+        /// <summary>
+        /// The kind of the step Undo takes back (Redo does again), in the UI's language; null when there is none.
+        /// </summary>
+        public string UndoOperateType
+        {
+            get { return m_UndoSteps.Count > 0 ? m_UndoSteps.Peek().OperateType : null; }
+        }
+
+        public string RedoOperateType
+        {
+            get { return m_RedoSteps.Count > 0 ? m_RedoSteps.Peek().OperateType : null; }
+        }
+
+        // A new step, after the Doc has kept the judgements as they are; a new step ends the redos.
+        private UndoRedoEntity Record(UndoRedoType type)
+        {
+            if (m_Recording != null)
+                return m_Recording;
+            m_MainDoc.SaveMatrixAndExperts();
+            UndoRedoEntity step = new UndoRedoEntity(type, 6);
+            step.CallMeAfterUndo = delegate { Replay(step, type, false); };
+            step.CallMeAfterRedo = delegate { Replay(step, type, true); };
+            m_UndoSteps.Push(step);
+            m_RedoSteps.Clear();
+            return step;
+        }
+
+        private void ForgetSteps()
+        {
+            m_UndoSteps.Clear();
+            m_RedoSteps.Clear();
+        }
+
+        private void RecordDelete()
+        {
+            if (m_ModelGraphic.SelectedShapes.Count == 0)
+                return;
+            UndoRedoEntity step = Record(UndoRedoType.DelItemsAndConns);
+            ArrayList links = new ArrayList();
+            foreach (Shape shape in m_ModelGraphic.SelectedShapes)
+            {
+                step.Add(ItemOf(shape));
+                foreach (Connector connector in shape.Connectors)
+                {
+                    foreach (Connection connection in connector.Connections)
+                    {
+                        if (!links.Contains(connection))
+                            links.Add(connection);
+                    }
+                }
+            }
+            // The links after the shapes, so that the shapes are back when they are put back.
+            foreach (Connection connection in links)
+                step.Add(new ItemUndoRedo { FromShapeID = connection.From.BelongsTo.ShapeID, ToShapeID = connection.To.BelongsTo.ShapeID });
+        }
+
+        private static ItemUndoRedo ItemOf(Shape shape)
+        {
+            SizeF size = new SizeF(shape.Width, shape.Height);
+            return new ItemUndoRedo { ShapeID = shape.ShapeID, ItemType = (string)shape.Tag, ItemText = shape.Text, ItemColor = shape.ShapeColor, ItemTextFont = shape.Font, Location = shape.Location, ItemSize = size, OldLocation = shape.Location, OldItemSize = size };
+        }
+
+        // Does a step again (redo) or takes it back: the shapes and links of an add or a delete are
+        // put back or taken off; the others get their new or old place, size or text.
+        private void Replay(UndoRedoEntity step, UndoRedoType type, bool redo)
+        {
+            bool present = redo != (type == UndoRedoType.DelItemsAndConns);
+            for (int i = 0; i < step.Count; i++)
+            {
+                ItemUndoRedo item = step[i];
+                Shape shape = ShapeByID(item.ShapeID), from = ShapeByID(item.FromShapeID), to = ShapeByID(item.ToShapeID);
+                if (type == UndoRedoType.MoveResizeItems)
+                {
+                    shape.Location = redo ? item.Location : item.OldLocation;
+                    shape.Width = redo ? item.ItemSize.Width : item.OldItemSize.Width;
+                    shape.Height = redo ? item.ItemSize.Height : item.OldItemSize.Height;
+                }
+                else if (type == UndoRedoType.ChangeItemText)
+                    shape.Text = redo ? item.ItemText : item.OldItemtext;
+                else if (type == UndoRedoType.ChangeItemCommentText)
+                    shape.ShapeComment = redo ? item.ItemText : item.OldItemtext;
+                else if (item.ShapeID != -1 && present)
+                {
+                    int layer = Array.IndexOf(Kinds, item.ItemType);
+                    shape = m_ModelGraphic.AddBasicShape(ShapeTypes[layer], item.ItemText, item.Location);
+                    shape.ShapeID = item.ShapeID;
+                    shape.Tag = item.ItemType;
+                    shape.ShapeColor = item.ItemColor;
+                    shape.TextColor = new Color[] { m_MainDoc.TopTextColor, m_MainDoc.MidTextColor, m_MainDoc.BottomTextColor }[layer];
+                    shape.Font = item.ItemTextFont;
+                    shape.Width = item.ItemSize.Width;
+                    shape.Height = item.ItemSize.Height;
+                }
+                else if (item.ShapeID != -1)
+                    shape.Delete();
+                else if (present)
+                    m_ModelGraphic.AddConnection(from.Connectors[AhpSurvey.BottomConnector], to.Connectors["Top"], false).LineEnd = ConnectionEnd.LeftFilledArrow;
+                else if (from != null && to != null)
+                {
+                    // A link whose shape went with a deleted shape is gone already.
+                    foreach (Connection connection in from.Connectors[AhpSurvey.BottomConnector].Connections)
+                    {
+                        if (connection.To.BelongsTo == to)
+                        {
+                            connection.Delete();
+                            break;
+                        }
+                    }
+                }
+            }
+            m_ModelGraphic.InvalidateCanvas();
+        }
+
+        private Shape ShapeByID(long id)
+        {
+            foreach (Shape shape in m_ModelGraphic.Shapes)
+            {
+                if (shape.ShapeID == id)
+                    return shape;
+            }
+            return null;
         }
 
         // After an edit the model is shown again; its matrices follow it when the matrix panel opens.
