@@ -35,9 +35,9 @@ namespace AhpCtrl
             }
             long id = (long)node.Tag;
             ListViewItem item = null;
-            if (!UixW2vlnS3.IsRootNode(id))
+            if (!m_ahpCtrl.IsRootNode(id))
             {
-                item = aKpWf1dQrE.Items.Add(UixW2vlnS3.GetNodeText(id));
+                item = listViewItems.Items.Add(m_ahpCtrl.GetNodeText(id));
                 item.Tag = id;
             }
             foreach (TreeNode child in node.Nodes)
@@ -54,25 +54,25 @@ namespace AhpCtrl
         {
             // Stops a running calculation first, because the new thread shares the same progress
             // and result fields.
-            if (m5IWx1QRsk != null && m5IWx1QRsk.ThreadState != ThreadState.Aborted)
+            if (m_thread != null && m_thread.ThreadState != ThreadState.Aborted)
             {
-                m5IWx1QRsk.Abort();
+                m_thread.Abort();
             }
-            long rootId = (long)d95WWLnRXT.Tag;
-            long selectedId = (long)((ComboItem)d95WWLnRXT.SelectedItem).Tag;
-            JudgeMatrixs results = UixW2vlnS3.CalWeighingForSubTree(rootId, false, false, false, -1L, null);
+            long rootId = (long)comboBoxFactor.Tag;
+            long selectedId = (long)((ComboItem)comboBoxFactor.SelectedItem).Tag;
+            JudgeMatrixs results = m_ahpCtrl.CalWeighingForSubTree(rootId, false, false, false, -1L, null);
             if (results == null)
             {
                 throw new Exception();
             }
             Cursor oldCursor = Cursor;
             Cursor = Cursors.WaitCursor;
-            JudgeMatrix matrix = (JudgeMatrix)results[rootId];
-            List<ZSliderItem2> items = new List<ZSliderItem2>(matrix.Count);
-            for (int i = 0; i < matrix.Count; i++)
+            JudgeMatrix matrix = results.GetMatrixByShapeID(rootId);
+            List<ZSliderItem2> items = new List<ZSliderItem2>(matrix.LowerShapeCount);
+            for (int i = 0; i < matrix.LowerShapeCount; i++)
             {
-                long id = matrix.GetID(i);
-                items.Add(new ZSliderItem2(id, matrix.GetWeight(id), UixW2vlnS3.GetNodeName(id)));
+                long id = matrix.GetLowerShapeIDByIndex(i);
+                items.Add(new ZSliderItem2(id, matrix.GetWeightinessScaleByShapeID(id), m_ahpCtrl.GetNodeName(id)));
             }
             List<ShapeIDWeightPair> pairs = new List<ShapeIDWeightPair>(items.Count);
             for (int i = 0; i < items.Count; i++)
@@ -92,23 +92,23 @@ namespace AhpCtrl
             }
             // Gets the result names and their count using the current weights, which sizes one
             // curve per alternative.
-            results = UixW2vlnS3.CalWeighingForSubTree(rootId, false, false, true, rootId, pairs);
+            results = m_ahpCtrl.CalWeighingForSubTree(rootId, false, false, true, rootId, pairs);
             int count = results.FinalResults.Count;
             List<List<PointD>> curves = new List<List<PointD>>(count);
             List<string> names = new List<string>(count);
             for (int i = 0; i < count; i++)
             {
                 curves.Add(new List<PointD>(steps + 1));
-                names.Add(((ResultItem)results.FinalResults[i]).Name);
+                names.Add(((ResultItem)results.FinalResults[i]).Text);
             }
-            nB2W7eyecF.Visible = false;
-            AklWr9udU7.Value = 0;
-            KikWVdII67.Visible = true;
-            m5IWx1QRsk = new Thread(new ParameterizedThreadStart(SensitivityCalcThread));
-            m5IWx1QRsk.Start(new SensitivityCalcObject(steps, rootId, idWeightPairs, curves));
-            AVrWBl8Aqp = UixW2vlnS3.GetNodeText(selectedId);
-            LxRWPB89j5 = names;
-            uCyWG6OWu3 = selectedWeight;
+            changeGraphic.Visible = false;
+            progressBar2.Value = 0;
+            panelProgress.Visible = true;
+            m_thread = new Thread(new ParameterizedThreadStart(SensitivityCalcThread));
+            m_thread.Start(new SensitivityCalcObject(steps, rootId, idWeightPairs, curves));
+            m_strGoalName = m_ahpCtrl.GetNodeText(selectedId);
+            m_subCriterionNames = names;
+            m_dWeight = selectedWeight;
             Cursor = oldCursor;
         }
 
@@ -117,9 +117,9 @@ namespace AhpCtrl
         /// </summary>
         private void ShowResultCurves()
         {
-            nB2W7eyecF.ReDraw(AVrWBl8Aqp, LxRWPB89j5, ADuWyr8wnh, uCyWG6OWu3);
-            KikWVdII67.Visible = false;
-            nB2W7eyecF.Visible = true;
+            changeGraphic.ReDraw(m_strGoalName, m_subCriterionNames, m_points, m_dWeight);
+            panelProgress.Visible = false;
+            changeGraphic.Visible = true;
         }
 
         /// <summary>
@@ -127,7 +127,7 @@ namespace AhpCtrl
         /// </summary>
         private void UpdateProgress()
         {
-            AklWr9udU7.Value = Lr9WEA3nKJ;
+            progressBar2.Value = m_nIndex;
         }
 
         /// <summary>
@@ -139,12 +139,12 @@ namespace AhpCtrl
             for (int i = 0; i <= steps; i++)
             {
                 // Percent done. With 3 steps, i = 1 gives 33 and i = 3 gives 100.
-                Lr9WEA3nKJ = (int)((double)i / steps * 100d);
+                m_nIndex = (int)((double)i / steps * 100d);
                 // This runs on the worker thread, so the progress bar is updated through the
                 // form's thread. BeginInvoke does not wait, and UpdateProgress reads the shared
                 // field whenever it runs.
                 BeginInvoke(new MethodInvoker(UpdateProgress));
-                JudgeMatrixs results = UixW2vlnS3.CalWeighingForSubTree(rootId, false, false, true, rootId, idWeightPairs[i]);
+                JudgeMatrixs results = m_ahpCtrl.CalWeighingForSubTree(rootId, false, false, true, rootId, idWeightPairs[i]);
                 for (int j = 0; j < results.FinalResults.Count; j++)
                 {
                     // curves[j] follows the order of FinalResults, so each step must return the
@@ -160,9 +160,9 @@ namespace AhpCtrl
         private void SensitivityCalcThread(object parameter)
         {
             SensitivityCalcObject calcObject = (SensitivityCalcObject)parameter;
-            CalculateCurves(calcObject.SampleCount, calcObject.RootID, calcObject.IDWeightPairs, calcObject.Curves);
+            CalculateCurves(calcObject.Step, calcObject.UpperID, calcObject.IDWeightPairs, calcObject.Curves);
             // Set before Invoke so that ShowResultCurves draws these curves.
-            ADuWyr8wnh = calcObject.Curves;
+            m_points = calcObject.Curves;
             Invoke(new MethodInvoker(ShowResultCurves));
         }
 
@@ -242,7 +242,7 @@ namespace AhpCtrl
         /// </summary>
         private int GetStepCount()
         {
-            string text = ((ComboItem)IiTWbkhd8N.SelectedItem).Text.Trim();
+            string text = ((ComboItem)comboBoxStep.SelectedItem).Text.Trim();
             try
             {
                 return int.Parse(text);
@@ -256,22 +256,13 @@ namespace AhpCtrl
 
         private void FormSensitivityAnalyse_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (m5IWx1QRsk == null || m5IWx1QRsk.ThreadState == ThreadState.Aborted)
+            if (m_thread == null || m_thread.ThreadState == ThreadState.Aborted)
             {
                 return;
             }
             // Waits for the thread to end so it does not touch the form after it closes.
-            m5IWx1QRsk.Abort();
-            m5IWx1QRsk.Join();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && aUGWlU8Hor != null)
-            {
-                aUGWlU8Hor.Dispose();
-            }
-            base.Dispose(disposing);
+            m_thread.Abort();
+            m_thread.Join();
         }
     }
 }

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Metro;
-using AhpCtrl.Syntax;
 using ZedGraph;
 using DevComponents.DotNetBar.Controls;
 using AssistantCtrl;
@@ -144,7 +143,7 @@ namespace AhpCtrl
             this.multiSliderCenter.Name = "";
             this.multiSliderCenter.Size = new Size(382, 280);
             this.multiSliderCenter.TabIndex = 2;
-            this.multiSliderCenter.OnValueChanged += new AssistantCtrl.MultiSlider2.ValueChanged(this.multiSliderCenter_ValueChanged);
+            this.multiSliderCenter.OnValueChanged += new AssistantCtrl.MultiSlider2.ValueChanged(this.OnWeightChanged);
             // 
             // splitterRight
             // 
@@ -250,7 +249,7 @@ namespace AhpCtrl
             this.listViewItems.TabIndex = 5;
             this.listViewItems.UseCompatibleStateImageBehavior = false;
             this.listViewItems.View = View.Details;
-            this.listViewItems.ItemSelectionChanged += new ListViewItemSelectionChangedEventHandler(this.listViewItems_ItemSelectionChanged);
+            this.listViewItems.ItemSelectionChanged += new ListViewItemSelectionChangedEventHandler(this.listViewEx1_ItemSelectionChanged);
             // 
             // columnHeaderName
             // 
@@ -481,19 +480,19 @@ namespace AhpCtrl
             this.comboBoxStep.Style = eDotNetBarStyle.StyleManagerControlled;
             this.comboBoxStep.TabIndex = 2;
             this.comboBoxStep.WatermarkText = "";
-            this.comboBoxStep.SelectedIndexChanged += new EventHandler(this.comboBoxStep_SelectedIndexChanged);
+            this.comboBoxStep.SelectedIndexChanged += new EventHandler(this.comboBoxEx2_SelectedIndexChanged);
             // 
             // comboItem1
             // 
-            this.comboItem1.Text = "";
+            this.comboItem1.Text = "100";
             // 
             // comboItem2
             // 
-            this.comboItem2.Text = "";
+            this.comboItem2.Text = "50";
             // 
             // comboItem3
             // 
-            this.comboItem3.Text = "";
+            this.comboItem3.Text = "10";
             // 
             // changeGraphic
             // 
@@ -522,7 +521,7 @@ namespace AhpCtrl
             this.comboBoxFactor.Style = eDotNetBarStyle.StyleManagerControlled;
             this.comboBoxFactor.TabIndex = 0;
             this.comboBoxFactor.WatermarkText = "";
-            this.comboBoxFactor.SelectedIndexChanged += new EventHandler(this.comboBoxFactor_SelectedIndexChanged);
+            this.comboBoxFactor.SelectedIndexChanged += new EventHandler(this.AnalyseButton_Click);
             // 
             // splitterBottom
             // 

@@ -50,9 +50,6 @@ namespace AhpCtrl
         private DevComponents.DotNetBar.Controls.ComboBoxEx comboBoxEx1;
         private AssistantCtrl.ChangeGraphic sensitivityAnalysisCtrl1;
         private DevComponents.DotNetBar.Controls.ComboBoxEx comboBoxEx2;
-        private DevComponents.Editors.ComboItem comboItem1;
-        private DevComponents.Editors.ComboItem comboItem2;
-        private DevComponents.Editors.ComboItem comboItem3;
         private DevComponents.DotNetBar.LabelX labelX4;
         private DevComponents.DotNetBar.LabelX labelX5;
         private DevComponents.DotNetBar.PanelEx panelEx7;
@@ -85,9 +82,9 @@ namespace AhpCtrl
             // This requires the tree to have at least one node; the first node is taken as the
             // root of the criterion list.
             TreeNode root = tree.Nodes[0] as TreeNode;
-            InitCriterionList(root);
+            AddEvaluationNodes(root);
 
-            comboBoxEx2.SelectedIndex = 0;
+            comboBoxStep.SelectedIndex = 0;
 
             // The static instance is set only when initialization got this far; the early returns
             // leave it unchanged.
@@ -98,8 +95,8 @@ namespace AhpCtrl
         {
             // Selecting the first item raises ItemSelectionChanged, which fills the sliders and
             // charts for that criterion.
-            if (listViewEx1.Items != null && listViewEx1.Items.Count > 0 && listViewEx1.Items[0] != null)
-                listViewEx1.Items[0].Selected = true;
+            if (listViewItems.Items != null && listViewItems.Items.Count > 0 && listViewItems.Items[0] != null)
+                listViewItems.Items[0].Selected = true;
         }
 
         //列表框中选中项发生变化
@@ -109,7 +106,7 @@ namespace AhpCtrl
             long ID = (long)e.Item.Tag;
             string fullName = m_ahpCtrl.GetIndexNameByID((long)ID);
             Text = "当前评价准则是：" + fullName;
-            labelX1.Text = fullName;
+            labelRightValue.Text = fullName;
             ReShowForSubTree(ID);
         }
 
@@ -118,7 +115,7 @@ namespace AhpCtrl
         {
             // This assumes a list item is selected; its Tag is the criterion whose sub-weights the
             // sliders show.
-            long ID = (long)listViewEx1.SelectedItems[0].Tag;
+            long ID = (long)listViewItems.SelectedItems[0].Tag;
             DoForWeightChange(ID, e.Value);
             return false;
         }
@@ -128,18 +125,18 @@ namespace AhpCtrl
             try
             {
                 // Unboxing a null Tag throws, so this returns until ReShowForSubTree has stored a
-                // criterion ID. The constructor sets comboBoxEx2.SelectedIndex before that
+                // criterion ID. The constructor sets comboBoxStep.SelectedIndex before that
                 // happens.
-                long ID = (long)comboBoxEx1.Tag;
+                long ID = (long)comboBoxFactor.Tag;
             }
             catch (Exception)
             {
                 return;
             }
-            sensitivityAnalysisCtrl1.Visible = false;
-            comboBoxEx1_SelectedIndexChanged(null, null);
-            sensitivityAnalysisCtrl1.Visible = true;
-            sensitivityAnalysisCtrl1.Size = sensitivityAnalysisCtrl1.Size;
+            changeGraphic.Visible = false;
+            AnalyseButton_Click(null, null);
+            changeGraphic.Visible = true;
+            changeGraphic.Size = changeGraphic.Size;
         }
 
         //根据ID重新显示
@@ -154,21 +151,21 @@ namespace AhpCtrl
             if (judgeMatrices == null)
                 throw new Exception("无法计算当前子树");
             // curJm is the matrix of ID itself; its rows give the sub-criteria shown on
-            // sliderCtrl2_2.
-            CalRelative.JudgeMatrix curJm = judgeMatrices.GetJudgeMatrixByID(ID);
+            // multiSliderCenter.
+            CalRelative.JudgeMatrix curJm = judgeMatrices.GetMatrixByShapeID(ID);
 
-            List<ZSliderItem2> weights = new List<ZSliderItem2>(curJm.Count);
+            List<ZSliderItem2> weights = new List<ZSliderItem2>(curJm.LowerShapeCount);
             ZSliderItem2 zItem = null;
-            for (count = 0; count < curJm.Count; count++)
+            for (count = 0; count < curJm.LowerShapeCount; count++)
             {
-                subID = curJm.GetShapeIDByColAndRow(count);
-                zItem = new ZSliderItem2(subID, curJm.GetWeightByShapeID(subID), (string)m_ahpCtrl.GetIndexNameByID(subID));
+                subID = curJm.GetLowerShapeIDByIndex(count);
+                zItem = new ZSliderItem2(subID, curJm.GetWeightinessScaleByShapeID(subID), (string)m_ahpCtrl.GetIndexNameByID(subID));
                 weights.Add(zItem);
             }
             List<Color> colors = new List<Color>(1);
             colors.Add(Color.Red);
             colors.Add(Color.Blue);
-            sliderCtrl2_2.ReInitCtrl(weights, colors, true);
+            multiSliderCenter.ReInitCtrl(weights, colors, true);
 
             weights.Clear();
             ResultItem ri = null;
@@ -178,46 +175,46 @@ namespace AhpCtrl
                 zItem = new ZSliderItem2(ri.ShapeID, ri.Value, (string)ri.Text);
                 weights.Add(zItem);
             }
-            sliderCtrl2_1.ReInitCtrl(weights, null, false);
+            multiSliderRight.ReInitCtrl(weights, null, false);
 
             weights.Clear();
-            for (count = 0; count < curJm.Count; count++)
+            for (count = 0; count < curJm.LowerShapeCount; count++)
             {
-                subID = curJm.GetShapeIDByColAndRow(count);
-                zItem = new ZSliderItem2(subID, curJm.GetWeightByShapeID(subID), (string)m_ahpCtrl.GetIndexNameByID(subID));
+                subID = curJm.GetLowerShapeIDByIndex(count);
+                zItem = new ZSliderItem2(subID, curJm.GetWeightinessScaleByShapeID(subID), (string)m_ahpCtrl.GetIndexNameByID(subID));
                 weights.Add(zItem);
             }
             // The sort uses ZSliderItem2's own ordering. The loop below walks it backwards, so the
             // combo shows the reverse of that order, with index 0 being the last sorted item.
             weights.Sort();
 
-            comboBoxEx1.Items.Clear();
+            comboBoxFactor.Items.Clear();
             // The ID is stored before SelectedIndex is set, so the comboBoxEx2 handler's guard
             // passes from here on.
-            comboBoxEx1.Tag = ID;
+            comboBoxFactor.Tag = ID;
             ComboItem comboItem = null;
             for (count = weights.Count - 1; count >= 0; count--)
             {
                 comboItem = new ComboItem();
                 comboItem.Text = weights[count].Text;
                 comboItem.Tag = weights[count].ID;
-                comboBoxEx1.Items.Add(comboItem);
+                comboBoxFactor.Items.Add(comboItem);
             }
             // This requires at least one sub-criterion; an empty combo makes this index out of
             // range.
-            comboBoxEx1.SelectedIndex = 0;
+            comboBoxFactor.SelectedIndex = 0;
 
-            List<string> subCriterionNames = new List<string>(curJm.Count);
-            List<List<ResultItem>> len2sub = new List<List<ResultItem>>(curJm.Count);
+            List<string> subCriterionNames = new List<string>(curJm.LowerShapeCount);
+            List<List<ResultItem>> len2sub = new List<List<ResultItem>>(curJm.LowerShapeCount);
             List<ResultItem> weightOfGoal = new List<ResultItem>(judgeMatrices.FinalResults.Count);
             List<ResultItem> sub = null;
             string subName = null;
             CalRelative.JudgeMatrixs subJms = null;
             // This builds one result list per sub-criterion, in the same order as
             // subCriterionNames, from each sub-criterion's own subtree computation.
-            for (count = 0; count < curJm.Count; count++)
+            for (count = 0; count < curJm.LowerShapeCount; count++)
             {
-                subID = curJm.GetShapeIDByColAndRow(count);
+                subID = curJm.GetLowerShapeIDByIndex(count);
                 subName = (string)m_ahpCtrl.hierarchyModelCtrl.GetIndexNameByID(subID);
                 subCriterionNames.Add(subName);
                 subJms = m_ahpCtrl.CalWeighingForSubTree(subID, false, false, false, -1L, null);
@@ -236,7 +233,7 @@ namespace AhpCtrl
                 ri.Text = ((ResultItem)judgeMatrices.FinalResults[count]).Text;
                 weightOfGoal.Add(ri);
             }
-            perfCtrl.ReDraw(ID, (string)m_ahpCtrl.hierarchyModelCtrl.GetIndexNameByID(ID), subCriterionNames, len2sub, weightOfGoal);
+            performanceGraphic.ReDraw(ID, (string)m_ahpCtrl.hierarchyModelCtrl.GetIndexNameByID(ID), subCriterionNames, len2sub, weightOfGoal);
         }
 
         //当指标权重发生变化
@@ -264,16 +261,16 @@ namespace AhpCtrl
                 zItem = new ZSliderItem2(ri.ShapeID, ri.Value, ri.Text);
                 newList.Add(zItem);
             }
-            sliderCtrl2_1.ReInitCtrl(newList, null, false);
+            multiSliderRight.ReInitCtrl(newList, null, false);
             List<ResultItem> weightOfGoal = new List<ResultItem>(judgeMatrices.FinalResults.Count);
             for (count = 0; count < judgeMatrices.FinalResults.Count; count++)
             {
                 ri = new ResultItem(((ResultItem)judgeMatrices.FinalResults[count]).ShapeID, ((ResultItem)judgeMatrices.FinalResults[count]).Value);
                 weightOfGoal.Add(ri);
             }
-            perfCtrl.SetWeightOfGoal(weightOfGoal);
+            performanceGraphic.SetWeightOfGoal(weightOfGoal);
             //折线突出显示本指标坐标
-            long curTag = (long)((ComboItem)comboBoxEx1.SelectedItem).Tag;
+            long curTag = (long)((ComboItem)comboBoxFactor.SelectedItem).Tag;
             // The weight stays -1.0 when the criterion chosen in comboBoxEx1 is not among the
             // moved weights.
             double weight = -1.0;
@@ -285,7 +282,7 @@ namespace AhpCtrl
                     break;
                 }
             }
-            sensitivityAnalysisCtrl1.MoveChangedLine(weight);
+            changeGraphic.MoveChangedLine(weight);
         }
     }
 }
