@@ -48,6 +48,7 @@ namespace AhpApp
             menu.Items.Add(matrix);
             ToolStripMenuItem calc = new ToolStripMenuItem(zh ? "计算(&C)" : "&Calculate");
             calc.DropDownItems.Add(zh ? "计算(&C)" : "&Calculate", null, delegate { if (ahpCtrl.Calculate()) ahpCtrl.ShowCalcResults(); });
+            calc.DropDownItems.Add(zh ? "灵敏度分析(&S)..." : "&Sensitivity analysis...", null, delegate { if (ahpCtrl.Calculate()) new AhpCtrl.FormSensitivityAnalyse(ahpCtrl).ShowDialog(this); });
             menu.Items.Add(calc);
             ToolStripMenuItem group = new ToolStripMenuItem(zh ? "群组(&G)" : "&Group");
             group.DropDownItems.Add(zh ? "比较专家判断(&C)..." : "&Compare experts...", null, delegate { CompareExperts(); });
