@@ -83,6 +83,7 @@ namespace AhpApp
             calc.DropDownItems.Add(zh ? "结果详细(&D)..." : "Result &details...", null, delegate { ShowResultDetail(); });
             calc.DropDownItems.Add(zh ? "保存模糊评价因素(&F)..." : "Save &FCE factors...", null, delegate { if (ahpCtrl.Calculate()) ahpCtrl.SaveFceFactors(); });
             calc.DropDownItems.Add(zh ? "模糊评价调查表选项(&O)..." : "FCE survey &options...", null, delegate { FceSurveyOptions(); });
+            calc.DropDownItems.Add(zh ? "灵敏度分析(&S)..." : "&Sensitivity analysis...", null, delegate { if (ahpCtrl.Calculate()) new AhpCtrl.FormSensitivityAnalyse(ahpCtrl).ShowDialog(this); });
             menu.Items.Add(calc);
             ToolStripMenuItem group = new ToolStripMenuItem(zh ? "群组(&G)" : "&Group");
             group.DropDownItems.Add(zh ? "比较专家判断(&C)..." : "&Compare experts...", null, delegate { CompareExperts(); });
