@@ -5,6 +5,7 @@ using Netron.GraphLib.UI;
 using ListViewGroup = System.Windows.Forms.ListViewGroup;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar;
+using AhpCtrl.CalRelative;
 using ListView = System.Windows.Forms.ListView;
 
 namespace AhpCtrl
@@ -127,7 +128,7 @@ namespace AhpCtrl
                     }
                     catch
                     {
-                        this.ShowMessageBox("删除图片文件时失败！", ExportErrorMsg,
+                        ShowMessageBox(this, "删除图片文件时失败！", ExportErrorMsg,
                         System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                     }
                 }

@@ -1,6 +1,6 @@
 namespace AhpCtrl
 {
-    using AhpCtrl.Document;
+    using global::AhpCtrl.Document;
     using Common;
     using DevComponents.DotNetBar;
     using DevComponents.DotNetBar.Controls;
@@ -142,13 +142,13 @@ namespace AhpCtrl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetJudgeMatrixAt(object matrixs, int index)
         {
-            return ((AhpCtrl.CalRelative.JudgeMatrixs) matrixs)[index];
+            return ((global::AhpCtrl.CalRelative.JudgeMatrixs) matrixs)[index];
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static ScaleType GetMatrixScaleType(object matrix)
         {
-            return ((AhpCtrl.CalRelative.JudgeMatrix) matrix).MatrixScaleType;
+            return ((global::AhpCtrl.CalRelative.JudgeMatrix) matrix).MatrixScaleType;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -244,7 +244,7 @@ namespace AhpCtrl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static int GetJudgeMatrixsCount(object matrixs)
         {
-            return ((AhpCtrl.CalRelative.JudgeMatrixs) matrixs).Count;
+            return ((global::AhpCtrl.CalRelative.JudgeMatrixs) matrixs).Count;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -521,7 +521,7 @@ namespace AhpCtrl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static double GetMatrixLambdaMax(object matrix)
         {
-            return ((AhpCtrl.CalRelative.JudgeMatrix) matrix).LambdaMax;
+            return ((global::AhpCtrl.CalRelative.JudgeMatrix) matrix).LambdaMax;
         }
 
         /// <summary>
@@ -548,7 +548,7 @@ namespace AhpCtrl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static long GetUpperShapeID(object matrix)
         {
-            return ((AhpCtrl.CalRelative.JudgeMatrix) matrix).UpperShapeID;
+            return ((global::AhpCtrl.CalRelative.JudgeMatrix) matrix).UpperShapeID;
         }
 
         /// <summary>
@@ -591,7 +591,7 @@ namespace AhpCtrl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static double GetWeightinessToGoal(object matrix)
         {
-            return ((AhpCtrl.CalRelative.JudgeMatrix) matrix).WeightinessToGoal;
+            return ((global::AhpCtrl.CalRelative.JudgeMatrix) matrix).WeightinessToGoal;
         }
 
         /// <summary>
@@ -621,13 +621,13 @@ namespace AhpCtrl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static long GetLowerShapeIDByIndex(object matrix, int index)
         {
-            return ((AhpCtrl.CalRelative.JudgeMatrix) matrix).GetLowerShapeIDByIndex(index);
+            return ((global::AhpCtrl.CalRelative.JudgeMatrix) matrix).GetLowerShapeIDByIndex(index);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static int GetLowerShapeCount(object matrix)
         {
-            return ((AhpCtrl.CalRelative.JudgeMatrix) matrix).LowerShapeCount;
+            return ((global::AhpCtrl.CalRelative.JudgeMatrix) matrix).LowerShapeCount;
         }
 
         /// <summary>
@@ -646,7 +646,7 @@ namespace AhpCtrl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static double GetMatrixValueByIndex(object matrix, int row, int col)
         {
-            return ((AhpCtrl.CalRelative.JudgeMatrix) matrix).GetMatrixValueByIndex(row, col);
+            return ((global::AhpCtrl.CalRelative.JudgeMatrix) matrix).GetMatrixValueByIndex(row, col);
         }
 
         /// <summary>
@@ -661,7 +661,7 @@ namespace AhpCtrl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static double GetWeightinessScaleByIndex(object matrix, int index)
         {
-            return ((AhpCtrl.CalRelative.JudgeMatrix) matrix).GetWeightinessScaleByIndex(index);
+            return ((global::AhpCtrl.CalRelative.JudgeMatrix) matrix).GetWeightinessScaleByIndex(index);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -685,7 +685,7 @@ namespace AhpCtrl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetFinalResults(object matrixs)
         {
-            return ((AhpCtrl.CalRelative.JudgeMatrixs) matrixs).FinalResults;
+            return ((global::AhpCtrl.CalRelative.JudgeMatrixs) matrixs).FinalResults;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -758,19 +758,19 @@ namespace AhpCtrl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetJudgementMatrixs(object matrixs)
         {
-            return ((AhpCtrl.CalRelative.JudgeMatrixs) matrixs).JudgementMatrixs;
+            return ((global::AhpCtrl.CalRelative.JudgeMatrixs) matrixs).JudgementMatrixs;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetMatrixByShapeID(object matrixs, long shapeID)
         {
-            return ((AhpCtrl.CalRelative.JudgeMatrixs) matrixs).GetMatrixByShapeID(shapeID);
+            return ((global::AhpCtrl.CalRelative.JudgeMatrixs) matrixs).GetMatrixByShapeID(shapeID);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static AhpCtrl.CalRelative.MatrixAdjustAlgorithm GetAdjustAlgorithm(object matrix)
+        internal static global::AhpCtrl.CalRelative.MatrixAdjustAlgorithm GetAdjustAlgorithm(object matrix)
         {
-            return ((AhpCtrl.CalRelative.JudgeMatrix) matrix).AdjustAlgorithm;
+            return ((global::AhpCtrl.CalRelative.JudgeMatrix) matrix).AdjustAlgorithm;
         }
 
         /// <summary>
@@ -803,7 +803,7 @@ namespace AhpCtrl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static double GetNoAdjustedMatrixValueByIndex(object matrix, int row, int col)
         {
-            return ((AhpCtrl.CalRelative.JudgeMatrix) matrix).GetNoAdjustedMatrixValueByIndex(row, col);
+            return ((global::AhpCtrl.CalRelative.JudgeMatrix) matrix).GetNoAdjustedMatrixValueByIndex(row, col);
         }
 
         /// <summary>

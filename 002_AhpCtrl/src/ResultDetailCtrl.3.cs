@@ -6,6 +6,7 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using Netron.GraphLib;
 
+using AhpCtrl.CalRelative;
 using AhpCtrl.Document;
 
 namespace AhpCtrl
@@ -13,8 +14,8 @@ namespace AhpCtrl
     public partial class ResultDetailCtrl : SlidePanel
     {
         /// <summary>
-        /// Takes the first diagram shape, in Shapes order, whose InternalID equals a list button's
-        /// Tag. Every Tag must hold a boxed long or the cast throws.
+        /// Takes the first selected diagram shape whose InternalID equals a list button's Tag.
+        /// Every Tag must hold a boxed long or the cast throws.
         /// </summary>
         private void GraphMouseSelect(object sender, EventArgs e)
         {
@@ -27,7 +28,7 @@ namespace AhpCtrl
             bool hasFind = false;
 
             // 获取图形节点对应的矩阵状态值
-            foreach (Shape s in dArJBaLTij.Shapes)
+            foreach (Shape s in dArJBaLTij.SelectedShapes)
             {
                 foreach (ButtonItem item in ruM6XBhfmh.Items)
                 {
@@ -85,8 +86,8 @@ namespace AhpCtrl
                 }
             }
 
-            Xo4wNGKdSd(tag, iStatu);
-            // Switches the tab only after Xo4wNGKdSd has been given the new selection.
+            ShowExpertDetail(tag, iStatu);
+            // Switches the tab only after ShowExpertDetail has been given the new selection.
             RdW6GIUOnA.SelectedTabIndex = 1;
         }
 
@@ -97,9 +98,9 @@ namespace AhpCtrl
         {
             Expert expert = (Expert)WY4wMALaeK.Experts[totalExpertNum];
 
-            for (int i = 0; i < expert.CalRelAll.Count; i++)
+            for (int i = 0; i < expert.MatrixCalculate.Count; i++)
             {
-                CalRelative.JudgeMatrix m = (CalRelative.JudgeMatrix)expert.CalRelAll[i];
+                CalRelative.JudgeMatrix m = (CalRelative.JudgeMatrix)expert.MatrixCalculate[i];
 
                 double weight;
                 // A weight of -1, or cWORlMQKQE being set, means an equal share among valid
@@ -109,9 +110,9 @@ namespace AhpCtrl
                 {
                     // 平均分配给有效的专家
                     int validCount = 0;
-                    for (int n = 0; n < WY4wMALaeK.ExpertCount; n++)
+                    for (int n = 0; n < WY4wMALaeK.ExpertNumber; n++)
                     {
-                        if (((Expert)WY4wMALaeK.Experts[n]).IsValid)
+                        if (((Expert)WY4wMALaeK.Experts[n]).Enable)
                         {
                             validCount++;
                         }
@@ -131,37 +132,37 @@ namespace AhpCtrl
                 }
                 else
                 {
-                    strConsistency = " " + Properties.Resources.ConsistencyRatio + m.CR.ToString("F3");
+                    strConsistency = " " + Properties.Resources.LabelRatio + m.CR.ToString("F3");
                 }
 
                 // The key joins the expert index and matrix index, e.g. "matrixNode2-0", so
                 // matrices of different experts do not share a key. The title numbers matrices
                 // from 1.
-                ListViewGroup group = G9Swd7yxqh(
-                    "matrixNode" + totalExpertNum.ToString() + "-" + i.ToString(),
+                ListViewGroup group = CreateListGroup(
                     string.Concat(new string[]
                     {
                         expertID.ToString(),
                         "-",
                         (i + 1).ToString(),
                         "、",
-                        Properties.Resources.Expert,
-                        expert.Name,
+                        Properties.Resources.LabelExpert,
+                        expert.ID,
                         " ",
-                        Properties.Resources.Weight,
+                        Properties.Resources.LabelWeight,
                         weight.ToString("F3"),
                         " 对 ",
-                        WY4wMALaeK.FindNode(m.NodeId).Name,
+                        WY4wMALaeK.GetTextByShapeID(m.UpperShapeID),
                         " 的",
-                        Properties.Resources.Weightiness,
+                        Properties.Resources.LabelWeightiness,
                         m.CalWeightiness(oIwR8OTTx4, x7SRcoVYYp, VeaRBYANfw, oU9RPxxpMF).ToString("F3"),
                         " ",
-                        Properties.Resources.PointDigit,
+                        Properties.Resources.LabelMethod,
                         SqGR1tXH5g,
-                        Properties.Resources.MaxEigenvalue,
-                        m.MaxEigenvalue().ToString("F3"),
+                        Properties.Resources.LabelLambdaMax,
+                        m.LambdaMax.ToString("F3"),
                         strConsistency
                     }),
+                    "matrixNode" + totalExpertNum.ToString() + "-" + i.ToString(),
                     ListRowDataType.Matrix
                     );
 
@@ -170,32 +171,32 @@ namespace AhpCtrl
         }
 
         /// <summary>
-        /// The header and every data row hold Rows + 2 cells, so columns line up. A 3×3 matrix
-        /// gives a name, three values and a weight.
+        /// The header and every data row hold LowerShapeCount + 2 cells, so columns line up. A 3×3
+        /// matrix gives a name, three values and a weight.
         /// </summary>
         private void InsertMatrixRows(CalRelative.JudgeMatrix matrix, ListViewGroup group)
         {
             ArrayList row = new ArrayList(16);
 
             // 表头：矩阵节点及其下级节点
-            row.Add(WY4wMALaeK.FindNode(matrix.NodeId).Name);
-            for (int i = 0; i < matrix.Rows; i++)
+            row.Add(WY4wMALaeK.GetTextByShapeID(matrix.UpperShapeID));
+            for (int i = 0; i < matrix.LowerShapeCount; i++)
             {
-                row.Add(WY4wMALaeK.FindNode(matrix.GetItemId(i)).Name);
+                row.Add(WY4wMALaeK.GetTextByShapeID(matrix.GetLowerShapeIDByIndex(i)));
             }
             row.Add("权重");
             InsertListRow(row, group, true, ListRowDataType.Matrix);
 
             // 展示判断矩阵
-            for (int i = 0; i < matrix.Rows; i++)
+            for (int i = 0; i < matrix.LowerShapeCount; i++)
             {
                 // One list is reused for every row and must be emptied before each refill.
                 row.Clear();
-                row.Add(WY4wMALaeK.FindNode(matrix.GetItemId(i)).Name);
+                row.Add(WY4wMALaeK.GetTextByShapeID(matrix.GetLowerShapeIDByIndex(i)));
 
-                for (int j = 0; j < matrix.Rows; j++)
+                for (int j = 0; j < matrix.LowerShapeCount; j++)
                 {
-                    double value = matrix.GetValue(i, j);
+                    double value = matrix.GetMatrixValueByIndex(i, j);
                     // A stored -1 means no judgment was given and is shown as "-". The tolerance
                     // avoids an exact floating-point comparison.
                     if (Math.Abs(value + 1d) < 1e-05)
@@ -208,7 +209,7 @@ namespace AhpCtrl
                     }
                 }
 
-                row.Add(matrix.GetWeight(i).ToString("F3"));
+                row.Add(matrix.GetWeightinessScaleByIndex(i).ToString("F3"));
                 InsertListRow(row, group, false, ListRowDataType.Matrix);
             }
         }
@@ -227,46 +228,46 @@ namespace AhpCtrl
 
                 CalRelative.JudgeMatrix matrix = (CalRelative.JudgeMatrix)AJFwzmYxrC[l];
 
-                ListViewGroup group = G9Swd7yxqh(
-                    "matrixNode" + l.ToString(),
+                ListViewGroup group = CreateListGroup(
                     string.Concat(new string[]
                     {
                         "第 ",
                         (l + 1).ToString(),
                         "、",
-                        Properties.Resources.JudgeMatrix,
+                        Properties.Resources.LabelMerge,
                         " 对 ",
-                        WY4wMALaeK.FindNode(matrix.NodeId).Name,
+                        WY4wMALaeK.GetTextByShapeID(matrix.UpperShapeID),
                         " 的",
-                        Properties.Resources.Weightiness,
+                        Properties.Resources.LabelWeightiness,
                         matrix.CalWeightiness(oIwR8OTTx4, x7SRcoVYYp, VeaRBYANfw, oU9RPxxpMF).ToString("F3"),
                         " ",
-                        Properties.Resources.PointDigit,
+                        Properties.Resources.LabelMethod,
                         SqGR1tXH5g,
-                        Properties.Resources.MaxEigenvalue,
-                        matrix.MaxEigenvalue().ToString("F3")
+                        Properties.Resources.LabelLambdaMax,
+                        matrix.LambdaMax.ToString("F3")
                     }),
+                    "matrixNode" + l.ToString(),
                     ListRowDataType.Matrix
                     );
 
                 // 表头：矩阵节点及其下级节点
-                row.Add(WY4wMALaeK.FindNode(matrix.NodeId).Name);
-                for (int m = 0; m < matrix.Rows; m++)
+                row.Add(WY4wMALaeK.GetTextByShapeID(matrix.UpperShapeID));
+                for (int m = 0; m < matrix.LowerShapeCount; m++)
                 {
-                    row.Add(WY4wMALaeK.FindNode(matrix.GetItemId(m)).Name);
+                    row.Add(WY4wMALaeK.GetTextByShapeID(matrix.GetLowerShapeIDByIndex(m)));
                 }
                 row.Add("权重");
                 InsertListRow(row, group, true, ListRowDataType.Matrix);
 
                 // 展示判断矩阵
-                for (int m = 0; m < matrix.Rows; m++)
+                for (int m = 0; m < matrix.LowerShapeCount; m++)
                 {
                     row.Clear();
-                    row.Add(WY4wMALaeK.FindNode(matrix.GetItemId(m)).Name);
+                    row.Add(WY4wMALaeK.GetTextByShapeID(matrix.GetLowerShapeIDByIndex(m)));
 
-                    for (int n = 0; n < matrix.Rows; n++)
+                    for (int n = 0; n < matrix.LowerShapeCount; n++)
                     {
-                        double value = matrix.GetValue(m, n);
+                        double value = matrix.GetMatrixValueByIndex(m, n);
                         if (Math.Abs(value + 1d) < 1e-05)
                         {
                             row.Add("-");
@@ -277,7 +278,7 @@ namespace AhpCtrl
                         }
                     }
 
-                    row.Add(matrix.GetWeight(m).ToString("F3"));
+                    row.Add(matrix.GetWeightinessScaleByIndex(m).ToString("F3"));
                     InsertListRow(row, group, false, ListRowDataType.Matrix);
                 }
             }

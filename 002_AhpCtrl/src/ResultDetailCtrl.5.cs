@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using DevComponents.DotNetBar;
+using AhpCtrl.CalRelative;
 using ZedGraph;
 using System.Runtime.CompilerServices;
 
@@ -36,7 +37,6 @@ namespace AhpCtrl
             firstPane1.YAxis.Scale.Max = 1u;
             firstPane1.YAxis.Scale.Min = 0u;
             firstPane1.YAxis.Scale.IsVisible = true; // 刻度可见
-            firstPane1.YAxis.Scale.Is129 = false;
             firstPane1.YAxis.MajorGrid.IsVisible = true; // 主刻度线
             //设置标题
             firstPane1.Title.Text = "";
@@ -64,7 +64,7 @@ namespace AhpCtrl
             // account.
             this.UYEJxrZSmD.AxisChange();
             // 显示BarItem值
-            ZedGraph.BarItem.CreateBarLabels( firstPane1, false, "f0", true );
+            ZedGraph.BarItem.CreateBarLabels( firstPane1, false, "f0" );
             this.UYEJxrZSmD.Invalidate();
         }
 
@@ -105,7 +105,7 @@ namespace AhpCtrl
         [MethodImpl( MethodImplOptions.NoInlining)]
         private ListViewGroup CreateListGroup(string header, string key, ListRowDataType dataType)
         {
-            ListViewGroup group = new ListViewGroup( header, key );
+            ListViewGroup group = new ListViewGroup( key, header );
             group.Tag = dataType;
             // Add returns the new index, and -1 is turned into null, so callers must handle a null
             // group.
@@ -259,9 +259,9 @@ namespace AhpCtrl
             if ( ONXRyuLg0X )
             {
                 Document.Expert findExp = null;
-                foreach ( Document.Expert expert in WY4wMALaeK.expert )
+                foreach ( Document.Expert expert in WY4wMALaeK.Experts )
                 {
-                    if ( expert.IsSelected )
+                    if ( expert.Enable )
                     {
                         findExp = expert;
                         break;
@@ -274,7 +274,7 @@ namespace AhpCtrl
                     return;
                 }
 
-                matrixs = (CalRelative.JudgeMatrixs)findExp.JudgeMatrix;
+                matrixs = (CalRelative.JudgeMatrixs)findExp.MatrixCalculate;
             }
             else
             {
@@ -286,17 +286,17 @@ namespace AhpCtrl
             // mutually exclusive.
             for ( int matrixIdx = 0; matrixIdx < matrixs.Count; matrixIdx++ )
             {
-                title = (string)WY4wMALaeK.GetElementById( matrixs[ matrixIdx ].ID ).Name;
+                title = (string)WY4wMALaeK.GetTextByShapeID( matrixs[ matrixIdx ].UpperShapeID );
                 btnItm = new ButtonItem();
                 btnItm.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
-                btnItm.Name = "btnMatrix" + matrixs[ matrixIdx ].ID.ToString();
+                btnItm.Name = "btnMatrix" + matrixs[ matrixIdx ].UpperShapeID.ToString();
                 btnItm.Text = title;
-                btnItm.Click += new System.EventHandler( OnNw5FQlQr );
+                btnItm.Click += new System.EventHandler( MatrixItem_Click );
                 btnItm.AutoCollapseOnClick = true;
                 btnItm.OptionGroup = "matrixButtons";
                 btnItm.ColorTable = eButtonColor.Flat;
                 btnItm.Tooltip = "查看判断矩阵";
-                btnItm.Tag = matrixs[ matrixIdx ].ID;
+                btnItm.Tag = matrixs[ matrixIdx ].UpperShapeID;
                 ruM6XBhfmh.Items.Add( btnItm );
             }
         }

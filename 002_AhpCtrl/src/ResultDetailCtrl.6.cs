@@ -42,10 +42,10 @@ namespace AhpCtrl
                 button.Tag = null;
                 j6O6pwPVmA.Items.Add(button);
             }
-            for (int i = 0; i < WY4wMALaeK.ExpertCount; i++)
+            for (int i = 0; i < WY4wMALaeK.ExpertNumber; i++)
             {
                 Expert expert = (Expert)WY4wMALaeK.Experts[i];
-                if (!IsExpertShown(expert.uname))
+                if (!ContainsHeader(expert.ID))
                 {
                     continue;
                 }
@@ -54,12 +54,12 @@ namespace AhpCtrl
                 // An expert with weighting -1, or any expert when cWORlMQKQE is set, gets an equal
                 // share among weighted experts. For example, 4 weighted experts give 0.2500. The
                 // count covers hidden experts too.
-                if (-1d == expert.dweighting || cWORlMQKQE)
+                if (-1d == expert.Weight || cWORlMQKQE)
                 {
                     weightedCount = 0;
-                    for (int j = 0; j < WY4wMALaeK.ExpertCount; j++)
+                    for (int j = 0; j < WY4wMALaeK.ExpertNumber; j++)
                     {
-                        if ((WY4wMALaeK.Experts[j] as Expert).bweighted)
+                        if ((WY4wMALaeK.Experts[j] as Expert).Enable)
                         {
                             weightedCount++;
                         }
@@ -68,13 +68,13 @@ namespace AhpCtrl
                 }
                 else
                 {
-                    weight = expert.dweighting;
+                    weight = expert.Weight;
                 }
                 // Shows the weight to four decimals, for example "0.3333".
-                text = expert.uname + "(" + weight.ToString("F4") + ")";
+                text = expert.ID + "(" + weight.ToString("F4") + ")";
                 button = new ButtonItem();
                 button.ButtonStyle = eButtonStyle.ImageAndText;
-                button.Name = "btnExpert" + expert.uname;
+                button.Name = "btnExpert" + expert.ID;
                 button.Text = text;
                 button.Click += new EventHandler(ExpertItem_Click);
                 button.AutoCheckOnClick = true;
@@ -135,7 +135,7 @@ namespace AhpCtrl
             // Any failure while drawing is reported only as false.
             try
             {
-                WY4wMALaeK.ShowShapes(PZTRORN3R8, dArJBaLTij);
+                WY4wMALaeK.DrawGraphs(PZTRORN3R8, dArJBaLTij);
                 return true;
             }
             catch (Exception)
@@ -154,27 +154,27 @@ namespace AhpCtrl
             if (!ONXRyuLg0X || E12RE4U22b == AggregateType.MatrixAggregateAri || E12RE4U22b == AggregateType.MatrixAggregateGeo)
             {
                 #region 聚合结果
-                for (int i = 0; i < AJFwzmYxrC.Matrixs.Count; i++)
+                for (int i = 0; i < AJFwzmYxrC.Count; i++)
                 {
                     matrix = (JudgeMatrix)AJFwzmYxrC[i];
                     foreach (Shape shape in dArJBaLTij.Shapes)
                     {
-                        if (shape.Tag != matrix.Tag)
+                        if (!Equals(shape.Tag, matrix.UpperShapeID))
                         {
                             continue;
                         }
-                        shape.Text = matrix.dWeight.ToString("F4");
+                        shape.Text = matrix.WeightinessToGoal.ToString("F4");
                     }
                 }
-                for (int i = 0; i < AJFwzmYxrC.ResultItems.Count; i++)
+                for (int i = 0; i < AJFwzmYxrC.FinalResults.Count; i++)
                 {
                     foreach (Shape shape in dArJBaLTij.Shapes)
                     {
-                        if (shape.Tag != ((AssistantCtrl.ResultItem)AJFwzmYxrC.ResultItems[i]).Tag)
+                        if (!Equals(shape.Tag, ((AssistantCtrl.ResultItem)AJFwzmYxrC.FinalResults[i]).ShapeID))
                         {
                             continue;
                         }
-                        shape.Text = ((AssistantCtrl.ResultItem)AJFwzmYxrC.ResultItems[i]).Weight.ToString("F4");
+                        shape.Text = ((AssistantCtrl.ResultItem)AJFwzmYxrC.FinalResults[i]).Value.ToString("F4");
                     }
                 }
                 #endregion
@@ -186,7 +186,7 @@ namespace AhpCtrl
             Expert firstExpert = null;
             foreach (Expert expert in WY4wMALaeK.Experts)
             {
-                if (!expert.bweighted)
+                if (!expert.Enable)
                 {
                     continue;
                 }
@@ -200,12 +200,12 @@ namespace AhpCtrl
                 MessageBox.Show(this, "加载数据异常", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
-            for (int i = 0; i < firstExpert.JudgeMatrix.Matrixs.Count; i++)
+            for (int i = 0; i < firstExpert.MatrixCalculate.Count; i++)
             {
-                matrix = (JudgeMatrix)firstExpert.JudgeMatrix[i];
+                matrix = (JudgeMatrix)firstExpert.MatrixCalculate[i];
                 foreach (Shape shape in dArJBaLTij.Shapes)
                 {
-                    if (shape.Tag == matrix.Tag)
+                    if (Equals(shape.Tag, matrix.UpperShapeID))
                     {
                         dSum = 0;
                         int iCount = 0;
@@ -214,10 +214,10 @@ namespace AhpCtrl
                         // 0.4 and 0.3 give 0.3000.
                         foreach (Expert expert in WY4wMALaeK.Experts)
                         {
-                            if (expert.bweighted)
+                            if (expert.Enable)
                             {
                                 iCount++;
-                                dSum += ((JudgeMatrix)expert.JudgeMatrix[i]).dWeight;
+                                dSum += ((JudgeMatrix)expert.MatrixCalculate[i]).WeightinessToGoal;
                             }
                         }
                         dAverage = dSum / iCount;
@@ -228,15 +228,15 @@ namespace AhpCtrl
             // The i-th result item of the first weighted expert supplies the tag and the i-th
             // aggregate item supplies the weight, so both lists must share one order, and the
             // expert's list must be at least as long.
-            for (int i = 0; i < AJFwzmYxrC.ResultItems.Count; i++)
+            for (int i = 0; i < AJFwzmYxrC.FinalResults.Count; i++)
             {
                 foreach (Shape shape in dArJBaLTij.Shapes)
                 {
-                    if (shape.Tag != ((AssistantCtrl.ResultItem)firstExpert.JudgeMatrix.ResultItems[i]).Tag)
+                    if (!Equals(shape.Tag, ((AssistantCtrl.ResultItem)firstExpert.MatrixCalculate.FinalResults[i]).ShapeID))
                     {
                         continue;
                     }
-                    shape.Text = ((AssistantCtrl.ResultItem)AJFwzmYxrC.ResultItems[i]).Weight.ToString("F4");
+                    shape.Text = ((AssistantCtrl.ResultItem)AJFwzmYxrC.FinalResults[i]).Value.ToString("F4");
                 }
             }
             #endregion

@@ -26,7 +26,7 @@ namespace AhpCtrl
             // 默认路径
             this.GC8RuGnZSN = this.SqGR1tXH5g;
             // Both paths start as this caption and keep it unless the parameter dialog supplies a
-            // replacement, e.g. when the grid is not shown.
+            // replacement, e.g. when no header is printed.
             this.ewSRTQiREI = this.SqGR1tXH5g;
 
             // 是否需要设置导出参数
@@ -44,36 +44,36 @@ namespace AhpCtrl
             if (showParameters) {
                 FormExportParameters formExportParameters = new FormExportParameters(this.GFVJRfDgEP.SelectedIndex);
                 // 初始化
-                formExportParameters.SolutionTemplatePath = this.SspRe4RNsh;
-                formExportParameters.Description = "";
-                formExportParameters.Caption = this.SqGR1tXH5g;
-                formExportParameters.NodePath = this.SqGR1tXH5g;
-                formExportParameters.RowSelectedNumber = 1;
-                formExportParameters.ColSelectedNumber = 1;
-                formExportParameters.AllowGrid = true;
-                formExportParameters.AllowChart = true;
+                formExportParameters.Author = this.SspRe4RNsh;
+                formExportParameters.Subject = "";
+                formExportParameters.Title = this.SqGR1tXH5g;
+                formExportParameters.HeaderText = this.SqGR1tXH5g;
+                formExportParameters.FooterPos = 1;
+                formExportParameters.HeaderPos = 1;
+                formExportParameters.PrintHeader = true;
+                formExportParameters.PrintFooter = true;
                 // Cancelling the parameter dialog ends the export before the save dialog opens,
                 // leaving all fields unchanged.
                 if (DialogResult.OK != formExportParameters.ShowDialog()) {
                     return;
                 }
-                this.SspRe4RNsh = formExportParameters.SolutionTemplatePath;
-                this.GC8RuGnZSN = formExportParameters.DataPath;
-                this.p39RfYaM3O = formExportParameters.Unit;
+                this.SspRe4RNsh = formExportParameters.Author;
+                this.GC8RuGnZSN = formExportParameters.Title;
+                this.p39RfYaM3O = formExportParameters.Subject;
                 // 显示数据状态
-                if (formExportParameters.IsGridShow) {
+                if (formExportParameters.PrintHeader) {
                     this.P5lRCWUdKa = true;
-                    // The sort path is only replaced when the grid is shown.
-                    this.ewSRTQiREI = formExportParameters.SortPath;
-                    this.d3gR3arcHE = formExportParameters.ColCount;
+                    // The header text is only replaced when the header is printed.
+                    this.ewSRTQiREI = formExportParameters.HeaderText;
+                    this.d3gR3arcHE = formExportParameters.HeaderPos;
                 }
                 else {
                     this.P5lRCWUdKa = false;
                 }
                 // 显示绘图状态
-                if (formExportParameters.IsChartShow) {
+                if (formExportParameters.PrintFooter) {
                     this.sIdRk85HBn = true;
-                    this.DjrRa8kh85 = formExportParameters.RowCount;
+                    this.DjrRa8kh85 = formExportParameters.FooterPos;
                 }
                 else {
                     this.sIdRk85HBn = false;
@@ -122,22 +122,22 @@ namespace AhpCtrl
 
             try {
                 this.Cursor = Cursors.WaitCursor;
-                // Format 0 and any value outside 1–4 go to ExportFormat0.
+                // Format 0 and any value outside 1–4 go to SavePDF.
                 switch (format) {
                     case 1:
-                        ExportFormat1(this.EkQRDXVlWG.FileName);
+                        SaveRtf(this.EkQRDXVlWG.FileName);
                         break;
                     case 2:
-                        ExportFormat2(this.EkQRDXVlWG.FileName);
+                        SaveHtml(this.EkQRDXVlWG.FileName);
                         break;
                     case 3:
-                        ExportFormat3(this.EkQRDXVlWG.FileName);
+                        ExportToExcel(this.EkQRDXVlWG.FileName);
                         break;
                     case 4:
-                        ExportFormat4(this.EkQRDXVlWG.FileName);
+                        SaveGraphImage(this.EkQRDXVlWG.FileName);
                         break;
                     default:
-                        ExportFormat0(this.EkQRDXVlWG.FileName);
+                        SavePDF(this.EkQRDXVlWG.FileName);
                         break;
                 }
                 this.Cursor = Cursors.Default;

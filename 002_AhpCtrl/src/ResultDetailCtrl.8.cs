@@ -35,13 +35,13 @@ namespace AhpCtrl
             // The side folder is created only when F6HJ6NpspP is checked.
             if (F6HJ6NpspP.Checked)
                 Directory.CreateDirectory(filesDir);
-            // When R78wteHAM6 returns false, no side file is used and the page is written without
+            // When SaveGraphImage returns false, no side file is used and the page is written without
             // the path rewrite below.
-            if (!R78wteHAM6(htmlFilename))
+            if (!SaveGraphImage(htmlFilename))
                 htmlFilename = null;
             iTextSharp.text.Document document = new iTextSharp.text.Document();
             iTextSharp.text.html.HtmlWriter.GetInstance(document, new FileStream(fileName, FileMode.Create));
-            EjnwKkSPhv(document, htmlFilename, 2);
+            ExportPdf(document, htmlFilename, 2);
             // The rewrite is needed only when a side file was produced.
             if (htmlFilename == null)
                 return;
@@ -113,11 +113,11 @@ namespace AhpCtrl
         {
             // 需要导出的临时文件名
             string htmlFilename = Path.GetTempPath() + "report" + DateTime.Now.Ticks.ToString() + ".htm";
-            if (!R78wteHAM6(htmlFilename))
+            if (!SaveGraphImage(htmlFilename))
                 htmlFilename = null;
             iTextSharp.text.Document document = new iTextSharp.text.Document();
             iTextSharp.text.rtf.RtfWriter2.GetInstance(document, new FileStream(fileName, FileMode.Create));
-            EjnwKkSPhv(document, htmlFilename, 1);
+            ExportPdf(document, htmlFilename, 1);
             if (htmlFilename == null)
                 return;
             try
@@ -138,13 +138,13 @@ namespace AhpCtrl
         {
             // 需要导出的临时文件名
             string htmlFilename = Path.GetTempPath() + "report" + DateTime.Now.Ticks.ToString() + ".htm";
-            if (!R78wteHAM6(htmlFilename))
+            if (!SaveGraphImage(htmlFilename))
                 htmlFilename = null;
             iTextSharp.text.Rectangle rect = GetPageRectangle();
             // Margins are passed in iTextSharp's order: left, right, top, bottom.
             iTextSharp.text.Document document = new iTextSharp.text.Document(rect, piSR6TVP2k, pcMRJnmcD1, YcVRwM0qNR, y4VRR8CLTM);
             iTextSharp.text.pdf.PdfWriter.GetInstance(document, new FileStream(fileName, FileMode.Create));
-            EjnwKkSPhv(document, htmlFilename, 0);
+            ExportPdf(document, htmlFilename, 0);
             if (htmlFilename == null)
                 return;
             try

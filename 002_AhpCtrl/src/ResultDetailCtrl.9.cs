@@ -2,6 +2,7 @@
 
 namespace AhpCtrl
 {
+    using global::AhpCtrl.CalRelative;
     using DevComponents.DotNetBar.Controls;
     using iTextSharp.text;
     using iTextSharp.text.pdf;
@@ -15,7 +16,7 @@ namespace AhpCtrl
     public partial class ResultDetailCtrl : SlidePanel
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ExportPdf(Document document, string imagePath, int layoutMode)
+        private void ExportPdf(iTextSharp.text.Document document, string imagePath, int layoutMode)
         {
             try
             {
@@ -252,7 +253,7 @@ namespace AhpCtrl
                                         // headings.
                                         if ((num7 == 0) || (num8 == 0))
                                         {
-                                            cell.BackgroundColor = new iTextSharp.text.Color(this.DuLRgNW2tZ);
+                                            cell.BackgroundColor = new iTextSharp.text.BaseColor(this.DuLRgNW2tZ);
                                         }
                                         table.AddCell(cell);
                                     }

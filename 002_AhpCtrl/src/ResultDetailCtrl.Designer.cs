@@ -1,3 +1,17 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Threading;
+using System.Windows.Forms;
+using AhpCtrl.CalRelative;
+using AhpCtrl.Document;
+using AssistantCtrl;
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
+using Netron.GraphLib.UI;
+using ZedGraph;
+
 namespace AhpCtrl
 {
     partial class ResultDetailCtrl
@@ -6,6 +20,76 @@ namespace AhpCtrl
         /// 必需的设计器变量。
         /// </summary>
         private System.ComponentModel.IContainer components = null;
+
+        // The constructor's arguments: the calculation settings, the main canvas, the document and its
+        // calculated matrices, the group settings (the experts shown) and the export asked for.
+        private bool oIwR8OTTx4;
+        private int x7SRcoVYYp;
+        private int VeaRBYANfw;
+        private double oU9RPxxpMF;
+        private GraphControl PZTRORN3R8;
+        private Doc WY4wMALaeK;
+        private JudgeMatrixs AJFwzmYxrC;
+        private bool ONXRyuLg0X;
+        private bool cWORlMQKQE;
+        private ArrayList lapRGkYQW7;
+        private AggregateType E12RE4U22b;
+        private bool Q8mRWu4wWX;
+        private int aA3R722Haq;
+        private string SqGR1tXH5g;
+        private int kqaRUlWlP9;
+
+        // The list rows' colours and image list (their height), the matrix list's group.
+        private Color w20R2mqHcR;
+        private Color trjRxFwmJx;
+        private ImageList wNtRHu22mi;
+        private ListViewGroup F56RbfG83f;
+
+        // The export settings: title, author, subject, header (shown, text, position), footer (shown,
+        // position), the PDF page (size, landscape, margins left, right, top, bottom), whether tables
+        // keep to a page, the shade of the tables' headings, and the caption of export errors.
+        private string GC8RuGnZSN;
+        private string SspRe4RNsh;
+        private string p39RfYaM3O;
+        private bool P5lRCWUdKa;
+        private string ewSRTQiREI;
+        private int d3gR3arcHE;
+        private bool sIdRk85HBn;
+        private int DjrRa8kh85;
+        private string E4RRQrY5ZT;
+        private bool mybRosu8pl;
+        private float piSR6TVP2k;
+        private float pcMRJnmcD1;
+        private float YcVRwM0qNR;
+        private float y4VRR8CLTM;
+        private bool kcNRnfMAHy;
+        private Color DuLRgNW2tZ;
+        private readonly string ExportErrorMsg = Thread.CurrentThread.CurrentUICulture.Name.ToLower() == "zh-cn" ? "导出失败" : "Export failed";
+
+        private DevComponents.DotNetBar.Bar bar1;
+        private ComboBoxItem GFVJRfDgEP;
+        private ButtonItem IDpJUmB9ci;
+        private CheckBoxItem F6HJ6NpspP;
+        private CheckBoxItem WA8JnGWlXY;
+        private CheckBoxItem TbuQi6o0x9;
+        private CheckBoxItem GhAQSeYHEJ;
+        private CheckBoxItem vvkQbPVxuG;
+        private ButtonItem iSLJlatlgo;
+        private LabelItem hZ7Jgia2WZ;
+        private LabelItem KQ9JwWpiNR;
+        private LabelX n7WRqfDiQ0;
+        private LabelX sFWRjfEbOF;
+        private PanelEx y7m60eLCxO;
+        private ItemPanel j6O6pwPVmA;
+        private ExpandableSplitter lIb6QVTghU;
+        private DevComponents.DotNetBar.TabControl RdW6GIUOnA;
+        private GraphControl dArJBaLTij;
+        private ListView DuARipKVkC;
+        private ItemPanel ruM6XBhfmh;
+        private DevComponents.DotNetBar.TabControl AIJ6AOeRXG;
+        private ListView mL06ePFZUA;
+        private ZedGraphControl UYEJxrZSmD;
+        private SaveFileDialog EkQRDXVlWG;
 
         /// <summary> 
         /// 清理所有正在使用的资源。
@@ -26,11 +110,166 @@ namespace AhpCtrl
         /// 设计器支持所需的方法 - 不要
         /// 使用代码编辑器修改此方法的内容。
         /// </summary>
+        // The tools (export format, export, what to export, zoom, grid, the method and the group's
+        // note) over the scale line; the experts on the left; the tabs: the model with its weights
+        // over the results, and the matrices (their buttons, the chosen one as a list or as bars).
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
+            bool zh = Thread.CurrentThread.CurrentUICulture.Name.ToLower() == "zh-cn";
+            GFVJRfDgEP = new ComboBoxItem { Name = "GFVJRfDgEP", Text = zh ? "格式" : "Format" };
+            GFVJRfDgEP.Items.AddRange(zh ? new object[] { "PDF", "RTF", "HTML", "Excel", "图片" } : new object[] { "PDF", "RTF", "HTML", "Excel", "Picture" });
+            GFVJRfDgEP.SelectedIndexChanged += ScaleComboBox_SelectedIndexChanged;
+            IDpJUmB9ci = new ButtonItem { Name = "IDpJUmB9ci", Text = zh ? "导出" : "Export" };
+            IDpJUmB9ci.Click += ExportButton_Click;
+            F6HJ6NpspP = new CheckBoxItem { Name = "F6HJ6NpspP", Text = zh ? "模型图" : "Model picture", Checked = true };
+            F6HJ6NpspP.CheckedChanged += ShowOptionsCheckBox_CheckedChanged;
+            WA8JnGWlXY = new CheckBoxItem { Name = "WA8JnGWlXY", Text = zh ? "含权重" : "with weights", Checked = true };
+            TbuQi6o0x9 = new CheckBoxItem { Name = "TbuQi6o0x9", Text = zh ? "总排序" : "Ranking", Checked = true };
+            GhAQSeYHEJ = new CheckBoxItem { Name = "GhAQSeYHEJ", Text = zh ? "层次权重" : "Layer weights", Checked = true };
+            vvkQbPVxuG = new CheckBoxItem { Name = "vvkQbPVxuG", Text = zh ? "目标层" : "Goal level", Checked = true };
+            ButtonItem zoomIn = new ButtonItem { Text = zh ? "放大" : "Zoom in" };
+            zoomIn.Click += ZoomInButton_Click;
+            ButtonItem zoomOut = new ButtonItem { Text = zh ? "缩小" : "Zoom out" };
+            zoomOut.Click += ZoomOutButton_Click;
+            ButtonItem zoomReset = new ButtonItem { Text = "100%" };
+            zoomReset.Click += ZoomResetButton_Click;
+            iSLJlatlgo = new ButtonItem { Name = "iSLJlatlgo", Text = zh ? "网格" : "Grid", AutoCheckOnClick = true };
+            iSLJlatlgo.Click += RefreshButton_Click;
+            hZ7Jgia2WZ = new LabelItem { Name = "hZ7Jgia2WZ", Visible = false };
+            KQ9JwWpiNR = new LabelItem { Name = "KQ9JwWpiNR", Text = zh ? "（含调整过的判断矩阵）" : "(some matrices were adjusted)", Visible = false };
+            bar1 = new DevComponents.DotNetBar.Bar { Name = "bar1", Dock = DockStyle.Top, Height = 32 };
+            bar1.Items.AddRange(new BaseItem[] { GFVJRfDgEP, IDpJUmB9ci, F6HJ6NpspP, WA8JnGWlXY, TbuQi6o0x9, GhAQSeYHEJ, vvkQbPVxuG, zoomIn, zoomOut, zoomReset, iSLJlatlgo, hZ7Jgia2WZ, KQ9JwWpiNR });
+            n7WRqfDiQ0 = new LabelX { Name = "n7WRqfDiQ0", Dock = DockStyle.Left, AutoSize = true, Text = zh ? "标度：" : "Scale: " };
+            sFWRjfEbOF = new LabelX { Name = "sFWRjfEbOF", Dock = DockStyle.Left, AutoSize = true };
+            PanelEx panelScale = new PanelEx { Dock = DockStyle.Top, Height = 22 };
+            panelScale.Controls.AddRange(new Control[] { sFWRjfEbOF, n7WRqfDiQ0 });
+            j6O6pwPVmA = new ItemPanel { Name = "j6O6pwPVmA", Dock = DockStyle.Fill };
+            y7m60eLCxO = new PanelEx { Name = "y7m60eLCxO", Dock = DockStyle.Left, Width = 200 };
+            y7m60eLCxO.Controls.Add(j6O6pwPVmA);
+            lIb6QVTghU = new ExpandableSplitter { Name = "lIb6QVTghU", Dock = DockStyle.Left };
+
+            dArJBaLTij = new GraphControl { Name = "dArJBaLTij", Dock = DockStyle.Top, Height = 260, AllowMoveShape = false };
+            dArJBaLTij.Click += GraphMouseSelect;
+            DuARipKVkC = new ListView { Name = "DuARipKVkC", Dock = DockStyle.Fill };
+            TabControlPanel panelResult = new TabControlPanel { Dock = DockStyle.Fill, TabItem = new TabItem { Text = zh ? "结果" : "Results" } };
+            panelResult.Controls.AddRange(new Control[] { DuARipKVkC, dArJBaLTij });
+            ruM6XBhfmh = new ItemPanel { Name = "ruM6XBhfmh", Dock = DockStyle.Left, Width = 170 };
+            mL06ePFZUA = new ListView { Name = "mL06ePFZUA", Dock = DockStyle.Fill };
+            TabControlPanel panelList = new TabControlPanel { Dock = DockStyle.Fill, TabItem = new TabItem { Text = zh ? "矩阵" : "Matrix" } };
+            panelList.Controls.Add(mL06ePFZUA);
+            UYEJxrZSmD = new ZedGraphControl { Name = "UYEJxrZSmD", Dock = DockStyle.Fill };
+            TabControlPanel panelBars = new TabControlPanel { Dock = DockStyle.Fill, TabItem = new TabItem { Text = zh ? "权重图" : "Weights" } };
+            panelBars.Controls.Add(UYEJxrZSmD);
+            AIJ6AOeRXG = new DevComponents.DotNetBar.TabControl { Name = "AIJ6AOeRXG", Dock = DockStyle.Fill };
+            AIJ6AOeRXG.Controls.AddRange(new Control[] { panelList, panelBars });
+            AIJ6AOeRXG.Tabs.Add(panelList.TabItem);
+            AIJ6AOeRXG.Tabs.Add(panelBars.TabItem);
+            TabControlPanel panelMatrix = new TabControlPanel { Dock = DockStyle.Fill, TabItem = new TabItem { Text = zh ? "判断矩阵" : "Judgement matrices" } };
+            panelMatrix.Controls.AddRange(new Control[] { AIJ6AOeRXG, ruM6XBhfmh });
+            // The rows' texts are drawn in the light row colours, on a dark list.
+            foreach (ListView list in new[] { DuARipKVkC, mL06ePFZUA })
+            {
+                list.View = View.Details;
+                list.FullRowSelect = true;
+                list.GridLines = true;
+                list.HeaderStyle = ColumnHeaderStyle.None;
+                list.BackColor = Color.FromArgb(70, 90, 130);
+                for (int i = 0; i < 16; i++)
+                    list.Columns.Add("", i == 0 ? 160 : 80);
+            }
+            RdW6GIUOnA = new DevComponents.DotNetBar.TabControl { Name = "RdW6GIUOnA", Dock = DockStyle.Fill };
+            RdW6GIUOnA.Controls.AddRange(new Control[] { panelResult, panelMatrix });
+            RdW6GIUOnA.Tabs.Add(panelResult.TabItem);
+            RdW6GIUOnA.Tabs.Add(panelMatrix.TabItem);
+            EkQRDXVlWG = new SaveFileDialog();
+
+            this.Name = "ResultDetailCtrl";
+            this.Size = new Size(960, 640);
+            this.Controls.AddRange(new Control[] { RdW6GIUOnA, lIb6QVTghU, y7m60eLCxO, panelScale, bar1 });
         }
 
         #endregion
+
+        // The static constructor's start: the obfuscator's runtime.
+        private static void InitializeStatics()
+        {
+            RunRuntimeInitializer();
+        }
+
+        // A layer's group of the results: a title row, then each element of the layer that leads a
+        // matrix, with its weight to the goal, the largest first (as the ranking).
+        private void un3wiTVrP7(int layer, ArrayList rowData, ListViewGroup group)
+        {
+            List<TextValuePair> items = new List<TextValuePair>();
+            foreach (Netron.GraphLib.Shape shape in (ArrayList)WY4wMALaeK.MiddleLay[layer])
+            {
+                JudgeMatrix matrix = AJFwzmYxrC.GetMatrixByShapeID(shape.ShapeID);
+                if (matrix != null)
+                    items.Add(new TextValuePair(shape.ShapeID, shape.Text, matrix.WeightinessToGoal));
+            }
+            items.Sort(neRwb2CdNj);
+            rowData.Clear();
+            rowData.Add(ResultDetail.MiddleFirstLine1);
+            rowData.Add(ResultDetail.MiddleFirstLine2);
+            InsertListRow(rowData, group, true, ListRowDataType.MiddleItem);
+            foreach (TextValuePair item in items)
+            {
+                rowData.Clear();
+                rowData.Add(item.Text);
+                rowData.Add(item.Value.ToString("F4"));
+                InsertListRow(rowData, group, false, ListRowDataType.MiddleItem);
+            }
+        }
+
+        // A matrix (the expert's, or the calculated one for null) in the matrix list, under its element,
+        // CR and λmax, and its weights as bars.
+        private void ShowExpertDetail(Expert expert, long matrixId)
+        {
+            JudgeMatrix matrix = (expert == null ? AJFwzmYxrC : expert.MatrixCalculate).GetMatrixByShapeID(matrixId);
+            if (matrix == null)
+                return;
+            mL06ePFZUA.Items.Clear();
+            ArrayList cols = new ArrayList(16);
+            cols.Add(WY4wMALaeK.GetTextByShapeID(matrix.UpperShapeID));
+            for (int i = 0; i < matrix.LowerShapeCount; i++)
+                cols.Add(WY4wMALaeK.GetTextByShapeID(matrix.GetLowerShapeIDByIndex(i)));
+            cols.Add("权重");
+            InsertAMatrixListRow(cols, true, ListRowDataType.Matrix);
+            List<double> weights = new List<double>();
+            List<string> names = new List<string>();
+            List<Color> colors = new List<Color>();
+            Color[] palette = new AssistantCtrlConsts().ColorList;
+            for (int i = 0; i < matrix.LowerShapeCount; i++)
+            {
+                cols.Clear();
+                cols.Add(WY4wMALaeK.GetTextByShapeID(matrix.GetLowerShapeIDByIndex(i)));
+                for (int j = 0; j < matrix.LowerShapeCount; j++)
+                {
+                    double value = matrix.GetMatrixValueByIndex(i, j);
+                    cols.Add(Math.Abs(value + 1d) < 1e-05 ? "-" : value.ToString("F3"));
+                }
+                cols.Add(matrix.GetWeightinessScaleByIndex(i).ToString("F3"));
+                InsertAMatrixListRow(cols, false, ListRowDataType.Matrix);
+                weights.Add(matrix.GetWeightinessScaleByIndex(i));
+                names.Add((string)cols[0]);
+                colors.Add(palette[i % palette.Length]);
+            }
+            F56RbfG83f.Header = (expert == null ? "" : expert.ID + " ") + WY4wMALaeK.GetTextByShapeID(matrix.UpperShapeID)
+                + Properties.Resources.LabelRatio + matrix.CR.ToString("F3") + Properties.Resources.LabelLambdaMax + matrix.LambdaMax.ToString("F3");
+            RefreshBarDatas(weights, names, colors);
+        }
+
+        // The tooltip of a bar: its element.
+        private string VREwFXhZTu(ZedGraphControl sender, GraphPane pane, CurveItem curve, int iPt)
+        {
+            return curve.Tag.ToString();
+        }
+
+        // The rows a row of the results stands for in the document exports: the row itself.
+        private ArrayList GetDetailRows(ListViewItem item)
+        {
+            return new ArrayList { item };
+        }
     }
 }

@@ -61,7 +61,7 @@ namespace AhpCtrl
 
             // Runs after the defaults above and before any constructor argument is stored, so none
             // of the arguments are available to it yet.
-            lCRwATFQyl();
+            InitializeComponent();
 
             oIwR8OTTx4 = usingPSOglobal;
             // From here on the arguments replace the earlier defaults of 2, 0.00001,
@@ -94,7 +94,7 @@ namespace AhpCtrl
             Cursor = Cursors.WaitCursor;
             // Builds the display last, once every field has been assigned; the wait cursor spans
             // only this call.
-            ppKwodn8jK();
+            RefreshView();
             Cursor = Cursors.Default;
         }
     }

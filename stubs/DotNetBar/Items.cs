@@ -281,23 +281,54 @@ namespace DevComponents.DotNetBar
 		}
 	}
 
-	// An item choice; the chosen index is shown after the text.
+	// An item choice: a click drops its Items down as a menu; the chosen item is shown after the text.
 	public class ComboBoxItem : BaseItem
 	{
 		int selectedIndex = -1;
+		readonly ArrayList items = new ArrayList();
 
-		public int SelectedIndex { get { return selectedIndex; } set { selectedIndex = value; Changed(); } }
+		public event EventHandler SelectedIndexChanged;
+
+		public ArrayList Items { get { return items; } }
+
+		public int SelectedIndex
+		{
+			get { return selectedIndex; }
+			set
+			{
+				if (selectedIndex == value)
+					return;
+				selectedIndex = value;
+				Changed();
+				if (SelectedIndexChanged != null)
+					SelectedIndexChanged(this, EventArgs.Empty);
+			}
+		}
+
+		internal override void PerformClick()
+		{
+			ContextMenuStrip menu = new ContextMenuStrip();
+			for (int i = 0; i < items.Count; i++)
+			{
+				int index = i;
+				menu.Items.Add(items[i].ToString(), null, delegate { SelectedIndex = index; });
+			}
+			menu.Closed += delegate { menu.BeginInvoke((MethodInvoker)menu.Dispose); };
+			menu.Show(Cursor.Position);
+			base.PerformClick();
+		}
 
 		internal override void Draw(Graphics g, Rectangle r, Font font, bool hot)
 		{
 			base.Draw(g, r, font, hot);
-			TextRenderer.DrawText(g, "[" + selectedIndex + "] \u25BE", font, r, SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.Right);
+			string chosen = selectedIndex >= 0 && selectedIndex < items.Count ? items[selectedIndex].ToString() : "[" + selectedIndex + "]";
+			TextRenderer.DrawText(g, chosen + " \u25BE", font, r, SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.Right);
 		}
 
 		internal override Size Measure(Graphics g, Font font)
 		{
 			Size size = base.Measure(g, font);
-			return new Size(size.Width + 40, size.Height);
+			return new Size(size.Width + 80, size.Height);
 		}
 	}
 

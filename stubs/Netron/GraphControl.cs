@@ -166,10 +166,11 @@ namespace Netron.GraphLib.UI
 			InvalidateCanvas();
 		}
 
+		// A JPEG, or a PNG for a .png file.
 		public void SaveImage(string path, bool drawBackground)
 		{
 			RectangleF extent = Extent();
-			Save(path, new RectangleF(0, 0, extent.Right + Pad, extent.Bottom + Pad), drawBackground, ImageFormat.Jpeg);
+			Save(path, new RectangleF(0, 0, extent.Right + Pad, extent.Bottom + Pad), drawBackground, path.EndsWith(".png", StringComparison.OrdinalIgnoreCase) ? ImageFormat.Png : ImageFormat.Jpeg);
 		}
 
 		public void CenterDiagram(string imageFile, bool flag)
@@ -186,6 +187,7 @@ namespace Netron.GraphLib.UI
 		}
 
 		// The diagram (at 100 %, no grid or selection marks) drawn into a bitmap: works without a window.
+		// Written through a stream, so the file is found under the name the program reads it by.
 		void Save(string path, RectangleF area, bool background, ImageFormat format)
 		{
 			using (Bitmap bitmap = new Bitmap(Math.Max(1, (int)Math.Ceiling(area.Width)), Math.Max(1, (int)Math.Ceiling(area.Height))))
@@ -194,7 +196,8 @@ namespace Netron.GraphLib.UI
 				g.Clear(background ? BackColor : Color.White);
 				g.TranslateTransform(-area.X, -area.Y);
 				Draw(g);
-				bitmap.Save(path, format);
+				using (System.IO.Stream file = System.IO.File.Create(path))
+					bitmap.Save(file, format);
 			}
 		}
 

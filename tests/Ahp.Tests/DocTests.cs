@@ -18,6 +18,7 @@ using Xunit;
 
 namespace Ahp.Tests
 {
+    [Collection("Modal dialogs")]
     public class DocTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "doctests-" + Guid.NewGuid().ToString("N"));

@@ -163,5 +163,18 @@ namespace AhpCtrl.CalRelative
             CR = AVGRandomityIndex > 0 ? ci / AVGRandomityIndex : 0;
             return ci;
         }
+
+        /// <summary>
+        /// How the values were adjusted: nothing here adjusts them.
+        /// </summary>
+        public MatrixAdjustAlgorithm AdjustAlgorithm { get; set; }
+
+        /// <summary>
+        /// The value before any adjustment, which is the value itself since none is made here.
+        /// </summary>
+        public double GetNoAdjustedMatrixValueByIndex(int row, int col)
+        {
+            return values[row][col];
+        }
     }
 }

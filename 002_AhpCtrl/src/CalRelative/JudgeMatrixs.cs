@@ -318,6 +318,7 @@ namespace AhpCtrl.CalRelative
                 if (!Modified(searchID, weighness_sum))
                 {
                     ri = new ResultItem(searchID, weighness_sum);
+                    ri.Text = GetNodeByTag(searchID).Text;
                     finalResults.Add(ri);
                 }
 

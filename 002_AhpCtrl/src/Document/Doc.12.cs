@@ -12,6 +12,20 @@ namespace AhpCtrl.Document
 {
     public partial class Doc
     {
+        /// <summary>
+        /// The result copy of the model: source's shapes and links drawn on target, each copy keeping
+        /// its shape's id, also as its Tag, for the results to be written on it.
+        /// </summary>
+        public void DrawGraphs(GraphControl source, GraphControl target)
+        {
+            CopyGraphicShapesAndConns(source, target);
+            for (int i = 0; i < target.Shapes.Count; i++)
+            {
+                target.Shapes[i].ShapeID = source.Shapes[i].ShapeID;
+                target.Shapes[i].Tag = source.Shapes[i].ShapeID;
+            }
+        }
+
         // Document settings read and written with the model (LoadPath, Open, SaveFileV2, SaveFileXml).
         private bool qoWecUuEp3;            // ContainChildDocument
         private string TcYeBRXgPw = "";     // TemplatePath
