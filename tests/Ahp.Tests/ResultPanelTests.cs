@@ -203,6 +203,17 @@ namespace Ahp.Tests
         }
 
         [Fact]
+        public void ReturnClosesThePanel()
+        {
+            ResultControl shell = (ResultControl)Open().Parent;
+            Assert.True(shell.Visible);
+            ((Button)shell.Controls.Find("btnReturn", false).Single()).PerformClick();
+            Assert.False(shell.IsOpen);
+            Assert.False(shell.Visible);
+            Assert.True(Ahp.Visible);
+        }
+
+        [Fact]
         public void InGroupModeAMatrixButtonAndAnExpertButtonShowThatExpertsMatrix()
         {
             Open(true);
