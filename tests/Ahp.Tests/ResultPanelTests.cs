@@ -21,7 +21,7 @@ using ZedGraph;
 
 namespace Ahp.Tests
 {
-    [Collection("Modal dialogs")]
+    [Collection("modal dialogs")]
     public class ResultPanelTests : IDisposable
     {
         const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
