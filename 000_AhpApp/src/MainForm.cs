@@ -12,6 +12,7 @@ namespace AhpApp
     {
         private int licenseType;
         private AhpCtrl.AhpCtrl ahpCtrl;
+        private AhpCtrl.ResultControl resultControl;
 
         public MainForm(int licenseType)
         {
@@ -48,12 +49,36 @@ namespace AhpApp
             menu.Items.Add(matrix);
             ToolStripMenuItem calc = new ToolStripMenuItem(zh ? "计算(&C)" : "&Calculate");
             calc.DropDownItems.Add(zh ? "计算(&C)" : "&Calculate", null, delegate { if (ahpCtrl.Calculate()) ahpCtrl.ShowCalcResults(); });
+            calc.DropDownItems.Add(zh ? "结果面板(&R)" : "&Result panel", null, delegate { ShowResultPanel(); });
             menu.Items.Add(calc);
             ToolStripMenuItem group = new ToolStripMenuItem(zh ? "群组(&G)" : "&Group");
             group.DropDownItems.Add(zh ? "比较专家判断(&C)..." : "&Compare experts...", null, delegate { CompareExperts(); });
             menu.Items.Add(group);
             MainMenuStrip = menu;
             Controls.Add(menu);
+        }
+
+        // The last calculation (made first when there is none) in the result panel, which slides over
+        // the model; its Return button closes it.
+        private void ShowResultPanel()
+        {
+            if (ahpCtrl.CalcJudgeMatrixs == null && !ahpCtrl.Calculate())
+                return;
+            if (resultControl == null)
+            {
+                resultControl = new AhpCtrl.ResultControl();
+                resultControl.Dock = DockStyle.Fill;
+                Controls.Add(resultControl);
+            }
+            foreach (AhpCtrl.ResultDetailCtrl old in resultControl.Controls.OfType<AhpCtrl.ResultDetailCtrl>().ToArray())
+                old.Dispose();
+            AhpCtrl.ResultDetailCtrl detail = new AhpCtrl.ResultDetailCtrl(ahpCtrl.ModelGraphic, ahpCtrl.MainDoc, ahpCtrl.CalcJudgeMatrixs, false, false, null,
+                AhpCtrl.AggregateType.None, ahpCtrl.UsingPSO, ahpCtrl.PreciseLevelPSO, ahpCtrl.MatrixCalcMethod, ahpCtrl.EMPrecise, false, -1,
+                ahpCtrl.MainDoc.GetTextByShapeID(ahpCtrl.CalcJudgeMatrixs.TopShapeID));
+            detail.Dock = DockStyle.Fill;
+            resultControl.Controls.Add(detail);
+            resultControl.IsOpen = true;
+            resultControl.BringToFront();
         }
 
         private void CompareExperts()

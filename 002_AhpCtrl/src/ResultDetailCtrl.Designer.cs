@@ -174,7 +174,7 @@ namespace AhpCtrl
                 list.FullRowSelect = true;
                 list.GridLines = true;
                 list.HeaderStyle = ColumnHeaderStyle.None;
-                list.BackColor = Color.FromArgb(70, 90, 130);
+                list.BackColor = Color.FromArgb(40, 40, 40);
                 for (int i = 0; i < 16; i++)
                     list.Columns.Add("", i == 0 ? 160 : 80);
             }

@@ -46,8 +46,7 @@ namespace Ahp.Tests
 
         // Goal over Cost and Quality (Cost 3 times Quality), A and B under both (A twice B under Cost, B
         // 3 times A under Quality): A 0.5625, B 0.4375. In group mode E1 judges so, E2 the other way
-        // round (Quality 3 times Cost). Saved, opened and calculated in the main window, then the
-        // result panel opened.
+        // round (Quality 3 times Cost). Saved and opened in the main window, then the result panel.
         ResultDetailCtrl Open(bool group = false)
         {
             goal = Add(BasicShapeType.Ellipse, TSSchemeFrom.TopText, "Goal", 150, 20);
@@ -68,10 +67,19 @@ namespace Ahp.Tests
             Ahp.SaveFileAs(file);
             main.Show();
             Ahp.OpenFile(file);
+            if (!group)
+            {
+                // Calculate > Result panel.
+                main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Single(m => m.Text.Contains("&C")).DropDownItems[1].PerformClick();
+                panel = main.Controls.OfType<ResultControl>().Single().Controls.OfType<ResultDetailCtrl>().Single();
+                return panel;
+            }
+            // The group calculation (its own issue) gives each expert's results and the merged ones; here
+            // they are calculated as the program calculates one set of matrices.
             foreach (Expert expert in Ahp.MainDoc.Experts)
                 expert.MatrixCalculate = Calculate(expert.Matrixs);
-            panel = new ResultDetailCtrl(Ahp.ModelGraphic, Ahp.MainDoc, Calculate(group ? ((Expert)Ahp.MainDoc.Experts[0]).Matrixs : Ahp.MainDoc.Matrixs), group, false, new ArrayList { "E1", "E2" },
-                group ? AggregateType.MatrixAggregateGeo : AggregateType.None, false, 2, MatrixCalcMethod.EM, 1e-5, false, -1, "Goal");
+            panel = new ResultDetailCtrl(Ahp.ModelGraphic, Ahp.MainDoc, Calculate(((Expert)Ahp.MainDoc.Experts[0]).Matrixs), true, false, new ArrayList { "E1", "E2" },
+                AggregateType.MatrixAggregateGeo, false, 2, MatrixCalcMethod.EM, 1e-5, false, -1, "Goal");
             ResultControl shell = new ResultControl { Dock = DockStyle.Fill };
             panel.Dock = DockStyle.Fill;
             shell.Controls.Add(panel);
@@ -211,6 +219,10 @@ namespace Ahp.Tests
             Assert.False(shell.IsOpen);
             Assert.False(shell.Visible);
             Assert.True(Ahp.Visible);
+            // Opened again, the panel shows a new view of the calculation.
+            main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Single(m => m.Text.Contains("&C")).DropDownItems[1].PerformClick();
+            Assert.True(shell.Visible);
+            Assert.NotSame(panel, shell.Controls.OfType<ResultDetailCtrl>().Single());
         }
 
         [Fact]
