@@ -1,14 +1,15 @@
 namespace AhpCtrl
 {
     /// <summary>
-    /// How a group decision joins its experts: none, their matrices (geometric or arithmetic mean)
-    /// or their results.
+    /// How the chosen experts are joined in a group calculation: no aggregation, or the weighted
+    /// geometric or arithmetic mean of their judgement matrices or of their final results.
     /// </summary>
     public enum AggregateType
     {
         None,
         MatrixAggregateGeo,
         MatrixAggregateAri,
-        ResultAggregateGeo
+        ResultAggregateGeo,
+        ResultAggregateAri
     }
 }

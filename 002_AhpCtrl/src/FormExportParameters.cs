@@ -126,6 +126,45 @@ namespace AhpCtrl
 			this.groupBoxFooter.Enabled = false;
 		}
 
+		// The result window's export settings (FormResultDetail.ExportMatrix) on this dialog's fields: the
+		// title, the subject, the header text (the file name), the two check boxes and the header's
+		// position; the matrix name and the digits are kept as they are given.
+		private string matrixName;
+
+		private int decimalDigits;
+
+		public void SetTitle(string title) { this.Title = title; }
+
+		public string GetTitle() { return this.Title; }
+
+		public void SetSubTitle(string subTitle) { this.Subject = subTitle; }
+
+		public string GetSubTitle() { return this.Subject; }
+
+		public void SetMatrixName(string matrixName) { this.matrixName = matrixName; }
+
+		public string GetMatrixName() { return this.matrixName; }
+
+		public void SetFileName(string fileName) { this.HeaderText = fileName; }
+
+		public string GetFileName() { return this.HeaderText; }
+
+		public void SetShowTitle(bool showTitle) { this.PrintHeader = showTitle; }
+
+		public bool IsAppend() { return this.PrintHeader; }
+
+		public void SetShowImage(bool showImage) { this.PrintFooter = showImage; }
+
+		public bool IsShowImage() { return this.PrintFooter; }
+
+		public void SetLayout(int layout) { this.HeaderPos = layout; }
+
+		public int GetLayout() { return this.HeaderPos; }
+
+		public void SetDecimalDigits(int digits) { this.decimalDigits = digits; }
+
+		public int GetDecimalDigits() { return this.decimalDigits; }
+
 		private void FormExportParameters_Load(object sender, EventArgs e)
 		{
 			this.textBoxAuthor.Text = this.Author;

@@ -8,7 +8,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using AhpApp;
 using AhpCtrl;
-using AhpCtrl.CalRelative;
 using AhpCtrl.Document;
 using DevComponents.DotNetBar;
 using FormulationAndSchemeCtrl;
@@ -46,7 +45,8 @@ namespace Ahp.Tests
 
         // Goal over Cost and Quality (Cost 3 times Quality), A and B under both (A twice B under Cost, B
         // 3 times A under Quality): A 0.5625, B 0.4375. In group mode E1 judges so, E2 the other way
-        // round (Quality 3 times Cost). Saved and opened in the main window, then the result panel.
+        // round (Quality 3 times Cost). Saved and opened in the main window, (the group) calculated and
+        // the result panel opened.
         ResultDetailCtrl Open(bool group = false)
         {
             goal = Add(BasicShapeType.Ellipse, TSSchemeFrom.TopText, "Goal", 150, 20);
@@ -67,25 +67,17 @@ namespace Ahp.Tests
             Ahp.SaveFileAs(file);
             main.Show();
             Ahp.OpenFile(file);
-            if (!group)
-            {
-                // Calculate > Result panel.
-                main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Single(m => m.Text.Contains("&C")).DropDownItems[1].PerformClick();
-                panel = main.Controls.OfType<ResultControl>().Single().Controls.OfType<ResultDetailCtrl>().Single();
-                return panel;
-            }
-            // The group calculation (its own issue) gives each expert's results and the merged ones; here
-            // they are calculated as the program calculates one set of matrices.
-            foreach (Expert expert in Ahp.MainDoc.Experts)
-                expert.MatrixCalculate = Calculate(expert.Matrixs);
-            panel = new ResultDetailCtrl(Ahp.ModelGraphic, Ahp.MainDoc, Calculate(((Expert)Ahp.MainDoc.Experts[0]).Matrixs), true, false, new ArrayList { "E1", "E2" },
-                AggregateType.MatrixAggregateGeo, false, 2, MatrixCalcMethod.EM, 1e-5, false, -1, "Goal");
-            ResultControl shell = new ResultControl { Dock = DockStyle.Fill };
-            panel.Dock = DockStyle.Fill;
-            shell.Controls.Add(panel);
-            main.Controls.Add(shell);
-            shell.BringToFront();
+            // Group > Calculate the group > the matrices' geometric mean, then Calculate > Result panel.
+            if (group)
+                Answering(((ToolStripMenuItem)Menu("&G").DropDownItems[6]).DropDownItems[0].PerformClick);
+            Menu("&C").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text.Contains("&R")).PerformClick();
+            panel = main.Controls.OfType<ResultControl>().Single().Controls.OfType<ResultDetailCtrl>().Single();
             return panel;
+        }
+
+        ToolStripMenuItem Menu(string key)
+        {
+            return main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Single(m => m.Text.Contains(key));
         }
 
         Shape Add(BasicShapeType type, string kind, string text, float x, float y)
@@ -109,25 +101,6 @@ namespace Ahp.Tests
             JudgementMatrix jm = new JudgementMatrix(upper.ShapeID, new ArrayList { first.ShapeID, second.ShapeID });
             jm.SetRelative(first.ShapeID, second.ShapeID, relative);
             return jm;
-        }
-
-        JudgeMatrixs Calculate(JudgementMatrixs matrices)
-        {
-            TreeView tree = new TreeView();
-            TreeNode root = tree.Nodes.Add("Goal");
-            root.Tag = goal.ShapeID;
-            foreach (Shape criterion in new[] { cost, quality })
-            {
-                TreeNode node = root.Nodes.Add(criterion.Text);
-                node.Tag = criterion.ShapeID;
-                node.Nodes.Add("A").Tag = a.ShapeID;
-                node.Nodes.Add("B").Tag = b.ShapeID;
-            }
-            JudgeMatrixs jms = new JudgeMatrixs(3, goal.ShapeID, tree, new[] { a.ShapeID, b.ShapeID });
-            for (int i = 0; i < matrices.MatrixsCount; i++)
-                jms.AddMatrix((JudgeMatrix)matrices[i]);
-            jms.CalculateTheFinalResult();
-            return jms;
         }
 
         T Find<T>(string name) where T : System.Windows.Forms.Control
@@ -155,13 +128,10 @@ namespace Ahp.Tests
             return Rows(Find<ListView>("DuARipKVkC").Groups.Cast<ListViewGroup>().Single(g => g.Header == header).Items);
         }
 
-        // Exports in the given format as a person would: OK in the export settings, the file (or
-        // cancel for null) in the save dialog; message boxes are closed and their texts kept in shown.
-        string Export(int format, string name)
+        // Runs act answering its dialogs as a person would: OK in the export settings, path (or cancel
+        // for null) in the save dialog; message boxes are closed and their texts kept in shown.
+        void Answering(Action act, string path = null)
         {
-            string path = name == null ? null : Path.Combine(dir, name);
-            Item<ComboBoxItem>("GFVJRfDgEP").SelectedIndex = format;
-            FileDialog save = (FileDialog)typeof(ResultDetailCtrl).GetField("EkQRDXVlWG", Hidden).GetValue(panel);
             HashSet<Form> done = new HashSet<Form>();
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += delegate
@@ -172,6 +142,7 @@ namespace Ahp.Tests
                         ((Button)form.Controls.Find("buttonOK", true)[0]).PerformClick();
                     else if (form.GetType().Name == "DialogForm")
                     {
+                        FileDialog save = (FileDialog)typeof(ResultDetailCtrl).GetField("EkQRDXVlWG", Hidden).GetValue(panel);
                         ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Hidden).GetValue(save)).Text = path;
                         ((Button)typeof(FileDialog).GetField(path == null ? "cancelButton" : "openSaveButton", Hidden).GetValue(save)).PerformClick();
                     }
@@ -183,8 +154,16 @@ namespace Ahp.Tests
                 }
             };
             timer.Start();
-            panel.ExportMatrix();
+            act();
             timer.Dispose();
+        }
+
+        // Exports in the given format to the file name (or cancels for null).
+        string Export(int format, string name)
+        {
+            string path = name == null ? null : Path.Combine(dir, name);
+            Item<ComboBoxItem>("GFVJRfDgEP").SelectedIndex = format;
+            Answering(panel.ExportMatrix, path);
             return path;
         }
 
@@ -220,7 +199,7 @@ namespace Ahp.Tests
             Assert.False(shell.Visible);
             Assert.True(Ahp.Visible);
             // Opened again, the panel shows a new view of the calculation.
-            main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Single(m => m.Text.Contains("&C")).DropDownItems[1].PerformClick();
+            Menu("&C").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text.Contains("&R")).PerformClick();
             Assert.True(shell.Visible);
             Assert.NotSame(panel, shell.Controls.OfType<ResultDetailCtrl>().Single());
         }

@@ -165,6 +165,22 @@ namespace AhpCtrl.CalRelative
         }
 
         /// <summary>
+        /// The sum of the lower shapes' weights.
+        /// </summary>
+        public double SortValueSum
+        {
+            get
+            {
+                double sum = 0;
+                foreach (double weight in weights.Values)
+                {
+                    sum += weight;
+                }
+                return sum;
+            }
+        }
+
+        /// <summary>
         /// How the values were adjusted: nothing here adjusts them.
         /// </summary>
         public MatrixAdjustAlgorithm AdjustAlgorithm { get; set; }
