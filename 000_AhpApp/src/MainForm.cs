@@ -14,6 +14,7 @@ namespace AhpApp
     {
         private int licenseType;
         private AhpCtrl.AhpCtrl ahpCtrl;
+        private AhpCtrl.ResultControl resultControl;
         // The group decision, as the result windows take it: group mode, equal expert weights, the
         // chosen experts (null: all), the aggregation, and the last group result.
         private bool isShowGroupDecision;
@@ -84,6 +85,7 @@ namespace AhpApp
             calc.DropDownItems.Add(zh ? "保存模糊评价因素(&F)..." : "Save &FCE factors...", null, delegate { if (ahpCtrl.Calculate()) ahpCtrl.SaveFceFactors(); });
             calc.DropDownItems.Add(zh ? "模糊评价调查表选项(&O)..." : "FCE survey &options...", null, delegate { FceSurveyOptions(); });
             calc.DropDownItems.Add(zh ? "灵敏度分析(&S)..." : "&Sensitivity analysis...", null, delegate { if (ahpCtrl.Calculate()) new AhpCtrl.FormSensitivityAnalyse(ahpCtrl).ShowDialog(this); });
+            calc.DropDownItems.Add(zh ? "结果面板(&R)" : "&Result panel", null, delegate { ShowResultPanel(); });
             menu.Items.Add(calc);
             ToolStripMenuItem group = new ToolStripMenuItem(zh ? "群组(&G)" : "&Group");
             group.DropDownItems.Add(zh ? "比较专家判断(&C)..." : "&Compare experts...", null, delegate { CompareExperts(); });
@@ -120,6 +122,29 @@ namespace AhpApp
             AhpCtrl.FormFceXlsSurveyOptions options = fceSurveyOptions == null ? new AhpCtrl.FormFceXlsSurveyOptions() : new AhpCtrl.FormFceXlsSurveyOptions(fceSurveyOptions.SheetName);
             if (options.ShowDialog(this) == DialogResult.OK)
                 fceSurveyOptions = options;
+        // The last group calculation (with the experts it chose), else a calculation of the model as it is
+        // now, in the result panel, which slides over the model; its Return button closes it.
+        private void ShowResultPanel()
+        {
+            bool group = isShowGroupDecision && groupJms != null;
+            if (!group && !ahpCtrl.Calculate())
+                return;
+            AhpCtrl.CalRelative.JudgeMatrixs jms = group ? groupJms : ahpCtrl.CalcJudgeMatrixs;
+            if (resultControl == null)
+            {
+                resultControl = new AhpCtrl.ResultControl();
+                resultControl.Dock = DockStyle.Fill;
+                Controls.Add(resultControl);
+            }
+            foreach (AhpCtrl.ResultDetailCtrl old in resultControl.Controls.OfType<AhpCtrl.ResultDetailCtrl>().ToArray())
+                old.Dispose();
+            AhpCtrl.ResultDetailCtrl detail = new AhpCtrl.ResultDetailCtrl(ahpCtrl.ModelGraphic, ahpCtrl.MainDoc, jms, group, isAverageExpertWeight,
+                new ArrayList(AhpCtrl.MultiThreadCalc.GroupCalculation.ChosenExperts(ahpCtrl.MainDoc, eids).Select(e => e.ID).ToArray()), group ? aggType : AhpCtrl.AggregateType.None,
+                ahpCtrl.UsingPSO, ahpCtrl.PreciseLevelPSO, ahpCtrl.MatrixCalcMethod, ahpCtrl.EMPrecise, false, -1, ahpCtrl.MainDoc.GetTextByShapeID(jms.TopShapeID));
+            detail.Dock = DockStyle.Fill;
+            resultControl.Controls.Add(detail);
+            resultControl.IsOpen = true;
+            resultControl.BringToFront();
         }
 
         private void CompareExperts()

@@ -166,10 +166,11 @@ namespace Netron.GraphLib.UI
 			InvalidateCanvas();
 		}
 
+		// A JPEG, or a PNG for a .png file.
 		public void SaveImage(string path, bool drawBackground)
 		{
 			RectangleF extent = Extent();
-			Save(path, new RectangleF(0, 0, extent.Right + Pad, extent.Bottom + Pad), drawBackground, ImageFormat.Jpeg);
+			Save(path, new RectangleF(0, 0, extent.Right + Pad, extent.Bottom + Pad), drawBackground, path.EndsWith(".png", StringComparison.OrdinalIgnoreCase) ? ImageFormat.Png : ImageFormat.Jpeg);
 		}
 
 		public void CenterDiagram(string imageFile, bool flag)

@@ -179,5 +179,18 @@ namespace AhpCtrl.CalRelative
                 return sum;
             }
         }
+
+        /// <summary>
+        /// How the values were adjusted: nothing here adjusts them.
+        /// </summary>
+        public MatrixAdjustAlgorithm AdjustAlgorithm { get; set; }
+
+        /// <summary>
+        /// The value before any adjustment, which is the value itself since none is made here.
+        /// </summary>
+        public double GetNoAdjustedMatrixValueByIndex(int row, int col)
+        {
+            return values[row][col];
+        }
     }
 }
