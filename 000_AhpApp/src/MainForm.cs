@@ -45,6 +45,8 @@ namespace AhpApp
             menu.Items.Add(edit);
             ToolStripMenuItem matrix = new ToolStripMenuItem(zh ? "矩阵(&M)" : "&Matrix");
             matrix.DropDownItems.Add(zh ? "判断矩阵(&J)" : "&Judgement matrix", null, delegate { ahpCtrl.ShowMatrixPanel(); });
+            matrix.DropDownItems.Add(zh ? "补全缺失判断(&F)" : "&Fill missing judgements", null, delegate { ahpCtrl.FillLackMatrix(); });
+            matrix.DropDownItems.Add(zh ? "调整一致性(&A)" : "&Adjust consistency", null, delegate { ahpCtrl.AdjustMatrix(); });
             menu.Items.Add(matrix);
             ToolStripMenuItem calc = new ToolStripMenuItem(zh ? "计算(&C)" : "&Calculate");
             calc.DropDownItems.Add(zh ? "计算(&C)" : "&Calculate", null, delegate { if (ahpCtrl.Calculate()) ahpCtrl.ShowCalcResults(); });

@@ -10,6 +10,7 @@ using Netron.GraphLib;
 using Netron.GraphLib.UI;
 using AhpCtrl.CalRelative;
 using AhpCtrl.Document;
+using Common;
 using FormulationAndSchemeCtrl;
 using MatrixInputCtrls;
 using OlVyAav8UAXyst5u8Z;
@@ -477,6 +478,8 @@ namespace AhpCtrl
             for (int i = 0; m_MainDoc.Matrixs != null && i < jms.MatrixsCount; i++)
             {
                 JudgementMatrix old = m_MainDoc.Matrixs.GetMatrixByUpperShapeID(jms[i].UpperShpaeid);
+                jms[i].IsAdjustMatrix = old != null && old.IsAdjustMatrix;
+                jms[i].IsGenLackValue = old != null && old.IsGenLackValue;
                 for (int j = 0; old != null && j < jms[i].RelativeCount; j++)
                 {
                     foreach (RelativeImportance r in old.RelativeMatrix)
@@ -603,6 +606,119 @@ namespace AhpCtrl
                             return false;
                     }
             return true;
+        }
+
+        /// <summary>
+        /// Fills the unjudged pairs of the matrix in the panel (Common.FillLackSwarm, each value in
+        /// 1/9..9) once the question is answered yes, as typed-in values; refused with fewer
+        /// judgements than elements less one, and not kept when the matrix is still inconsistent.
+        /// </summary>
+        public void FillLackMatrix()
+        {
+            JudgementMatrix jm = PanelMatrix();
+            double[][] m = jm == null ? null : Values(jm);
+            int lack = 0;
+            for (int i = 0; m != null && i < m.Length; i++)
+                for (int j = i + 1; j < m.Length; j++)
+                    lack += m[i][j] == -1 ? 1 : 0;
+            if (lack == 0)
+                return;
+            if (jm.RelativeCount - lack < m.Length - 1)
+            {
+                Failed(MatrixCheckFaildMsg.ScaleOfValueLackCannotAutoFill, MessageBoxCaption.Error);
+                return;
+            }
+            if (MessageBoxEx.Show(this, MatrixCheckFaildMsg.IfGenerateLackMatrix, MessageBoxCaption.Hint, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                return;
+            double[] max = new double[lack], min = new double[lack];
+            for (int k = 0; k < lack; k++)
+            {
+                max[k] = 9;
+                min[k] = 1.0 / 9;
+            }
+            // FillLackParticle's c1, c2 and speed; 0 generations: the swarm's own limits by the number
+            // missing; its default precision. The population has no default in the code: 30.
+            FillLackSwarm swarm = new FillLackSwarm(m, 30, 0, 0, 0.9, 1.2, 2.0, max, min, 0.0001);
+            swarm.Start();
+            if (swarm.Consistence < 0.1)
+                SetDirectValues(jm, swarm.ResultMatrix, true);
+            else
+                Failed(AdjustOrFillFailedMessage.FillFailed, MessageBoxCaption.Error);
+        }
+
+        /// <summary>
+        /// Adjusts the inconsistent matrix in the panel (Common.AdjustSwarm: the least change that
+        /// brings its CR under 0.1, each value in 1/9..9) and keeps it as typed-in values.
+        /// </summary>
+        public void AdjustMatrix()
+        {
+            JudgementMatrix jm = PanelMatrix();
+            if (jm == null)
+                return;
+            double[][] m = Values(jm);
+            foreach (double[] row in m)
+            {
+                if (Array.IndexOf(row, -1.0) >= 0)
+                {
+                    Failed(MatrixCheckFaildMsg.ScaleOfValueLackNeedAutoFill, MessageBoxCaption.Error);
+                    return;
+                }
+            }
+            if (((JudgeMatrix)jm).ConsistentState != MatrixConsistentState.NoConsistent)
+            {
+                Failed(AdjustOrFillFailedMessage.AccpetableMatrixCannotAdjust, MessageBoxCaption.Error);
+                return;
+            }
+            // AdjustSwarm's own defaults (generations, precision, weight of consistency, CR 0.1) and
+            // FillLackParticle's c1, c2 and speed; the range is the whole scale, the population 30.
+            // The swarm's CR is the geometric mean's, mostly below the eigenvector's that the
+            // calculation tests, so its target is lowered by 0.01 until the values kept pass.
+            for (int k = 10; k > 0 && ((JudgeMatrix)jm).ConsistentState == MatrixConsistentState.NoConsistent; k--)
+            {
+                AdjustSwarm swarm = new AdjustSwarm(m, 30, 300, 20, 0.9, 1.2, 2.0, 9, 0.0001, 10, k / 100.0);
+                swarm.Start();
+                if (swarm.Consistence < k / 100.0)
+                    SetDirectValues(jm, swarm.ResultMatrix, false);
+            }
+            if (((JudgeMatrix)jm).ConsistentState == MatrixConsistentState.NoConsistent)
+                Failed(AdjustOrFillFailedMessage.AdjFailedUsingChangeMinAlgorithm, MessageBoxCaption.Error);
+        }
+
+        // The matrix shown in the panel, which is opened first; null when the model fails its check.
+        private JudgementMatrix PanelMatrix()
+        {
+            if (!m_MatrixPanel.Visible)
+                ShowMatrixPanel();
+            return m_MatrixPanel.Visible ? m_MainDoc.Matrixs.GetMatrixByUpperShapeID(m_MatrixInput.UpperShapeID) : null;
+        }
+
+        private static double[][] Values(JudgementMatrix jm)
+        {
+            JudgeMatrix matrix = (JudgeMatrix)jm;
+            double[][] m = new double[matrix.LowerShapeCount][];
+            for (int i = 0; i < m.Length; i++)
+            {
+                m[i] = new double[m.Length];
+                for (int j = 0; j < m.Length; j++)
+                    m[i][j] = matrix.GetMatrixValueByIndex(i, j);
+            }
+            return m;
+        }
+
+        // The filled (or all) pairs take the swarm's values as typed-in values; the panel shows them.
+        private void SetDirectValues(JudgementMatrix jm, double[][] result, bool filled)
+        {
+            foreach (RelativeImportance r in jm.RelativeMatrix)
+            {
+                if (filled && (r.Relative != -1 || r.IsDirectValue))
+                    continue;
+                r.RelativeValueDirect = result[jm.LowerShapeids.IndexOf(r.ShapeID1)][jm.LowerShapeids.IndexOf(r.ShapeID2)].ToString("0.####");
+                r.IsDirectValue = true;
+            }
+            jm.IsGenLackValue |= filled;
+            jm.IsAdjustMatrix |= !filled;
+            m_MainDoc.Dirty = true;
+            ShowSelectedMatrix();
         }
 
         // The calculation's settings: the PSO weighting and its precision, the weighting method

@@ -67,8 +67,8 @@ namespace Ahp.Tests
             return string.Join(",", nodes.Cast<TreeNode>().Select(n => n.Text + ":" + n.ForeColor.Name + (n.Nodes.Count > 0 ? "(" + Nodes(n.Nodes) + ")" : "")));
         }
 
-        // The texts of the message boxes shown while act runs; each is closed at once.
-        internal static List<string> Messages(Action act)
+        // The texts of the message boxes shown while act runs; each is closed at once (or given answer).
+        internal static List<string> Messages(Action act, DialogResult answer = DialogResult.None)
         {
             List<string> texts = new List<string>();
             Timer timer = new Timer { Interval = 50 };
@@ -78,7 +78,10 @@ namespace Ahp.Tests
                 if (box == null)
                     return;
                 texts.Add((string)box.GetType().GetField("msgbox_text", Hidden).GetValue(box));
-                box.Close();
+                if (answer == DialogResult.None)
+                    box.Close();
+                else
+                    box.DialogResult = answer;
             };
             timer.Start();
             act();

@@ -8,6 +8,7 @@ using AhpCtrl;
 using AhpCtrl.CalRelative;
 using AhpCtrl.Document;
 using AssistantCtrl;
+using MatrixInputCtrls;
 using Netron.GraphLib;
 using Xunit;
 using Kind = FormulationAndSchemeCtrl.TSSchemeFrom;
@@ -97,6 +98,65 @@ namespace Ahp.Tests
             ResultItem[] results = ahp.CalWeighingForSubTree(goal.ShapeID, false, false, true, goal.ShapeID, pairs).FinalResults.Cast<ResultItem>().ToArray();
             Assert.Equal(new[] { "A", "B" }, results.Select(r => r.Text));
             Assert.Equal(new[] { 1.0 / 3, 2.0 / 3 }, results.Select(r => r.Value), new Tolerance(1e-8));
+        }
+
+        ToolStripItem MatrixMenu(int item)
+        {
+            return form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Single(m => m.Text.Contains("&M")).DropDownItems[item];
+        }
+
+        JudgementMatrix GoalMatrix { get { return ahp.MainDoc.Matrixs.GetMatrixByUpperShapeID(goal.ShapeID); } }
+
+        [Fact]
+        public void TheMatrixMenuFillsTheMissingJudgementOfTheMatrixShownThenTheModelIsCalculated()
+        {
+            // C1 = 2 C2 = 4 C3 when consistent; C1/C3 is missing.
+            Model(new[] { 2, -1, 2 }, 3, -2, 1);
+            Assert.Equal(new[] { MatrixCheckFaildMsg.IfGenerateLackMatrix }, AhpCtrlTests.Messages(MatrixMenu(1).PerformClick, DialogResult.Yes));
+            RelativeImportance filled = GoalMatrix.GetRelativeByIndex(1);
+            Assert.True(filled.IsDirectValue && GoalMatrix.IsGenLackValue);
+            Assert.InRange(double.Parse(filled.RelativeValueDirect), 3, 5);
+            MatrixInput panel = ahp.Controls.OfType<Panel>().Single().Controls.OfType<MatrixInput>().Single();
+            Assert.Equal(filled.RelativeValueDirect, panel.Controls.OfType<GlacialComponents.Controls.GlacialList>().Single().Items[0].SubItems[3].Text);
+            Assert.Empty(AhpCtrlTests.Messages(() => Assert.True(ahp.Calculate())));
+        }
+
+        [Fact]
+        public void TheMatrixMenuAdjustsAnInconsistentMatrixUntilItPassesThenTheModelIsCalculated()
+        {
+            Model(new[] { 5, -3, 5 }, 3, -2, 1);
+            Assert.Empty(AhpCtrlTests.Messages(MatrixMenu(2).PerformClick));
+            Assert.True(GoalMatrix.IsAdjustMatrix && GoalMatrix.RelativeMatrix.Cast<RelativeImportance>().All(r => r.IsDirectValue));
+            Assert.True(((JudgeMatrix)GoalMatrix).CR < 0.1);
+            Assert.Empty(AhpCtrlTests.Messages(() => Assert.True(ahp.Calculate())));
+        }
+
+        [Theory]
+        [InlineData(-1, -1, 1, 0)]
+        [InlineData(-1, 2, 1, 1)]
+        [InlineData(-1, 2, 2, 2)]
+        [InlineData(8, 2, 2, 3)]
+        public void TheMatrixMenuRefusesTooFewJudgementsToFillAnIncompleteOrConsistentMatrixToAdjustAndANoToFill(int c13, int c23, int item, int text)
+        {
+            Model(new[] { 2, c13, c23 }, 3, -2, 1);
+            string[] texts = { MatrixCheckFaildMsg.ScaleOfValueLackCannotAutoFill, MatrixCheckFaildMsg.IfGenerateLackMatrix, MatrixCheckFaildMsg.ScaleOfValueLackNeedAutoFill, AdjustOrFillFailedMessage.AccpetableMatrixCannotAdjust };
+            Assert.Equal(new[] { texts[text] }, AhpCtrlTests.Messages(MatrixMenu(item).PerformClick));
+            Assert.False(GoalMatrix.IsAdjustMatrix || GoalMatrix.IsGenLackValue || GoalMatrix.RelativeMatrix.Cast<RelativeImportance>().Any(r => r.IsDirectValue));
+        }
+
+        [Fact]
+        public void ThePsoMethodWeighsCloseToTheEigenvector()
+        {
+            Model(new[] { 2, 8, 2 }, 3, -2, 1);
+            Assert.True(ahp.Calculate());
+            double[] em = ahp.MiddleLayWeightsResult.Single().Select(p => p.Value).ToArray();
+            ahp.MatrixCalcMethod = MatrixCalcMethod.PSO;
+            Assert.True(ahp.Calculate());
+            Assert.Equal(em, ahp.MiddleLayWeightsResult.Single().Select(p => p.Value), new Tolerance(0.01));
+            // A consistent 4 x 4 matrix: 8 : 4 : 2 : 1.
+            JudgeMatrix four = (JudgeMatrix)Matrix(Goal, new long[] { 2, 3, 4, 5 }, 2, 4, 8, 2, 4, 2);
+            four.CalWeightiness(false, 2, MatrixCalcMethod.PSO, 1e-5);
+            Assert.Equal(new[] { 8 / 15.0, 4 / 15.0, 2 / 15.0, 1 / 15.0 }, Weights(four), new Tolerance(0.01));
         }
 
         const long Goal = 1, A = 5, B = 6;

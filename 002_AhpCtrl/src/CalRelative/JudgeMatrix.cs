@@ -115,9 +115,8 @@ namespace AhpCtrl.CalRelative
 
         /// <summary>
         /// Calculates the weights (the principal eigenvector by the power method, until no weight
-        /// changes by more than emPrecise), λmax and CR, and returns CI = (λmax - n) / (n - 1).
-        /// The PSO weighting (usingPSO, precision, method MatrixCalcMethod.PSO) is the native
-        /// engine's (psoahp), which is not here, so every method calculates as EM.
+        /// changes by more than emPrecise; with method MatrixCalcMethod.PSO, PsoWeights to
+        /// precision), λmax and CR, and returns CI = (λmax - n) / (n - 1). usingPSO is not read.
         /// </summary>
         public double CalWeightiness(bool usingPSO, int precision, int method, double emPrecise)
         {
@@ -127,6 +126,11 @@ namespace AhpCtrl.CalRelative
             for (int i = 0; i < n; i++)
             {
                 w[i] = 1.0 / n;
+            }
+            if (method == MatrixCalcMethod.PSO)
+            {
+                w = PsoWeights(precision);
+                diff = 0;
             }
             // A matrix with missing (-1) values may not converge, so the iterations are bounded.
             for (int k = 0; k < 1000 && diff > emPrecise; k++)
@@ -162,6 +166,62 @@ namespace AhpCtrl.CalRelative
             double ci = n > 1 ? (LambdaMax - n) / (n - 1) : 0;
             CR = AVGRandomityIndex > 0 ? ci / AVGRandomityIndex : 0;
             return ci;
+        }
+
+        // The PSO method's swarm: FillLackParticle's c1, c2 and speed, FillLackSwarm's generations;
+        // the population has no default in the code.
+        private static readonly PSOParams Pso = new PSOParams { PopulationSize = 30, MaxGenerations = 300, MaxGensNoImprove = 20, C1 = 0.9, C2 = 1.2, MaxSpeed = 2.0 };
+
+        /// <summary>
+        /// The PSO method: a swarm of weight vectors looks for the weights whose ratios deviate least
+        /// from the judged values, Σ (ln a_ij - ln w_i / w_j)², until its best has improved by no
+        /// more than 10^-precision for MaxGensNoImprove generations, as FillLackSwarm stops.
+        /// </summary>
+        private double[] PsoWeights(int precision)
+        {
+            int n = values.Length, size = (int)Pso.PopulationSize, still = 0;
+            double[][] x = new double[size][], v = new double[size][], best = new double[size][];
+            double[] bestValue = new double[size], g = null;
+            double gValue = double.MaxValue, sum = 0;
+            for (int k = 0; k < size; k++)
+            {
+                x[k] = new double[n];
+                v[k] = new double[n];
+                bestValue[k] = double.MaxValue;
+                for (int i = 0; i < n; i++)
+                    x[k][i] = ZRandom.DoubleRandUniform(0.0001, 1, 6);
+            }
+            for (int gen = 0; still <= Pso.MaxGensNoImprove && gen < Pso.MaxGenerations; gen++, still++)
+            {
+                double inertia = 0.9 - (double)gen / Pso.MaxGenerations * 0.5, d;
+                for (int k = 0; k < size; k++)
+                {
+                    for (int i = 0; gen > 0 && i < n; i++)
+                    {
+                        v[k][i] = inertia * v[k][i] + Pso.C1 * ZRandom.DoubleRandUniform(0, 1, 6) * (best[k][i] - x[k][i]) + Pso.C2 * ZRandom.DoubleRandUniform(0, 1, 6) * (g[i] - x[k][i]);
+                        v[k][i] = Math.Max(-Pso.MaxSpeed, Math.Min(Pso.MaxSpeed, v[k][i]));
+                        x[k][i] = Math.Max(0.0001, Math.Min(1, x[k][i] + v[k][i]));
+                    }
+                    d = 0;
+                    for (int i = 0; i < n; i++)
+                        for (int j = 0; j < n; j++)
+                            d += values[i][j] > 0 ? Math.Pow(Math.Log(values[i][j] * x[k][j] / x[k][i]), 2) : 0;
+                    if (d < bestValue[k])
+                    {
+                        bestValue[k] = d;
+                        best[k] = (double[])x[k].Clone();
+                    }
+                    if (d < gValue)
+                    {
+                        still = gValue - d > Math.Pow(10, -precision) ? -1 : still;
+                        gValue = d;
+                        g = best[k];
+                    }
+                }
+            }
+            foreach (double weight in g)
+                sum += weight;
+            return Array.ConvertAll(g, weight => weight / sum);
         }
     }
 }
