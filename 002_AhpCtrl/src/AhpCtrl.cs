@@ -527,7 +527,7 @@ namespace AhpCtrl
             foreach (RelativeImportance r in jm.RelativeMatrix)
             {
                 string text1 = m_MainDoc.GetTextByShapeID(r.ShapeID1), text2 = m_MainDoc.GetTextByShapeID(r.ShapeID2);
-                m_DetailInput.InsertListRow(text1 + " - " + text2, jm.UpperShpaeid, r.ShapeID1, r.ShapeID2, text1, text2, r.Relative, null, r.IsReadonly);
+                m_DetailInput.InsertListRow(text1 + " - " + text2, jm.UpperShpaeid, r.ShapeID1, r.ShapeID2, text1, text2, r.IsDirectValue ? CommonStaticCalc.Str2Double(r.RelativeValueDirect) : r.Relative, null, r.IsReadonly);
             }
         }
 

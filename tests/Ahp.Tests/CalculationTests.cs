@@ -128,6 +128,9 @@ namespace Ahp.Tests
             Assert.Empty(AhpCtrlTests.Messages(MatrixMenu(2).PerformClick));
             Assert.True(GoalMatrix.IsAdjustMatrix && GoalMatrix.RelativeMatrix.Cast<RelativeImportance>().All(r => r.IsDirectValue));
             Assert.True(((JudgeMatrix)GoalMatrix).CR < 0.1);
+            // The list beside the grid shows the typed-in values, which lie between the scale's grades.
+            DetailInput detail = ahp.Controls.OfType<Panel>().Single().Controls.OfType<DetailInput>().Single();
+            Assert.All(detail.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>(), i => Assert.Equal(MatrixScalarDetail.CannotConfirm, i.SubItems[1].Text));
             Assert.Empty(AhpCtrlTests.Messages(() => Assert.True(ahp.Calculate())));
         }
 

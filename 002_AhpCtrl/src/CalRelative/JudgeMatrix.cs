@@ -168,14 +168,15 @@ namespace AhpCtrl.CalRelative
             return ci;
         }
 
-        // The PSO method's swarm: FillLackParticle's c1, c2 and speed, FillLackSwarm's generations;
-        // the population has no default in the code.
-        private static readonly PSOParams Pso = new PSOParams { PopulationSize = 30, MaxGenerations = 300, MaxGensNoImprove = 20, C1 = 0.9, C2 = 1.2, MaxSpeed = 2.0 };
+        // The PSO method's swarm: FillLackParticle's c1 and c2, FillLackSwarm's generations; the
+        // speed is on the weights' logarithms, and the population has no default in the code.
+        private static readonly PSOParams Pso = new PSOParams { PopulationSize = 30, MaxGenerations = 300, MaxGensNoImprove = 20, C1 = 0.9, C2 = 1.2, MaxSpeed = 0.5 };
 
         /// <summary>
-        /// The PSO method: a swarm of weight vectors looks for the weights whose ratios deviate least
-        /// from the judged values, Σ (ln a_ij - ln w_i / w_j)², until its best has improved by no
-        /// more than 10^-precision for MaxGensNoImprove generations, as FillLackSwarm stops.
+        /// The PSO method: a swarm over the logarithms of the weights (the first held at 0) looks for
+        /// the weights whose ratios deviate least from the judged values, Σ (ln a_ij - ln w_i / w_j)²,
+        /// until for MaxGensNoImprove generations its best has not improved by more than 10^-2·precision
+        /// (about 10^-precision in the weights), as FillLackSwarm stops.
         /// </summary>
         private double[] PsoWeights(int precision)
         {
@@ -188,24 +189,24 @@ namespace AhpCtrl.CalRelative
                 x[k] = new double[n];
                 v[k] = new double[n];
                 bestValue[k] = double.MaxValue;
-                for (int i = 0; i < n; i++)
-                    x[k][i] = ZRandom.DoubleRandUniform(0.0001, 1, 6);
+                for (int i = 1; i < n; i++)
+                    x[k][i] = ZRandom.DoubleRandUniform(-Math.Log(9), Math.Log(9), 6);
             }
             for (int gen = 0; still <= Pso.MaxGensNoImprove && gen < Pso.MaxGenerations; gen++, still++)
             {
                 double inertia = 0.9 - (double)gen / Pso.MaxGenerations * 0.5, d;
                 for (int k = 0; k < size; k++)
                 {
-                    for (int i = 0; gen > 0 && i < n; i++)
+                    for (int i = 1; gen > 0 && i < n; i++)
                     {
                         v[k][i] = inertia * v[k][i] + Pso.C1 * ZRandom.DoubleRandUniform(0, 1, 6) * (best[k][i] - x[k][i]) + Pso.C2 * ZRandom.DoubleRandUniform(0, 1, 6) * (g[i] - x[k][i]);
                         v[k][i] = Math.Max(-Pso.MaxSpeed, Math.Min(Pso.MaxSpeed, v[k][i]));
-                        x[k][i] = Math.Max(0.0001, Math.Min(1, x[k][i] + v[k][i]));
+                        x[k][i] += v[k][i];
                     }
                     d = 0;
                     for (int i = 0; i < n; i++)
                         for (int j = 0; j < n; j++)
-                            d += values[i][j] > 0 ? Math.Pow(Math.Log(values[i][j] * x[k][j] / x[k][i]), 2) : 0;
+                            d += values[i][j] > 0 ? Math.Pow(Math.Log(values[i][j]) + x[k][j] - x[k][i], 2) : 0;
                     if (d < bestValue[k])
                     {
                         bestValue[k] = d;
@@ -213,15 +214,15 @@ namespace AhpCtrl.CalRelative
                     }
                     if (d < gValue)
                     {
-                        still = gValue - d > Math.Pow(10, -precision) ? -1 : still;
+                        still = gValue - d > Math.Pow(10, -2 * precision) ? -1 : still;
                         gValue = d;
                         g = best[k];
                     }
                 }
             }
-            foreach (double weight in g)
-                sum += weight;
-            return Array.ConvertAll(g, weight => weight / sum);
+            foreach (double y in g)
+                sum += Math.Exp(y);
+            return Array.ConvertAll(g, y => Math.Exp(y) / sum);
         }
     }
 }
