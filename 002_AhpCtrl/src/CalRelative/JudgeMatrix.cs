@@ -224,5 +224,21 @@ namespace AhpCtrl.CalRelative
                 sum += Math.Exp(y);
             return Array.ConvertAll(g, y => Math.Exp(y) / sum);
         }
+
+        /// <summary>
+        /// The sum of the lower shapes' weights.
+        /// </summary>
+        public double SortValueSum
+        {
+            get
+            {
+                double sum = 0;
+                foreach (double weight in weights.Values)
+                {
+                    sum += weight;
+                }
+                return sum;
+            }
+        }
     }
 }
