@@ -124,6 +124,8 @@ namespace AhpApp
             AhpCtrl.FormFceXlsSurveyOptions options = fceSurveyOptions == null ? new AhpCtrl.FormFceXlsSurveyOptions() : new AhpCtrl.FormFceXlsSurveyOptions(fceSurveyOptions.SheetName);
             if (options.ShowDialog(this) == DialogResult.OK)
                 fceSurveyOptions = options;
+        }
+
         // The last group calculation (with the experts it chose), else a calculation of the model as it is
         // now, in the result panel, which slides over the model; its Return button closes it.
         private void ShowResultPanel()
