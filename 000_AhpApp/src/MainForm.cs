@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -12,6 +13,7 @@ namespace AhpApp
     {
         private int licenseType;
         private AhpCtrl.AhpCtrl ahpCtrl;
+        private AhpCtrl.GradeAndCalCtrl gradePanel;
 
         public MainForm(int licenseType)
         {
@@ -48,12 +50,44 @@ namespace AhpApp
             menu.Items.Add(matrix);
             ToolStripMenuItem calc = new ToolStripMenuItem(zh ? "计算(&C)" : "&Calculate");
             calc.DropDownItems.Add(zh ? "计算(&C)" : "&Calculate", null, delegate { if (ahpCtrl.Calculate()) ahpCtrl.ShowCalcResults(); });
+            calc.DropDownItems.Add(zh ? "评分计算(&G)..." : "&Grade and calculate...", null, delegate { GradeAndCalculate(); });
+            calc.DropDownItems.Add(zh ? "评分面板(&P)" : "Grade &panel", null, delegate { ShowGradePanel(); });
             menu.Items.Add(calc);
             ToolStripMenuItem group = new ToolStripMenuItem(zh ? "群组(&G)" : "&Group");
             group.DropDownItems.Add(zh ? "比较专家判断(&C)..." : "&Compare experts...", null, delegate { CompareExperts(); });
             menu.Items.Add(group);
             MainMenuStrip = menu;
             Controls.Add(menu);
+        }
+
+        // Grading takes the weights of the model as it is now, so it calculates first. The matrix input's
+        // selection colour is MatrixInput's own default, which AhpCtrl leaves as it is.
+        private void GradeAndCalculate()
+        {
+            if (!ahpCtrl.Calculate())
+                return;
+            AhpCtrl.FormGradeAndCal grade = new AhpCtrl.FormGradeAndCal(ahpCtrl.ModelGraphic, ahpCtrl.MainDoc, ahpCtrl.CalcJudgeMatrixs, ahpCtrl.MainDoc.IsGroupDecision, Color.DodgerBlue);
+            grade.LicenseType = ahpCtrl.LicenseType;
+            grade.Show(this);
+        }
+
+        // The grade panel slides in at the right of the main window, under the menu; the item again closes it.
+        private void ShowGradePanel()
+        {
+            if (gradePanel != null)
+            {
+                Controls.Remove(gradePanel);
+                gradePanel.Dispose();
+                gradePanel = null;
+                return;
+            }
+            if (!ahpCtrl.Calculate())
+                return;
+            gradePanel = new AhpCtrl.GradeAndCalCtrl(ahpCtrl.ModelGraphic, ahpCtrl.MainDoc, ahpCtrl.CalcJudgeMatrixs, ahpCtrl.MainDoc.IsGroupDecision, Color.DodgerBlue);
+            gradePanel.LicenseType = ahpCtrl.LicenseType;
+            gradePanel.Dock = DockStyle.Right;
+            Controls.Add(gradePanel);
+            Controls.SetChildIndex(gradePanel, 1);
         }
 
         private void CompareExperts()

@@ -1,38 +1,53 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using AhpApp;
 using AhpCtrl;
-using AhpCtrl.CalRelative;
-using AhpCtrl.Document;
 using GlacialComponents.Controls;
+using Netron.GraphLib;
 using Xunit;
+using Kind = FormulationAndSchemeCtrl.TSSchemeFrom;
 
 namespace Ahp.Tests
 {
-    public class GradeTests
+    // Its message box is closed as AhpCtrlTests closes its own.
+    [Collection("modal dialogs")]
+    public class GradeTests : IDisposable
     {
         const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
-        readonly List<string> messages = new List<string>();
+        readonly MainForm form = new MainForm(-1);
+        AhpCtrl.AhpCtrl ahp;
 
-        // A goal over A and B with A:B typed as 2/3: weights 0.4 and 0.6.
-        static JudgeMatrixs Weights()
+        public void Dispose()
         {
-            TreeView tv = new TreeView();
-            TreeNode root = tv.Nodes.Add("Goal");
-            root.Tag = 1L;
-            root.Nodes.Add("A").Tag = 2L;
-            root.Nodes.Add("B").Tag = 3L;
-            JudgementMatrix m = new JudgementMatrix(1, new ArrayList { 2L, 3L });
-            m.SetIsIsDirectValue(2, 3, true);
-            m.SetRelativeValueDirect(2, 3, "2/3");
-            JudgeMatrixs jms = new JudgeMatrixs(1, 1, tv, new long[] { 2, 3 });
-            jms.AddMatrix((JudgeMatrix)m);
-            jms.CalculateTheFinalResult();
-            return jms;
+            form.Dispose();
+        }
+
+        // In the main window: a goal over two equal criteria, each over Alpha and Beta with Alpha:Beta
+        // typed as 2/3 (weights 0.4 and 0.6); then Calculate > Grade and calculate (item 1) or Grade panel (2).
+        Control Grade(int item)
+        {
+            form.Show();
+            ahp = form.Controls.OfType<AhpCtrl.AhpCtrl>().Single();
+            Shape goal = ahp.AddItem(Kind.TopText, "Goal"), alpha = ahp.AddItem(Kind.BottomText, "Alpha"), beta = ahp.AddItem(Kind.BottomText, "Beta");
+            Shape[] c = { ahp.AddItem(Kind.MiddleText, "C1"), ahp.AddItem(Kind.MiddleText, "C2") };
+            foreach (Shape criterion in c)
+            {
+                ahp.Connect(goal, criterion);
+                ahp.Connect(criterion, alpha);
+                ahp.Connect(criterion, beta);
+            }
+            ahp.ShowMatrixPanel();
+            foreach (Shape criterion in c)
+            {
+                ahp.MainDoc.Matrixs.GetMatrixByUpperShapeID(criterion.ShapeID).SetIsIsDirectValue(alpha.ShapeID, beta.ShapeID, true);
+                ahp.MainDoc.Matrixs.GetMatrixByUpperShapeID(criterion.ShapeID).SetRelativeValueDirect(alpha.ShapeID, beta.ShapeID, "2/3");
+            }
+            ahp.MainDoc.Matrixs.GetMatrixByUpperShapeID(goal.ShapeID).SetRelative(c[0].ShapeID, c[1].ShapeID, 1);
+            form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Single(m => m.Text.Contains("&C")).DropDownItems[item].PerformClick();
+            return item == 1 ? form.OwnedForms.OfType<FormGradeAndCal>().Single() : (Control)form.Controls.OfType<GradeAndCalCtrl>().Single();
         }
 
         // Types a score in row r as a person: clicks the score cell (columns 188 + 91 + 88 px, rows
@@ -51,63 +66,36 @@ namespace Ahp.Tests
             return owner.Controls.OfType<GroupBox>().Single().Controls[0].Text;
         }
 
-        // Closes the next message box, keeping its text (Mono's message box holds it in msgbox_text).
-        void Answer()
+        [Fact]
+        public void TheGradeWindowSumsTheModelsWeightsTimesTheScores()
         {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
-                if (box == null)
-                    return;
-                timer.Dispose();
-                messages.Add((string)box.GetType().GetField("msgbox_text", Hidden).GetValue(box));
-                box.Close();
-            };
-            timer.Start();
+            Control grade = Grade(1);
+            Score(grade, 0, "5");
+            Score(grade, 1, "10");
+            Assert.Equal(new[] { "0.4000", "0.6000" }, grade.Controls.OfType<GlacialList>().Single().Items.Cast<GLItem>().Select(i => i.SubItems[1].Text));
+            Assert.Equal("8.0000", Total(grade));
         }
 
         [Fact]
-        public void ScoresAreWeightedAndSummed()
+        public void ANonNumberIsRefusedWithItsMessageAndTheTotalKept()
         {
-            using (FormGradeAndCal form = new FormGradeAndCal(null, null, Weights(), false, Color.DodgerBlue))
-            {
-                form.Show();
-                Score(form, 0, "5");
-                Score(form, 1, "10");
-                Assert.Equal("8.0000", Total(form));
-            }
+            Control grade = Grade(1);
+            Score(grade, 1, "10");
+            List<string> messages = AhpCtrlTests.Messages(() => Score(grade, 0, "five"));
+            Assert.Equal(new[] { GradeCalFailedMsg.InvalidateValueInputed }, messages);
+            Assert.Equal("6.0000", Total(grade));
         }
 
         [Fact]
-        public void AFractionIsReadAndAnEmptyScoreCountsZero()
+        public void TheGradePanelReadsAFractionAndCountsAnEmptyScoreAsZero()
         {
-            using (Form host = new Form { Width = 500, Height = 400 })
-            {
-                GradeAndCalCtrl panel = new GradeAndCalCtrl(null, null, Weights(), false, Color.DodgerBlue) { Dock = DockStyle.Fill };
-                host.Controls.Add(panel);
-                host.Show();
-                Score(panel, 0, "15/2");
-                Assert.Equal("3.0000", Total(panel));
-                Score(panel, 1, "10");
-                Score(panel, 0, " ");
-                Assert.Equal("6.0000", Total(panel));
-                Assert.Equal("0", panel.Controls.OfType<GlacialList>().Single().Items[0].SubItems[2].Text);
-            }
-        }
-
-        [Fact]
-        public void ANonNumberIsRefusedAndTheTotalKept()
-        {
-            using (FormGradeAndCal form = new FormGradeAndCal(null, null, Weights(), false, Color.DodgerBlue))
-            {
-                form.Show();
-                Score(form, 1, "10");
-                Answer();
-                Score(form, 0, "five");
-                Assert.Equal(new[] { GradeCalFailedMsg.InvalidateValueInputed }, messages);
-                Assert.Equal("6.0000", Total(form));
-            }
+            Control panel = Grade(2);
+            Score(panel, 0, "15/2");
+            Assert.Equal("3.0000", Total(panel));
+            Score(panel, 1, "10");
+            Score(panel, 0, " ");
+            Assert.Equal("6.0000", Total(panel));
+            Assert.Equal("0", panel.Controls.OfType<GlacialList>().Single().Items[0].SubItems[2].Text);
         }
     }
 }
