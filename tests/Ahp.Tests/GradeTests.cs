@@ -26,8 +26,8 @@ namespace Ahp.Tests
         }
 
         // In the main window: a goal over two equal criteria, each over Alpha and Beta with Alpha:Beta
-        // typed as 2/3 (weights 0.4 and 0.6); then Calculate > Grade and calculate (item 1) or Grade panel (2).
-        Control Grade(int item)
+        // typed as 2/3 (weights 0.4 and 0.6); then Calculate > Grade and calculate (key G) or Grade panel (P).
+        Control Grade(char key)
         {
             form.Show();
             ahp = form.Controls.OfType<AhpCtrl.AhpCtrl>().Single();
@@ -46,8 +46,8 @@ namespace Ahp.Tests
                 ahp.MainDoc.Matrixs.GetMatrixByUpperShapeID(criterion.ShapeID).SetRelativeValueDirect(alpha.ShapeID, beta.ShapeID, "2/3");
             }
             ahp.MainDoc.Matrixs.GetMatrixByUpperShapeID(goal.ShapeID).SetRelative(c[0].ShapeID, c[1].ShapeID, 1);
-            form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Single(m => m.Text.Contains("&C")).DropDownItems[item].PerformClick();
-            return item == 1 ? form.OwnedForms.OfType<FormGradeAndCal>().Single() : (Control)form.Controls.OfType<GradeAndCalCtrl>().Single();
+            form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Single(m => m.Text.Contains("&C")).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text.ToUpper().Contains("&" + key)).PerformClick();
+            return key == 'G' ? form.OwnedForms.OfType<FormGradeAndCal>().Single() : (Control)form.Controls.OfType<GradeAndCalCtrl>().Single();
         }
 
         // Types a score in row r as a person: clicks the score cell (columns 188 + 91 + 88 px, rows
@@ -69,7 +69,7 @@ namespace Ahp.Tests
         [Fact]
         public void TheGradeWindowSumsTheModelsWeightsTimesTheScores()
         {
-            Control grade = Grade(1);
+            Control grade = Grade('G');
             Score(grade, 0, "5");
             Score(grade, 1, "10");
             Assert.Equal(new[] { "0.4000", "0.6000" }, grade.Controls.OfType<GlacialList>().Single().Items.Cast<GLItem>().Select(i => i.SubItems[1].Text));
@@ -79,7 +79,7 @@ namespace Ahp.Tests
         [Fact]
         public void ANonNumberIsRefusedWithItsMessageAndTheTotalKept()
         {
-            Control grade = Grade(1);
+            Control grade = Grade('G');
             Score(grade, 1, "10");
             List<string> messages = AhpCtrlTests.Messages(() => Score(grade, 0, "five"));
             Assert.Equal(new[] { GradeCalFailedMsg.InvalidateValueInputed }, messages);
@@ -89,7 +89,7 @@ namespace Ahp.Tests
         [Fact]
         public void TheGradePanelReadsAFractionAndCountsAnEmptyScoreAsZero()
         {
-            Control panel = Grade(2);
+            Control panel = Grade('P');
             Score(panel, 0, "15/2");
             Assert.Equal("3.0000", Total(panel));
             Score(panel, 1, "10");
