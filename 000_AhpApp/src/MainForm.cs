@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -15,6 +16,7 @@ namespace AhpApp
         private int licenseType;
         private AhpCtrl.AhpCtrl ahpCtrl;
         private AhpCtrl.ResultControl resultControl;
+        private AhpCtrl.GradeAndCalCtrl gradePanel;
         // The group decision, as the result windows take it: group mode, equal expert weights, the
         // chosen experts (null: all), the aggregation, and the last group result.
         private bool isShowGroupDecision;
@@ -88,6 +90,8 @@ namespace AhpApp
             calc.DropDownItems.Add(zh ? "模糊评价调查表选项(&O)..." : "FCE survey &options...", null, delegate { FceSurveyOptions(); });
             calc.DropDownItems.Add(zh ? "灵敏度分析(&S)..." : "&Sensitivity analysis...", null, delegate { if (ahpCtrl.Calculate()) new AhpCtrl.FormSensitivityAnalyse(ahpCtrl).ShowDialog(this); });
             calc.DropDownItems.Add(zh ? "结果面板(&R)" : "&Result panel", null, delegate { ShowResultPanel(); });
+            calc.DropDownItems.Add(zh ? "评分计算(&G)..." : "&Grade and calculate...", null, delegate { GradeAndCalculate(); });
+            calc.DropDownItems.Add(zh ? "评分面板(&P)" : "Grade &panel", null, delegate { ShowGradePanel(); });
             menu.Items.Add(calc);
             ToolStripMenuItem group = new ToolStripMenuItem(zh ? "群组(&G)" : "&Group");
             group.DropDownItems.Add(zh ? "比较专家判断(&C)..." : "&Compare experts...", null, delegate { CompareExperts(); });
@@ -149,6 +153,36 @@ namespace AhpApp
             resultControl.Controls.Add(detail);
             resultControl.IsOpen = true;
             resultControl.BringToFront();
+        }
+
+        // Grading takes the weights of the model as it is now, so it calculates first. The matrix input's
+        // selection colour is MatrixInput's own default, which AhpCtrl leaves as it is.
+        private void GradeAndCalculate()
+        {
+            if (!ahpCtrl.Calculate())
+                return;
+            AhpCtrl.FormGradeAndCal grade = new AhpCtrl.FormGradeAndCal(ahpCtrl.ModelGraphic, ahpCtrl.MainDoc, ahpCtrl.CalcJudgeMatrixs, ahpCtrl.MainDoc.IsGroupDecision, Color.DodgerBlue);
+            grade.LicenseType = ahpCtrl.LicenseType;
+            grade.Show(this);
+        }
+
+        // The grade panel slides in at the right of the main window, under the menu; the item again closes it.
+        private void ShowGradePanel()
+        {
+            if (gradePanel != null)
+            {
+                Controls.Remove(gradePanel);
+                gradePanel.Dispose();
+                gradePanel = null;
+                return;
+            }
+            if (!ahpCtrl.Calculate())
+                return;
+            gradePanel = new AhpCtrl.GradeAndCalCtrl(ahpCtrl.ModelGraphic, ahpCtrl.MainDoc, ahpCtrl.CalcJudgeMatrixs, ahpCtrl.MainDoc.IsGroupDecision, Color.DodgerBlue);
+            gradePanel.LicenseType = ahpCtrl.LicenseType;
+            gradePanel.Dock = DockStyle.Right;
+            Controls.Add(gradePanel);
+            Controls.SetChildIndex(gradePanel, 1);
         }
 
         private void CompareExperts()
