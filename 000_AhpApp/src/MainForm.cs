@@ -118,7 +118,8 @@ namespace AhpApp
             bool group = isShowGroupDecision && groupJms != null;
             if (!group && !ahpCtrl.Calculate())
                 return;
-            new AhpCtrl.FormResultDetail(ahpCtrl.ModelGraphic, ahpCtrl.MainDoc, group ? groupJms : ahpCtrl.CalcJudgeMatrixs, group, isAverageExpertWeight, eids, group ? aggType : AhpCtrl.AggregateType.None,
+            new AhpCtrl.FormResultDetail(ahpCtrl.ModelGraphic, ahpCtrl.MainDoc, group ? groupJms : ahpCtrl.CalcJudgeMatrixs, group, isAverageExpertWeight,
+                new ArrayList(AhpCtrl.MultiThreadCalc.GroupCalculation.ChosenExperts(ahpCtrl.MainDoc, eids).Select(e => e.ID).ToArray()), group ? aggType : AhpCtrl.AggregateType.None,
                 ahpCtrl.UsingPSO, ahpCtrl.PreciseLevelPSO, ahpCtrl.MatrixCalcMethod, ahpCtrl.EMPrecise, false, -1).Show(this);
         }
 
@@ -223,11 +224,12 @@ namespace AhpApp
                     .Select(r => ahpCtrl.MainDoc.GetTextByShapeID(r.ShapeID) + ": " + r.Value.ToString("0.####"))), AhpCtrl.ExpertRelative.AggregatedText, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
-        // An expert's row picked in the comparison: that expert becomes the document's current one.
-        // The matrix editor (issue 8) joins here to show the expert's matrix of e.UpperID.
+        // An expert's row picked in the comparison: that expert becomes the document's current one
+        // and the matrix panel shows the expert's matrix of e.UpperID.
         private void ShowExpertMatrix(object sender, AhpCtrl.FormGroupMatrixCompare.ExpertGridRowSelectChangedEventArgs e)
         {
             ahpCtrl.MainDoc.CurrentExpertIndex = ahpCtrl.MainDoc.Experts.Cast<AhpCtrl.Document.Expert>().ToList().FindIndex(x => x.ID == e.ExpertID);
+            ahpCtrl.ShowMatrixPanel(e.UpperID);
         }
     }
 }

@@ -809,6 +809,12 @@ namespace AhpCtrl
         /// </summary>
         public void ShowMatrixPanel()
         {
+            ShowMatrixPanel(-1L);
+        }
+
+        // Shows the matrix of the element upper, or when it is -1 of the selected element.
+        public void ShowMatrixPanel(long upper)
+        {
             CheckError check = CheckModel();
             if (check.Message != ModelCheckFailedMsg.ModelOk)
             {
@@ -826,7 +832,7 @@ namespace AhpCtrl
                 return;
             }
             m_MatrixPanel.Show();
-            ShowSelectedMatrix();
+            ShowSelectedMatrix(upper);
         }
 
         // One matrix for each goal and criterion over its lower elements, keeping the judgements of
@@ -851,13 +857,24 @@ namespace AhpCtrl
             m_MainDoc.Matrixs = jms;
         }
 
-        private void ShowSelectedMatrix()
+        // The matrices the panel shows: the current expert's in a group decision (picked in the
+        // comparison of the experts), else the Doc's own.
+        private JudgementMatrixs ShownMatrixs
+        {
+            get
+            {
+                int i = m_MainDoc.CurrentExpertIndex;
+                return i >= 0 && i < m_MainDoc.Experts.Count ? ((Expert)m_MainDoc.Experts[i]).Matrixs : m_MainDoc.Matrixs;
+            }
+        }
+
+        private void ShowSelectedMatrix(long upper = -1L)
         {
             if (!m_MatrixPanel.Visible)
                 return;
             ShapeCollection selected = m_ModelGraphic.SelectedShapes;
-            long id = selected.Count > 0 ? selected[0].ShapeID : ((Shape)m_MainDoc.TopLay[0]).ShapeID;
-            JudgementMatrix jm = m_MainDoc.Matrixs.GetMatrixByUpperShapeID(id);
+            long id = upper != -1L ? upper : selected.Count > 0 ? selected[0].ShapeID : ((Shape)m_MainDoc.TopLay[0]).ShapeID;
+            JudgementMatrix jm = ShownMatrixs.GetMatrixByUpperShapeID(id);
             if (jm == null)
                 return;
             MatrixItem[] items = new MatrixItem[jm.LowerShapesCount];
@@ -893,7 +910,7 @@ namespace AhpCtrl
         // A judgement entered in either view goes to the Doc's matrix; the other view follows.
         private bool SetRelative(object sender, long upper, long id1, long id2, int relative, int lowerValue, int upperValue)
         {
-            JudgementMatrix jm = m_MainDoc.Matrixs.GetMatrixByUpperShapeID(upper);
+            JudgementMatrix jm = ShownMatrixs.GetMatrixByUpperShapeID(upper);
             jm.SetRelative(id1, id2, relative, lowerValue, upperValue);
             jm.SetIsIsDirectValue(id1, id2, false);
             m_MainDoc.Dirty = true;
@@ -1048,7 +1065,7 @@ namespace AhpCtrl
         {
             if (!m_MatrixPanel.Visible)
                 ShowMatrixPanel();
-            return m_MatrixPanel.Visible ? m_MainDoc.Matrixs.GetMatrixByUpperShapeID(m_MatrixInput.UpperShapeID) : null;
+            return m_MatrixPanel.Visible ? ShownMatrixs.GetMatrixByUpperShapeID(m_MatrixInput.UpperShapeID) : null;
         }
 
         private static double[][] Values(JudgementMatrix jm)
@@ -1106,8 +1123,7 @@ namespace AhpCtrl
         public List<List<TextValuePair>> MiddleLayWeightsResult { get; private set; }
 
         /// <summary>
-        /// Checks the model, then calculates over the Doc's matrices (in a group decision, the
-        /// current expert's, as the editor shows them) and keeps the result. A model that fails its
+        /// Checks the model, then calculates over the Doc's own matrices and keeps the result. A model that fails its
         /// check, a matrix not wholly judged or a matrix whose CR is 0.1 or more is named in a
         /// message, and false is returned.
         /// </summary>

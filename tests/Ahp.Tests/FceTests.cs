@@ -29,7 +29,7 @@ namespace Ahp.Tests
             File.Delete(file);
         }
 
-        ToolStripItem Calculate(int item) { return main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Single(m => m.Text.Contains("&C")).DropDownItems[item]; }
+        ToolStripItem Calculate(string item) { return main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Single(m => m.Text.Contains("&C")).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text.Contains(item)); }
 
         // Runs act on the next modal window (a dialog or message box) once it is open.
         static void Answer(Action<Form> act)
@@ -52,7 +52,7 @@ namespace Ahp.Tests
             FormFceXlsSurveyOptions options = null;
             main.Show();
             Answer(f => fill(options = (FormFceXlsSurveyOptions)f));
-            Calculate(2).PerformClick();
+            Calculate("FCE survey").PerformClick();
             return options;
         }
 
@@ -93,7 +93,7 @@ namespace Ahp.Tests
             jms.GetMatrixByUpperShapeID(c[1].ShapeID).SetRelative(ab[0].ShapeID, ab[1].ShapeID, -4);
             // Calculate > Save FCE factors, the file named in its save dialog.
             Answer(dialog => { dialog.ActiveControl.Text = file; ((Button)dialog.AcceptButton).PerformClick(); });
-            Calculate(1).PerformClick();
+            Calculate("&FCE").PerformClick();
 
             XmlDocument doc = new XmlDocument();
             doc.Load(file);

@@ -32,11 +32,18 @@ namespace Ahp.Tests
 
         AhpCtrl.AhpCtrl Ahp { get { return main.Controls.OfType<AhpCtrl.AhpCtrl>().Single(); } }
 
-        // A goal over Cost and Quality, three experts answering the pair (-1: no answer), saved and
-        // opened in the main window, then Group > Compare experts.
+        // A goal over Cost and Quality over A and B, three experts answering the goal's pair (-1: no
+        // answer), saved and opened in the main window, then Group > Compare experts.
         FormGroupMatrixCompare Compare(params int[] answers)
         {
             Shape goal = Add(TSSchemeFrom.TopText, "Goal"), cost = Add(TSSchemeFrom.MiddleText, "Cost"), quality = Add(TSSchemeFrom.MiddleText, "Quality");
+            foreach (Shape alternative in new[] { Add(TSSchemeFrom.BottomText, "A"), Add(TSSchemeFrom.BottomText, "B") })
+            {
+                Ahp.Connect(cost, alternative);
+                Ahp.Connect(quality, alternative);
+            }
+            Ahp.Connect(goal, cost);
+            Ahp.Connect(goal, quality);
             for (int i = 0; i < answers.Length; i++)
             {
                 JudgementMatrix matrix = new JudgementMatrix(goal.ShapeID, new ArrayList { cost.ShapeID, quality.ShapeID });
@@ -84,8 +91,17 @@ namespace Ahp.Tests
             Assert.Equal(new double[] { 8, 8, -8 }, bars.Select(b => b.Points[0].Y));
             Assert.Equal(colors.Take(3), bars.Select(b => b.Color));
 
+            // An expert's line: the matrix panel shows that expert's judgement of the goal's pair (9, then 1/9).
+            MatrixInputCtrls.MatrixInput matrix = Ahp.Controls.OfType<Panel>().Single().Controls.OfType<MatrixInputCtrls.MatrixInput>().Single();
+            Func<string[]> cells = () => matrix.Controls.OfType<GlacialComponents.Controls.GlacialList>().Single().Items.Cast<GlacialComponents.Controls.GLItem>()
+                .SelectMany(i => i.SubItems.Cast<GlacialComponents.Controls.GLSubItem>()).Select(c => c.Text).ToArray();
+            experts.SetActiveRow((GridRow)experts.Rows[0]);
+            string[] first = cells();
             experts.SetActiveRow((GridRow)experts.Rows[2]);
             Assert.Equal(2, Ahp.MainDoc.CurrentExpertIndex);
+            Assert.True(matrix.Visible);
+            Assert.Equal(((Shape)Ahp.MainDoc.TopLay[0]).ShapeID, matrix.UpperShapeID);
+            Assert.NotEqual(first, cells());
         }
 
         [Fact]
