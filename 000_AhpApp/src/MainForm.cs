@@ -28,7 +28,6 @@ namespace AhpApp
         private bool checkConsistency = true;
         private bool allowMatrixAdjust;
         private AhpCtrl.GroupCalcPreProcessResult preProcessResult;
-        private int globalFillMethod = -1;
         private List<AhpCtrl.Document.RelativeImportance> emptyRiList = new List<AhpCtrl.Document.RelativeImportance>();
         private List<AhpCtrl.Document.JudgementMatrix> emptyMatrixList = new List<AhpCtrl.Document.JudgementMatrix>();
         // The options of the last confirmed FCE survey dialog; what reads them (loading the FCE summary
@@ -119,8 +118,14 @@ namespace AhpApp
             if (!group && !ahpCtrl.Calculate())
                 return;
             new AhpCtrl.FormResultDetail(ahpCtrl.ModelGraphic, ahpCtrl.MainDoc, group ? groupJms : ahpCtrl.CalcJudgeMatrixs, group, isAverageExpertWeight,
-                new ArrayList(AhpCtrl.MultiThreadCalc.GroupCalculation.ChosenExperts(ahpCtrl.MainDoc, eids).Select(e => e.ID).ToArray()), group ? aggType : AhpCtrl.AggregateType.None,
+                ChosenExpertIDs(), group ? aggType : AhpCtrl.AggregateType.None,
                 ahpCtrl.UsingPSO, ahpCtrl.PreciseLevelPSO, ahpCtrl.MatrixCalcMethod, ahpCtrl.EMPrecise, false, -1).Show(this);
+        }
+
+        // The IDs of the experts the result windows show: the chosen ones, else all enabled.
+        private ArrayList ChosenExpertIDs()
+        {
+            return new ArrayList(AhpCtrl.MultiThreadCalc.GroupCalculation.ChosenExperts(ahpCtrl.MainDoc, eids).Select(e => e.ID).ToArray());
         }
 
         // Opens the FCE survey options, with the sheet name of the last confirmed ones; kept on OK.
@@ -148,7 +153,7 @@ namespace AhpApp
             foreach (AhpCtrl.ResultDetailCtrl old in resultControl.Controls.OfType<AhpCtrl.ResultDetailCtrl>().ToArray())
                 old.Dispose();
             AhpCtrl.ResultDetailCtrl detail = new AhpCtrl.ResultDetailCtrl(ahpCtrl.ModelGraphic, ahpCtrl.MainDoc, jms, group, isAverageExpertWeight,
-                new ArrayList(AhpCtrl.MultiThreadCalc.GroupCalculation.ChosenExperts(ahpCtrl.MainDoc, eids).Select(e => e.ID).ToArray()), group ? aggType : AhpCtrl.AggregateType.None,
+                ChosenExpertIDs(), group ? aggType : AhpCtrl.AggregateType.None,
                 ahpCtrl.UsingPSO, ahpCtrl.PreciseLevelPSO, ahpCtrl.MatrixCalcMethod, ahpCtrl.EMPrecise, false, -1, ahpCtrl.MainDoc.GetTextByShapeID(jms.TopShapeID));
             detail.Dock = DockStyle.Fill;
             resultControl.Controls.Add(detail);
@@ -209,7 +214,6 @@ namespace AhpApp
             {
                 form.ShowDialog(this);
                 preProcessResult = form.Result;
-                globalFillMethod = form.GlobalFillMethod;
             }
         }
 

@@ -1187,13 +1187,22 @@ namespace AhpCtrl
         /// </summary>
         public JudgeMatrixs CalWeighingForSubTree(long id, bool isAdjustMatrix, bool isGenLackValue, bool isSpecial, long upperId, List<ShapeIDWeightPair> pairs)
         {
+            return CalWeighingForSubTree(m_MainDoc.Matrixs, id, isAdjustMatrix, isGenLackValue, isSpecial, upperId, pairs, null);
+        }
+
+        // The same over other matrices (an expert's), each reported to progress before it is calculated.
+        internal JudgeMatrixs CalWeighingForSubTree(JudgementMatrixs matrixs, long id, bool isAdjustMatrix, bool isGenLackValue, bool isSpecial, long upperId,
+            List<ShapeIDWeightPair> pairs, MultiThreadCalc.SingleCalcMatrixProgressDelegate progress)
+        {
             long[] bottoms = new long[m_MainDoc.BottomLay.Count];
             for (int i = 0; i < bottoms.Length; i++)
                 bottoms[i] = ((Shape)m_MainDoc.BottomLay[i]).ShapeID;
-            JudgeMatrixs jms = new JudgeMatrixs(m_MainDoc.Matrixs.MatrixsCount, id, hierarchyModelCtrl.GlacialTreeView, bottoms);
-            for (int i = 0; i < m_MainDoc.Matrixs.MatrixsCount; i++)
+            JudgeMatrixs jms = new JudgeMatrixs(matrixs.MatrixsCount, id, hierarchyModelCtrl.GlacialTreeView, bottoms);
+            for (int i = 0; i < matrixs.MatrixsCount; i++)
             {
-                JudgementMatrix source = m_MainDoc.Matrixs[i];
+                JudgementMatrix source = matrixs[i];
+                if (progress != null)
+                    progress(i + 1, matrixs.MatrixsCount, source.UpperShpaeid);
                 JudgeMatrix jm = new JudgeMatrix(source.UpperShpaeid, source, ScaleType.Normal19, isAdjustMatrix, isGenLackValue);
                 jm.CalWeightiness(UsingPSO, PreciseLevelPSO, MatrixCalcMethod, EMPrecise);
                 jms.AddMatrix(jm);
@@ -1232,16 +1241,6 @@ namespace AhpCtrl
         }
 
         public string GetIndexNameByID(long id)
-        {
-            return hierarchyModelCtrl.GetIndexNameByID(id);
-        }
-
-        public string GetNodeText(long id)
-        {
-            return hierarchyModelCtrl.GetIndexNameByID(id);
-        }
-
-        public string GetNodeName(long id)
         {
             return hierarchyModelCtrl.GetIndexNameByID(id);
         }

@@ -37,7 +37,7 @@ namespace AhpCtrl
             ListViewItem item = null;
             if (!m_ahpCtrl.IsRootNode(id))
             {
-                item = listViewItems.Items.Add(m_ahpCtrl.GetNodeText(id));
+                item = listViewItems.Items.Add(m_ahpCtrl.GetIndexNameByID(id));
                 item.Tag = id;
             }
             foreach (TreeNode child in node.Nodes)
@@ -72,7 +72,7 @@ namespace AhpCtrl
             for (int i = 0; i < matrix.LowerShapeCount; i++)
             {
                 long id = matrix.GetLowerShapeIDByIndex(i);
-                items.Add(new ZSliderItem2(id, matrix.GetWeightinessScaleByShapeID(id), m_ahpCtrl.GetNodeName(id)));
+                items.Add(new ZSliderItem2(id, matrix.GetWeightinessScaleByShapeID(id), m_ahpCtrl.GetIndexNameByID(id)));
             }
             List<ShapeIDWeightPair> pairs = new List<ShapeIDWeightPair>(items.Count);
             for (int i = 0; i < items.Count; i++)
@@ -106,7 +106,7 @@ namespace AhpCtrl
             panelProgress.Visible = true;
             m_thread = new Thread(new ParameterizedThreadStart(SensitivityCalcThread));
             m_thread.Start(new SensitivityCalcObject(steps, rootId, idWeightPairs, curves));
-            m_strGoalName = m_ahpCtrl.GetNodeText(selectedId);
+            m_strGoalName = m_ahpCtrl.GetIndexNameByID(selectedId);
             m_subCriterionNames = names;
             m_dWeight = selectedWeight;
             Cursor = oldCursor;

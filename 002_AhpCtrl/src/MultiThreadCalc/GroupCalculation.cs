@@ -227,18 +227,8 @@ namespace AhpCtrl.MultiThreadCalc
         /// </summary>
         private static JudgeMatrixs CalcMatrixs(AhpCtrl ahpCtrl, CalcMatrixParas p)
         {
-            JudgeMatrixs jms = new JudgeMatrixs(p.JudgementMatrixs.MatrixsCount, ((Shape)p.TopItems[0]).ShapeID, ahpCtrl.hierarchyModelCtrl.GlacialTreeView,
-                p.BottomItems.Cast<Shape>().Select(s => s.ShapeID).ToArray());
-            for (int i = 0; i < p.JudgementMatrixs.MatrixsCount; i++)
-            {
-                JudgementMatrix matrix = p.JudgementMatrixs[i];
-                if (p.ProgressDelegate != null)
-                    p.ProgressDelegate(i + 1, p.JudgementMatrixs.MatrixsCount, matrix.UpperShpaeid);
-                JudgeMatrix jm = new JudgeMatrix(matrix.UpperShpaeid, matrix, ScaleType.Normal19, p.IsGenLackAndAdjustMatrix, p.IsGenLackAndAdjustMatrix);
-                jm.CalWeightiness(ahpCtrl.UsingPSO, ahpCtrl.PreciseLevelPSO, ahpCtrl.MatrixCalcMethod, ahpCtrl.EMPrecise);
-                jms.AddMatrix(jm);
-            }
-            jms.CalculateTheFinalResult(p.IsSpecialWeightOfMatrix, p.SpecialUpperId, p.LowerShapeIDWeightPairs);
+            JudgeMatrixs jms = ahpCtrl.CalWeighingForSubTree(p.JudgementMatrixs, ((Shape)p.TopItems[0]).ShapeID, p.IsGenLackAndAdjustMatrix, p.IsGenLackAndAdjustMatrix,
+                p.IsSpecialWeightOfMatrix, p.SpecialUpperId, p.LowerShapeIDWeightPairs, p.ProgressDelegate);
             if (p.EndInvokeDelegate != null)
                 p.EndInvokeDelegate(jms);
             return jms;
