@@ -1208,8 +1208,6 @@ namespace AhpCtrl
                 jms.AddMatrix(jm);
             }
             jms.CalculateTheFinalResult(isSpecial, upperId, pairs);
-            foreach (AssistantCtrl.ResultItem ri in jms.FinalResults)
-                ri.Text = m_MainDoc.GetTextByShapeID(ri.ShapeID);
             return jms;
         }
 

@@ -59,7 +59,7 @@ namespace AhpCtrl
 				}
 			}
 			Expert expert = null;
-			// The checked expert is looked up only when ntdaeGoSwc is set; otherwise ExpertChanged
+			// The checked expert is looked up only when ntdaeGoSwc is set; otherwise CreateJudgeMatrixsColNumber
 			// gets null.
 			if (this.ntdaeGoSwc)
 			{

@@ -218,7 +218,7 @@ namespace AhpCtrl
         {
             ZedGraph.GraphPane myPane = yd8u6AjDDW.GraphPane;
             yd8u6AjDDW.IsShowPointValues = true;
-            yd8u6AjDDW.PointValueEvent += new ZedGraphControl.PointValueHandler(ZedGraph_PointValueEvent);
+            yd8u6AjDDW.PointValueEvent += new ZedGraphControl.PointValueHandler(QDVgjadMfA);
             yd8u6AjDDW.ContextMenuBuilder += new ZedGraphControl.ContextMenuBuilderEventHandler(ZedGraph_ContextMenuBuilder);
 
             myPane.Chart.Fill = new Fill(Color.White, Color.LightGray, 45.0f);

@@ -53,7 +53,7 @@ namespace AhpCtrl
         private int uWCaY0dlRG;
         private bool S0XaFy3SGj;
         private bool Y7cadKmFwQ;
-        private string Amwa7ZrwrG = "A4";
+        private string Amwa7ZrwrG;
         private bool Ww9aW8pWNi;
         private float trvaTDL2MM = 72f;
         private float Xi0aCuQ1Dj = 72f;
@@ -208,7 +208,7 @@ namespace AhpCtrl
         }
 
         // The tooltip of a bar: its element.
-        private string ZedGraph_PointValueEvent(ZedGraphControl sender, GraphPane pane, CurveItem curve, int iPt)
+        private string QDVgjadMfA(ZedGraphControl sender, GraphPane pane, CurveItem curve, int iPt)
         {
             return curve.Tag.ToString();
         }

@@ -47,30 +47,30 @@ namespace AhpCtrl
 			this.radialMenu_Tools.MouseEnter += new System.EventHandler(this.radialMenu_Tools_MouseEnter);
 			this.radialMenu_Tools.MouseLeave += new System.EventHandler(this.radialMenu_Tools_MouseLeave);
 			// 
-			// radialMenuItem_Connect (the four icons are not in the tree: blank placeholders stand in)
+			// radialMenuItem_Connect
 			// 
-			this.radialMenuItem_Connect.Image = ((System.Drawing.Image)(resources.GetObject("multiconn") ?? new Bitmap(16, 16)));
+			this.radialMenuItem_Connect.Image = ((System.Drawing.Image)(resources.GetObject("multiconn")));
 			this.radialMenuItem_Connect.Name = "radialMenuItem_Connect";
 			resources.ApplyResources(this.radialMenuItem_Connect, "radialMenuItem_Connect");
 			this.radialMenuItem_Connect.Click += new System.EventHandler(this.radialMenuItem_Connect_Click);
 			// 
 			// radialMenuItem_Del
 			// 
-			this.radialMenuItem_Del.Image = ((System.Drawing.Image)(resources.GetObject("del") ?? new Bitmap(16, 16)));
+			this.radialMenuItem_Del.Image = ((System.Drawing.Image)(resources.GetObject("del")));
 			this.radialMenuItem_Del.Name = "radialMenuItem_Del";
 			resources.ApplyResources(this.radialMenuItem_Del, "radialMenuItem_Del");
 			this.radialMenuItem_Del.Click += new System.EventHandler(this.radialMenuItem_Del_Click);
 			// 
 			// radialMenuItem_Copy
 			// 
-			this.radialMenuItem_Copy.Image = ((System.Drawing.Image)(resources.GetObject("copy") ?? new Bitmap(16, 16)));
+			this.radialMenuItem_Copy.Image = ((System.Drawing.Image)(resources.GetObject("copy")));
 			this.radialMenuItem_Copy.Name = "radialMenuItem_Copy";
 			resources.ApplyResources(this.radialMenuItem_Copy, "radialMenuItem_Copy");
 			this.radialMenuItem_Copy.Click += new System.EventHandler(this.radialMenuItem_Copy_Click);
 			// 
 			// radialMenuItem_Cut
 			// 
-			this.radialMenuItem_Cut.Image = ((System.Drawing.Image)(resources.GetObject("cut") ?? new Bitmap(16, 16)));
+			this.radialMenuItem_Cut.Image = ((System.Drawing.Image)(resources.GetObject("cut")));
 			this.radialMenuItem_Cut.Name = "radialMenuItem_Cut";
 			resources.ApplyResources(this.radialMenuItem_Cut, "radialMenuItem_Cut");
 			this.radialMenuItem_Cut.Click += new System.EventHandler(this.radialMenuItem_Cut_Click);

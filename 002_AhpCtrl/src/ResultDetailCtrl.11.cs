@@ -23,7 +23,7 @@ namespace AhpCtrl
         [MethodImpl(MethodImplOptions.NoInlining)]
         static ResultDetailCtrl()
         {
-            InitializeStatics();
+            RunRuntimeInitializer();
         }
 
         /// <summary>

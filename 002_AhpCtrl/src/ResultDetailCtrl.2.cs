@@ -116,15 +116,15 @@ namespace AhpCtrl
 				group = null;
 				// The BottomItem group is added before the per-layer MiddleItem groups, so it
 				// comes first in the list.
-				group = CreateListGroup((string)GetTotalGroupHeader(), OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47298), ListRowDataType.BottomItem);
+				group = CreateListGroup(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47298), (string)GetTotalGroupHeader(), ListRowDataType.BottomItem);
 				hjNwWWWWj9(aList, group);
 
 				for (int layer = 0; layer < GetArrayListCount(GetMiddleLay(WY4wMALaeK)); layer++)
 				{
 					// The group key uses the 0-based layer, but the shown text uses layer + 1, so
 					// layer 0 is displayed as 1.
-					group = CreateListGroup((string)Concat3(GetMiddleGroupHeaderPre(), (layer + 1).ToString(), GetMiddleGroupHeaderPost()),
-						(string)Concat2(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47322), layer.ToString()), ListRowDataType.MiddleItem);
+					group = CreateListGroup((string)Concat2(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47322), layer.ToString()),
+						(string)Concat3(GetMiddleGroupHeaderPre(), (layer + 1).ToString(), GetMiddleGroupHeaderPost()), ListRowDataType.MiddleItem);
 					un3wiTVrP7(layer, aList, group);
 				}
 
@@ -183,13 +183,13 @@ namespace AhpCtrl
 
 				aList = new ArrayList(16);
 				group = null;
-				group = CreateListGroup((string)GetTotalGroupHeader(), OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47298), ListRowDataType.BottomItem);
+				group = CreateListGroup(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47298), (string)GetTotalGroupHeader(), ListRowDataType.BottomItem);
 				rBqwSdm0KK(aList, group);
 
 				for (int layer = 0; layer < GetArrayListCount(GetMiddleLay(WY4wMALaeK)); layer++)
 				{
-					group = CreateListGroup((string)Concat3(GetMiddleGroupHeaderPre(), (layer + 1).ToString(), GetMiddleGroupHeaderPost()),
-						(string)Concat2(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47322), layer.ToString()), ListRowDataType.MiddleItem);
+					group = CreateListGroup((string)Concat2(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47322), layer.ToString()),
+						(string)Concat3(GetMiddleGroupHeaderPre(), (layer + 1).ToString(), GetMiddleGroupHeaderPost()), ListRowDataType.MiddleItem);
 					un3wiTVrP7(layer, aList, group);
 				}
 

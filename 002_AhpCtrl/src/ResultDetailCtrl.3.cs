@@ -139,6 +139,7 @@ namespace AhpCtrl
                 // matrices of different experts do not share a key. The title numbers matrices
                 // from 1.
                 ListViewGroup group = CreateListGroup(
+                    "matrixNode" + totalExpertNum.ToString() + "-" + i.ToString(),
                     string.Concat(new string[]
                     {
                         expertID.ToString(),
@@ -162,7 +163,6 @@ namespace AhpCtrl
                         m.LambdaMax.ToString("F3"),
                         strConsistency
                     }),
-                    "matrixNode" + totalExpertNum.ToString() + "-" + i.ToString(),
                     ListRowDataType.Matrix
                     );
 
@@ -229,6 +229,7 @@ namespace AhpCtrl
                 CalRelative.JudgeMatrix matrix = (CalRelative.JudgeMatrix)AJFwzmYxrC[l];
 
                 ListViewGroup group = CreateListGroup(
+                    "matrixNode" + l.ToString(),
                     string.Concat(new string[]
                     {
                         "第 ",
@@ -246,7 +247,6 @@ namespace AhpCtrl
                         Properties.Resources.LabelLambdaMax,
                         matrix.LambdaMax.ToString("F3")
                     }),
-                    "matrixNode" + l.ToString(),
                     ListRowDataType.Matrix
                     );
 

@@ -162,7 +162,7 @@ public partial class ResultDetailCtrl : SlidePanel
             GetWeightinessToGoal(matrix).ToString(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(8922)),
             extra
         };
-        group = CreateListGroup((string)ConcatArray(header), (string)Concat2(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47372), index.ToString()), ListRowDataType.Matrix);
+        group = CreateListGroup((string)Concat2(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47372), index.ToString()), (string)ConcatArray(header), ListRowDataType.Matrix);
         // The title row has one column per matrix row, between a leading label and a trailing
         // label. This keeps it aligned with the data rows built below.
         AddToArrayList(rowData, TrimString(GetTextByShapeID(WY4wMALaeK, GetUpperShapeID(matrix))));

@@ -105,7 +105,7 @@ namespace AhpCtrl
         [MethodImpl( MethodImplOptions.NoInlining)]
         private ListViewGroup CreateListGroup(string header, string key, ListRowDataType dataType)
         {
-            ListViewGroup group = new ListViewGroup( key, header );
+            ListViewGroup group = new ListViewGroup( header, key );
             group.Tag = dataType;
             // Add returns the new index, and -1 is turned into null, so callers must handle a null
             // group.

@@ -64,7 +64,7 @@ namespace AhpCtrl
         private float y4VRR8CLTM;
         private bool kcNRnfMAHy;
         private Color DuLRgNW2tZ;
-        private readonly string ExportErrorMsg = Thread.CurrentThread.CurrentUICulture.Name.ToLower() == "zh-cn" ? "导出失败" : "Export failed";
+        private readonly string ExportErrorMsg = MessageBoxCaption.Error;
 
         private DevComponents.DotNetBar.Bar bar1;
         private ComboBoxItem GFVJRfDgEP;
@@ -190,12 +190,6 @@ namespace AhpCtrl
         }
 
         #endregion
-
-        // The static constructor's start: the obfuscator's runtime.
-        private static void InitializeStatics()
-        {
-            RunRuntimeInitializer();
-        }
 
         // A layer's group of the results: a title row, then each element of the layer that leads a
         // matrix, with its weight to the goal, the largest first (as the ranking).

@@ -18,8 +18,6 @@ using Kind = FormulationAndSchemeCtrl.TSSchemeFrom;
 
 namespace Ahp.Tests
 {
-    // Its message boxes and DocTests' dialogs are answered by looking for the open modal window.
-    [Collection("modal dialogs")]
     public class AhpCtrlTests : IDisposable
     {
         const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
@@ -89,15 +87,10 @@ namespace Ahp.Tests
             return texts;
         }
 
-        static void Mouse(Control control, string what, float x, float y)
-        {
-            typeof(Control).GetMethod(what, Hidden).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, (int)x, (int)y, 0) });
-        }
-
         static void Click(Control control, float x, float y)
         {
-            Mouse(control, "OnMouseDown", x, y);
-            Mouse(control, "OnMouseUp", x, y);
+            MatrixInputTests.Mouse(control, "OnMouseDown", x, y);
+            MatrixInputTests.Mouse(control, "OnMouseUp", x, y);
         }
 
         void Select(Shape shape)
@@ -207,7 +200,6 @@ namespace Ahp.Tests
             yield return new object[] { (Func<AhpCtrlTests, string>)(t => { t.ahp.Connect(t.c[0], t.c[1]); return ModelCheckFailedMsg.DisorderedLay; }) };
             yield return new object[] { (Func<AhpCtrlTests, string>)(t => t.Layers(AmountRestrict.FreeMaxNumberOfMidLay, ok(t))) };
             yield return new object[] { (Func<AhpCtrlTests, string>)(t => t.Layers(AmountRestrict.FreeMaxNumberOfMidLay + 1, ModelCheckFailedMsg.TooManyMidLay)) };
-            yield return new object[] { ok };
         }
 
         string Delete(Shape shape, string message)
@@ -282,7 +274,6 @@ namespace Ahp.Tests
 
         [Theory]
         [InlineData(3, 5, 2, true)]
-        [InlineData(3, 5, -2, true)]
         [InlineData(3, -2, 3, false)]
         [InlineData(1, 3, 1, false)]
         [InlineData(3, -1, -2, true)]

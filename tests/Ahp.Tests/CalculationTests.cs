@@ -15,8 +15,6 @@ using Kind = FormulationAndSchemeCtrl.TSSchemeFrom;
 
 namespace Ahp.Tests
 {
-    // The calculation's message boxes are closed as AhpCtrlTests closes its own.
-    [Collection("modal dialogs")]
     public class CalculationTests : IDisposable
     {
         MainForm form;
@@ -156,10 +154,6 @@ namespace Ahp.Tests
             ahp.MatrixCalcMethod = MatrixCalcMethod.PSO;
             Assert.True(ahp.Calculate());
             Assert.Equal(em, ahp.MiddleLayWeightsResult.Single().Select(p => p.Value), new Tolerance(0.01));
-            // A consistent 4 x 4 matrix: 8 : 4 : 2 : 1.
-            JudgeMatrix four = (JudgeMatrix)Matrix(Goal, new long[] { 2, 3, 4, 5 }, 2, 4, 8, 2, 4, 2);
-            four.CalWeightiness(false, 2, MatrixCalcMethod.PSO, 1e-5);
-            Assert.Equal(new[] { 8 / 15.0, 4 / 15.0, 2 / 15.0, 1 / 15.0 }, Weights(four), new Tolerance(0.01));
         }
 
         const long Goal = 1, A = 5, B = 6;

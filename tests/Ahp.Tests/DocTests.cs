@@ -18,7 +18,6 @@ using Xunit;
 
 namespace Ahp.Tests
 {
-    [Collection("modal dialogs")]
     public class DocTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "doctests-" + Guid.NewGuid().ToString("N"));

@@ -15,8 +15,6 @@ using Kind = FormulationAndSchemeCtrl.TSSchemeFrom;
 
 namespace Ahp.Tests
 {
-    // Its dialogs are answered by timers that take the open modal window, as DocTests' are.
-    [Collection("modal dialogs")]
     public class FceTests : IDisposable
     {
         readonly MainForm main = new MainForm(-1);

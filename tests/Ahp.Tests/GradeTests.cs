@@ -12,8 +12,6 @@ using Kind = FormulationAndSchemeCtrl.TSSchemeFrom;
 
 namespace Ahp.Tests
 {
-    // Its message box is closed as AhpCtrlTests closes its own.
-    [Collection("modal dialogs")]
     public class GradeTests : IDisposable
     {
         const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
@@ -55,7 +53,7 @@ namespace Ahp.Tests
         static void Score(Control owner, int row, string text)
         {
             GlacialList list = owner.Controls.OfType<GlacialList>().Single();
-            typeof(Control).GetMethod("OnMouseDown", Hidden).Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 320, 22 + row * 19 + 9, 0) });
+            MatrixInputTests.Mouse(list, "OnMouseDown", 320, 22 + row * 19 + 9);
             TextBox editor = list.Controls.OfType<TextBox>().Single(t => t.Visible);
             editor.Text = text;
             typeof(Control).GetMethod("OnKeyDown", Hidden).Invoke(editor, new object[] { new KeyEventArgs(Keys.Enter) });

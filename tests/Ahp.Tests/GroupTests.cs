@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using AhpApp;
 using AhpCtrl;
@@ -17,7 +16,6 @@ using Xunit;
 
 namespace Ahp.Tests
 {
-    [Collection("modal dialogs")]
     public class GroupTests : IDisposable
     {
         readonly string file = Path.Combine(Path.GetTempPath(), "group-" + Guid.NewGuid().ToString("N") + ".ahpx");
@@ -123,20 +121,9 @@ namespace Ahp.Tests
             timer.Start();
         }
 
-        // The next message box: its text (Mono's message box keeps it in msgbox_text) is kept, then it is closed.
-        void AnswerMessage()
-        {
-            Answer(f => f.GetType().Name == "MessageBoxForm", delegate(Form box)
-            {
-                messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                box.Close();
-            });
-        }
-
         void Calculate(int aggregation)
         {
-            AnswerMessage();
-            ((ToolStripMenuItem)Group(6).DropDownItems[aggregation]).PerformClick();
+            messages.AddRange(AhpCtrlTests.Messages(((ToolStripMenuItem)Group(6).DropDownItems[aggregation]).PerformClick));
         }
 
         static T Find<T>(Form form, string name) where T : Control
@@ -197,8 +184,7 @@ namespace Ahp.Tests
             Answer(f => f is FormGroupDetailSetting, delegate(Form form)
             {
                 Find<CheckBox>(form, "CheckBoxShowAll").Checked = false;
-                AnswerMessage();
-                Find<Button>(form, "ButtonOK").PerformClick();
+                messages.AddRange(AhpCtrlTests.Messages(Find<Button>(form, "ButtonOK").PerformClick));
                 open = form.Visible;
                 form.Close();
             });
@@ -241,8 +227,7 @@ namespace Ahp.Tests
         [Fact]
         public void TheGroupTakesTheEditionsNumberOfExperts()
         {
-            AnswerMessage();
-            Cars(new double[] { 1, 1, 1, 1, 1, 1 }, Enumerable.Repeat(new[] { 3, 4, 1 }, 6).ToArray());
+            messages.AddRange(AhpCtrlTests.Messages(() => Cars(new double[] { 1, 1, 1, 1, 1, 1 }, Enumerable.Repeat(new[] { 3, 4, 1 }, 6).ToArray())));
             Assert.Equal(Ahp.MainDoc.MaxExpertNumber, Ahp.MainDoc.Experts.Count);
             Calculate(0);
             Assert.Equal("Expert 5/5: E5", FormGroupProgress.GetInstance().ExpertProgressText);

@@ -22,9 +22,9 @@ namespace Ahp.Tests
         }
 
         /// <summary>A mouse event as a person's hand gives it: OnMouseDown, OnMouseMove or OnMouseUp at (x, y).</summary>
-        static void Mouse(Control control, string what, int x, int y)
+        internal static void Mouse(Control control, string what, double x, double y, MouseButtons button = MouseButtons.Left)
         {
-            typeof(Control).GetMethod(what, Hidden).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+            typeof(Control).GetMethod(what, Hidden).Invoke(control, new object[] { new MouseEventArgs(button, 1, (int)x, (int)y, 0) });
         }
 
         static void Drag(Control control, int fromX, int toX, int y)

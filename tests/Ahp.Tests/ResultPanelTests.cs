@@ -20,7 +20,6 @@ using ZedGraph;
 
 namespace Ahp.Tests
 {
-    [Collection("modal dialogs")]
     public class ResultPanelTests : IDisposable
     {
         const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;

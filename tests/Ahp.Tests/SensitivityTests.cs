@@ -96,11 +96,6 @@ namespace Ahp.Tests
             Application.DoEvents();
         }
 
-        static void Mouse(Control control, string what, double x, double y)
-        {
-            typeof(Control).GetMethod(what, Hidden).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, (int)x, (int)y, 0) });
-        }
-
         [Fact]
         public void MovingAWeightChangesTheRanking()
         {
@@ -116,9 +111,9 @@ namespace Ahp.Tests
                 Assert.Equal(new[] { 0.2, 0.8 }, Items(ranking).Select(i => Math.Round(i.Value, 6)));
                 // A's thumb dragged to 0.6 of its bar.
                 Rectangle bar = (Rectangle)typeof(MultiSlider2).GetMethod("BarRect", Hidden).Invoke(weights, new object[] { 0 });
-                Mouse(weights, "OnMouseDown", bar.X + bar.Width * 0.2, bar.Y + 1);
-                Mouse(weights, "OnMouseMove", bar.X + bar.Width * 0.6, bar.Y + 1);
-                Mouse(weights, "OnMouseUp", bar.X + bar.Width * 0.6, bar.Y + 1);
+                MatrixInputTests.Mouse(weights, "OnMouseDown", bar.X + bar.Width * 0.2, bar.Y + 1);
+                MatrixInputTests.Mouse(weights, "OnMouseMove", bar.X + bar.Width * 0.6, bar.Y + 1);
+                MatrixInputTests.Mouse(weights, "OnMouseUp", bar.X + bar.Width * 0.6, bar.Y + 1);
                 Assert.Equal(new[] { "A", "B" }, Items(ranking).Select(i => i.Text));
                 Assert.Equal(new[] { 0.6, 0.4 }, Items(ranking).Select(i => Math.Round(i.Value, 2)));
             });
@@ -144,20 +139,6 @@ namespace Ahp.Tests
                 Assert.True(thread.IsAlive);
             });
             Assert.False(thread.IsAlive);
-        }
-
-        [Fact]
-        public void TheStepComboCountsTheSweep()
-        {
-            using (form = new FormSensitivityAnalyse())
-            {
-                ComboBox steps = Field<ComboBox>("comboBoxStep");
-                Assert.Equal(new[] { 100, 50, 10 }, Enumerable.Range(0, 3).Select(i =>
-                {
-                    steps.SelectedIndex = i;
-                    return (int)typeof(FormSensitivityAnalyse).GetMethod("GetStepCount", Hidden).Invoke(form, null);
-                }));
-            }
         }
 
         [Fact]

@@ -15,7 +15,6 @@ using Kind = FormulationAndSchemeCtrl.TSSchemeFrom;
 
 namespace Ahp.Tests
 {
-    [Collection("modal dialogs")]
     public class ToolsUndoTests : IDisposable
     {
         const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
@@ -41,17 +40,12 @@ namespace Ahp.Tests
             form.Dispose();
         }
 
-        void Mouse(string what, MouseButtons button, float x, float y)
-        {
-            typeof(Control).GetMethod(what, Hidden).Invoke(ahp.ModelGraphic, new object[] { new MouseEventArgs(button, 1, (int)x, (int)y, 0) });
-        }
-
         // Presses a mouse button at one place of the canvas and lets it go at another.
         void Drag(MouseButtons button, float x, float y, float toX, float toY)
         {
-            Mouse("OnMouseDown", button, x, y);
-            Mouse("OnMouseMove", button, toX, toY);
-            Mouse("OnMouseUp", button, toX, toY);
+            MatrixInputTests.Mouse(ahp.ModelGraphic, "OnMouseDown", x, y, button);
+            MatrixInputTests.Mouse(ahp.ModelGraphic, "OnMouseMove", toX, toY, button);
+            MatrixInputTests.Mouse(ahp.ModelGraphic, "OnMouseUp", toX, toY, button);
         }
 
         static PointF Center(Shape shape)
@@ -212,9 +206,9 @@ namespace Ahp.Tests
             FormToolsPanel2 panel = OpenPanel(goal);
             Assert.False(Entry(panel, 0).Enabled);
             PointF p = Center(goal);
-            Mouse("OnMouseMove", MouseButtons.None, p.X + 200, p.Y);
+            MatrixInputTests.Mouse(ahp.ModelGraphic, "OnMouseMove", p.X + 200, p.Y, MouseButtons.None);
             Assert.True(panel.Visible);
-            Mouse("OnMouseMove", MouseButtons.None, p.X + 400, p.Y);
+            MatrixInputTests.Mouse(ahp.ModelGraphic, "OnMouseMove", p.X + 400, p.Y, MouseButtons.None);
             Assert.False(panel.Visible);
 
             // Only the page whose panel is open carries the messages out.

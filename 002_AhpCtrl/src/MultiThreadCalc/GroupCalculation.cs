@@ -22,11 +22,6 @@ namespace AhpCtrl.MultiThreadCalc
     /// </summary>
     public static class GroupCalculation
     {
-        private static bool Zh
-        {
-            get { return Thread.CurrentThread.CurrentUICulture.Name.ToLower() == "zh-cn"; }
-        }
-
         public static List<Expert> ChosenExperts(Doc doc, ArrayList eids)
         {
             return doc.Experts.Cast<Expert>().Where(e => e.Enable && (eids == null || eids.Contains(e.ID))).ToList();
@@ -98,7 +93,7 @@ namespace AhpCtrl.MultiThreadCalc
                 {
                     ahpCtrl.BeginInvoke((MethodInvoker)delegate
                     {
-                        progress.ExpertProgressText = string.Format(Zh ? "专家 {0}/{1}：{2}" : "Expert {0}/{1}: {2}", index, count, expertID);
+                        progress.ExpertProgressText = string.Format(Surface.Lang == LaguageViewType.Chinese ? "专家 {0}/{1}：{2}" : "Expert {0}/{1}: {2}", index, count, expertID);
                         progress.ExpertProcessValue = 100 * index / count;
                     });
                 },
@@ -118,7 +113,7 @@ namespace AhpCtrl.MultiThreadCalc
                 {
                     ahpCtrl.BeginInvoke((MethodInvoker)delegate
                     {
-                        progress.MatrixProgressText = string.Format(Zh ? "判断矩阵 {0}/{1}：{2}" : "Matrix {0}/{1}: {2}", index, count, doc.GetTextByShapeID(upperShapeID));
+                        progress.MatrixProgressText = string.Format(Surface.Lang == LaguageViewType.Chinese ? "判断矩阵 {0}/{1}：{2}" : "Matrix {0}/{1}: {2}", index, count, doc.GetTextByShapeID(upperShapeID));
                         progress.MatrixProcessValue = 100 * index / count;
                     });
                 },
@@ -222,16 +217,12 @@ namespace AhpCtrl.MultiThreadCalc
 
         /// <summary>
         /// Calculates the matrices of p (each reported to p.ProgressDelegate) with the central
-        /// control's settings, and the final result from the goal (the top item) down its tree, and
-        /// hands it to p.EndInvokeDelegate.
+        /// control's settings, and the final result from the goal (the top item) down its tree.
         /// </summary>
         private static JudgeMatrixs CalcMatrixs(AhpCtrl ahpCtrl, CalcMatrixParas p)
         {
-            JudgeMatrixs jms = ahpCtrl.CalWeighingForSubTree(p.JudgementMatrixs, ((Shape)p.TopItems[0]).ShapeID, p.IsGenLackAndAdjustMatrix, p.IsGenLackAndAdjustMatrix,
+            return ahpCtrl.CalWeighingForSubTree(p.JudgementMatrixs, ((Shape)p.TopItems[0]).ShapeID, p.IsGenLackAndAdjustMatrix, p.IsGenLackAndAdjustMatrix,
                 p.IsSpecialWeightOfMatrix, p.SpecialUpperId, p.LowerShapeIDWeightPairs, p.ProgressDelegate);
-            if (p.EndInvokeDelegate != null)
-                p.EndInvokeDelegate(jms);
-            return jms;
         }
 
         // The value of a pair in a calculated matrix (-1: not given).

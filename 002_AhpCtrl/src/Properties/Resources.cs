@@ -20,9 +20,9 @@ namespace AhpCtrl.Properties
 
         public static string LabelMethod { get { return Zh ? "，目标：" : ", goal: "; } }
 
-        public static string LabelRatio { get { return Zh ? "，一致性比例：" : ", CR: "; } }
+        public static string LabelRatio { get { return (Zh ? "，" : ", ") + ResultDetail.Consistence; } }
 
-        public static string LabelLambdaMax { get { return Zh ? "，最大特征值：" : ", λmax: "; } }
+        public static string LabelLambdaMax { get { return (Zh ? "，" : ", ") + ResultDetail.LambdaMax; } }
 
         public static string LabelMerge { get { return Zh ? " 合并矩阵 " : " merged matrix "; } }
     }
