@@ -18,10 +18,9 @@ namespace AhpApp
         private AhpCtrl.ResultControl resultControl;
         private AhpCtrl.GradeAndCalCtrl gradePanel;
         // The group decision, as the result windows take it: group mode, equal expert weights, the
-        // chosen experts (null: all), the aggregation, and the last group result.
+        // aggregation, and the last group result (the chosen experts are those Expert.Enable marks).
         private bool isShowGroupDecision;
         private bool isAverageExpertWeight;
-        private ArrayList eids;
         private AhpCtrl.AggregateType aggType = AhpCtrl.AggregateType.MatrixAggregateGeo;
         private AhpCtrl.CalRelative.JudgeMatrixs groupJms;
         // The data check before the group calculation: its settings and its decision.
@@ -122,10 +121,10 @@ namespace AhpApp
                 ahpCtrl.UsingPSO, ahpCtrl.PreciseLevelPSO, ahpCtrl.MatrixCalcMethod, ahpCtrl.EMPrecise, false, -1).Show(this);
         }
 
-        // The IDs of the experts the result windows show: the chosen ones, else all enabled.
+        // The IDs of the experts the result windows show: the enabled ones.
         private ArrayList ChosenExpertIDs()
         {
-            return new ArrayList(AhpCtrl.MultiThreadCalc.GroupCalculation.ChosenExperts(ahpCtrl.MainDoc, eids).Select(e => e.ID).ToArray());
+            return new ArrayList(AhpCtrl.MultiThreadCalc.GroupCalculation.ChosenExperts(ahpCtrl.MainDoc).Select(e => e.ID).ToArray());
         }
 
         // Opens the FCE survey options, with the sheet name of the last confirmed ones; kept on OK.
@@ -198,18 +197,23 @@ namespace AhpApp
             compare.Show(this);
         }
 
+        // The chosen experts are enabled, the others disabled ("all experts" enables all); the last
+        // group result, calculated over the former choice, no longer stands.
         private void ChooseExperts()
         {
             using (AhpCtrl.FormGroupDetailSetting form = new AhpCtrl.FormGroupDetailSetting(new ArrayList(ahpCtrl.MainDoc.Experts.Cast<AhpCtrl.Document.Expert>().Select(e => e.ID).ToArray())))
             {
-                if (form.ShowDialog(this) == DialogResult.OK)
-                    eids = form.SelectedExpertIDs;
+                if (form.ShowDialog(this) != DialogResult.OK)
+                    return;
+                foreach (AhpCtrl.Document.Expert expert in ahpCtrl.MainDoc.Experts)
+                    expert.Enable = form.SelectedExpertIDs.Contains(expert.ID);
+                groupJms = null;
             }
         }
 
         private void CheckGroupData()
         {
-            using (AhpCtrl.FormDataProcessBeforeGroupCalc form = AhpCtrl.MultiThreadCalc.GroupCalculation.CheckData(ahpCtrl, eids, checkConsistency, allowMatrixAdjust,
+            using (AhpCtrl.FormDataProcessBeforeGroupCalc form = AhpCtrl.MultiThreadCalc.GroupCalculation.CheckData(ahpCtrl, checkConsistency, allowMatrixAdjust,
                 emptyRiList, emptyMatrixList))
             {
                 form.ShowDialog(this);
@@ -221,7 +225,7 @@ namespace AhpApp
         {
             aggType = type;
             isShowGroupDecision = ahpCtrl.MainDoc.IsGroupDecision;
-            groupJms = AhpCtrl.MultiThreadCalc.GroupCalculation.Run(ahpCtrl, eids, isAverageExpertWeight, aggType, emptyRiList, emptyMatrixList,
+            groupJms = AhpCtrl.MultiThreadCalc.GroupCalculation.Run(ahpCtrl, isAverageExpertWeight, aggType, emptyRiList, emptyMatrixList,
                 preProcessResult != AhpCtrl.GroupCalcPreProcessResult.Failed);
             if (groupJms != null)
                 DevComponents.DotNetBar.MessageBoxEx.Show(this, string.Join("\n", groupJms.FinalResults.Cast<AssistantCtrl.ResultItem>().OrderByDescending(r => r.Value)

@@ -52,8 +52,7 @@ namespace AhpCtrl
                 int weightedCount = 0;
                 double weight = 0;
                 // An expert with weighting -1, or any expert when cWORlMQKQE is set, gets an equal
-                // share among weighted experts. For example, 4 weighted experts give 0.2500. The
-                // count covers hidden experts too.
+                // share among weighted experts. For example, 4 weighted experts give 0.2500.
                 if (-1d == expert.Weight || cWORlMQKQE)
                 {
                     weightedCount = 0;

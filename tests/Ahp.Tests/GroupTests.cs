@@ -156,8 +156,10 @@ namespace Ahp.Tests
             .75 * .725 + .25 * .35
         };
 
+        // The chosen experts make the group result and the result details (E3, never calculated, left
+        // out: Cost's weight is the mean of E1's .75 and E2's .5); all experts enables all again.
         [Fact]
-        public void TwoOfThreeChosenExpertsMakeTheGroupResult()
+        public void TwoOfThreeChosenExpertsMakeTheGroupResultAndItsDetails()
         {
             Cars(new double[] { 3, 1, 1 }, new[] { 3, 4, 1 }, new[] { 1, 1, -4 }, new[] { -9, -9, 9 });
             Answer(f => f is FormGroupDetailSetting, delegate(Form form)
@@ -169,11 +171,16 @@ namespace Ahp.Tests
                 Find<Button>(form, "ButtonOK").PerformClick();
             });
             Group(1).PerformClick();
-            Calculate(0);
-            Assert.Equal(new[] { Ranking(ByHand[0]) }, messages);
-            Assert.NotNull(Expert(0).MatrixCalculate);
-            Assert.NotNull(Expert(1).MatrixCalculate);
+            Calculate(3);
+            Assert.Equal(new[] { Ranking(ByHand[3]) }, messages);
             Assert.Null(Expert(2).MatrixCalculate);
+            main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Single(m => m.Text.Contains("&C")).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text.Contains("&details")).PerformClick();
+            using (FormResultDetail detail = Application.OpenForms.OfType<FormResultDetail>().Single())
+                Assert.Equal(new[] { "Cost", "0.625" }, ((ListView)detail.Controls.Find("EKYa4kfvx3", true).Single()).Groups.Cast<ListViewGroup>()
+                    .Single(g => g.Header == ResultDetail.MiddleGroupHeaderPre + "1" + ResultDetail.MiddleGroupHeaderPost).Items[1].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(x => x.Text));
+            Answer(f => f is FormGroupDetailSetting, form => Find<Button>(form, "ButtonOK").PerformClick());
+            Group(1).PerformClick();
+            Assert.True(Ahp.MainDoc.Experts.Cast<Expert>().All(e => e.Enable));
         }
 
         [Fact]

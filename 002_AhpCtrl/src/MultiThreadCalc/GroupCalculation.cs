@@ -14,7 +14,7 @@ using Netron.GraphLib;
 namespace AhpCtrl.MultiThreadCalc
 {
     /// <summary>
-    /// The group decision over the chosen experts (eids: their IDs, null for all the enabled ones):
+    /// The group decision over the chosen experts (those whose Expert.Enable is set):
     /// the data check before it, and the calculation on a worker thread under FormGroupProgress:
     /// each expert's matrices are calculated (Expert.MatrixCalculate), then joined by the
     /// AggregateType, each expert weighted by Expert.Weight (-1, or isAverageExpertWeight: an
@@ -22,9 +22,9 @@ namespace AhpCtrl.MultiThreadCalc
     /// </summary>
     public static class GroupCalculation
     {
-        public static List<Expert> ChosenExperts(Doc doc, ArrayList eids)
+        public static List<Expert> ChosenExperts(Doc doc)
         {
-            return doc.Experts.Cast<Expert>().Where(e => e.Enable && (eids == null || eids.Contains(e.ID))).ToList();
+            return doc.Experts.Cast<Expert>().Where(e => e.Enable).ToList();
         }
 
         /// <summary>
@@ -34,10 +34,10 @@ namespace AhpCtrl.MultiThreadCalc
         /// experts gave it. emptyRiList and emptyMatrixList receive the judgements left out and
         /// their matrices.
         /// </summary>
-        public static FormDataProcessBeforeGroupCalc CheckData(AhpCtrl ahpCtrl, ArrayList eids, bool checkConsistency, bool allowMatrixAdjust,
+        public static FormDataProcessBeforeGroupCalc CheckData(AhpCtrl ahpCtrl, bool checkConsistency, bool allowMatrixAdjust,
             List<RelativeImportance> emptyRiList, List<JudgementMatrix> emptyMatrixList)
         {
-            List<Expert> experts = ChosenExperts(ahpCtrl.MainDoc, eids);
+            List<Expert> experts = ChosenExperts(ahpCtrl.MainDoc);
             List<string> expertNames = new List<string>(), groupMatrixNames = new List<string>();
             List<JudgementMatrix> expertMatrices = new List<JudgementMatrix>();
             List<bool> importanceStates = new List<bool>();
@@ -81,7 +81,7 @@ namespace AhpCtrl.MultiThreadCalc
         /// (null, after a message why, where there is none). The matrices are calculated as the
         /// central control calculates them: over its tree of the model, with its settings.
         /// </summary>
-        public static JudgeMatrixs Run(AhpCtrl ahpCtrl, ArrayList eids, bool isAverageExpertWeight, AggregateType aggType,
+        public static JudgeMatrixs Run(AhpCtrl ahpCtrl, bool isAverageExpertWeight, AggregateType aggType,
             List<RelativeImportance> emptyRiList, List<JudgementMatrix> emptyMatrixList, bool isGenLackAndAdjustMatrix)
         {
             Doc doc = ahpCtrl.MainDoc;
@@ -118,7 +118,7 @@ namespace AhpCtrl.MultiThreadCalc
                     });
                 },
                 null, isGenLackAndAdjustMatrix);
-            List<Expert> experts = ChosenExperts(doc, eids);
+            List<Expert> experts = ChosenExperts(doc);
             Thread worker = new Thread(delegate() { CalcGroup(ahpCtrl, experts, isAverageExpertWeight, aggType, group, single); });
             worker.CurrentCulture = Thread.CurrentThread.CurrentCulture;
             worker.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
