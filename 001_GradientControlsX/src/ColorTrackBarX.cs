@@ -630,9 +630,10 @@ namespace GradientControlsX
 							if(this.maxSide == Poles.Top)	this.upperTrackerValue = (this.upperTrackerValue - (this.barMaximum - this.barMinimum)) * -1;
 							break;
 					}
-					// Only the main value is shifted by Minimum here. The lower and upper values
-					// keep the result of the formula above.
+					// The formula above gives values from 0, so all three are shifted by Minimum.
 					this.trackerValue += this.barMinimum;
+					this.lowerTrackerValue += this.barMinimum;
+					this.upperTrackerValue += this.barMinimum;
 					this.Invalidate();
 					// Scroll and ValueChanged fire only when the thumb actually moved, so a click
 					// on the thumb's own position raises nothing.
@@ -852,6 +853,8 @@ namespace GradientControlsX
 							finally
 							{
 								this.trackerValue += barMinimum;
+								this.lowerTrackerValue += barMinimum;
+								this.upperTrackerValue += barMinimum;
 								this.Invalidate();
 								if(normalizedValue != 0)
 								{

@@ -45,5 +45,31 @@ namespace Ahp.Tests
                 Assert.True(changed > clicks);
             }
         }
+
+        [Fact]
+        public void RangeMovesWithTheThumbOnABarFromTen()
+        {
+            Bar bar = new Bar { Minimum = 10, Maximum = 110, Width = 150, Height = 25 };
+            bar.Value = 60;
+            bar.LowerTrackerValue = 50;
+            bar.UpperTrackerValue = 70;
+            using (Form form = new Form())
+            {
+                form.Controls.Add(bar);
+                form.Show();
+                Application.DoEvents();
+                int x = 1 + 50 * 145 / 100;
+                bar.Mouse(513, x, 12);
+                bar.Mouse(512, x + 30, 12);
+                bar.Mouse(514, x + 30, 12);
+                Assert.InRange(bar.LowerTrackerValue, bar.Value - 11, bar.Value - 9);
+                Assert.InRange(bar.UpperTrackerValue, bar.Value + 9, bar.Value + 11);
+                Assert.InRange(bar.Value, 78, 82);
+                bar.Mouse(513, 20, 12);
+                bar.Mouse(514, 20, 12);
+                Assert.InRange(bar.LowerTrackerValue, bar.Value - 11, bar.Value - 9);
+                Assert.InRange(bar.UpperTrackerValue, bar.Value + 9, bar.Value + 11);
+            }
+        }
     }
 }
