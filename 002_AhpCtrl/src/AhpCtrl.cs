@@ -113,17 +113,19 @@ namespace AhpCtrl
         {
             m_MainDoc.OpenFile(path, m_ModelGraphic);
             ForgetSteps();
-            ShowModel();
-            if (!m_MainDoc.Encrypted)
-                return;
-            m_ModelGraphic.Hide();
-            bool verified = m_MainDoc.VerifyPassword(Ask(Zh ? "请输入文档的密码" : "The document's password", "", true, null));
-            m_ModelGraphic.Show();
-            if (!verified)
+            if (m_MainDoc.Encrypted)
             {
-                NewFile();
-                MessageBoxEx.Show(FileOperMsg.VerifyPwdFailed, MessageBoxCaption.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                m_ModelGraphic.Hide();
+                bool verified = m_MainDoc.VerifyPassword(Ask(Zh ? "请输入文档的密码" : "The document's password", "", true, null));
+                m_ModelGraphic.Show();
+                if (!verified)
+                {
+                    NewFile();
+                    MessageBoxEx.Show(FileOperMsg.VerifyPwdFailed, MessageBoxCaption.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return;
+                }
             }
+            ShowModel();
         }
 
         public void SaveFile()

@@ -256,6 +256,20 @@ namespace Ahp.Tests
             Assert.False(Doc.Encrypted);
         }
 
+        [Fact]
+        public void AModelWithAPasswordShowsNothingBeforeIt()
+        {
+            BuildModel();
+            Doc.SetPassword("secret1");
+            ahp.SaveFileAs(File("p.ahpx"));
+            ahp.NewFile();
+            int nodes = -1;
+            Answer(f => { nodes = ahp.hierarchyModelCtrl.GlacialTreeView.Nodes.Count; f.Controls[0].Text = "secret1"; f.DialogResult = DialogResult.OK; });
+            ahp.OpenFile(File("p.ahpx"));
+            Assert.Equal(0, nodes);
+            Assert.NotEmpty(ahp.hierarchyModelCtrl.GlacialTreeView.Nodes);
+        }
+
         [Theory]
         [InlineData("secret1", "secret2", false)]
         [InlineData("short", "short", false)]
@@ -331,13 +345,13 @@ namespace Ahp.Tests
         }
 
         // An AHP survey sheet: row 6 heads it, the answer rows follow, the end mark closes them.
-        string Survey(string name, string head, int leftColumn)
+        string Survey(string name, string head, int leftColumn, string id = "E9")
         {
             HSSFWorkbook book = new HSSFWorkbook();
             ISheet sheet = book.CreateSheet("AHP");
             IRow row = sheet.CreateRow(6);
             row.CreateCell(0).SetCellValue(head);
-            row.CreateCell(4).SetCellValue("E9");
+            row.CreateCell(4).SetCellValue(id);
             row.CreateCell(6).SetCellValue("Wang");
             ICellStyle left = book.CreateCellStyle();
             left.FillForegroundColor = (short)AhpCtrl.AhpSurveyColorIndexNumber.Left;
@@ -358,13 +372,15 @@ namespace Ahp.Tests
             return File(name);
         }
 
-        [Fact]
-        public void AnExpertsSurveyAnswersComeIn()
+        [Theory]
+        [InlineData("e.xls", "E9", "E9(Wang")]
+        [InlineData("kim.xls", "", "kim(Wang")]
+        public void AnExpertsSurveyAnswersComeIn(string name, string id, string expertId)
         {
             BuildModel();
-            ahp.ImportSurveyXls(Survey("e.xls", "", 11));
+            ahp.ImportSurveyXls(Survey(name, "", 11, id));
             Expert expert = (Expert)Doc.Experts.Cast<Expert>().Single();
-            Assert.Equal("E9(Wang", expert.ID);
+            Assert.Equal(expertId, expert.ID);
             Assert.True(Doc.IsGroupDecision);
             Assert.Equal(3, expert.Matrixs.GetMatrixByUpperShapeID(c2.ShapeID).GetRelative(a1.ShapeID, a2.ShapeID));
         }

@@ -54,12 +54,8 @@ namespace AhpCtrl.Document
                 xl_line_start++;
                 if (evaluatorID.Length <= 0)//Extract from filename           
                 {
-                    // Takes the text between the last backslash and the last dot. A name with no
-                    // dot after the last backslash makes Substring throw, and the outer catch
-                    // reports a read error.
-                    int pos = filename.LastIndexOf('\\');
-                    int pdot = filename.LastIndexOf('.');
-                    evaluatorID = filename.Substring(pos + 1, pdot - pos - 1);
+                    // The file's base name: the text between the last separator and the last dot.
+                    evaluatorID = Path.GetFileNameWithoutExtension(filename);
                 }
                 if (evaluatorName.Length > 0)
                 {
