@@ -373,8 +373,28 @@ namespace MatrixInputCtrls
         {
             // Items are synced before the list state because the state sync works on the current
             // item set.
-            ClearCollectionBase(glacialList.Items);
+            SyncItems(glacialList.Items);
+            SyncListState(GetListState(glacialList));
+        }
+
+        // The grid is drawn anew, so its rows and columns go.
+        private void SyncItems(GLItemCollection listItems)
+        {
+            ClearCollectionBase(listItems);
             ClearColumnCollection(GetListColumns(glacialList));
+        }
+
+        // The cell the scale acts on, as the list holds it: none once the list has no rows.
+        private GLSubItem GetListState(GlacialList list)
+        {
+            return list.Items.Count > 0 ? currentSubItem : null;
+        }
+
+        // Without a cell the scale is disabled until a cell of the grid is clicked (OnListClick).
+        private void SyncListState(GLSubItem subItem)
+        {
+            currentSubItem = subItem;
+            SetControlEnabled(compareScale, subItem != null);
         }
 
         /// <summary>

@@ -159,6 +159,28 @@ namespace Ahp.Tests
             Assert.Single(grid.Items.Cast<GLItem>().SelectMany(i => i.SubItems.Cast<GLSubItem>()), s => s.BackColor == Color.FromArgb(255, 166, 166));
         }
 
+        [Fact]
+        public void AGridDrawnAnewTakesAJudgementOnlyInACellClickedOnIt()
+        {
+            Build();
+            ahp.ShowMatrixPanel();
+            MatrixInput matrix = Part<MatrixInput>();
+            GlacialList grid = matrix.Controls.OfType<GlacialList>().Single();
+            CompareScaleCtrl scale = matrix.Controls.OfType<CompareScaleCtrl>().Single();
+            Click(grid, 199 + 66 + 33, 19 + 9);
+            Click(scale, 14 + 6 * (scale.Width - 28) / 16, 50);
+            ahp.ShowMatrixPanel();
+            Click(scale, 14 + 1 * (scale.Width - 28) / 16, 50);
+            Select(c[0]);
+            Assert.Equal("A", grid.Columns[1].Text);
+            Click(scale, 14 + 2 * (scale.Width - 28) / 16, 50);
+            Assert.False(scale.Enabled);
+            Assert.Equal(3, ahp.MainDoc.Matrixs.GetMatrixByUpperShapeID(goal.ShapeID).GetRelative(c[0].ShapeID, c[1].ShapeID));
+            Click(grid, 199 + 66 + 33, 19 + 9);
+            Click(scale, 14 + 4 * (scale.Width - 28) / 16, 50);
+            Assert.Equal(5, ahp.MainDoc.Matrixs.GetMatrixByUpperShapeID(c[0].ShapeID).GetRelative(a.ShapeID, b.ShapeID));
+        }
+
         [Theory]
         [InlineData(-1, false)]
         [InlineData(1, true)]
