@@ -367,7 +367,10 @@ namespace AhpCtrl
                 Point at = m_ModelGraphic.PointToScreen(e.Location);
                 Rectangle panel = m_ToolsPanel.Bounds;
                 if (Math.Sqrt(Math.Pow(at.X - panel.X - panel.Width / 2, 2) + Math.Pow(at.Y - panel.Y - panel.Height / 2, 2)) > ToolsPanelPara.MaxDistance)
+                {
+                    m_ToolsPanel.OpenMenu(false);
                     m_ToolsPanel.Hide();
+                }
             };
             EventAgency.sendEvent += CarryOut;
         }
@@ -529,7 +532,8 @@ namespace AhpCtrl
 
         /// <summary>
         /// Takes the last edit back; the judgements go back to those before the last edit (the Doc
-        /// keeps one level).
+        /// keeps one level), into matrices that follow the model again, so an element brought back
+        /// gets its own judgements back too.
         /// </summary>
         public void Undo()
         {
@@ -538,14 +542,27 @@ namespace AhpCtrl
             UndoRedoEntity step = m_UndoSteps.Pop();
             step.CallMeAfterUndo();
             m_RedoSteps.Push(step);
+            if (m_MainDoc.Matrixs != null && CheckModel().Message == ModelCheckFailedMsg.ModelOk)
+            {
+                try
+                {
+                    UpdateMatrixs();
+                }
+                catch (Exception)
+                {
+                    // An element with one lower element has no matrix; the Doc's stay as they are.
+                }
+            }
             m_MainDoc.RestoreMatrixAndExperts();
             ModelChanged();
         }
 
+        // Done again, an edit keeps the judgements as they are, as a new edit does, for the Undo after it.
         public void Redo()
         {
             if (m_RedoSteps.Count == 0)
                 return;
+            m_MainDoc.SaveMatrixAndExperts();
             UndoRedoEntity step = m_RedoSteps.Pop();
             step.CallMeAfterRedo();
             m_UndoSteps.Push(step);

@@ -208,12 +208,8 @@ namespace DevComponents.DotNetBar
 					entry.Visible = item.Visible;
 					menu.Items.Add(entry);
 				}
-				menu.Closed += delegate
-				{
-					ContextMenuStrip closed = menu;
-					menu = null;
-					BeginInvoke((MethodInvoker)closed.Dispose);
-				};
+				// Not disposed: under Mono a menu closed by IsOpen = false keeps the keyboard until the next click.
+				menu.Closed += delegate { menu = null; };
 				menu.Show(this, new Point(Width / 2, Height / 2));
 			}
 		}

@@ -67,11 +67,15 @@ namespace Ahp.Tests
             return Application.OpenForms.OfType<FormToolsPanel2>().Single();
         }
 
+        static RadialMenu Menu(FormToolsPanel2 panel)
+        {
+            return (RadialMenu)typeof(FormToolsPanel2).GetField("radialMenu_Tools", Hidden).GetValue(panel);
+        }
+
         // The entries of the panel's open menu: Connect, Delete, Copy, Cut.
         static ToolStripItem Entry(FormToolsPanel2 panel, int index)
         {
-            RadialMenu menu = (RadialMenu)typeof(FormToolsPanel2).GetField("radialMenu_Tools", Hidden).GetValue(panel);
-            return ((ContextMenuStrip)typeof(RadialMenu).GetField("menu", Hidden).GetValue(menu)).Items[index];
+            return ((ContextMenuStrip)typeof(RadialMenu).GetField("menu", Hidden).GetValue(Menu(panel))).Items[index];
         }
 
         static IEnumerable<string> Lowers(Shape shape)
@@ -94,7 +98,7 @@ namespace Ahp.Tests
             Assert.True(Entry(panel, 0).Enabled);
             Entry(panel, 0).PerformClick();
             Assert.Equal(new[] { "C1", "C2" }, Lowers(goal));
-            Assert.False(panel.Visible);
+            Assert.False(panel.Visible || Menu(panel).IsOpen);
         }
 
         [Fact]
@@ -190,6 +194,36 @@ namespace Ahp.Tests
         }
 
         [Fact]
+        public void UndoOfADeleteGivesTheElementItsJudgementsBack()
+        {
+            Shape b = ahp.AddItem(Kind.BottomText, "B"), c3 = ahp.AddItem(Kind.MiddleText, "Garden");
+            foreach (Shape c in new[] { c1, c2, c3 })
+            {
+                ahp.Connect(goal, c);
+                ahp.Connect(c, b);
+            }
+            ahp.Connect(c3, a);
+            ahp.ShowMatrixPanel();
+            ahp.MainDoc.Matrixs.GetMatrixByUpperShapeID(goal.ShapeID).SetRelative(c1.ShapeID, c3.ShapeID, 4);
+            ahp.MainDoc.Matrixs.GetMatrixByUpperShapeID(c3.ShapeID).SetRelative(b.ShapeID, a.ShapeID, -5);
+            for (int redo = 0; redo < 2; redo++)
+            {
+                PointF p = Center(c3);
+                Drag(MouseButtons.Left, p.X, p.Y, p.X, p.Y);
+                if (redo == 0)
+                    ahp.DeleteSelectedItems();
+                else
+                    ahp.Redo();
+                ahp.ShowMatrixPanel();
+                ahp.MainDoc.Matrixs.GetMatrixByUpperShapeID(goal.ShapeID).SetRelative(c1.ShapeID, c2.ShapeID, 2);
+                ahp.Undo();
+                ahp.ShowMatrixPanel();
+                Assert.Equal(4, ahp.MainDoc.Matrixs.GetMatrixByUpperShapeID(goal.ShapeID).GetRelative(c1.ShapeID, c3.ShapeID));
+                Assert.Equal(-5, ahp.MainDoc.Matrixs.GetMatrixByUpperShapeID(c3.ShapeID).GetRelative(b.ShapeID, a.ShapeID));
+            }
+        }
+
+        [Fact]
         public void ANewEditEndsTheRedosAndANewModelForgetsTheSteps()
         {
             ahp.Undo();
@@ -209,12 +243,13 @@ namespace Ahp.Tests
             MatrixInputTests.Mouse(ahp.ModelGraphic, "OnMouseMove", p.X + 200, p.Y, MouseButtons.None);
             Assert.True(panel.Visible);
             MatrixInputTests.Mouse(ahp.ModelGraphic, "OnMouseMove", p.X + 400, p.Y, MouseButtons.None);
-            Assert.False(panel.Visible);
+            Assert.False(panel.Visible || Menu(panel).IsOpen);
 
             // Only the page whose panel is open carries the messages out.
             SelectCriteria();
             EventAgency.DoSendMessage(ToolPanelMessage.DeleteAllSelectedItems);
             Assert.Equal(4, ahp.ModelGraphic.Shapes.Count);
+            Assert.True(Entry(OpenPanel(goal), 0).Enabled);
         }
     }
 }
