@@ -16,16 +16,19 @@ namespace Ahp.Tests
             }
         }
 
-        [Fact]
-        public void ThumbsFollowClicksAndDrags()
+        // On a bar from 10 the lower and upper values move with the main one as on a bar from 0.
+        [Theory]
+        [InlineData(0)]
+        [InlineData(10)]
+        public void ThumbsFollowClicksAndDrags(int minimum)
         {
-            Bar bar = new Bar { Minimum = 0, Maximum = 100, Width = 150, Height = 25 };
-            bar.Value = 50;
-            bar.LowerTrackerValue = 40;
-            bar.UpperTrackerValue = 60;
-            Assert.Equal(50, bar.Value);
-            Assert.Equal(40, bar.LowerTrackerValue);
-            Assert.Equal(60, bar.UpperTrackerValue);
+            Bar bar = new Bar { Minimum = minimum, Maximum = minimum + 100, Width = 150, Height = 25 };
+            bar.Value = minimum + 50;
+            bar.LowerTrackerValue = minimum + 40;
+            bar.UpperTrackerValue = minimum + 60;
+            Assert.Equal(minimum + 50, bar.Value);
+            Assert.Equal(minimum + 40, bar.LowerTrackerValue);
+            Assert.Equal(minimum + 60, bar.UpperTrackerValue);
             int changed = 0;
             bar.ValueChanged += delegate { changed++; };
             using (Form form = new Form())
@@ -35,7 +38,7 @@ namespace Ahp.Tests
                 Application.DoEvents();
                 bar.Mouse(513, 100, 12);
                 bar.Mouse(514, 100, 12);
-                Assert.Equal(67, bar.Value);
+                Assert.Equal(new[] { minimum + 67, minimum + 57, minimum + 77 }, new[] { bar.Value, bar.LowerTrackerValue, bar.UpperTrackerValue });
                 Assert.True(changed > 0);
                 int before = bar.Value, clicks = changed;
                 bar.Mouse(513, 101, 12);
@@ -43,30 +46,6 @@ namespace Ahp.Tests
                 bar.Mouse(514, 40, 12);
                 Assert.True(bar.Value < before);
                 Assert.True(changed > clicks);
-            }
-        }
-
-        [Fact]
-        public void RangeMovesWithTheThumbOnABarFromTen()
-        {
-            Bar bar = new Bar { Minimum = 10, Maximum = 110, Width = 150, Height = 25 };
-            bar.Value = 60;
-            bar.LowerTrackerValue = 50;
-            bar.UpperTrackerValue = 70;
-            using (Form form = new Form())
-            {
-                form.Controls.Add(bar);
-                form.Show();
-                Application.DoEvents();
-                int x = 1 + 50 * 145 / 100;
-                bar.Mouse(513, x, 12);
-                bar.Mouse(512, x + 30, 12);
-                bar.Mouse(514, x + 30, 12);
-                Assert.InRange(bar.LowerTrackerValue, bar.Value - 11, bar.Value - 9);
-                Assert.InRange(bar.UpperTrackerValue, bar.Value + 9, bar.Value + 11);
-                Assert.InRange(bar.Value, 78, 82);
-                bar.Mouse(513, 20, 12);
-                bar.Mouse(514, 20, 12);
                 Assert.InRange(bar.LowerTrackerValue, bar.Value - 11, bar.Value - 9);
                 Assert.InRange(bar.UpperTrackerValue, bar.Value + 9, bar.Value + 11);
             }
