@@ -29,6 +29,7 @@ namespace AhpCtrl.Document
             string shapeCaption = "";
             long _shapeSize = -1;
             Netron.GraphLib.Shape newShape;
+            Netron.GraphLib.Shape[] copies = new Netron.GraphLib.Shape[source.Nodes.Count];
             int i, j;
             int id;
             int id1, id2;
@@ -45,6 +46,7 @@ namespace AhpCtrl.Document
                 // other type gets no copy.
                 shapeTypeName = source.Nodes[k].GetType().ToString();
                 _shapeSize = source.Nodes[k].Size;
+                newShape = null;
                 switch (shapeTypeName)
                 {
                     case "FuzzyComprehensiveEvaluation.Ellipse":
@@ -95,6 +97,7 @@ namespace AhpCtrl.Document
                     default:
                         break;
                 }
+                copies[k] = newShape;
             }
             int count = source.Connections.Count;
             for (int n = 0; n < count; n++)
@@ -133,12 +136,14 @@ namespace AhpCtrl.Document
                 id2 = j;
                 toName = source.Connections[n].To.Name;
 
-                // Endpoints are found by their index in source.Nodes and then looked up at the
-                // same index in target.Nodes. This holds only while target started empty and every
-                // source node matched a case in the switch above, so the copies sit at the same
-                // indices.
-                Connection newConn = (Netron.GraphLib.Connection)target.AddNewConnection(target.Nodes[id1].Connectors[fromName],
-                    target.Nodes[id2].Connectors[toName],
+                // Endpoints are found by their index in source.Nodes and then mapped to the copy
+                // made for that node. A link to a node that got no copy is not added.
+                if (copies[id1] == null || copies[id2] == null)
+                {
+                    continue;
+                }
+                Connection newConn = (Netron.GraphLib.Connection)target.AddNewConnection(copies[id1].Connectors[fromName],
+                    copies[id2].Connectors[toName],
                     false);
 
                 newConn.EndCap = ConnectionEnd.Arrow;
