@@ -162,6 +162,7 @@ namespace AhpCtrl.Document
 
             for (int i = 0; i < jms.MatrixsCount; i++)
                 _jds.AddMatrix(jms[i]);
+            _m = _jds.MatrixsCount;
 
             _lastChange = DateTime.Now.ToString();
         }
@@ -181,8 +182,8 @@ namespace AhpCtrl.Document
                 bw.Write(_weight);
                 bw.Write(_lastChange);
                 // Read takes this count to know how many matrices follow, so it must equal the
-                // number the loop below writes. The Matrixs setter and the readers keep the two in
-                // step.
+                // number the loop below writes. The constructor with matrices, the Matrixs setter and
+                // the readers keep the two in step.
                 bw.Write(_m);
 
                 for (int i = 0; i < _jds.MatrixsCount; i++)
