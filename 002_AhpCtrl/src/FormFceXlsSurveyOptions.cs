@@ -153,10 +153,10 @@ namespace AhpCtrl
         {
             // The path box is read-only, so this dialog is the only way to fill FilePathname. The
             // suggested file name is seeded from the title range text.
-            SaveFileDialog sfd = new SaveFileDialog();
+            OpenFileDialog sfd = new OpenFileDialog();
             sfd.DefaultExt = ".xls";
             sfd.Filter = "EXCEL文件(*.xls)|*.xls";
-            sfd.Title = "保存为EXCEL文件";
+            sfd.Title = "打开EXCEL文件";
             sfd.FileName = textBoxTitleRange.Text.Trim();
             if (DialogResult.OK == sfd.ShowDialog(this))
             {
