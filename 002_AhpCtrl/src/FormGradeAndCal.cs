@@ -38,14 +38,14 @@ namespace AhpCtrl
 					continue;
 				}
 
-				this.dataGridView1.Rows.Add();
-				this.dataGridView1.Rows[i].Cells[0].Value = rs.Text;
-				this.dataGridView1.Rows[i].Cells[1].Value = rs.Value.ToString("0.0000");
+				int r = this.dataGridView1.Rows.Add();
+				this.dataGridView1.Rows[r].Cells[0].Value = rs.Text;
+				this.dataGridView1.Rows[r].Cells[1].Value = rs.Value.ToString("0.0000");
 				// Scores start at "0" so the first total is 0 before any input.
-				this.dataGridView1.Rows[i].Cells[2].Value = "0";
-				this.dataGridView1.Rows[i].Cells[0].Style.BackColor = Color.LightGray;
-				this.dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.LightGray;
-				this.dataGridView1.Rows[i].Cells[2].Style.BackColor = Color.White;
+				this.dataGridView1.Rows[r].Cells[2].Value = "0";
+				this.dataGridView1.Rows[r].Cells[0].Style.BackColor = Color.LightGray;
+				this.dataGridView1.Rows[r].Cells[1].Style.BackColor = Color.LightGray;
+				this.dataGridView1.Rows[r].Cells[2].Style.BackColor = Color.White;
 			}
 
 			this.dataGridView1.Rows[0].Cells[2].Selected = true;
@@ -97,7 +97,7 @@ namespace AhpCtrl
 				{
 					if (this.dataGridView1.Rows[i].Cells[1].Value != null && this.dataGridView1.Rows[i].Cells[2].Value != null)
 					{
-						num2 = ((AssistantCtrl.ResultItem)this.jms.FinalResults[i]).Value;
+						num2 = this.ListItemResult(i).Value;
 						num3 = Convert.ToDouble(((string)this.dataGridView1.Rows[i].Cells[2].Value).Trim());
 					}
 				}
@@ -114,7 +114,7 @@ namespace AhpCtrl
 
 		/// <summary>
 		/// Recomputes the weighted total from the list after an in-place edit. Weight i comes from
-		/// FinalResults[i] and the score from column 2 of item i. For example, weights 0.4 and 0.6
+		/// the i-th result shown in the list and the score from column 2 of item i. For example, weights 0.4 and 0.6
 		/// with scores 5 and 10 give 0.4×5 + 0.6×10 = 8.0000.
 		/// </summary>
 		private void PerformSingleGrade()
@@ -129,7 +129,7 @@ namespace AhpCtrl
 				{
 					if (this.glList.Items[i].SubItems[1].Text != null && this.glList.Items[i].SubItems[2].Text != null)
 					{
-						num2 = ((AssistantCtrl.ResultItem)this.jms.FinalResults[i]).Value;
+						num2 = this.ListItemResult(i).Value;
 						if (this.glList.Items[i].SubItems[2].Text.Trim().Length != 0)
 						{
 							num3 = Common.CommonStaticCalc.Str2Double(this.glList.Items[i].SubItems[2].Text.Trim());
@@ -154,6 +154,23 @@ namespace AhpCtrl
 			}
 
 			this.label_status.Text = num.ToString("0.0000");
+		}
+
+		private AssistantCtrl.ResultItem ListItemResult(int item)
+		{
+			for (int k = 0; k < this.jms.FinalResults.Count; k++)
+			{
+				AssistantCtrl.ResultItem rs = (AssistantCtrl.ResultItem)this.jms.FinalResults[k];
+				if (rs.ShapeID == 0 && !this.isGrp)
+				{
+					continue;
+				}
+				if (item-- == 0)
+				{
+					return rs;
+				}
+			}
+			return null;
 		}
 
 		protected override void Dispose(bool disposing)
