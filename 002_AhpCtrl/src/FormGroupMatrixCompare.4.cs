@@ -37,17 +37,12 @@ namespace AhpCtrl
             bool hasNA = false;
             bool incompatible = false;
             bool firstPositive = false;
+            bool hasReference = false;
             List<MatrixItemData> items;
             StringBuilder reasons;
 
-            // The first expert's sign is the reference: any valid answer on the other side of zero
+            // The first valid answer's sign is the reference: any valid answer on the other side of zero
             // marks the item incompatible. Zero counts as positive.
-            value = this.GetExpertCompareValue(objectId, relation, (Expert)this.experts[0]);
-            if (value >= 0)
-            {
-                firstPositive = true;
-            }
-
             for (int i = 0; i < this.experts.Count; i++)
             {
                 value = this.GetExpertCompareValue(objectId, relation, (Expert)this.experts[i]);
@@ -57,7 +52,12 @@ namespace AhpCtrl
                     continue;
                 }
 
-                if ((value >= 0) != firstPositive)
+                if (!hasReference)
+                {
+                    firstPositive = value >= 0;
+                    hasReference = true;
+                }
+                else if ((value >= 0) != firstPositive)
                 {
                     incompatible = true;
                 }

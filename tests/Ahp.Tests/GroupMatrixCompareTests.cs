@@ -104,17 +104,21 @@ namespace Ahp.Tests
             Assert.NotEqual(first, cells());
         }
 
-        [Fact]
-        public void AMissingAnswerIsFlagged()
+        // A missing answer, the first one too, is flagged alone: the direction is the first given answer's.
+        [Theory]
+        [InlineData(3, -1, 3, 1)]
+        [InlineData(-1, -3, -2, 0)]
+        public void AMissingAnswerIsFlagged(int first, int second, int third, int missing)
         {
-            Compare(3, -1, 3);
+            Compare(first, second, third);
             GridRow row = (GridRow)Rows.Rows.Cast<GridElement>().Single();
-            Assert.Equal("", ((GridRow)((GridPanel)row.Rows[0]).Rows[1]).Cells[1].Value);
+            Assert.Equal("", ((GridRow)((GridPanel)row.Rows[0]).Rows[missing]).Cells[1].Value);
             Assert.EndsWith(" 1 项", Find<Control>("checkBoxX3").Text);
+            Assert.EndsWith(" 0 项", Find<Control>("checkBoxX2").Text);
         }
 
         // Each reason flags the pair only while its box is ticked: a difference of at least the
-        // threshold (box 1), a direction other than the first expert's (box 2), a missing answer (box 3).
+        // threshold (box 1), a direction other than the first answer's (box 2), a missing answer (box 3).
         [Theory]
         [InlineData(9, 9, 1, "checkBoxX1")]
         [InlineData(2, 2, -2, "checkBoxX2")]
