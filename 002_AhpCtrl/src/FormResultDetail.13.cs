@@ -76,7 +76,10 @@ namespace AhpCtrl
             
             GraphCtrlDictionary graphCtrl = GraphCtrlDictionary.getInstance(this._graphControlResult);
             graphCtrl.createBasicFrame(DirIniClass.getStatus(AhpProjectToFrameForm.fileName_isHierarchicalOrFlat));
-            graphCtrl.userAdoptIndexWithValue(control.ahpMatrixControlDictionary.OriginalValuedMatrixPlanIndex);// highlight alternatives planindex
+            if (control != null)
+            {
+                graphCtrl.userAdoptIndexWithValue(control.ahpMatrixControlDictionary.OriginalValuedMatrixPlanIndex);// highlight alternatives planindex
+            }
             graphCtrl.userAdoptStateChange(true);// set to show planindex
         }
 
@@ -141,17 +144,28 @@ namespace AhpCtrl
 
         public ArrayList _plugins2;
 
+        private List<ButtonItem> _pluginItems;
+
         private void initPlugins()
         {
-            // The plugin list is searched for only on the first call and reused afterwards, but
-            // buttons are built from it and added to the container on every call.
+            // The plugin list is searched for only on the first call and reused afterwards; its
+            // buttons are built anew on every call, in place of the last call's.
             if (this._plugins == null)// initialize only once
             {
                 this._plugins = (new PluginsForResultAnalysis(this.PACKAGE_DIR)).find();
             }
 
             #region item works
+            if (this._pluginItems != null)
+            {
+                foreach (ButtonItem oldItem in this._pluginItems)
+                {
+                    this._itemContainerToolPackage.SubItems.Remove(oldItem);
+                }
+            }
+
             List<ButtonItem> itemsPlugins = this.creatButtonItemPlugins(this._plugins, this._itemContainerToolPackage);
+            this._pluginItems = itemsPlugins;
 
             this._itemContainerToolPackage.SubItems.AddRange(itemsPlugins.ToArray());
             #endregion
