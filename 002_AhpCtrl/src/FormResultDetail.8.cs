@@ -244,7 +244,7 @@ namespace AhpCtrl
                 pdfPath = null;
 
             document = new iTextSharp.text.Document();
-            PdfWriter.GetInstance(document, new FileStream(p, FileMode.Create));
+            iTextSharp.text.html.HtmlWriter.GetInstance(document, new FileStream(p, FileMode.Create));
             ImportCSVDatatoPDF(document, pdfPath, 2);
 
             if (pdfPath == null)
