@@ -66,15 +66,15 @@ namespace AhpCtrl
                 {
                     continue;
                 }
-                this.dgvGradeResult.Rows.Add();
-                this.dgvGradeResult.Rows[index].Cells[0].Value = item.Text;
-                this.dgvGradeResult.Rows[index].Cells[1].Value = item.Value.ToString("0.0000");
+                int row = this.dgvGradeResult.Rows.Add();
+                this.dgvGradeResult.Rows[row].Cells[0].Value = item.Text;
+                this.dgvGradeResult.Rows[row].Cells[1].Value = item.Value.ToString("0.0000");
                 // Every weight starts at "0", so the forecast total starts at zero until the user
                 // types a weight.
-                this.dgvGradeResult.Rows[index].Cells[2].Value = "0";
-                this.dgvGradeResult.Rows[index].Cells[0].Style.BackColor = Color.LightGray;
-                this.dgvGradeResult.Rows[index].Cells[1].Style.BackColor = Color.LightGray;
-                this.dgvGradeResult.Rows[index].Cells[2].Style.BackColor = Color.White;
+                this.dgvGradeResult.Rows[row].Cells[2].Value = "0";
+                this.dgvGradeResult.Rows[row].Cells[0].Style.BackColor = Color.LightGray;
+                this.dgvGradeResult.Rows[row].Cells[1].Style.BackColor = Color.LightGray;
+                this.dgvGradeResult.Rows[row].Cells[2].Style.BackColor = Color.White;
             }
             // Selects the weight cell of the first row, so at least one result must have been
             // added above or Rows[0] throws.
@@ -252,7 +252,7 @@ namespace AhpCtrl
                     {
                         if (this.dgvGradeResult.Rows[index].Cells[2].Value != null)
                         {
-                            value = ((ResultItem)this.JMS.FinalResults[index]).Value;
+                            value = this.ListedResult(index).Value;
                             weight = Convert.ToDouble(((string)this.dgvGradeResult.Rows[index].Cells[2].Value).Trim().ToString());
                         }
                     }
@@ -268,7 +268,7 @@ namespace AhpCtrl
         }
 
         /// <summary>
-        /// Sums value times weight over the list rows, pairing list row i with FinalResults[i]. For
+        /// Sums value times weight over the list rows, pairing list row i with the i-th listed result. For
         /// example, values 0.4 and 0.6 with weights 2 and 1 give 1.4000.
         /// </summary>
         private void RefreshScore()
@@ -284,7 +284,7 @@ namespace AhpCtrl
                     {
                         if (this.lstShape.Items[index].SubItems[2].Text != null)
                         {
-                            value = ((ResultItem)this.JMS.FinalResults[index]).Value;
+                            value = this.ListedResult(index).Value;
                             // A blank weight is written back as "0" and counts as zero, so
                             // clearing a cell never raises the error.
                             if (this.lstShape.Items[index].SubItems[2].Text.Trim().Length != 0)
@@ -311,6 +311,23 @@ namespace AhpCtrl
                 sum += value * weight;
             }
             this.lblForecastResults.Text = sum.ToString("0.0000");
+        }
+
+        private ResultItem ListedResult(int row)
+        {
+            for (int index = 0; index < this.JMS.FinalResults.Count; index++)
+            {
+                ResultItem item = (ResultItem)this.JMS.FinalResults[index];
+                if ((item.ShapeID == 0) && !this._isGroup)
+                {
+                    continue;
+                }
+                if (row-- == 0)
+                {
+                    return item;
+                }
+            }
+            return null;
         }
 
         // Properties
