@@ -19,12 +19,12 @@ namespace AhpCtrl
         }
 
         /// <summary>
-        /// The result is 0..5, and 0 for an empty array. COLEV is fixed at 1. The caller's array is
+        /// The result is 0..5, and 0 for an empty array. COLEV is fixed at WIDTH. The caller's array is
         /// overwritten, since SvLow below is the same array as plvl.
         /// </summary>
         public static int CalQuantization(double[] plvl, int type)
         {
-           return JNIQuantization(plvl, type, 1);
+           return JNIQuantization(plvl, type, WIDTH);
         }
 
         #endregion
@@ -62,12 +62,12 @@ namespace AhpCtrl
             int TOTAL_MARK_X = 0;
             int TOTAL_MARK_Y = 0;
 
-            // These are partial sums that leave out SvLow[0]. Weights {0.2, 0.3, 0.5} give 0, 0.3,
-            // 0.8, and the entry at SvLow.Length is then set to 1.
+            // These are partial sums of the weights before each entry. Weights {0.2, 0.3, 0.5} give 0, 0.2,
+            // 0.5, and the entry at SvLow.Length is then set to 1.
             SvLow_TEMP[0]=0;
             for (int i = 1; i < SvLow.Length; i++)
 			{
-			    SvLow_TEMP[i]=SvLow_TEMP[i-1]+SvLow[i];
+			    SvLow_TEMP[i]=SvLow_TEMP[i-1]+SvLow[i-1];
 			}
             SvLow_TEMP[SvLow.Length] = 1;
 
