@@ -263,7 +263,7 @@ namespace AhpCtrl
                 if (this.m_exportParams.m_bPrintHeader)
                 {
                     // 定义页眉======================
-                    iTextSharp.text.HeaderFooter header = new iTextSharp.text.HeaderFooter(new iTextSharp.text.Phrase(), false);
+                    iTextSharp.text.HeaderFooter header = new iTextSharp.text.HeaderFooter(new iTextSharp.text.Phrase(this.m_exportParams.m_strHeader), false);
                     header.Border = 0;
                     header.Alignment = this.m_exportParams.m_nHeaderPos;
                     document.Header = header;
@@ -292,7 +292,7 @@ namespace AhpCtrl
                     this.m_bmpPrinter.Save(strGraph, System.Drawing.Imaging.ImageFormat.Png);
                 }
 
-                using (System.IO.Stream stream = new System.IO.FileStream(strGraph, System.IO.FileMode.Open))
+                using (System.IO.Stream stream = new System.IO.FileStream(strGraph, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read))
                 {
                     iTextSharp.text.Image img = iTextSharp.text.Image.GetInstance(strGraph);//把内存流清楚已不必要，因为位图文件中已经含有图像文件
                     img.Alignment = iTextSharp.text.Image.ALIGN_CENTER;
