@@ -115,7 +115,7 @@ namespace AhpCtrl
                 // rownames_pos[j] is read for every child position j below. It needs at least as
                 // many entries as the row with the most children, or the lookup throws
                 // IndexOutOfRangeException.
-                int[] rownames_pos = this.mgetTxtPosition(levelData[0].mArrLevelData);
+                int[] rownames_pos = this.mgetTxtPosition(levelData);
                 // This is written again on each rebuild so a model type of none always resolves to
                 // text. Any other ModelType missing from the dictionary makes the lookup below
                 // throw KeyNotFoundException.
@@ -289,11 +289,12 @@ namespace AhpCtrl
                         cell.SetCellValue(dataTable.Rows[i][j].ToString());
                     }
                 }
-                FileStream fs = new FileStream(path, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                using (FileStream fs = new FileStream(path, FileMode.Create, FileAccess.ReadWrite))
+                {
+                    workbook.Write(fs);
 
-                workbook.Write(fs);
-
-                fs.Close();
+                    fs.Close();
+                }
             }
             #endregion
 
@@ -318,10 +319,9 @@ namespace AhpCtrl
                     levelData = this.mdatamodel.mArrLevelData[0].mArrLevelData;
                 }
 
-                // mixlevel is the child count of the first row. rownames_pos[i] is the widest CJK
-                // count at child position i across all rows and sets the pad for that position. A
-                // row with more children than the first would read past rownames_pos.
-                int mixlevel = levelData[0].mArrLevelData.GetLength(0);
+                // mixlevel is the largest child count among the rows. rownames_pos[i] is the widest
+                // CJK count at child position i across all rows and sets the pad for that position.
+                int mixlevel = levelData.Max(d => d.mArrLevelData.GetLength(0));
                 int[] rownames_pos = new int[mixlevel];
                 for (int i = 0; i < mixlevel; i++)
                 {
@@ -384,12 +384,12 @@ namespace AhpCtrl
                         #endregion
 
                         if (j == levelData[i].mArrLevelData.Length - 1)
-                            dataRow.ItemArray[dataRow.ItemArray.Length - 1] = "" + xxData.dataconfig.Name + spaceholder + ":" + this.mdic4DataModelNames[(int)xxData.ModelType] + "\r\n";
+                            dataRow[dataTable.Columns.Count - 1] += "" + xxData.dataconfig.Name + spaceholder + ":" + this.mdic4DataModelNames[(int)xxData.ModelType] + "\r\n";
                         else if (j != levelData[i].mArrLevelData.Length - 1)
-                            dataRow.ItemArray[dataRow.ItemArray.Length - 1] += "" + xxData.dataconfig.Name + spaceholder + ":" + this.mdic4DataModelNames[(int)xxData.ModelType] + "\r\n";
+                            dataRow[dataTable.Columns.Count - 1] += "" + xxData.dataconfig.Name + spaceholder + ":" + this.mdic4DataModelNames[(int)xxData.ModelType] + "\r\n";
                     }
-                    if (dataRow.ItemArray[dataRow.ItemArray.Length - 1].ToString().EndsWith("\r\n"))
-                        dataRow.ItemArray[dataRow.ItemArray.Length - 1] = dataRow.ItemArray[dataRow.ItemArray.Length - 1].ToString().Substring(0, dataRow.ItemArray[dataRow.ItemArray.Length - 1].ToString().Length - 2);
+                    if (dataRow[dataTable.Columns.Count - 1].ToString().EndsWith("\r\n"))
+                        dataRow[dataTable.Columns.Count - 1] = dataRow[dataTable.Columns.Count - 1].ToString().Substring(0, dataRow[dataTable.Columns.Count - 1].ToString().Length - 2);
 
 
                     string titleName = levelData[i].dataconfig.Name;
@@ -398,11 +398,11 @@ namespace AhpCtrl
                     
                     for (int k = 0; k < data.Length; k++)
                     {
-                        dataRow.ItemArray[k + 1] = data[data.Length - 1 - k];
+                        dataRow[k + 1] = data[data.Length - 1 - k];
                     }
-                    for (int k = data.Length; k < this.lsvRightPanel.InnerListView.Columns.Count; k++)
+                    for (int k = data.Length; k < this.lsvRightPanel.InnerListView.Columns.Count - 1; k++)
                     {
-                        dataRow.ItemArray[k + 1] = " ";
+                        dataRow[k + 1] = " ";
                     }
                     dataTable.Rows.Add(dataRow);
                 }
@@ -440,7 +440,7 @@ namespace AhpCtrl
                 // ".xls", and then handed to mergePriori together with the chosen path. The same
                 // Replace expression appears on both lines and must stay identical there.
                 // String.Replace changes every ".xls" in the path, directory names included.
-                FileStream fs = new FileStream(path.Replace(".xls", "._.xls"), FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                FileStream fs = new FileStream(path.Replace(".xls", "._.xls"), FileMode.Create, FileAccess.ReadWrite);
 
                 workbook.Write(fs);
 
@@ -522,7 +522,7 @@ namespace AhpCtrl
                     ipiccount++;
                 }
 
-                FileStream fs = new FileStream(path, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                FileStream fs = new FileStream(path, FileMode.Create, FileAccess.ReadWrite);
 
                 workbook.Write(fs);
 
@@ -570,10 +570,9 @@ namespace AhpCtrl
         /// <returns></returns>
         private int[] mgetTxtPosition(sDataModelStruct[] datamodelArr)
         {
-            // There is one slot per element of datamodelArr, but the slots are filled by child
-            // position j. No element may therefore have more children than datamodelArr has
+            // There is one slot per child position, up to the largest child count among the
             // elements. Each slot ends as the widest CJK count at that position.
-            int[] arrPos = new int[datamodelArr.Length];
+            int[] arrPos = new int[datamodelArr.Select(m => m.mArrLevelData.Length).DefaultIfEmpty(0).Max()];
 
             for (int i = 0; i < datamodelArr.Length; i++)
             {
@@ -728,7 +727,7 @@ namespace AhpCtrl
                 }
 
 
-                fs = new FileStream(path, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                fs = new FileStream(path, FileMode.Create, FileAccess.ReadWrite);
 
                 workbook.Write(fs);
                 
