@@ -255,6 +255,8 @@ namespace MatrixInputCtrls
         {
             this.listView1.Items.Clear();
             this.lastClickedItem = null;
+            this.CompareScaleFuzzyCtrl1.Visible = false;
+            this.CompareScaleCtrl1.Visible = false;
         }
         #endregion
 
@@ -273,7 +275,7 @@ namespace MatrixInputCtrls
             Rectangle ctrlRect;
             if (this.isFuzzy)
             {
-                if (!e.IsSelected)
+                if (!e.IsSelected || e.Item.Tag == null)
                     return;
                 this.lastClickedItem = e.Item;
                 this.CompareScaleFuzzyCtrl1.Visible = false;
@@ -305,7 +307,7 @@ namespace MatrixInputCtrls
 
                 int lowerValue = 0;
                 int upperValue = 0;
-                if (this.CompareScaleFuzzyCtrl1.Value == -1)
+                if (this.CompareScaleFuzzyCtrl1.Value != -1)
                 {
                     lowerValue = this.CompareScaleFuzzyCtrl1.GetLower1Level(this.CompareScaleFuzzyCtrl1.Value);
                     upperValue = this.CompareScaleFuzzyCtrl1.GetUpper1Level(this.CompareScaleFuzzyCtrl1.Value);
@@ -318,7 +320,7 @@ namespace MatrixInputCtrls
             }
             else
             {
-                if (!e.IsSelected)
+                if (!e.IsSelected || e.Item.Tag == null)
                     return;
                 this.lastClickedItem = e.Item;
                 this.CompareScaleCtrl1.Visible = false;

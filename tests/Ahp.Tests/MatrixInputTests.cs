@@ -150,7 +150,7 @@ namespace Ahp.Tests
 
         [Theory]
         [InlineData(false, -1, -1)]
-        [InlineData(true, -5, 3)]
+        [InlineData(true, -5, 4)]
         public void DetailRowTakesTheValuePickedUnderIt(bool fuzzy, int lower, int upper)
         {
             using (Form form = new Form { Width = 600, Height = 420 })
