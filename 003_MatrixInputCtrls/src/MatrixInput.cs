@@ -122,18 +122,19 @@ namespace MatrixInputCtrls
             InitializeComponent();
             items = new ArrayList();
 
-            // Only the panel visibility follows isFuzzy here; unlike the IsFuzzy setter, the list
-            // is not passed to SetListFuzzy.
+            // The panel visibility and the list mode follow isFuzzy here, as in the IsFuzzy setter.
             inplaceEditEnabled = isFuzzy;
             if (inplaceEditEnabled)
             {
                 fuzzyScaleCtrl.Visible = true;
                 compareScale.Visible = false;
+                SetListFuzzy(glacialList, true);
             }
             else
             {
                 fuzzyScaleCtrl.Visible = false;
                 compareScale.Visible = true;
+                SetListFuzzy(glacialList, false);
             }
         }
 
