@@ -45,6 +45,9 @@ namespace ScriptEngine
 			catch(Exception exc){
 				throw new Exception("无法获取函数：\n" + functionName + "\n详细信息：\n" + exc.Message);
 			}
+			if(function == null){
+				throw new Exception("无法获取函数：\n" + functionName);
+			}
 		}
 	}
 }
