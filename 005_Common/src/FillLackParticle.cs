@@ -114,6 +114,8 @@ namespace Common
                     c2 * r2 * (pg[i].Value - current[i].Value);
                 if (current[i].Speed > maxSpeed)
                     current[i].Speed = maxSpeed;
+                if (current[i].Speed < -maxSpeed)
+                    current[i].Speed = -maxSpeed;
                 current[i].Value = current[i].Value + current[i].Speed;
                 if (current[i].Value > maxValues[i])
                     current[i].Value = maxValues[i];
