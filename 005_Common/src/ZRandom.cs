@@ -14,7 +14,7 @@ namespace Common
 
             // The counter is multiplied into the seed so calls within the same tick get different
             // seeds.
-            objRandom = new Random(ZRandomIndex * (int)System.DateTime.Now.Ticks);
+            objRandom = new Random((ZRandomIndex + 1) * (int)System.DateTime.Now.Ticks);
             // Next excludes max and throws when min exceeds max.
             nRand = objRandom.Next(min, max);
             ZRandomIndex++;
@@ -25,7 +25,7 @@ namespace Common
         {
             int iRand = 0;
             List<int> randnums = new List<int>(count);
-            Random seed = new Random(ZRandomIndex * (int)System.DateTime.Now.Ticks);
+            Random seed = new Random((ZRandomIndex + 1) * (int)System.DateTime.Now.Ticks);
             for (int i = 0; i < count; i++)
             {
                 iRand = seed.Next(min, max);
@@ -45,7 +45,7 @@ namespace Common
             // precision 2 becomes 125, and max itself is never returned.
             lmin = (int)(min * Math.Pow(10, (double)precision));
             lmax = (int)(max * Math.Pow(10, (double)precision));
-            objRandom = new Random(ZRandomIndex * (int)System.DateTime.Now.Ticks);
+            objRandom = new Random((ZRandomIndex + 1) * (int)System.DateTime.Now.Ticks);
             iRand = objRandom.Next(lmin, lmax);
             ZRandomIndex++;
             return (double)iRand / Math.Pow(10, (double)precision);
@@ -63,7 +63,7 @@ namespace Common
 
             // With precision 3, nMax is 1000, so each draw maps to 0.000 through 0.999.
             nMax = (int)Math.Pow(10, (double)precision);
-            objRandom = new Random(ZRandomIndex * (int)System.DateTime.Now.Ticks);
+            objRandom = new Random((ZRandomIndex + 1) * (int)System.DateTime.Now.Ticks);
             ZRandomIndex++;
 
             if (gaussType == GaussType.StatSample)
@@ -82,7 +82,7 @@ namespace Common
             }
             else if (gaussType == GaussType.BoxMuller)
             {
-                n = objRandom.Next(nMin, nMax);
+                n = objRandom.Next(nMin + 1, nMax + 1);
                 f1 = (double)n / Math.Pow(10, (double)precision);
 
                 n = objRandom.Next(nMin, nMax);
