@@ -21,7 +21,7 @@ namespace AhpCtrl
             string text = null;
             // Only the matrix aggregation modes get this extra first button. Its Tag is null, so
             // choosing it passes a null expert to CreateJudgeMatrixsColNumber.
-            if (We3anyZj2T == AggregateType.MatrixAggregateAri || We3anyZj2T == AggregateType.MatrixAggregateGeo)
+            if (aggregateType == AggregateType.MatrixAggregateAri || aggregateType == AggregateType.MatrixAggregateGeo)
             {
                 text = OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47732);
                 button = new ButtonItem();
@@ -38,9 +38,9 @@ namespace AhpCtrl
                 nrjuPXHy7q.Items.Add(button);
             }
 
-            for (var i = 0; i < cqaaECnesY.ExpertNumber; i++)
+            for (var i = 0; i < mainDoc.ExpertNumber; i++)
             {
-                var expert = (Expert) cqaaECnesY.Experts[i];
+                var expert = (Expert) mainDoc.Experts[i];
                 // Experts rejected by ContainsName get no button, but they still count in the
                 // equal-weight divisor below if they are valid.
                 if (!ContainsName(expert.ID))
@@ -49,15 +49,15 @@ namespace AhpCtrl
                 }
 
                 var weight = expert.Weight;
-                // A weight of -1, or gyRag1Qrry being set, means equal weights. The weight becomes
+                // A weight of -1, or averageExpertWeight being set, means equal weights. The weight becomes
                 // 1 over the number of valid experts, so 4 valid experts give 0.25 each. With no
                 // valid expert the double division gives infinity rather than throwing.
-                if (-1d == weight || gyRag1Qrry)
+                if (-1d == weight || averageExpertWeight)
                 {
                     var validCount = 0;
-                    for (var j = 0; j < cqaaECnesY.ExpertNumber; j++)
+                    for (var j = 0; j < mainDoc.ExpertNumber; j++)
                     {
-                        if (((Expert) cqaaECnesY.Experts[j]).Enable)
+                        if (((Expert) mainDoc.Experts[j]).Enable)
                         {
                             validCount++;
                         }
@@ -91,9 +91,9 @@ namespace AhpCtrl
         private void NodeButton_Click(object sender, EventArgs e)
         {
             Expert expert = null;
-            // The expert is looked up only when ntdaeGoSwc is set; otherwise null is passed. The
+            // The expert is looked up only when showGroupDecision is set; otherwise null is passed. The
             // first checked button wins, and the aggregate button yields null.
-            if (ntdaeGoSwc)
+            if (showGroupDecision)
             {
                 for (var i = 0; i < nrjuPXHy7q.Items.Count; i++)
                 {
@@ -145,7 +145,7 @@ namespace AhpCtrl
             {
                 // The panel is hidden only after drawing succeeds. Any exception leaves it visible
                 // and is reported only as false.
-                cqaaECnesY.DrawGraphs(lf0aUBAlVx, swGuo2V5OK);
+                mainDoc.DrawGraphs(mainGraph, swGuo2V5OK);
                 W2TuNY2Sxl.Visible = false;
                 return true;
             }
@@ -161,14 +161,14 @@ namespace AhpCtrl
         private void ShowOverviewValues()
         {
             JudgeMatrix itmJudge = null;
-            // Without ntdaeGoSwc, or in the matrix aggregation modes, the shapes show the combined
-            // values in l0talJHutr directly.
-            if (!ntdaeGoSwc || We3anyZj2T == AggregateType.MatrixAggregateAri ||
-                We3anyZj2T == AggregateType.MatrixAggregateGeo)
+            // Without showGroupDecision, or in the matrix aggregation modes, the shapes show the combined
+            // values in calculatedMatrixs directly.
+            if (!showGroupDecision || aggregateType == AggregateType.MatrixAggregateAri ||
+                aggregateType == AggregateType.MatrixAggregateGeo)
             {
-                for (var i = 0; i < l0talJHutr.Count; i++)
+                for (var i = 0; i < calculatedMatrixs.Count; i++)
                 {
-                    itmJudge = (JudgeMatrix) l0talJHutr[i];
+                    itmJudge = (JudgeMatrix) calculatedMatrixs[i];
                     foreach (Shape shape in swGuo2V5OK.Shapes)
                     {
                         // The static Equals also handles shapes whose Tag is null.
@@ -181,9 +181,9 @@ namespace AhpCtrl
                     }
                 }
 
-                for (var i = 0; i < l0talJHutr.FinalResults.Count; i++)
+                for (var i = 0; i < calculatedMatrixs.FinalResults.Count; i++)
                 {
-                    var item = (ResultItem) l0talJHutr.FinalResults[i];
+                    var item = (ResultItem) calculatedMatrixs.FinalResults[i];
                     foreach (Shape shape in swGuo2V5OK.Shapes)
                     {
                         if (!Equals(shape.Tag, item.ShapeID))
@@ -201,7 +201,7 @@ namespace AhpCtrl
             // The first valid expert's matrices are used only for IDs and order. Every valid
             // expert's list must line up with it by index.
             Expert firstExpert = null;
-            foreach (Expert expert in cqaaECnesY.Experts)
+            foreach (Expert expert in mainDoc.Experts)
             {
                 if (!expert.Enable)
                 {
@@ -234,7 +234,7 @@ namespace AhpCtrl
 
                     var sum = 0d;
                     var count = 0;
-                    foreach (Expert expert in cqaaECnesY.Experts)
+                    foreach (Expert expert in mainDoc.Experts)
                     {
                         if (!expert.Enable)
                         {
@@ -254,7 +254,7 @@ namespace AhpCtrl
             // Result IDs come from the first expert's list but the text is the combined value, not
             // an average. Both lists must match by index, and the expert list must be at least as
             // long as the combined one.
-            for (var i = 0; i < l0talJHutr.FinalResults.Count; i++)
+            for (var i = 0; i < calculatedMatrixs.FinalResults.Count; i++)
             {
                 var expertItem = (ResultItem) firstMatrixs.FinalResults[i];
                 foreach (Shape shape in swGuo2V5OK.Shapes)
@@ -264,7 +264,7 @@ namespace AhpCtrl
                         continue;
                     }
 
-                    shape.Text = ((ResultItem) l0talJHutr.FinalResults[i]).Value
+                    shape.Text = ((ResultItem) calculatedMatrixs.FinalResults[i]).Value
                         .ToString(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(8922));
                 }
             }

@@ -20,19 +20,19 @@ namespace AhpCtrl
     {
         // The constructor's arguments: the calculation settings, the main canvas, the document and its
         // calculated matrices, the group settings and the export asked for.
-        private bool NufaJXWv3G;
-        private int SBSa1KfguR;
-        private int hR1aov5gSG;
-        private double fxjaQEUsd8;
-        private GraphControl lf0aUBAlVx;
-        private Doc cqaaECnesY;
-        private JudgeMatrixs l0talJHutr;
-        private bool ntdaeGoSwc;
-        private bool gyRag1Qrry;
-        private ArrayList R9nafeIdgI;
-        private AggregateType We3anyZj2T;
-        private bool cPNarM2Osd;
-        private int IgJahuUvyg;
+        private bool usingPso;
+        private int psoPrecision;
+        private int calcMethod;
+        private double emPrecision;
+        private GraphControl mainGraph;
+        private Doc mainDoc;
+        private JudgeMatrixs calculatedMatrixs;
+        private bool showGroupDecision;
+        private bool averageExpertWeight;
+        private ArrayList expertIds;
+        private AggregateType aggregateType;
+        private bool isDirectExport;
+        private int fixedExportType;
 
         // The rows' image list (their height), the colours of title rows and of value rows, the
         // matrix list's group.
@@ -166,28 +166,28 @@ namespace AhpCtrl
         // the merged ones), the expert and matrix buttons and the first matrix.
         private void FormResultDetail_Load(object sender, EventArgs e)
         {
-            jmKakcc6Nc = cqaaECnesY.GetTextByShapeID(l0talJHutr.TopShapeID);
+            jmKakcc6Nc = mainDoc.GetTextByShapeID(calculatedMatrixs.TopShapeID);
             a2X32qNOKB.Text = jmKakcc6Nc;
-            AjNu35ylDm.Visible = ntdaeGoSwc;
-            nrjuPXHy7q.Visible = ntdaeGoSwc;
+            AjNu35ylDm.Visible = showGroupDecision;
+            nrjuPXHy7q.Visible = showGroupDecision;
             LoadDetail();
             ShowOverviewValues();
             ArrayList cells = new ArrayList(16);
             ListViewGroup total = AddListGroup("total", ResultDetail.TotalGroupHeader, ListRowDataType.BottomItem);
-            if (ntdaeGoSwc)
+            if (showGroupDecision)
                 InsertSortedResultRows(cells, total);
             else
                 InsertSortedNonEmptyResultRows(cells, total);
-            for (int layer = 0; layer < cqaaECnesY.MiddleLay.Count; layer++)
+            for (int layer = 0; layer < mainDoc.MiddleLay.Count; layer++)
                 GetJudgeMatrixsColNumber(layer, cells, AddListGroup("layer" + layer, ResultDetail.MiddleGroupHeaderPre + (layer + 1) + ResultDetail.MiddleGroupHeaderPost, ListRowDataType.MiddleItem));
-            if (ntdaeGoSwc)
+            if (showGroupDecision)
             {
-                if (We3anyZj2T == AggregateType.MatrixAggregateAri || We3anyZj2T == AggregateType.MatrixAggregateGeo)
+                if (aggregateType == AggregateType.MatrixAggregateAri || aggregateType == AggregateType.MatrixAggregateGeo)
                     MergeMatrixRowAdd();
                 int count = 0;
-                for (int i = 0; i < cqaaECnesY.ExpertNumber; i++)
+                for (int i = 0; i < mainDoc.ExpertNumber; i++)
                 {
-                    if (ContainsName(((Expert)cqaaECnesY.Experts[i]).ID))
+                    if (ContainsName(((Expert)mainDoc.Experts[i]).ID))
                         ResultControl_Load(i, ++count);
                 }
                 LoadExpertButtons();
@@ -196,7 +196,7 @@ namespace AhpCtrl
             }
             else
             {
-                for (int i = 0; i < l0talJHutr.Count; i++)
+                for (int i = 0; i < calculatedMatrixs.Count; i++)
                     ShowJudgeMatrixDetail(i);
             }
             CreateMatrixButtons();
@@ -231,7 +231,7 @@ namespace AhpCtrl
         {
             if (!kKOuTdHkbD.Checked)
                 return false;
-            GraphControl graph = BXjui0LoKw.Checked ? swGuo2V5OK : lf0aUBAlVx;
+            GraphControl graph = BXjui0LoKw.Checked ? swGuo2V5OK : mainGraph;
             DeselectGraph(graph);
             SaveGraphImage(graph, path, true);
             return true;

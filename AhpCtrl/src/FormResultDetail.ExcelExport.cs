@@ -65,7 +65,7 @@ namespace AhpCtrl
                 cell.SetCellValue(EGoaVFwjS9);
                 cell.CellStyle = titleStyle;
                 Netron.GraphLib.UI.GraphControl graph = null;
-                if (!cPNarM2Osd)
+                if (!isDirectExport)
                 {
                     if (BXjui0LoKw.Checked)
                     {
@@ -73,12 +73,12 @@ namespace AhpCtrl
                     }
                     else
                     {
-                        graph = lf0aUBAlVx;
+                        graph = mainGraph;
                     }
                 }
                 else
                 {
-                    graph = lf0aUBAlVx;
+                    graph = mainGraph;
                 }
                 if (kKOuTdHkbD.Checked && graph != null)
                 {

@@ -59,9 +59,9 @@ namespace AhpCtrl
 				}
 			}
 			Expert expert = null;
-			// The checked expert is looked up only when ntdaeGoSwc is set; otherwise CreateJudgeMatrixsColNumber
+			// The checked expert is looked up only when showGroupDecision is set; otherwise CreateJudgeMatrixsColNumber
 			// gets null.
-			if (this.ntdaeGoSwc)
+			if (this.showGroupDecision)
 			{
 				for (int i = 0; i < this.nrjuPXHy7q.Items.Count; i++)
 				{
@@ -82,20 +82,20 @@ namespace AhpCtrl
 		/// </summary>
 		private void ResultControl_Load(int nExpertID, int nCalType)
 		{
-			Expert expert = (Expert)this.cqaaECnesY.Experts[nExpertID];
+			Expert expert = (Expert)this.mainDoc.Experts[nExpertID];
 			for (int i = 0; i < expert.Matrixs.MatrixsCount; i++)
 			{
 				JudgeMatrix judgeMatrix = (JudgeMatrix)expert.Matrixs[i];
 				double num2;
-				// A weight of -1 means the expert has none of their own, and gyRag1Qrry forces the
+				// A weight of -1 means the expert has none of their own, and averageExpertWeight forces the
 				// same fallback: an equal share among selected experts, e.g. 4 selected gives
 				// 0.2500.
-				if (-1.0 == expert.Weight || this.gyRag1Qrry)
+				if (-1.0 == expert.Weight || this.averageExpertWeight)
 				{
 					int num = 0;
-					for (int j = 0; j < this.cqaaECnesY.ExpertNumber; j++)
+					for (int j = 0; j < this.mainDoc.ExpertNumber; j++)
 					{
-						if (((Expert)this.cqaaECnesY.Experts[j]).Enable)
+						if (((Expert)this.mainDoc.Experts[j]).Enable)
 						{
 							num++;
 						}
@@ -107,7 +107,7 @@ namespace AhpCtrl
 					num2 = expert.Weight;
 				}
 				string text;
-				if (this.NufaJXWv3G)
+				if (this.usingPso)
 				{
 					text = "";
 				}
@@ -128,10 +128,10 @@ namespace AhpCtrl
 					Resources.LabelWeight,
 					num2.ToString("f4"),
 					"",
-					this.cqaaECnesY.GetTextByShapeID(judgeMatrix.UpperShapeID),
+					this.mainDoc.GetTextByShapeID(judgeMatrix.UpperShapeID),
 					"",
 					Resources.LabelWeightiness,
-					judgeMatrix.CalWeightiness(this.NufaJXWv3G, this.SBSa1KfguR, this.hR1aov5gSG, this.fxjaQEUsd8).ToString("f4"),
+					judgeMatrix.CalWeightiness(this.usingPso, this.psoPrecision, this.calcMethod, this.emPrecision).ToString("f4"),
 					"",
 					Resources.LabelMethod,
 					this.jmKakcc6Nc,
@@ -147,10 +147,10 @@ namespace AhpCtrl
 		private void ExpertMatrixRowAdd(JudgeMatrix pMatrix, ListViewGroup pGroup)
 		{
 			ArrayList arrayList = new ArrayList(16);
-			arrayList.Add(this.cqaaECnesY.GetTextByShapeID(pMatrix.UpperShapeID));
+			arrayList.Add(this.mainDoc.GetTextByShapeID(pMatrix.UpperShapeID));
 			for (int i = 0; i < pMatrix.LowerShapeCount; i++)
 			{
-				arrayList.Add(this.cqaaECnesY.GetTextByShapeID(pMatrix.GetLowerShapeIDByIndex(i)));
+				arrayList.Add(this.mainDoc.GetTextByShapeID(pMatrix.GetLowerShapeIDByIndex(i)));
 			}
 			// The blank last header cell lines up with the weight column that ends every data row,
 			// so each row has Dimension + 2 cells.
@@ -159,7 +159,7 @@ namespace AhpCtrl
 			for (int j = 0; j < pMatrix.LowerShapeCount; j++)
 			{
 				arrayList.Clear();
-				arrayList.Add(this.cqaaECnesY.GetTextByShapeID(pMatrix.GetLowerShapeIDByIndex(j)));
+				arrayList.Add(this.mainDoc.GetTextByShapeID(pMatrix.GetLowerShapeIDByIndex(j)));
 				for (int k = 0; k < pMatrix.LowerShapeCount; k++)
 				{
 					// A stored value of -1 marks an empty cell; it is shown blank rather than as
@@ -185,10 +185,10 @@ namespace AhpCtrl
 		private void MergeMatrixRowAdd()
 		{
 			ArrayList arrayList = new ArrayList(16);
-			for (int i = 0; i < this.l0talJHutr.Count; i++)
+			for (int i = 0; i < this.calculatedMatrixs.Count; i++)
 			{
 				arrayList.Clear();
-				JudgeMatrix judgeMatrix = (JudgeMatrix)this.l0talJHutr[i];
+				JudgeMatrix judgeMatrix = (JudgeMatrix)this.calculatedMatrixs[i];
 				string key = string.Concat("", i.ToString());
 				string header = string.Concat(new string[]
 				{
@@ -197,10 +197,10 @@ namespace AhpCtrl
 					"",
 					Resources.LabelMerge,
 					"",
-					this.cqaaECnesY.GetTextByShapeID(judgeMatrix.UpperShapeID),
+					this.mainDoc.GetTextByShapeID(judgeMatrix.UpperShapeID),
 					"",
 					Resources.LabelWeightiness,
-					judgeMatrix.CalWeightiness(this.NufaJXWv3G, this.SBSa1KfguR, this.hR1aov5gSG, this.fxjaQEUsd8).ToString("f4"),
+					judgeMatrix.CalWeightiness(this.usingPso, this.psoPrecision, this.calcMethod, this.emPrecision).ToString("f4"),
 					"",
 					Resources.LabelMethod,
 					this.jmKakcc6Nc,
@@ -208,17 +208,17 @@ namespace AhpCtrl
 					judgeMatrix.CR.ToString("f4")
 				});
 				ListViewGroup pGroup = this.AddListGroup(key, header, ListRowDataType.Matrix);
-				arrayList.Add(this.cqaaECnesY.GetTextByShapeID(judgeMatrix.UpperShapeID));
+				arrayList.Add(this.mainDoc.GetTextByShapeID(judgeMatrix.UpperShapeID));
 				for (int j = 0; j < judgeMatrix.LowerShapeCount; j++)
 				{
-					arrayList.Add(this.cqaaECnesY.GetTextByShapeID(judgeMatrix.GetLowerShapeIDByIndex(j)));
+					arrayList.Add(this.mainDoc.GetTextByShapeID(judgeMatrix.GetLowerShapeIDByIndex(j)));
 				}
 				arrayList.Add("");
 				this.InsertListRow(arrayList, pGroup, true, ListRowDataType.Matrix);
 				for (int j = 0; j < judgeMatrix.LowerShapeCount; j++)
 				{
 					arrayList.Clear();
-					arrayList.Add(this.cqaaECnesY.GetTextByShapeID(judgeMatrix.GetLowerShapeIDByIndex(j)));
+					arrayList.Add(this.mainDoc.GetTextByShapeID(judgeMatrix.GetLowerShapeIDByIndex(j)));
 					for (int k = 0; k < judgeMatrix.LowerShapeCount; k++)
 					{
 						if (Math.Abs(judgeMatrix.GetMatrixValueByIndex(j, k) + 1.0) < 1E-05)

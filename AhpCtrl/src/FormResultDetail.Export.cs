@@ -28,14 +28,14 @@ namespace AhpCtrl
 
             // -1 means no fixed type, so the list selection decides. Only types 0 to 2 (xls and
             // the two docx types) ask for export settings.
-            if (IgJahuUvyg == -1)
+            if (fixedExportType == -1)
                 showParameters = (KLEuusRIpd.SelectedIndex == 0) ||
                     (KLEuusRIpd.SelectedIndex == 1) ||
                     (KLEuusRIpd.SelectedIndex == 2);
             else
-                showParameters = (IgJahuUvyg == 0) ||
-                    (IgJahuUvyg == 1) ||
-                    (IgJahuUvyg == 2);
+                showParameters = (fixedExportType == 0) ||
+                    (fixedExportType == 1) ||
+                    (fixedExportType == 2);
 
             if (showParameters)
             {
@@ -105,8 +105,8 @@ namespace AhpCtrl
                 sbText.Append("Text File");
             }
 
-            if (IgJahuUvyg >= 0)
-                filterIndex = IgJahuUvyg;
+            if (fixedExportType >= 0)
+                filterIndex = fixedExportType;
             else
                 filterIndex = KLEuusRIpd.SelectedIndex;
 

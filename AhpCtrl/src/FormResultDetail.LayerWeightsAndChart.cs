@@ -39,14 +39,14 @@ namespace AhpCtrl
             rowItems.Add("");
             InsertListRow(rowItems, group, true, ListRowDataType.MiddleItem);
             pair = null;
-            pairs = new List<TextValuePair>(l0talJHutr.Count);
+            pairs = new List<TextValuePair>(calculatedMatrixs.Count);
             // Expert weights are averaged only when this flag is set and the aggregate type is
             // neither arithmetic nor geometric matrix aggregation. Otherwise the weights come
-            // straight from the combined matrices in l0talJHutr.
-            if (ntdaeGoSwc && We3anyZj2T != AggregateType.MatrixAggregateAri && We3anyZj2T != AggregateType.MatrixAggregateGeo)
+            // straight from the combined matrices in calculatedMatrixs.
+            if (showGroupDecision && aggregateType != AggregateType.MatrixAggregateAri && aggregateType != AggregateType.MatrixAggregateGeo)
             {
                 firstExpert = null;
-                foreach (Expert expert in cqaaECnesY.Experts)
+                foreach (Expert expert in mainDoc.Experts)
                 {
                     if (expert.Enable)
                     {
@@ -68,14 +68,14 @@ namespace AhpCtrl
                     matrix = firstExpert.MatrixCalculate[matrixIndex];
                     // A matrix gives a row only when its ID matches a shape in the chosen layer.
                     // Layer shapes with no matrix give no row.
-                    foreach (Shape shape in (ArrayList)cqaaECnesY.MiddleLay[layerIndex])
+                    foreach (Shape shape in (ArrayList)mainDoc.MiddleLay[layerIndex])
                     {
                         if (shape.GetID() != matrix.UpperShapeID)
                             continue;
                         // 平均值方式计算
                         double sum = 0;
                         int expertCount = 0;
-                        foreach (Expert expert in cqaaECnesY.Experts)
+                        foreach (Expert expert in mainDoc.Experts)
                         {
                             if (!(expert.Enable))
                                 continue;
@@ -108,10 +108,10 @@ namespace AhpCtrl
             }
             else
             {
-                for (int matrixIndex = 0; matrixIndex < l0talJHutr.Count; matrixIndex++)
+                for (int matrixIndex = 0; matrixIndex < calculatedMatrixs.Count; matrixIndex++)
                 {
-                    matrix = l0talJHutr[matrixIndex];
-                    foreach (Shape shape in (ArrayList)cqaaECnesY.MiddleLay[layerIndex])
+                    matrix = calculatedMatrixs[matrixIndex];
+                    foreach (Shape shape in (ArrayList)mainDoc.MiddleLay[layerIndex])
                     {
                         if (shape.GetID() != matrix.UpperShapeID)
                             continue;
@@ -148,26 +148,26 @@ namespace AhpCtrl
             if (expert != null)
                 matrixs = expert.MatrixCalculate;
             else
-                matrixs = l0talJHutr;
+                matrixs = calculatedMatrixs;
             matrix = matrixs.GetMatrixByShapeID(matrixId);
             sortValueText = null;
-            // When NufaJXWv3G is set, the diagnostic sum is left out of the title. The same flag
+            // When usingPso is set, the diagnostic sum is left out of the title. The same flag
             // is also passed to CalWeightiness.
-            if (NufaJXWv3G)
+            if (usingPso)
                 sortValueText = "";
             else
                 sortValueText = "；诊断判断==" + matrix.SortValueSum.ToString("#0.###");
 
-            KHG3k5E4Yl.Text = cqaaECnesY.GetTextByShapeID(matrix.UpperShapeID).ToString() + "" + "基本相容性==" +
-                matrix.CalWeightiness(NufaJXWv3G, SBSa1KfguR, hR1aov5gSG, fxjaQEUsd8).ToString("#0.###") +
+            KHG3k5E4Yl.Text = mainDoc.GetTextByShapeID(matrix.UpperShapeID).ToString() + "" + "基本相容性==" +
+                matrix.CalWeightiness(usingPso, psoPrecision, calcMethod, emPrecision).ToString("#0.###") +
                 "；" + "" + jmKakcc6Nc + "权重==" + matrix.WeightinessToGoal.ToString("#0.###") + sortValueText + "";
 
             MKZ3bMKLXs.Items.Clear();
             rowItems = new System.Collections.ArrayList(16);
-            rowItems.Add(cqaaECnesY.GetTextByShapeID(matrix.UpperShapeID).ToString());
+            rowItems.Add(mainDoc.GetTextByShapeID(matrix.UpperShapeID).ToString());
             for (int col = 0; col < matrix.LowerShapeCount; col++)
             {
-                rowItems.Add(cqaaECnesY.GetTextByShapeID(matrix.GetLowerShapeIDByIndex(col)).ToString());
+                rowItems.Add(mainDoc.GetTextByShapeID(matrix.GetLowerShapeIDByIndex(col)).ToString());
             }
             // This empty cell keeps the header aligned with the priority column that each data row
             // adds at its end.
@@ -180,7 +180,7 @@ namespace AhpCtrl
             for (int row = 0; row < matrix.LowerShapeCount; row++)
             {
                 rowItems.Clear();
-                rowItems.Add(cqaaECnesY.GetTextByShapeID(matrix.GetLowerShapeIDByIndex(row)).ToString());
+                rowItems.Add(mainDoc.GetTextByShapeID(matrix.GetLowerShapeIDByIndex(row)).ToString());
                 for (int col = 0; col < matrix.LowerShapeCount; col++)
                 {
                     // A -1 entry in the matrix is shown as an empty cell.
@@ -192,7 +192,7 @@ namespace AhpCtrl
                 rowItems.Add(matrix.GetWeightinessScaleByIndex(row).ToString("#0.###"));
                 InsertAMatrixListRow(rowItems, false, ListRowDataType.Matrix);
                 values.Add(matrix.GetWeightinessScaleByIndex(row));
-                titles.Add((string)cqaaECnesY.GetTextByShapeID(matrix.GetLowerShapeIDByIndex(row)));
+                titles.Add((string)mainDoc.GetTextByShapeID(matrix.GetLowerShapeIDByIndex(row)));
             }
             List<Color> colors = new List<Color>(values.Count);
             AssistantCtrlConsts consts = new AssistantCtrlConsts();

@@ -115,9 +115,9 @@ namespace AhpCtrl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private bool ContainsName(string name)
 		{
-			for (int i = 0; i < this.R9nafeIdgI.Count; i++)
+			for (int i = 0; i < this.expertIds.Count; i++)
 			{
-				if ((string)this.R9nafeIdgI[i] == name)
+				if ((string)this.expertIds[i] == name)
 				{
 					return true;
 				}
@@ -131,12 +131,12 @@ namespace AhpCtrl
 			ButtonItem buttonItem = null;
 			string text = null;
 			global::AhpCtrl.CalRelative.JudgeMatrixs judgeMatrixs = null;
-			// When ntdaeGoSwc is true, the matrices come from the first selected expert. Otherwise
-			// they come from l0talJHutr.
-			if (ntdaeGoSwc)
+			// When showGroupDecision is true, the matrices come from the first selected expert. Otherwise
+			// they come from calculatedMatrixs.
+			if (showGroupDecision)
 			{
 				Expert expert = null;
-				foreach (Expert expert2 in this.cqaaECnesY.Experts)
+				foreach (Expert expert2 in this.mainDoc.Experts)
 				{
 					if (expert2.Enable)
 					{
@@ -154,11 +154,11 @@ namespace AhpCtrl
 			}
 			else
 			{
-				judgeMatrixs = this.l0talJHutr;
+				judgeMatrixs = this.calculatedMatrixs;
 			}
 			for (int i = 0; i < judgeMatrixs.Count; i++)
 			{
-				text = this.cqaaECnesY.GetTextByShapeID(judgeMatrixs[i].UpperShapeID);
+				text = this.mainDoc.GetTextByShapeID(judgeMatrixs[i].UpperShapeID);
 				buttonItem = new ButtonItem();
 				buttonItem.ButtonStyle = eButtonStyle.ImageAndText;
 				buttonItem.Name = OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(44826) + judgeMatrixs[i].UpperShapeID.ToString();

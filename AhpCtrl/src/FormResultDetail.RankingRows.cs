@@ -26,10 +26,10 @@ namespace AhpCtrl
             insertRowCells.Add(ResultDetail.FirstLine2);
             InsertListRow(insertRowCells, group, true, ListRowDataType.BottomItem);
             //
-            List<TextValuePair> textValuePairs = new List<TextValuePair>(this.l0talJHutr.FinalResults.Count);
-            for (int i = 0; i < this.l0talJHutr.FinalResults.Count; i++)
+            List<TextValuePair> textValuePairs = new List<TextValuePair>(this.calculatedMatrixs.FinalResults.Count);
+            for (int i = 0; i < this.calculatedMatrixs.FinalResults.Count; i++)
             {
-                ResultItem resultItem = (ResultItem)this.l0talJHutr.FinalResults[i];
+                ResultItem resultItem = (ResultItem)this.calculatedMatrixs.FinalResults[i];
                 textValuePairs.Add(new TextValuePair(resultItem.ShapeID, resultItem.Text, resultItem.Value));
             }
             textValuePairs.Sort(new Comparison<TextValuePair>(CompareByValueDescending));
@@ -59,11 +59,11 @@ namespace AhpCtrl
         {
             // The capacity of 16 is only a starting size. Larger matrices grow the list.
             ArrayList insertRowCells = new ArrayList(16);
-            JudgeMatrix judgeMatrix = (JudgeMatrix)this.l0talJHutr[index];
+            JudgeMatrix judgeMatrix = (JudgeMatrix)this.calculatedMatrixs[index];
             string randomityText;
-            if (this.NufaJXWv3G)
+            if (this.usingPso)
             {
-                // When NufaJXWv3G is set, the header ends after the consistency value.
+                // When usingPso is set, the header ends after the consistency value.
                 randomityText = "";
             }
             else
@@ -77,10 +77,10 @@ namespace AhpCtrl
             {
                 (index + 1).ToString(),
                 " w = ",
-                this.cqaaECnesY.GetTextByShapeID(judgeMatrix.UpperShapeID).Trim(),
+                this.mainDoc.GetTextByShapeID(judgeMatrix.UpperShapeID).Trim(),
                 " = ",
                 ResultDetail.Consistence,
-                judgeMatrix.CalWeightiness(this.NufaJXWv3G, this.SBSa1KfguR, this.hR1aov5gSG, this.fxjaQEUsd8).ToString("0.000"),
+                judgeMatrix.CalWeightiness(this.usingPso, this.psoPrecision, this.calcMethod, this.emPrecision).ToString("0.000"),
                 "；",
                 ResultDetail.WeightnessToGoalPart1,
                 this.jmKakcc6Nc,
@@ -90,12 +90,12 @@ namespace AhpCtrl
             });
             ListViewGroup group = AddListGroup(groupName, groupHeader, ListRowDataType.Matrix);
             //
-            insertRowCells.Add(this.cqaaECnesY.GetTextByShapeID(judgeMatrix.UpperShapeID).Trim());
+            insertRowCells.Add(this.mainDoc.GetTextByShapeID(judgeMatrix.UpperShapeID).Trim());
             // The header row has LowerShapeCount + 2 cells: the matrix label, one per column and "w". This
             // matches each data row: the row label, LowerShapeCount members and the weight.
             for (int i = 0; i < judgeMatrix.LowerShapeCount; i++)
             {
-                insertRowCells.Add(this.cqaaECnesY.GetTextByShapeID(judgeMatrix.GetLowerShapeIDByIndex(i)).Trim());
+                insertRowCells.Add(this.mainDoc.GetTextByShapeID(judgeMatrix.GetLowerShapeIDByIndex(i)).Trim());
             }
             insertRowCells.Add("w");
             InsertListRow(insertRowCells, group, true, ListRowDataType.Matrix);
@@ -103,7 +103,7 @@ namespace AhpCtrl
             for (int i = 0; i < judgeMatrix.LowerShapeCount; i++)
             {
                 insertRowCells.Clear();
-                insertRowCells.Add(this.cqaaECnesY.GetTextByShapeID(judgeMatrix.GetLowerShapeIDByIndex(i)).Trim());
+                insertRowCells.Add(this.mainDoc.GetTextByShapeID(judgeMatrix.GetLowerShapeIDByIndex(i)).Trim());
                 for (int j = 0; j < judgeMatrix.LowerShapeCount; j++)
                 {
                     // A member of -1 marks a missing comparison and is shown as a dash. The 1e-05
@@ -153,10 +153,10 @@ namespace AhpCtrl
             insertRowCells.Add(ResultDetail.FirstLine2);
             InsertListRow(insertRowCells, group, true, ListRowDataType.BottomItem);
             //
-            List<TextValuePair> textValuePairs = new List<TextValuePair>(this.l0talJHutr.FinalResults.Count);
-            for (int i = 0; i < this.l0talJHutr.FinalResults.Count; i++)
+            List<TextValuePair> textValuePairs = new List<TextValuePair>(this.calculatedMatrixs.FinalResults.Count);
+            for (int i = 0; i < this.calculatedMatrixs.FinalResults.Count; i++)
             {
-                ResultItem resultItem = (ResultItem)this.l0talJHutr.FinalResults[i];
+                ResultItem resultItem = (ResultItem)this.calculatedMatrixs.FinalResults[i];
                 // Items whose ID is 0 are left out here, but InsertSortedResultRows keeps them.
                 if (0L != resultItem.ShapeID)
                 {

@@ -19,30 +19,30 @@ namespace AhpCtrl
             int matrixCalcMethod, double emPrecise, bool directExport, int exportType)
         {
             InitializeComponent();
-            NufaJXWv3G = usingPSOglobal;
-            SBSa1KfguR = preciseLevelPSO;
-            hR1aov5gSG = matrixCalcMethod;
-            fxjaQEUsd8 = emPrecise;
-            lf0aUBAlVx = graphMain;
-            cqaaECnesY = doc;
-            l0talJHutr = jms;
+            usingPso = usingPSOglobal;
+            psoPrecision = preciseLevelPSO;
+            calcMethod = matrixCalcMethod;
+            emPrecision = emPrecise;
+            mainGraph = graphMain;
+            mainDoc = doc;
+            calculatedMatrixs = jms;
 
-            ntdaeGoSwc = isShowGroupDecision;
+            showGroupDecision = isShowGroupDecision;
 
-            gyRag1Qrry = isAverageExpertWeight;
+            averageExpertWeight = isAverageExpertWeight;
 
             // The caller's list is kept by reference, not copied, so the caller's later changes
             // show here.
-            R9nafeIdgI = eids;
+            expertIds = eids;
 
-            We3anyZj2T = aggType;
+            aggregateType = aggType;
 
             // Any image added is scaled to 1 by 19 pixels.
             ylsawOhSqK = new ImageList();
             ylsawOhSqK.ImageSize = new System.Drawing.Size(1, 19);
 
-            cPNarM2Osd = directExport;
-            IgJahuUvyg = exportType;
+            isDirectExport = directExport;
+            fixedExportType = exportType;
         }
     }
 }
