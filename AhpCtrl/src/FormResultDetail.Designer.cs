@@ -44,21 +44,21 @@ namespace AhpCtrl
         // The goal's text, and the export settings: file (and sheet) name, title, subtitle, matrix
         // name, digits, layout, append and picture; the PDF page (A4 upright) and its margins
         // (left, right, top, bottom).
-        private string jmKakcc6Nc;
-        private string EGoaVFwjS9;
-        private string zWFabES2hu;
-        private string e7XaS9VomN;
-        private string xnkaZEV97Z;
-        private int E8ZasNY9Or;
-        private int uWCaY0dlRG;
-        private bool S0XaFy3SGj;
-        private bool Y7cadKmFwQ;
-        private string Amwa7ZrwrG;
-        private bool Ww9aW8pWNi;
-        private float trvaTDL2MM = 72f;
-        private float Xi0aCuQ1Dj = 72f;
-        private float Kiga3PDsBd = 89.86f;
-        private float Gegau4GJDu = 89.86f;
+        private string goalText;
+        private string exportFileName;
+        private string exportTitle;
+        private string exportSubTitle;
+        private string exportMatrixName;
+        private int exportDecimalDigits;
+        private int exportLayout;
+        private bool exportAppend;
+        private bool exportShowImage;
+        private string pdfPageSize;
+        private bool pdfLandscape;
+        private float pdfMarginLeft = 72f;
+        private float pdfMarginRight = 72f;
+        private float pdfMarginTop = 89.86f;
+        private float pdfMarginBottom = 89.86f;
 
         private IContainer vlua5AMoll;
         private ComboBoxEx KLEuusRIpd;
@@ -166,8 +166,8 @@ namespace AhpCtrl
         // the merged ones), the expert and matrix buttons and the first matrix.
         private void FormResultDetail_Load(object sender, EventArgs e)
         {
-            jmKakcc6Nc = mainDoc.GetTextByShapeID(calculatedMatrixs.TopShapeID);
-            a2X32qNOKB.Text = jmKakcc6Nc;
+            goalText = mainDoc.GetTextByShapeID(calculatedMatrixs.TopShapeID);
+            a2X32qNOKB.Text = goalText;
             AjNu35ylDm.Visible = showGroupDecision;
             nrjuPXHy7q.Visible = showGroupDecision;
             LoadDetail();
@@ -244,10 +244,10 @@ namespace AhpCtrl
         {
             BaseFont font = PdfFont();
             iTextSharp.text.Font normal = new iTextSharp.text.Font(font, 10f), bold = new iTextSharp.text.Font(font, 12f, iTextSharp.text.Font.BOLD);
-            document.AddTitle(zWFabES2hu ?? "");
-            document.AddSubject(e7XaS9VomN ?? "");
+            document.AddTitle(exportTitle ?? "");
+            document.AddSubject(exportSubTitle ?? "");
             document.Open();
-            Paragraph title = new Paragraph(EGoaVFwjS9, new iTextSharp.text.Font(font, 24f));
+            Paragraph title = new Paragraph(exportFileName, new iTextSharp.text.Font(font, 24f));
             title.Alignment = Element.ALIGN_CENTER;
             document.Add(title);
             if (imagePath != null)

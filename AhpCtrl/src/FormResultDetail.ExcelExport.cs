@@ -21,7 +21,7 @@ namespace AhpCtrl
             string htmlTemp = (FileTemp + "\\" + DateTime.Now.Ticks.ToString() + "_Graph.jpg");
             int rowIndex = 9;
             int cIndex = 0;
-            string sheetName = EGoaVFwjS9;
+            string sheetName = exportFileName;
             if (language == "@#@#")
             {
                 sheetName = sheetName + "Result";
@@ -62,7 +62,7 @@ namespace AhpCtrl
                 row = sheet.CreateRow(0);
                 row.HeightInPoints = 36f;
                 cell = row.CreateCell(0);
-                cell.SetCellValue(EGoaVFwjS9);
+                cell.SetCellValue(exportFileName);
                 cell.CellStyle = titleStyle;
                 Netron.GraphLib.UI.GraphControl graph = null;
                 if (!isDirectExport)

@@ -134,7 +134,7 @@ namespace AhpCtrl
 					judgeMatrix.CalWeightiness(this.usingPso, this.psoPrecision, this.calcMethod, this.emPrecision).ToString("f4"),
 					"",
 					Resources.LabelMethod,
-					this.jmKakcc6Nc,
+					this.goalText,
 					Resources.LabelRatio,
 					judgeMatrix.CR.ToString("f4"),
 					text
@@ -203,7 +203,7 @@ namespace AhpCtrl
 					judgeMatrix.CalWeightiness(this.usingPso, this.psoPrecision, this.calcMethod, this.emPrecision).ToString("f4"),
 					"",
 					Resources.LabelMethod,
-					this.jmKakcc6Nc,
+					this.goalText,
 					Resources.LabelRatio,
 					judgeMatrix.CR.ToString("f4")
 				});

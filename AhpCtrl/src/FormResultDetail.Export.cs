@@ -23,8 +23,8 @@ namespace AhpCtrl
 
             // File and matrix names default to the current matrix name, so they stay set when the
             // parameters dialog is skipped.
-            EGoaVFwjS9 = jmKakcc6Nc;
-            xnkaZEV97Z = jmKakcc6Nc;
+            exportFileName = goalText;
+            exportMatrixName = goalText;
 
             // -1 means no fixed type, so the list selection decides. Only types 0 to 2 (xls and
             // the two docx types) ask for export settings.
@@ -41,10 +41,10 @@ namespace AhpCtrl
             {
                 dlg = new FormExportParameters(KLEuusRIpd.SelectedIndex);
 
-                dlg.SetTitle(zWFabES2hu);
+                dlg.SetTitle(exportTitle);
                 dlg.SetSubTitle("");
-                dlg.SetMatrixName(jmKakcc6Nc);
-                dlg.SetFileName(jmKakcc6Nc);
+                dlg.SetMatrixName(goalText);
+                dlg.SetFileName(goalText);
                 dlg.SetDecimalDigits(1);
                 dlg.SetLayout(1);
                 dlg.SetShowTitle(true);
@@ -56,27 +56,27 @@ namespace AhpCtrl
                     return;
                 }
 
-                zWFabES2hu = dlg.GetTitle();
-                EGoaVFwjS9 = dlg.GetFileName();
-                e7XaS9VomN = dlg.GetSubTitle();
+                exportTitle = dlg.GetTitle();
+                exportFileName = dlg.GetFileName();
+                exportSubTitle = dlg.GetSubTitle();
                 // Without append, the matrix name keeps the default set above and the digit count
                 // keeps its earlier value.
                 if (dlg.IsAppend())
                 {
-                    S0XaFy3SGj = true;
-                    xnkaZEV97Z = dlg.GetMatrixName();
-                    E8ZasNY9Or = dlg.GetDecimalDigits();
+                    exportAppend = true;
+                    exportMatrixName = dlg.GetMatrixName();
+                    exportDecimalDigits = dlg.GetDecimalDigits();
                 }
                 else
-                    S0XaFy3SGj = false;
+                    exportAppend = false;
 
                 if (dlg.IsShowImage())
                 {
-                    Y7cadKmFwQ = true;
-                    uWCaY0dlRG = dlg.GetLayout();
+                    exportShowImage = true;
+                    exportLayout = dlg.GetLayout();
                 }
                 else
-                    Y7cadKmFwQ = false;
+                    exportShowImage = false;
             }
 
             // Only the exact name "zh-CN" gets Chinese text. Any other culture, including other
@@ -142,7 +142,7 @@ namespace AhpCtrl
             F7J3xmFnIh.AddExtension = true;
 
             // '>' is not allowed in Windows file names, so it becomes '-'.
-            F7J3xmFnIh.FileName = jmKakcc6Nc.Replace('>', '-');
+            F7J3xmFnIh.FileName = goalText.Replace('>', '-');
             DialogResult isDlgOK = F7J3xmFnIh.ShowDialog();
 
             if (isDlgOK != DialogResult.OK)

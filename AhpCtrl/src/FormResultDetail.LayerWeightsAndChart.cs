@@ -160,7 +160,7 @@ namespace AhpCtrl
 
             KHG3k5E4Yl.Text = mainDoc.GetTextByShapeID(matrix.UpperShapeID).ToString() + "" + "基本相容性==" +
                 matrix.CalWeightiness(usingPso, psoPrecision, calcMethod, emPrecision).ToString("#0.###") +
-                "；" + "" + jmKakcc6Nc + "权重==" + matrix.WeightinessToGoal.ToString("#0.###") + sortValueText + "";
+                "；" + "" + goalText + "权重==" + matrix.WeightinessToGoal.ToString("#0.###") + sortValueText + "";
 
             MKZ3bMKLXs.Items.Clear();
             rowItems = new System.Collections.ArrayList(16);

@@ -75,7 +75,7 @@ namespace AhpCtrl {
             }
             iTextSharp.text.Rectangle pageRect = getPageSize();
             // Margins follow the iTextSharp order: left, right, top, bottom.
-            iTextSharp.text.Document pdDoc = new iTextSharp.text.Document(pageRect, this.trvaTDL2MM, this.Xi0aCuQ1Dj, this.Kiga3PDsBd, this.Gegau4GJDu);
+            iTextSharp.text.Document pdDoc = new iTextSharp.text.Document(pageRect, this.pdfMarginLeft, this.pdfMarginRight, this.pdfMarginTop, this.pdfMarginBottom);
             PdfWriter.GetInstance(pdDoc, new FileStream(_path, FileMode.Create));
             ImportCSVDatatoPDF(pdDoc, csvsFile_Path, 0);
             if (csvsFile_Path != null) {
@@ -90,8 +90,8 @@ namespace AhpCtrl {
 
         private iTextSharp.text.Rectangle getPageSize() {
             // Rotate() swaps width and height, so this flag gives landscape pages.
-            if (this.Ww9aW8pWNi) {
-                switch (this.Amwa7ZrwrG) {
+            if (this.pdfLandscape) {
+                switch (this.pdfPageSize) {
                     case "A3":
                         return iTextSharp.text.PageSize.A3.Rotate();
                     case "A4":
@@ -107,7 +107,7 @@ namespace AhpCtrl {
                         return iTextSharp.text.PageSize.A4.Rotate();
                 }
             }
-            switch (this.Amwa7ZrwrG) {
+            switch (this.pdfPageSize) {
                 case "A3":
                     return iTextSharp.text.PageSize.A3;
                 case "A4":

@@ -83,7 +83,7 @@ namespace AhpCtrl
                 judgeMatrix.CalWeightiness(this.usingPso, this.psoPrecision, this.calcMethod, this.emPrecision).ToString("0.000"),
                 "；",
                 ResultDetail.WeightnessToGoalPart1,
-                this.jmKakcc6Nc,
+                this.goalText,
                 ResultDetail.WeightnessToGoalPart2,
                 judgeMatrix.CR.ToString("0.000"),
                 randomityText
