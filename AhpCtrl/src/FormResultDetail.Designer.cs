@@ -36,10 +36,10 @@ namespace AhpCtrl
 
         // The rows' image list (their height), the colours of title rows and of value rows, the
         // matrix list's group.
-        private ImageList ylsawOhSqK;
-        private Color C91aRZMfEZ = Color.Blue;
-        private Color ylSa6sLmTp = Color.Black;
-        private ListViewGroup KCdaLbeDno;
+        private ImageList rowImageList;
+        private Color titleRowColor = Color.Blue;
+        private Color valueRowColor = Color.Black;
+        private ListViewGroup matrixListGroup;
 
         // The goal's text, and the export settings: file (and sheet) name, title, subtitle, matrix
         // name, digits, layout, append and picture; the PDF page (A4 upright) and its margins

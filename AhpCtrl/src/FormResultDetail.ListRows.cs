@@ -57,23 +57,23 @@ namespace AhpCtrl
 			// Without this, the subitem ForeColor values below are ignored and the item style is
 			// used for every column.
 			listViewItem.UseItemStyleForSubItems = false;
-			listViewItem.ForeColor = this.C91aRZMfEZ;
+			listViewItem.ForeColor = this.titleRowColor;
 			ListViewItem.ListViewSubItem subItem = null;
 			for (int num = 1; num < cols.Count; num++)
 			{
 				subItem = listViewItem.SubItems.Add((string)cols[num]);
 				if (isFirstRow)
 				{
-					subItem.ForeColor = this.C91aRZMfEZ;
+					subItem.ForeColor = this.titleRowColor;
 				}
 				else
 				{
-					subItem.ForeColor = this.ylSa6sLmTp;
+					subItem.ForeColor = this.valueRowColor;
 				}
 			}
 			listViewItem.Group = group;
 			listViewItem.Tag = dataType;
-			this.EKYa4kfvx3.SmallImageList = this.ylsawOhSqK;
+			this.EKYa4kfvx3.SmallImageList = this.rowImageList;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -81,10 +81,10 @@ namespace AhpCtrl
 		{
 			// The group is created once on first use and shared by every later row. It is created
 			// before the column check, so a rejected row still leaves the group in place.
-			if (this.KCdaLbeDno == null)
+			if (this.matrixListGroup == null)
 			{
-				this.KCdaLbeDno = new ListViewGroup(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(41732), OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(41732));
-				this.MKZ3bMKLXs.Groups.Add(this.KCdaLbeDno);
+				this.matrixListGroup = new ListViewGroup(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(41732), OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(41732));
+				this.MKZ3bMKLXs.Groups.Add(this.matrixListGroup);
 			}
 			if (cols.Count > 128)
 			{
@@ -93,23 +93,23 @@ namespace AhpCtrl
 			}
 			ListViewItem listViewItem = this.MKZ3bMKLXs.Items.Add((string)cols[0]);
 			listViewItem.UseItemStyleForSubItems = false;
-			listViewItem.ForeColor = this.C91aRZMfEZ;
+			listViewItem.ForeColor = this.titleRowColor;
 			ListViewItem.ListViewSubItem subItem = null;
 			for (int num = 1; num < cols.Count; num++)
 			{
 				subItem = listViewItem.SubItems.Add((string)cols[num]);
 				if (isFirstRow)
 				{
-					subItem.ForeColor = this.C91aRZMfEZ;
+					subItem.ForeColor = this.titleRowColor;
 				}
 				else
 				{
-					subItem.ForeColor = this.ylSa6sLmTp;
+					subItem.ForeColor = this.valueRowColor;
 				}
 			}
-			listViewItem.Group = this.KCdaLbeDno;
+			listViewItem.Group = this.matrixListGroup;
 			listViewItem.Tag = dataType;
-			this.MKZ3bMKLXs.SmallImageList = this.ylsawOhSqK;
+			this.MKZ3bMKLXs.SmallImageList = this.rowImageList;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -38,8 +38,8 @@ namespace AhpCtrl
             aggregateType = aggType;
 
             // Any image added is scaled to 1 by 19 pixels.
-            ylsawOhSqK = new ImageList();
-            ylsawOhSqK.ImageSize = new System.Drawing.Size(1, 19);
+            rowImageList = new ImageList();
+            rowImageList.ImageSize = new System.Drawing.Size(1, 19);
 
             isDirectExport = directExport;
             fixedExportType = exportType;
