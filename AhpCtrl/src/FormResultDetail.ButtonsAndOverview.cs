@@ -35,7 +35,7 @@ namespace AhpCtrl
                 button.ColorTable = eButtonColor.Office2007WithBackground;
                 button.Tooltip = OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47768);
                 button.Tag = null;
-                nrjuPXHy7q.Items.Add(button);
+                itemPanelExperts.Items.Add(button);
             }
 
             for (var i = 0; i < mainDoc.ExpertNumber; i++)
@@ -79,7 +79,7 @@ namespace AhpCtrl
                 button.ColorTable = eButtonColor.Office2007WithBackground;
                 button.Tooltip = OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47774);
                 button.Tag = expert;
-                nrjuPXHy7q.Items.Add(button);
+                itemPanelExperts.Items.Add(button);
             }
         }
 
@@ -95,9 +95,9 @@ namespace AhpCtrl
             // first checked button wins, and the aggregate button yields null.
             if (showGroupDecision)
             {
-                for (var i = 0; i < nrjuPXHy7q.Items.Count; i++)
+                for (var i = 0; i < itemPanelExperts.Items.Count; i++)
                 {
-                    var bt = nrjuPXHy7q.Items[i] as ButtonItem;
+                    var bt = itemPanelExperts.Items[i] as ButtonItem;
                     if (!bt.Checked)
                     {
                         continue;
@@ -121,9 +121,9 @@ namespace AhpCtrl
         {
             // Stays -1 when no node button is checked.
             var nodeId = -1L;
-            for (var i = 0; i < Le1uyZ9JGl.Items.Count; i++)
+            for (var i = 0; i < itemPanelMatrices.Items.Count; i++)
             {
-                var bt = Le1uyZ9JGl.Items[i] as ButtonItem;
+                var bt = itemPanelMatrices.Items[i] as ButtonItem;
                 if (!bt.Checked)
                 {
                     continue;
@@ -145,8 +145,8 @@ namespace AhpCtrl
             {
                 // The panel is hidden only after drawing succeeds. Any exception leaves it visible
                 // and is reported only as false.
-                mainDoc.DrawGraphs(mainGraph, swGuo2V5OK);
-                W2TuNY2Sxl.Visible = false;
+                mainDoc.DrawGraphs(mainGraph, graphWeights);
+                labelLoading.Visible = false;
                 return true;
             }
             catch (Exception)
@@ -169,7 +169,7 @@ namespace AhpCtrl
                 for (var i = 0; i < calculatedMatrixs.Count; i++)
                 {
                     itmJudge = (JudgeMatrix) calculatedMatrixs[i];
-                    foreach (Shape shape in swGuo2V5OK.Shapes)
+                    foreach (Shape shape in graphWeights.Shapes)
                     {
                         // The static Equals also handles shapes whose Tag is null.
                         if (!Equals(shape.Tag, itmJudge.UpperShapeID))
@@ -184,7 +184,7 @@ namespace AhpCtrl
                 for (var i = 0; i < calculatedMatrixs.FinalResults.Count; i++)
                 {
                     var item = (ResultItem) calculatedMatrixs.FinalResults[i];
-                    foreach (Shape shape in swGuo2V5OK.Shapes)
+                    foreach (Shape shape in graphWeights.Shapes)
                     {
                         if (!Equals(shape.Tag, item.ShapeID))
                         {
@@ -225,7 +225,7 @@ namespace AhpCtrl
             for (var i = 0; i < firstMatrixs.Count; i++)
             {
                 itmJudge = (JudgeMatrix) firstMatrixs[i];
-                foreach (Shape shape in swGuo2V5OK.Shapes)
+                foreach (Shape shape in graphWeights.Shapes)
                 {
                     if (!Equals(shape.Tag, itmJudge.UpperShapeID))
                     {
@@ -257,7 +257,7 @@ namespace AhpCtrl
             for (var i = 0; i < calculatedMatrixs.FinalResults.Count; i++)
             {
                 var expertItem = (ResultItem) firstMatrixs.FinalResults[i];
-                foreach (Shape shape in swGuo2V5OK.Shapes)
+                foreach (Shape shape in graphWeights.Shapes)
                 {
                     if (!Equals(shape.Tag, expertItem.ShapeID))
                     {

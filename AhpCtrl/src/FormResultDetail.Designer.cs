@@ -60,82 +60,82 @@ namespace AhpCtrl
         private float pdfMarginTop = 89.86f;
         private float pdfMarginBottom = 89.86f;
 
-        private IContainer vlua5AMoll;
-        private ComboBoxEx KLEuusRIpd;
+        private IContainer components;
+        private ComboBoxEx comboBoxExportFormat;
         private DevComponents.DotNetBar.Bar barTools;
-        private CheckBoxItem kKOuTdHkbD;
-        private CheckBoxItem BXjui0LoKw;
-        private CheckBoxItem Ie8k4BaJNQ;
-        private CheckBoxItem PqLk5jubEM;
-        private CheckBoxItem emykL0QDC8;
-        private ButtonItem NDJuggXgcG;
-        private LabelX LXm3HbruBt;
-        private LabelX a2X32qNOKB;
-        private LabelX AjNu35ylDm;
-        private ItemPanel nrjuPXHy7q;
-        private DevComponents.DotNetBar.TabControl OOl3f7X1qW;
-        private GraphControl swGuo2V5OK;
-        private LabelX W2TuNY2Sxl;
-        private ListView EKYa4kfvx3;
-        private ItemPanel Le1uyZ9JGl;
-        private LabelX KHG3k5E4Yl;
-        private ListView MKZ3bMKLXs;
-        private ZedGraphControl yd8u6AjDDW;
-        private SaveFileDialog F7J3xmFnIh;
+        private CheckBoxItem checkBoxModelPicture;
+        private CheckBoxItem checkBoxWithWeights;
+        private CheckBoxItem checkBoxRanking;
+        private CheckBoxItem checkBoxLayerWeights;
+        private CheckBoxItem checkBoxValues;
+        private ButtonItem buttonShowGrid;
+        private LabelX labelGoalCaption;
+        private LabelX labelGoal;
+        private LabelX labelGroupDecision;
+        private ItemPanel itemPanelExperts;
+        private DevComponents.DotNetBar.TabControl tabControlDetail;
+        private GraphControl graphWeights;
+        private LabelX labelLoading;
+        private ListView listViewResults;
+        private ItemPanel itemPanelMatrices;
+        private LabelX labelMatrixTitle;
+        private ListView listViewMatrix;
+        private ZedGraphControl zedGraphMatrix;
+        private SaveFileDialog saveFileDialog;
 
         // The tools (export format, export, what to export, zoom, grid) over the goal line; the experts
         // on the left; the tabs: the model with its weights over the results, and the matrices.
         private void InitializeComponent()
         {
             bool zh = Thread.CurrentThread.CurrentUICulture.Name.ToLower() == "zh-cn";
-            vlua5AMoll = new Container();
-            KLEuusRIpd = new ComboBoxEx { Name = "KLEuusRIpd", Dock = DockStyle.Left, Width = 150, DropDownStyle = ComboBoxStyle.DropDownList };
-            KLEuusRIpd.Items.AddRange(zh ? new object[] { "Excel文件", "Office文档", "Word文档", "PDF文件", "文本文件" }
+            components = new Container();
+            comboBoxExportFormat = new ComboBoxEx { Name = "KLEuusRIpd", Dock = DockStyle.Left, Width = 150, DropDownStyle = ComboBoxStyle.DropDownList };
+            comboBoxExportFormat.Items.AddRange(zh ? new object[] { "Excel文件", "Office文档", "Word文档", "PDF文件", "文本文件" }
                 : new object[] { "Excel file", "Office document", "Word document", "PDF file", "Text file" });
-            KLEuusRIpd.SelectedIndexChanged += comboBoxScale_SelectedIndexChanged;
+            comboBoxExportFormat.SelectedIndexChanged += comboBoxScale_SelectedIndexChanged;
             ButtonItem buttonExport = new ButtonItem { Text = zh ? "导出" : "Export" };
             buttonExport.Click += buttonExportMatrix_Click;
-            kKOuTdHkbD = new CheckBoxItem { Text = zh ? "模型图" : "Model picture", Checked = true };
-            kKOuTdHkbD.CheckedChanged += checkBoxOption_CheckedChanged;
-            BXjui0LoKw = new CheckBoxItem { Text = zh ? "含权重" : "with weights", Checked = true };
-            Ie8k4BaJNQ = new CheckBoxItem { Text = zh ? "总排序" : "Ranking", Checked = true };
-            PqLk5jubEM = new CheckBoxItem { Text = zh ? "层次权重" : "Layer weights", Checked = true };
-            emykL0QDC8 = new CheckBoxItem { Text = zh ? "数值" : "Values", Checked = true };
+            checkBoxModelPicture = new CheckBoxItem { Text = zh ? "模型图" : "Model picture", Checked = true };
+            checkBoxModelPicture.CheckedChanged += checkBoxOption_CheckedChanged;
+            checkBoxWithWeights = new CheckBoxItem { Text = zh ? "含权重" : "with weights", Checked = true };
+            checkBoxRanking = new CheckBoxItem { Text = zh ? "总排序" : "Ranking", Checked = true };
+            checkBoxLayerWeights = new CheckBoxItem { Text = zh ? "层次权重" : "Layer weights", Checked = true };
+            checkBoxValues = new CheckBoxItem { Text = zh ? "数值" : "Values", Checked = true };
             ButtonItem buttonZoomIn = new ButtonItem { Text = zh ? "放大" : "Zoom in" };
             buttonZoomIn.Click += buttonZoomIn_Click;
             ButtonItem buttonZoomOut = new ButtonItem { Text = zh ? "缩小" : "Zoom out" };
             buttonZoomOut.Click += buttonZoomOut_Click;
             ButtonItem buttonZoomReset = new ButtonItem { Text = "100%" };
             buttonZoomReset.Click += buttonZoomReset_Click;
-            NDJuggXgcG = new ButtonItem { Text = zh ? "网格" : "Grid", AutoCheckOnClick = true };
-            NDJuggXgcG.Click += buttonShowGrid_Click;
+            buttonShowGrid = new ButtonItem { Text = zh ? "网格" : "Grid", AutoCheckOnClick = true };
+            buttonShowGrid.Click += buttonShowGrid_Click;
             barTools = new DevComponents.DotNetBar.Bar { Name = "barTools", Dock = DockStyle.Fill };
-            barTools.Items.AddRange(new BaseItem[] { buttonExport, kKOuTdHkbD, BXjui0LoKw, Ie8k4BaJNQ, PqLk5jubEM, emykL0QDC8, buttonZoomIn, buttonZoomOut, buttonZoomReset, NDJuggXgcG });
+            barTools.Items.AddRange(new BaseItem[] { buttonExport, checkBoxModelPicture, checkBoxWithWeights, checkBoxRanking, checkBoxLayerWeights, checkBoxValues, buttonZoomIn, buttonZoomOut, buttonZoomReset, buttonShowGrid });
             PanelEx panelTools = new PanelEx { Dock = DockStyle.Top, Height = 30 };
             panelTools.Controls.Add(barTools);
-            panelTools.Controls.Add(KLEuusRIpd);
-            LXm3HbruBt = new LabelX { Name = "LXm3HbruBt", Dock = DockStyle.Left, AutoSize = true, Text = zh ? "目标：" : "Goal: " };
-            a2X32qNOKB = new LabelX { Name = "a2X32qNOKB", Dock = DockStyle.Left, AutoSize = true };
-            AjNu35ylDm = new LabelX { Name = "AjNu35ylDm", Dock = DockStyle.Left, AutoSize = true, Text = zh ? "　群组决策" : "  Group decision" };
+            panelTools.Controls.Add(comboBoxExportFormat);
+            labelGoalCaption = new LabelX { Name = "LXm3HbruBt", Dock = DockStyle.Left, AutoSize = true, Text = zh ? "目标：" : "Goal: " };
+            labelGoal = new LabelX { Name = "a2X32qNOKB", Dock = DockStyle.Left, AutoSize = true };
+            labelGroupDecision = new LabelX { Name = "AjNu35ylDm", Dock = DockStyle.Left, AutoSize = true, Text = zh ? "　群组决策" : "  Group decision" };
             PanelEx panelInfo = new PanelEx { Dock = DockStyle.Top, Height = 24 };
-            panelInfo.Controls.AddRange(new System.Windows.Forms.Control[] { AjNu35ylDm, a2X32qNOKB, LXm3HbruBt });
-            nrjuPXHy7q = new ItemPanel { Name = "nrjuPXHy7q", Dock = DockStyle.Left, Width = 170 };
+            panelInfo.Controls.AddRange(new System.Windows.Forms.Control[] { labelGroupDecision, labelGoal, labelGoalCaption });
+            itemPanelExperts = new ItemPanel { Name = "nrjuPXHy7q", Dock = DockStyle.Left, Width = 170 };
 
-            swGuo2V5OK = new GraphControl { Name = "swGuo2V5OK", Dock = DockStyle.Top, Height = 300, AllowMoveShape = false };
-            swGuo2V5OK.Click += m_TreeView_AfterSelect;
-            W2TuNY2Sxl = new LabelX { Dock = DockStyle.Fill, Text = zh ? "正在加载……" : "Loading...", TextAlignment = StringAlignment.Center };
-            swGuo2V5OK.Controls.Add(W2TuNY2Sxl);
-            EKYa4kfvx3 = new ListView { Name = "EKYa4kfvx3", Dock = DockStyle.Fill };
+            graphWeights = new GraphControl { Name = "swGuo2V5OK", Dock = DockStyle.Top, Height = 300, AllowMoveShape = false };
+            graphWeights.Click += m_TreeView_AfterSelect;
+            labelLoading = new LabelX { Dock = DockStyle.Fill, Text = zh ? "正在加载……" : "Loading...", TextAlignment = StringAlignment.Center };
+            graphWeights.Controls.Add(labelLoading);
+            listViewResults = new ListView { Name = "EKYa4kfvx3", Dock = DockStyle.Fill };
             TabControlPanel panelResult = new TabControlPanel { Dock = DockStyle.Fill, TabItem = new TabItem { Text = zh ? "结果" : "Results" } };
-            panelResult.Controls.Add(EKYa4kfvx3);
-            panelResult.Controls.Add(swGuo2V5OK);
-            Le1uyZ9JGl = new ItemPanel { Name = "Le1uyZ9JGl", Dock = DockStyle.Left, Width = 170 };
-            KHG3k5E4Yl = new LabelX { Name = "KHG3k5E4Yl", Dock = DockStyle.Top, Height = 24 };
-            MKZ3bMKLXs = new ListView { Name = "MKZ3bMKLXs", Dock = DockStyle.Top, Height = 200 };
-            yd8u6AjDDW = new ZedGraphControl { Name = "yd8u6AjDDW", Dock = DockStyle.Fill };
+            panelResult.Controls.Add(listViewResults);
+            panelResult.Controls.Add(graphWeights);
+            itemPanelMatrices = new ItemPanel { Name = "Le1uyZ9JGl", Dock = DockStyle.Left, Width = 170 };
+            labelMatrixTitle = new LabelX { Name = "KHG3k5E4Yl", Dock = DockStyle.Top, Height = 24 };
+            listViewMatrix = new ListView { Name = "MKZ3bMKLXs", Dock = DockStyle.Top, Height = 200 };
+            zedGraphMatrix = new ZedGraphControl { Name = "yd8u6AjDDW", Dock = DockStyle.Fill };
             TabControlPanel panelMatrix = new TabControlPanel { Dock = DockStyle.Fill, TabItem = new TabItem { Text = zh ? "判断矩阵" : "Judgement matrices" } };
-            panelMatrix.Controls.AddRange(new System.Windows.Forms.Control[] { yd8u6AjDDW, MKZ3bMKLXs, KHG3k5E4Yl, Le1uyZ9JGl });
-            foreach (ListView list in new[] { EKYa4kfvx3, MKZ3bMKLXs })
+            panelMatrix.Controls.AddRange(new System.Windows.Forms.Control[] { zedGraphMatrix, listViewMatrix, labelMatrixTitle, itemPanelMatrices });
+            foreach (ListView list in new[] { listViewResults, listViewMatrix })
             {
                 list.View = View.Details;
                 list.FullRowSelect = true;
@@ -145,19 +145,19 @@ namespace AhpCtrl
                 for (int i = 0; i < 16; i++)
                     list.Columns.Add("", i == 0 ? 160 : 80);
             }
-            OOl3f7X1qW = new DevComponents.DotNetBar.TabControl { Name = "OOl3f7X1qW", Size = new Size(830, 626), Dock = DockStyle.Fill };
-            OOl3f7X1qW.Controls.Add(panelResult);
-            OOl3f7X1qW.Controls.Add(panelMatrix);
-            OOl3f7X1qW.Tabs.Add(panelResult.TabItem);
-            OOl3f7X1qW.Tabs.Add(panelMatrix.TabItem);
-            OOl3f7X1qW.SelectedTabIndex = 0;
-            F7J3xmFnIh = new SaveFileDialog();
-            KLEuusRIpd.SelectedIndex = 0;
+            tabControlDetail = new DevComponents.DotNetBar.TabControl { Name = "OOl3f7X1qW", Size = new Size(830, 626), Dock = DockStyle.Fill };
+            tabControlDetail.Controls.Add(panelResult);
+            tabControlDetail.Controls.Add(panelMatrix);
+            tabControlDetail.Tabs.Add(panelResult.TabItem);
+            tabControlDetail.Tabs.Add(panelMatrix.TabItem);
+            tabControlDetail.SelectedTabIndex = 0;
+            saveFileDialog = new SaveFileDialog();
+            comboBoxExportFormat.SelectedIndex = 0;
 
             Text = zh ? "结果详细" : "Result details";
             ClientSize = new Size(1000, 680);
             StartPosition = FormStartPosition.CenterParent;
-            Controls.AddRange(new System.Windows.Forms.Control[] { OOl3f7X1qW, nrjuPXHy7q, panelInfo, panelTools });
+            Controls.AddRange(new System.Windows.Forms.Control[] { tabControlDetail, itemPanelExperts, panelInfo, panelTools });
             Load += FormResultDetail_Load;
         }
 
@@ -167,9 +167,9 @@ namespace AhpCtrl
         private void FormResultDetail_Load(object sender, EventArgs e)
         {
             goalText = mainDoc.GetTextByShapeID(calculatedMatrixs.TopShapeID);
-            a2X32qNOKB.Text = goalText;
-            AjNu35ylDm.Visible = showGroupDecision;
-            nrjuPXHy7q.Visible = showGroupDecision;
+            labelGoal.Text = goalText;
+            labelGroupDecision.Visible = showGroupDecision;
+            itemPanelExperts.Visible = showGroupDecision;
             LoadDetail();
             ShowOverviewValues();
             ArrayList cells = new ArrayList(16);
@@ -191,8 +191,8 @@ namespace AhpCtrl
                         ResultControl_Load(i, ++count);
                 }
                 LoadExpertButtons();
-                if (nrjuPXHy7q.Items.Count > 0)
-                    ((ButtonItem)nrjuPXHy7q.Items[0]).Checked = true;
+                if (itemPanelExperts.Items.Count > 0)
+                    ((ButtonItem)itemPanelExperts.Items[0]).Checked = true;
             }
             else
             {
@@ -200,10 +200,10 @@ namespace AhpCtrl
                     ShowJudgeMatrixDetail(i);
             }
             CreateMatrixButtons();
-            if (Le1uyZ9JGl.Items.Count > 0)
+            if (itemPanelMatrices.Items.Count > 0)
             {
-                ((ButtonItem)Le1uyZ9JGl.Items[0]).Checked = true;
-                NodeButton_Click(Le1uyZ9JGl.Items[0], EventArgs.Empty);
+                ((ButtonItem)itemPanelMatrices.Items[0]).Checked = true;
+                NodeButton_Click(itemPanelMatrices.Items[0], EventArgs.Empty);
             }
         }
 
@@ -229,9 +229,9 @@ namespace AhpCtrl
         // asked for.
         private bool CsvsTextExport(string path)
         {
-            if (!kKOuTdHkbD.Checked)
+            if (!checkBoxModelPicture.Checked)
                 return false;
-            GraphControl graph = BXjui0LoKw.Checked ? swGuo2V5OK : mainGraph;
+            GraphControl graph = checkBoxWithWeights.Checked ? graphWeights : mainGraph;
             DeselectGraph(graph);
             SaveGraphImage(graph, path, true);
             return true;
@@ -257,12 +257,12 @@ namespace AhpCtrl
                     image.ScaleToFit(document.Right - document.Left, document.Top - document.Bottom - ExportDocType.SpaceOverImage);
                 document.Add(image);
             }
-            document.Add(new Paragraph(LXm3HbruBt.Text + a2X32qNOKB.Text + (AjNu35ylDm.Visible ? AjNu35ylDm.Text : ""), bold));
-            foreach (ListViewGroup group in EKYa4kfvx3.Groups)
+            document.Add(new Paragraph(labelGoalCaption.Text + labelGoal.Text + (labelGroupDecision.Visible ? labelGroupDecision.Text : ""), bold));
+            foreach (ListViewGroup group in listViewResults.Groups)
             {
                 ListRowDataType type = (ListRowDataType)group.Tag;
-                if (type == ListRowDataType.BottomItem && !Ie8k4BaJNQ.Checked || type == ListRowDataType.MiddleItem && !PqLk5jubEM.Checked
-                    || type == ListRowDataType.Value && !emykL0QDC8.Checked)
+                if (type == ListRowDataType.BottomItem && !checkBoxRanking.Checked || type == ListRowDataType.MiddleItem && !checkBoxLayerWeights.Checked
+                    || type == ListRowDataType.Value && !checkBoxValues.Checked)
                     continue;
                 int columns = 1;
                 foreach (ListViewItem item in group.Items)

@@ -67,9 +67,9 @@ namespace AhpCtrl
                 Netron.GraphLib.UI.GraphControl graph = null;
                 if (!isDirectExport)
                 {
-                    if (BXjui0LoKw.Checked)
+                    if (checkBoxWithWeights.Checked)
                     {
-                        graph = swGuo2V5OK;
+                        graph = graphWeights;
                     }
                     else
                     {
@@ -80,7 +80,7 @@ namespace AhpCtrl
                 {
                     graph = mainGraph;
                 }
-                if (kKOuTdHkbD.Checked && graph != null)
+                if (checkBoxModelPicture.Checked && graph != null)
                 {
                     graph.ForceToCompleteRendering();
                     graph.CenterDiagram(htmlTemp, true);
@@ -109,12 +109,12 @@ namespace AhpCtrl
                 }
                 StringBuilder stringBuilderHead = new StringBuilder();
                 MergeCells(sheet, rowIndex, cIndex, rowIndex, cIndex + 9);
-                stringBuilderHead.Append(LXm3HbruBt.Text);
-                stringBuilderHead.Append(a2X32qNOKB.Text);
+                stringBuilderHead.Append(labelGoalCaption.Text);
+                stringBuilderHead.Append(labelGoal.Text);
                 stringBuilderHead.Append("\r\n");
-                if (AjNu35ylDm.Visible)
+                if (labelGroupDecision.Visible)
                 {
-                    stringBuilderHead.Append(AjNu35ylDm.Text);
+                    stringBuilderHead.Append(labelGroupDecision.Text);
                 }
                 row = sheet.CreateRow(rowIndex);
                 cell = row.CreateCell(cIndex);
@@ -125,19 +125,19 @@ namespace AhpCtrl
                 int j = 0;
                 int k = 0;
                 ListViewItem node = null;
-                for (i = 0; i < EKYa4kfvx3.Groups.Count; i++)
+                for (i = 0; i < listViewResults.Groups.Count; i++)
                 {
-                    ListViewGroup group = EKYa4kfvx3.Groups[i];
+                    ListViewGroup group = listViewResults.Groups[i];
                     // Each group's Tag must hold a ListRowDataType. Any other value makes the cast
                     // throw, and the outer catch reports it as a save error.
                     ListRowDataType nType = (ListRowDataType)group.Tag;
                     // A group of these three types is exported only when its checkbox is ticked.
                     // Groups of any other type are always exported.
-                    if (nType == ListRowDataType.BottomItem && !Ie8k4BaJNQ.Checked)
+                    if (nType == ListRowDataType.BottomItem && !checkBoxRanking.Checked)
                         continue;
-                    if (nType == ListRowDataType.MiddleItem && !PqLk5jubEM.Checked)
+                    if (nType == ListRowDataType.MiddleItem && !checkBoxLayerWeights.Checked)
                         continue;
-                    if (nType == ListRowDataType.Value && !emykL0QDC8.Checked)
+                    if (nType == ListRowDataType.Value && !checkBoxValues.Checked)
                         continue;
                     // The builder is reused for each group header, so it is cleared first.
                     stringBuilderHead.Remove(0, stringBuilderHead.Length);

@@ -15,7 +15,7 @@ namespace AhpCtrl
 	{
 		private void m_TreeView_AfterSelect(object sender, EventArgs e)
 		{
-			if (this.swGuo2V5OK.Shapes.Count <= 0)
+			if (this.graphWeights.Shapes.Count <= 0)
 			{
 				return;
 			}
@@ -23,10 +23,10 @@ namespace AhpCtrl
 			bool flag = false;
 			// Takes the first selected shape whose Id equals some button's Tag; each Tag must hold a boxed
 			// long or the cast throws.
-			foreach (object obj in this.swGuo2V5OK.SelectedShapes)
+			foreach (object obj in this.graphWeights.SelectedShapes)
 			{
 				Shape shape = (Shape)obj;
-				foreach (object obj2 in this.Le1uyZ9JGl.Items)
+				foreach (object obj2 in this.itemPanelMatrices.Items)
 				{
 					ButtonItem buttonItem2 = (ButtonItem)obj2;
 					if (shape.Id == (long)buttonItem2.Tag)
@@ -46,7 +46,7 @@ namespace AhpCtrl
 			{
 				return;
 			}
-			foreach (object obj3 in this.Le1uyZ9JGl.Items)
+			foreach (object obj3 in this.itemPanelMatrices.Items)
 			{
 				ButtonItem buttonItem3 = (ButtonItem)obj3;
 				if (num == (long)buttonItem3.Tag)
@@ -63,9 +63,9 @@ namespace AhpCtrl
 			// gets null.
 			if (this.showGroupDecision)
 			{
-				for (int i = 0; i < this.nrjuPXHy7q.Items.Count; i++)
+				for (int i = 0; i < this.itemPanelExperts.Items.Count; i++)
 				{
-					ButtonItem buttonItem = this.nrjuPXHy7q.Items[i] as ButtonItem;
+					ButtonItem buttonItem = this.itemPanelExperts.Items[i] as ButtonItem;
 					if (buttonItem.Checked)
 					{
 						expert = buttonItem.Tag as Expert;
@@ -74,7 +74,7 @@ namespace AhpCtrl
 				}
 			}
 			this.CreateJudgeMatrixsColNumber(expert, num);
-			this.OOl3f7X1qW.SelectedTabIndex = 1;
+			this.tabControlDetail.SelectedTabIndex = 1;
 		}
 
 		/// <summary>

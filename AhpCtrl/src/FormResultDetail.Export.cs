@@ -29,9 +29,9 @@ namespace AhpCtrl
             // -1 means no fixed type, so the list selection decides. Only types 0 to 2 (xls and
             // the two docx types) ask for export settings.
             if (fixedExportType == -1)
-                showParameters = (KLEuusRIpd.SelectedIndex == 0) ||
-                    (KLEuusRIpd.SelectedIndex == 1) ||
-                    (KLEuusRIpd.SelectedIndex == 2);
+                showParameters = (comboBoxExportFormat.SelectedIndex == 0) ||
+                    (comboBoxExportFormat.SelectedIndex == 1) ||
+                    (comboBoxExportFormat.SelectedIndex == 2);
             else
                 showParameters = (fixedExportType == 0) ||
                     (fixedExportType == 1) ||
@@ -39,7 +39,7 @@ namespace AhpCtrl
 
             if (showParameters)
             {
-                dlg = new FormExportParameters(KLEuusRIpd.SelectedIndex);
+                dlg = new FormExportParameters(comboBoxExportFormat.SelectedIndex);
 
                 dlg.SetTitle(exportTitle);
                 dlg.SetSubTitle("");
@@ -108,42 +108,42 @@ namespace AhpCtrl
             if (fixedExportType >= 0)
                 filterIndex = fixedExportType;
             else
-                filterIndex = KLEuusRIpd.SelectedIndex;
+                filterIndex = comboBoxExportFormat.SelectedIndex;
 
             // Types 1 and 2 share the docx filter. Any other index falls back to xls, the same as
             // the default in the write switch below.
             switch (filterIndex)
             {
                 case 0:
-                    F7J3xmFnIh.Filter = sbExcel.ToString() + " (*.xls)|*.xls";
-                    F7J3xmFnIh.DefaultExt = ".xls";
+                    saveFileDialog.Filter = sbExcel.ToString() + " (*.xls)|*.xls";
+                    saveFileDialog.DefaultExt = ".xls";
                     break;
                 case 1:
-                    F7J3xmFnIh.Filter = sbOffice.ToString() + " (*.docx)|*.docx";
-                    F7J3xmFnIh.DefaultExt = ".docx";
+                    saveFileDialog.Filter = sbOffice.ToString() + " (*.docx)|*.docx";
+                    saveFileDialog.DefaultExt = ".docx";
                     break;
                 case 2:
-                    F7J3xmFnIh.Filter = sbWord.ToString() + " (*.docx)|*.docx";
-                    F7J3xmFnIh.DefaultExt = ".docx";
+                    saveFileDialog.Filter = sbWord.ToString() + " (*.docx)|*.docx";
+                    saveFileDialog.DefaultExt = ".docx";
                     break;
                 case 3:
-                    F7J3xmFnIh.Filter = sbPdf.ToString() + " (*.pdf)|*.pdf";
-                    F7J3xmFnIh.DefaultExt = ".pdf";
+                    saveFileDialog.Filter = sbPdf.ToString() + " (*.pdf)|*.pdf";
+                    saveFileDialog.DefaultExt = ".pdf";
                     break;
                 case 4:
-                    F7J3xmFnIh.Filter = sbText.ToString() + " (*.txt)|*.txt";
-                    F7J3xmFnIh.DefaultExt = ".txt";
+                    saveFileDialog.Filter = sbText.ToString() + " (*.txt)|*.txt";
+                    saveFileDialog.DefaultExt = ".txt";
                     break;
                 default:
-                    F7J3xmFnIh.Filter = sbExcel.ToString() + " (*.xls)|*.xls";
-                    F7J3xmFnIh.DefaultExt = ".xls";
+                    saveFileDialog.Filter = sbExcel.ToString() + " (*.xls)|*.xls";
+                    saveFileDialog.DefaultExt = ".xls";
                     break;
             }
-            F7J3xmFnIh.AddExtension = true;
+            saveFileDialog.AddExtension = true;
 
             // '>' is not allowed in Windows file names, so it becomes '-'.
-            F7J3xmFnIh.FileName = goalText.Replace('>', '-');
-            DialogResult isDlgOK = F7J3xmFnIh.ShowDialog();
+            saveFileDialog.FileName = goalText.Replace('>', '-');
+            DialogResult isDlgOK = saveFileDialog.ShowDialog();
 
             if (isDlgOK != DialogResult.OK)
             {
@@ -158,31 +158,31 @@ namespace AhpCtrl
                 {
                     case 0:
                         {
-                            ExportExcel(F7J3xmFnIh.FileName);
+                            ExportExcel(saveFileDialog.FileName);
                         }
                         break;
                     case 1:
                         {
-                            writerResultToPdf(F7J3xmFnIh.FileName);
+                            writerResultToPdf(saveFileDialog.FileName);
                         }
                         break;
                     case 2:
                         {
-                            WordExport(F7J3xmFnIh.FileName);
+                            WordExport(saveFileDialog.FileName);
                         }
                         break;
                     case 3:
                         {
-                            writerResultToPdfWithPageSize(F7J3xmFnIh.FileName);
+                            writerResultToPdfWithPageSize(saveFileDialog.FileName);
                         }
                         break;
                     case 4:
                         {
-                            OutputToExcel(F7J3xmFnIh.FileName);
+                            OutputToExcel(saveFileDialog.FileName);
                         }
                         break;
                     default:
-                        ExportExcel(F7J3xmFnIh.FileName);
+                        ExportExcel(saveFileDialog.FileName);
                         break;
                 }
             }
@@ -233,7 +233,7 @@ namespace AhpCtrl
             relativePath = tempPath.Substring(suffixPosition + 1) + @"\" + suffix;
 
             // The folder is created only when this box is checked.
-            if (kKOuTdHkbD.Checked)
+            if (checkBoxModelPicture.Checked)
             {
                 Directory.CreateDirectory(tempPath);
             }

@@ -158,11 +158,11 @@ namespace AhpCtrl
             else
                 sortValueText = "；诊断判断==" + matrix.SortValueSum.ToString("#0.###");
 
-            KHG3k5E4Yl.Text = mainDoc.GetTextByShapeID(matrix.UpperShapeID).ToString() + "" + "基本相容性==" +
+            labelMatrixTitle.Text = mainDoc.GetTextByShapeID(matrix.UpperShapeID).ToString() + "" + "基本相容性==" +
                 matrix.CalWeightiness(usingPso, psoPrecision, calcMethod, emPrecision).ToString("#0.###") +
                 "；" + "" + goalText + "权重==" + matrix.WeightinessToGoal.ToString("#0.###") + sortValueText + "";
 
-            MKZ3bMKLXs.Items.Clear();
+            listViewMatrix.Items.Clear();
             rowItems = new System.Collections.ArrayList(16);
             rowItems.Add(mainDoc.GetTextByShapeID(matrix.UpperShapeID).ToString());
             for (int col = 0; col < matrix.LowerShapeCount; col++)
@@ -216,17 +216,17 @@ namespace AhpCtrl
         /// </summary>
         private void ShowZedGraph(List<double> doubleValues, List<string> stringValues, List<Color> colorValues)
         {
-            ZedGraph.GraphPane myPane = yd8u6AjDDW.GraphPane;
-            yd8u6AjDDW.IsShowPointValues = true;
-            yd8u6AjDDW.PointValueEvent += new ZedGraphControl.PointValueHandler(QDVgjadMfA);
-            yd8u6AjDDW.ContextMenuBuilder += new ZedGraphControl.ContextMenuBuilderEventHandler(ZedGraph_ContextMenuBuilder);
+            ZedGraph.GraphPane myPane = zedGraphMatrix.GraphPane;
+            zedGraphMatrix.IsShowPointValues = true;
+            zedGraphMatrix.PointValueEvent += new ZedGraphControl.PointValueHandler(QDVgjadMfA);
+            zedGraphMatrix.ContextMenuBuilder += new ZedGraphControl.ContextMenuBuilderEventHandler(ZedGraph_ContextMenuBuilder);
 
             myPane.Chart.Fill = new Fill(Color.White, Color.LightGray, 45.0f);
             //调整ZedGraph的RESET按钮回到正确的位置
-            yd8u6AjDDW.ZoomOutAll(myPane);
+            zedGraphMatrix.ZoomOutAll(myPane);
             // 设置图形类型
             myPane.CurveList.Clear();
-            yd8u6AjDDW.GraphPane.GraphObjList.Clear();
+            zedGraphMatrix.GraphPane.GraphObjList.Clear();
             // Setting Max and Min by hand fixes the axis at 0 to 1, so AxisChange does not rescale
             // it. Priority values are expected to fall in that range.
             myPane.YAxis.Scale.Max = 1;
@@ -249,11 +249,11 @@ namespace AhpCtrl
                     colorValues[iLoop]);
             }
             myPane.XAxis.Type = AxisType.Text;
-            yd8u6AjDDW.AxisChange();
+            zedGraphMatrix.AxisChange();
             // Labels are placed from the computed scale, so this call must come after AxisChange.
             // It uses the same "#0.###" format as the list.
             BarItem.CreateBarLabels(myPane, false, "#0.###");
-            yd8u6AjDDW.Invalidate();
+            zedGraphMatrix.Invalidate();
         }
 
         /// <summary>

@@ -36,7 +36,7 @@ namespace AhpCtrl
 			listViewGroup.Tag = dataType;
 			// Groups.Add returns -1 when the group is not added, so callers must handle a null
 			// return.
-			if (-1 == this.EKYa4kfvx3.Groups.Add(listViewGroup))
+			if (-1 == this.listViewResults.Groups.Add(listViewGroup))
 			{
 				return null;
 			}
@@ -53,7 +53,7 @@ namespace AhpCtrl
 				MessageBox.Show(this, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47516), OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(1960), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return;
 			}
-			ListViewItem listViewItem = this.EKYa4kfvx3.Items.Add((string)cols[0]);
+			ListViewItem listViewItem = this.listViewResults.Items.Add((string)cols[0]);
 			// Without this, the subitem ForeColor values below are ignored and the item style is
 			// used for every column.
 			listViewItem.UseItemStyleForSubItems = false;
@@ -73,7 +73,7 @@ namespace AhpCtrl
 			}
 			listViewItem.Group = group;
 			listViewItem.Tag = dataType;
-			this.EKYa4kfvx3.SmallImageList = this.rowImageList;
+			this.listViewResults.SmallImageList = this.rowImageList;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -84,14 +84,14 @@ namespace AhpCtrl
 			if (this.matrixListGroup == null)
 			{
 				this.matrixListGroup = new ListViewGroup(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(41732), OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(41732));
-				this.MKZ3bMKLXs.Groups.Add(this.matrixListGroup);
+				this.listViewMatrix.Groups.Add(this.matrixListGroup);
 			}
 			if (cols.Count > 128)
 			{
 				MessageBox.Show(this, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47644), OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(1960), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return;
 			}
-			ListViewItem listViewItem = this.MKZ3bMKLXs.Items.Add((string)cols[0]);
+			ListViewItem listViewItem = this.listViewMatrix.Items.Add((string)cols[0]);
 			listViewItem.UseItemStyleForSubItems = false;
 			listViewItem.ForeColor = this.titleRowColor;
 			ListViewItem.ListViewSubItem subItem = null;
@@ -109,7 +109,7 @@ namespace AhpCtrl
 			}
 			listViewItem.Group = this.matrixListGroup;
 			listViewItem.Tag = dataType;
-			this.MKZ3bMKLXs.SmallImageList = this.rowImageList;
+			this.listViewMatrix.SmallImageList = this.rowImageList;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -174,7 +174,7 @@ namespace AhpCtrl
 				// The UpperShapeID is stored here so the click handler can tell which matrix was
 				// chosen.
 				buttonItem.Tag = judgeMatrixs[i].UpperShapeID;
-				this.Le1uyZ9JGl.Items.Add(buttonItem);
+				this.itemPanelMatrices.Items.Add(buttonItem);
 			}
 		}
 	}

@@ -18,31 +18,31 @@ namespace AhpCtrl
                 // This overwrites an existing file and writes UTF-8 without a byte order mark.
                 StreamWriter streamWriter = new StreamWriter(exPath);
                 // The title pieces are joined with no separator into one line.
-                stringBuilder.Append(this.LXm3HbruBt.Text);
-                stringBuilder.Append(this.a2X32qNOKB.Text);
+                stringBuilder.Append(this.labelGoalCaption.Text);
+                stringBuilder.Append(this.labelGoal.Text);
                 stringBuilder.Append("学生自评得分表");
-                if (this.AjNu35ylDm.Visible)
+                if (this.labelGroupDecision.Visible)
                 {
-                    stringBuilder.Append(this.AjNu35ylDm.Text);
+                    stringBuilder.Append(this.labelGroupDecision.Text);
                 }
                 streamWriter.WriteLine(stringBuilder.ToString());
-                for (int i = 0; i < this.EKYa4kfvx3.Groups.Count; i++)
+                for (int i = 0; i < this.listViewResults.Groups.Count; i++)
                 {
-                    ListViewGroup listViewGroup = this.EKYa4kfvx3.Groups[i];
+                    ListViewGroup listViewGroup = this.listViewResults.Groups[i];
                     // Every group's Tag must be a ListRowDataType; a null or other Tag makes this
                     // cast throw, which ends the export in the catch below.
                     ListRowDataType listRowDataType = (ListRowDataType)listViewGroup.Tag;
                     // Bottom, middle and top sections are written only when their check box is
                     // ticked; groups with any other tag are always written.
-                    if (listRowDataType == ListRowDataType.BottomItem && !this.Ie8k4BaJNQ.Checked)
+                    if (listRowDataType == ListRowDataType.BottomItem && !this.checkBoxRanking.Checked)
                     {
                         continue;
                     }
-                    if (listRowDataType == ListRowDataType.MiddleItem && !this.PqLk5jubEM.Checked)
+                    if (listRowDataType == ListRowDataType.MiddleItem && !this.checkBoxLayerWeights.Checked)
                     {
                         continue;
                     }
-                    if (listRowDataType == ListRowDataType.TopItem && !this.emykL0QDC8.Checked)
+                    if (listRowDataType == ListRowDataType.TopItem && !this.checkBoxValues.Checked)
                     {
                         continue;
                     }
@@ -94,9 +94,9 @@ namespace AhpCtrl
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && this.vlua5AMoll != null)
+            if (disposing && this.components != null)
             {
-                this.vlua5AMoll.Dispose();
+                this.components.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -14,56 +14,56 @@ namespace AhpCtrl
 		private void comboBoxScale_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// Scale index 3 disables both display options; any other scale enables both.
-			if (KLEuusRIpd.SelectedIndex != 3)
+			if (comboBoxExportFormat.SelectedIndex != 3)
 			{
-				kKOuTdHkbD.Enabled = true;
-				BXjui0LoKw.Enabled = true;
+				checkBoxModelPicture.Enabled = true;
+				checkBoxWithWeights.Enabled = true;
 			}
 			else
 			{
-				kKOuTdHkbD.Enabled = false;
-				BXjui0LoKw.Enabled = false;
+				checkBoxModelPicture.Enabled = false;
+				checkBoxWithWeights.Enabled = false;
 			}
 		}
 
 		private void buttonZoomIn_Click(object sender, EventArgs e)
 		{
 			// Zoom grows by 0.2 while below 3, so from 1 it goes 1.2, 1.4, up to about 3.
-			if (swGuo2V5OK.Zoom < 3f)
+			if (graphWeights.Zoom < 3f)
 			{
-				swGuo2V5OK.Zoom = swGuo2V5OK.Zoom + 0.2f;
+				graphWeights.Zoom = graphWeights.Zoom + 0.2f;
 			}
 		}
 
 		private void buttonZoomOut_Click(object sender, EventArgs e)
 		{
 			// Zooming out uses smaller 0.1 steps.
-			if (swGuo2V5OK.Zoom > 0.3f)
+			if (graphWeights.Zoom > 0.3f)
 			{
-				swGuo2V5OK.Zoom = swGuo2V5OK.Zoom - 0.1f;
+				graphWeights.Zoom = graphWeights.Zoom - 0.1f;
 			}
 		}
 
 		private void buttonZoomReset_Click(object sender, EventArgs e)
 		{
-			swGuo2V5OK.Zoom = 1f;
+			graphWeights.Zoom = 1f;
 		}
 
 		private void buttonShowGrid_Click(object sender, EventArgs e)
 		{
-			swGuo2V5OK.ShowGrid = NDJuggXgcG.Checked;
+			graphWeights.ShowGrid = buttonShowGrid.Checked;
 		}
 
 		private void checkBoxOption_CheckedChanged(object sender, CheckBoxChangeEventArgs e)
 		{
 			// The second option is usable only while the first is checked.
-			if (kKOuTdHkbD.Checked)
+			if (checkBoxModelPicture.Checked)
 			{
-				BXjui0LoKw.Enabled = true;
+				checkBoxWithWeights.Enabled = true;
 			}
 			else
 			{
-				BXjui0LoKw.Enabled = false;
+				checkBoxWithWeights.Enabled = false;
 			}
 		}
 	}
