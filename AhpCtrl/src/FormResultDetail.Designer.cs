@@ -208,7 +208,7 @@ namespace AhpCtrl
         }
 
         // The tooltip of a bar: its element.
-        private string QDVgjadMfA(ZedGraphControl sender, GraphPane pane, CurveItem curve, int iPt)
+        private string ZedGraph_PointValueEvent(ZedGraphControl sender, GraphPane pane, CurveItem curve, int iPt)
         {
             return curve.Tag.ToString();
         }

@@ -218,7 +218,7 @@ namespace AhpCtrl
         {
             ZedGraph.GraphPane myPane = zedGraphMatrix.GraphPane;
             zedGraphMatrix.IsShowPointValues = true;
-            zedGraphMatrix.PointValueEvent += new ZedGraphControl.PointValueHandler(QDVgjadMfA);
+            zedGraphMatrix.PointValueEvent += new ZedGraphControl.PointValueHandler(ZedGraph_PointValueEvent);
             zedGraphMatrix.ContextMenuBuilder += new ZedGraphControl.ContextMenuBuilderEventHandler(ZedGraph_ContextMenuBuilder);
 
             myPane.Chart.Fill = new Fill(Color.White, Color.LightGray, 45.0f);
