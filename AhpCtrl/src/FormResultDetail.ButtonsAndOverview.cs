@@ -168,7 +168,7 @@ namespace AhpCtrl
             {
                 for (var i = 0; i < calculatedMatrixs.Count; i++)
                 {
-                    itmJudge = (JudgeMatrix) calculatedMatrixs[i];
+                    itmJudge = calculatedMatrixs[i];
                     foreach (Shape shape in graphWeights.Shapes)
                     {
                         // The static Equals also handles shapes whose Tag is null.
@@ -224,7 +224,7 @@ namespace AhpCtrl
             var firstMatrixs = firstExpert.MatrixCalculate;
             for (var i = 0; i < firstMatrixs.Count; i++)
             {
-                itmJudge = (JudgeMatrix) firstMatrixs[i];
+                itmJudge = firstMatrixs[i];
                 foreach (Shape shape in graphWeights.Shapes)
                 {
                     if (!Equals(shape.Tag, itmJudge.UpperShapeID))

@@ -188,7 +188,7 @@ namespace AhpCtrl
 			for (int i = 0; i < this.calculatedMatrixs.Count; i++)
 			{
 				arrayList.Clear();
-				JudgeMatrix judgeMatrix = (JudgeMatrix)this.calculatedMatrixs[i];
+				JudgeMatrix judgeMatrix = this.calculatedMatrixs[i];
 				string key = string.Concat("", i.ToString());
 				string header = string.Concat(new string[]
 				{

@@ -86,7 +86,7 @@ namespace AhpCtrl
                         // above. For example, weights 0.2, 0.4 and 0.3 from three experts give 0.9
                         // / 3 = 0.3.
                         double average = sum / expertCount;
-                        pair = new TextValuePair(shape.GetID(), (string)shape.Text, average);
+                        pair = new TextValuePair(shape.GetID(), shape.Text, average);
                         pairs.Add(pair);
                     }
                 }
@@ -115,7 +115,7 @@ namespace AhpCtrl
                     {
                         if (shape.GetID() != matrix.UpperShapeID)
                             continue;
-                        pair = new TextValuePair(shape.GetID(), (string)shape.Text, matrix.WeightinessToGoal);
+                        pair = new TextValuePair(shape.GetID(), shape.Text, matrix.WeightinessToGoal);
                         pairs.Add(pair);
                     }
                 }
@@ -192,7 +192,7 @@ namespace AhpCtrl
                 rowItems.Add(matrix.GetWeightinessScaleByIndex(row).ToString("#0.###"));
                 InsertAMatrixListRow(rowItems, false, ListRowDataType.Matrix);
                 values.Add(matrix.GetWeightinessScaleByIndex(row));
-                titles.Add((string)mainDoc.GetTextByShapeID(matrix.GetLowerShapeIDByIndex(row)));
+                titles.Add(mainDoc.GetTextByShapeID(matrix.GetLowerShapeIDByIndex(row)));
             }
             List<Color> colors = new List<Color>(values.Count);
             AssistantCtrlConsts consts = new AssistantCtrlConsts();

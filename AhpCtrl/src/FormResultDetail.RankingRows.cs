@@ -59,7 +59,7 @@ namespace AhpCtrl
         {
             // The capacity of 16 is only a starting size. Larger matrices grow the list.
             ArrayList insertRowCells = new ArrayList(16);
-            JudgeMatrix judgeMatrix = (JudgeMatrix)this.calculatedMatrixs[index];
+            JudgeMatrix judgeMatrix = this.calculatedMatrixs[index];
             string randomityText;
             if (this.usingPso)
             {
