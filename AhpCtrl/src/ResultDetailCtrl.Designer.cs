@@ -23,27 +23,27 @@ namespace AhpCtrl
 
         // The constructor's arguments: the calculation settings, the main canvas, the document and its
         // calculated matrices, the group settings (the experts shown) and the export asked for.
-        private bool oIwR8OTTx4;
-        private int x7SRcoVYYp;
-        private int VeaRBYANfw;
-        private double oU9RPxxpMF;
-        private GraphControl PZTRORN3R8;
-        private Doc WY4wMALaeK;
-        private JudgeMatrixs AJFwzmYxrC;
-        private bool ONXRyuLg0X;
-        private bool cWORlMQKQE;
-        private ArrayList lapRGkYQW7;
-        private AggregateType E12RE4U22b;
-        private bool Q8mRWu4wWX;
-        private int aA3R722Haq;
-        private string SqGR1tXH5g;
+        private bool m_usingPSOglobal;
+        private int m_preciseLevelPSO;
+        private int m_matrixCalcMethod;
+        private double m_emPrecise;
+        private GraphControl m_graphMain;
+        private Doc m_doc;
+        private JudgeMatrixs m_judgeMatrixs;
+        private bool m_isShowGroupDecision;
+        private bool m_isAverageExpertWeight;
+        private ArrayList m_expertIds;
+        private AggregateType m_aggregateType;
+        private bool m_directExport;
+        private int m_exportType;
+        private string m_goalText;
         private int kqaRUlWlP9;
 
         // The list rows' colours and image list (their height), the matrix list's group.
-        private Color w20R2mqHcR;
-        private Color trjRxFwmJx;
-        private ImageList wNtRHu22mi;
-        private ListViewGroup F56RbfG83f;
+        private Color m_headingTextColor;
+        private Color m_valueTextColor;
+        private ImageList m_rowHeightImages;
+        private ListViewGroup m_matrixGroup;
 
         // The export settings: title, author, subject, header (shown, text, position), footer (shown,
         // position), the PDF page (size, landscape, margins left, right, top, bottom), whether tables
@@ -196,9 +196,9 @@ namespace AhpCtrl
         private void un3wiTVrP7(int layer, ArrayList rowData, ListViewGroup group)
         {
             List<TextValuePair> items = new List<TextValuePair>();
-            foreach (Netron.GraphLib.Shape shape in (ArrayList)WY4wMALaeK.MiddleLay[layer])
+            foreach (Netron.GraphLib.Shape shape in (ArrayList)m_doc.MiddleLay[layer])
             {
-                JudgeMatrix matrix = AJFwzmYxrC.GetMatrixByShapeID(shape.ShapeID);
+                JudgeMatrix matrix = m_judgeMatrixs.GetMatrixByShapeID(shape.ShapeID);
                 if (matrix != null)
                     items.Add(new TextValuePair(shape.ShapeID, shape.Text, matrix.WeightinessToGoal));
             }
@@ -220,14 +220,14 @@ namespace AhpCtrl
         // CR and λmax, and its weights as bars.
         private void ShowExpertDetail(Expert expert, long matrixId)
         {
-            JudgeMatrix matrix = (expert == null ? AJFwzmYxrC : expert.MatrixCalculate).GetMatrixByShapeID(matrixId);
+            JudgeMatrix matrix = (expert == null ? m_judgeMatrixs : expert.MatrixCalculate).GetMatrixByShapeID(matrixId);
             if (matrix == null)
                 return;
             mL06ePFZUA.Items.Clear();
             ArrayList cols = new ArrayList(16);
-            cols.Add(WY4wMALaeK.GetTextByShapeID(matrix.UpperShapeID));
+            cols.Add(m_doc.GetTextByShapeID(matrix.UpperShapeID));
             for (int i = 0; i < matrix.LowerShapeCount; i++)
-                cols.Add(WY4wMALaeK.GetTextByShapeID(matrix.GetLowerShapeIDByIndex(i)));
+                cols.Add(m_doc.GetTextByShapeID(matrix.GetLowerShapeIDByIndex(i)));
             cols.Add("权重");
             InsertAMatrixListRow(cols, true, ListRowDataType.Matrix);
             List<double> weights = new List<double>();
@@ -237,7 +237,7 @@ namespace AhpCtrl
             for (int i = 0; i < matrix.LowerShapeCount; i++)
             {
                 cols.Clear();
-                cols.Add(WY4wMALaeK.GetTextByShapeID(matrix.GetLowerShapeIDByIndex(i)));
+                cols.Add(m_doc.GetTextByShapeID(matrix.GetLowerShapeIDByIndex(i)));
                 for (int j = 0; j < matrix.LowerShapeCount; j++)
                 {
                     double value = matrix.GetMatrixValueByIndex(i, j);
@@ -249,7 +249,7 @@ namespace AhpCtrl
                 names.Add((string)cols[0]);
                 colors.Add(palette[i % palette.Length]);
             }
-            F56RbfG83f.Header = (expert == null ? "" : expert.ID + " ") + WY4wMALaeK.GetTextByShapeID(matrix.UpperShapeID)
+            m_matrixGroup.Header = (expert == null ? "" : expert.ID + " ") + m_doc.GetTextByShapeID(matrix.UpperShapeID)
                 + Properties.Resources.LabelRatio + matrix.CR.ToString("F3") + Properties.Resources.LabelLambdaMax + matrix.LambdaMax.ToString("F3");
             RefreshBarDatas(weights, names, colors);
         }

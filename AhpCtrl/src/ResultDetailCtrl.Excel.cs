@@ -95,7 +95,7 @@ namespace AhpCtrl
                 }
                 else
                 {
-                    container = this.PZTRORN3R8;
+                    container = this.m_graphMain;
                 }
 
                 // The picture is added only when F6HJ6NpspP is checked and a graph control is

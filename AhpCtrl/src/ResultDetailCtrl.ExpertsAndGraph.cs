@@ -23,7 +23,7 @@ namespace AhpCtrl
             string text = null;
             // The aggregate button only appears in the matrix-aggregation modes. Its null Tag
             // makes ExpertItem_Click pass a null expert, which selects the aggregate view.
-            if (E12RE4U22b == AggregateType.MatrixAggregateAri || E12RE4U22b == AggregateType.MatrixAggregateGeo)
+            if (m_aggregateType == AggregateType.MatrixAggregateAri || m_aggregateType == AggregateType.MatrixAggregateGeo)
             {
                 text = "聚合排序";
                 button = new ButtonItem();
@@ -42,23 +42,23 @@ namespace AhpCtrl
                 button.Tag = null;
                 j6O6pwPVmA.Items.Add(button);
             }
-            for (int i = 0; i < WY4wMALaeK.ExpertNumber; i++)
+            for (int i = 0; i < m_doc.ExpertNumber; i++)
             {
-                Expert expert = (Expert)WY4wMALaeK.Experts[i];
+                Expert expert = (Expert)m_doc.Experts[i];
                 if (!ContainsHeader(expert.ID))
                 {
                     continue;
                 }
                 int weightedCount = 0;
                 double weight = 0;
-                // An expert with weighting -1, or any expert when cWORlMQKQE is set, gets an equal
+                // An expert with weighting -1, or any expert when m_isAverageExpertWeight is set, gets an equal
                 // share among weighted experts. For example, 4 weighted experts give 0.2500.
-                if (-1d == expert.Weight || cWORlMQKQE)
+                if (-1d == expert.Weight || m_isAverageExpertWeight)
                 {
                     weightedCount = 0;
-                    for (int j = 0; j < WY4wMALaeK.ExpertNumber; j++)
+                    for (int j = 0; j < m_doc.ExpertNumber; j++)
                     {
-                        if ((WY4wMALaeK.Experts[j] as Expert).Enable)
+                        if ((m_doc.Experts[j] as Expert).Enable)
                         {
                             weightedCount++;
                         }
@@ -92,8 +92,8 @@ namespace AhpCtrl
         void MatrixItem_Click(object sender, EventArgs e)
         {
             Expert expert = null;
-            // When ONXRyuLg0X is false, expert stays null even if an expert button is checked.
-            if (ONXRyuLg0X)
+            // When m_isShowGroupDecision is false, expert stays null even if an expert button is checked.
+            if (m_isShowGroupDecision)
             {
                 for (int i = 0; i < j6O6pwPVmA.Items.Count; i++)
                 {
@@ -134,7 +134,7 @@ namespace AhpCtrl
             // Any failure while drawing is reported only as false.
             try
             {
-                WY4wMALaeK.DrawGraphs(PZTRORN3R8, dArJBaLTij);
+                m_doc.DrawGraphs(m_graphMain, dArJBaLTij);
                 return true;
             }
             catch (Exception)
@@ -150,12 +150,12 @@ namespace AhpCtrl
             JudgeMatrix matrix = null;
             // In these cases the stored weights are written directly, and the early return skips
             // the expert averaging below.
-            if (!ONXRyuLg0X || E12RE4U22b == AggregateType.MatrixAggregateAri || E12RE4U22b == AggregateType.MatrixAggregateGeo)
+            if (!m_isShowGroupDecision || m_aggregateType == AggregateType.MatrixAggregateAri || m_aggregateType == AggregateType.MatrixAggregateGeo)
             {
                 #region 聚合结果
-                for (int i = 0; i < AJFwzmYxrC.Count; i++)
+                for (int i = 0; i < m_judgeMatrixs.Count; i++)
                 {
-                    matrix = (JudgeMatrix)AJFwzmYxrC[i];
+                    matrix = (JudgeMatrix)m_judgeMatrixs[i];
                     foreach (Shape shape in dArJBaLTij.Shapes)
                     {
                         if (!Equals(shape.Tag, matrix.UpperShapeID))
@@ -165,15 +165,15 @@ namespace AhpCtrl
                         shape.Text = matrix.WeightinessToGoal.ToString("F4");
                     }
                 }
-                for (int i = 0; i < AJFwzmYxrC.FinalResults.Count; i++)
+                for (int i = 0; i < m_judgeMatrixs.FinalResults.Count; i++)
                 {
                     foreach (Shape shape in dArJBaLTij.Shapes)
                     {
-                        if (!Equals(shape.Tag, ((AssistantCtrl.ResultItem)AJFwzmYxrC.FinalResults[i]).ShapeID))
+                        if (!Equals(shape.Tag, ((AssistantCtrl.ResultItem)m_judgeMatrixs.FinalResults[i]).ShapeID))
                         {
                             continue;
                         }
-                        shape.Text = ((AssistantCtrl.ResultItem)AJFwzmYxrC.FinalResults[i]).Value.ToString("F4");
+                        shape.Text = ((AssistantCtrl.ResultItem)m_judgeMatrixs.FinalResults[i]).Value.ToString("F4");
                     }
                 }
                 #endregion
@@ -183,7 +183,7 @@ namespace AhpCtrl
             double dSum = 0;
             double dAverage = 0;
             Expert firstExpert = null;
-            foreach (Expert expert in WY4wMALaeK.Experts)
+            foreach (Expert expert in m_doc.Experts)
             {
                 if (!expert.Enable)
                 {
@@ -211,7 +211,7 @@ namespace AhpCtrl
                         // Matrix i is read by position from every weighted expert, so all experts
                         // must hold their matrices in the same order. For example, weights 0.2,
                         // 0.4 and 0.3 give 0.3000.
-                        foreach (Expert expert in WY4wMALaeK.Experts)
+                        foreach (Expert expert in m_doc.Experts)
                         {
                             if (expert.Enable)
                             {
@@ -227,7 +227,7 @@ namespace AhpCtrl
             // The i-th result item of the first weighted expert supplies the tag and the i-th
             // aggregate item supplies the weight, so both lists must share one order, and the
             // expert's list must be at least as long.
-            for (int i = 0; i < AJFwzmYxrC.FinalResults.Count; i++)
+            for (int i = 0; i < m_judgeMatrixs.FinalResults.Count; i++)
             {
                 foreach (Shape shape in dArJBaLTij.Shapes)
                 {
@@ -235,7 +235,7 @@ namespace AhpCtrl
                     {
                         continue;
                     }
-                    shape.Text = ((AssistantCtrl.ResultItem)AJFwzmYxrC.FinalResults[i]).Value.ToString("F4");
+                    shape.Text = ((AssistantCtrl.ResultItem)m_judgeMatrixs.FinalResults[i]).Value.ToString("F4");
                 }
             }
             #endregion

@@ -24,21 +24,21 @@ namespace AhpCtrl
         public void ExportMatrix()
         {
             // 默认路径
-            this.GC8RuGnZSN = this.SqGR1tXH5g;
+            this.GC8RuGnZSN = this.m_goalText;
             // Both paths start as this caption and keep it unless the parameter dialog supplies a
             // replacement, e.g. when no header is printed.
-            this.ewSRTQiREI = this.SqGR1tXH5g;
+            this.ewSRTQiREI = this.m_goalText;
 
             // 是否需要设置导出参数
             bool showParameters;
             // A value of -1 means no fixed format, so the combo box selection decides; formats 0,
             // 1 and 2 need export parameters.
-            if (this.aA3R722Haq == -1) {
+            if (this.m_exportType == -1) {
                 int selectedFormat = this.GFVJRfDgEP.SelectedIndex;
                 showParameters = selectedFormat == 0 || selectedFormat == 1 || selectedFormat == 2;
             }
             else {
-                showParameters = this.aA3R722Haq == 0 || this.aA3R722Haq == 1 || this.aA3R722Haq == 2;
+                showParameters = this.m_exportType == 0 || this.m_exportType == 1 || this.m_exportType == 2;
             }
 
             if (showParameters) {
@@ -46,8 +46,8 @@ namespace AhpCtrl
                 // 初始化
                 formExportParameters.Author = this.SspRe4RNsh;
                 formExportParameters.Subject = "";
-                formExportParameters.Title = this.SqGR1tXH5g;
-                formExportParameters.HeaderText = this.SqGR1tXH5g;
+                formExportParameters.Title = this.m_goalText;
+                formExportParameters.HeaderText = this.m_goalText;
                 formExportParameters.FooterPos = 1;
                 formExportParameters.HeaderPos = 1;
                 formExportParameters.PrintHeader = true;
@@ -97,7 +97,7 @@ namespace AhpCtrl
             }
 
             // 导出格式
-            int format = this.aA3R722Haq >= 0 ? this.aA3R722Haq : this.GFVJRfDgEP.SelectedIndex;
+            int format = this.m_exportType >= 0 ? this.m_exportType : this.GFVJRfDgEP.SelectedIndex;
 
             // 获取文件类型
             switch (format) {
@@ -115,7 +115,7 @@ namespace AhpCtrl
             this.EkQRDXVlWG.AddExtension = true;
 
             // 设置文件名称
-            this.EkQRDXVlWG.FileName = this.SqGR1tXH5g.Replace('>', '-');
+            this.EkQRDXVlWG.FileName = this.m_goalText.Replace('>', '-');
             if (DialogResult.OK != this.EkQRDXVlWG.ShowDialog()) {
                 return;
             }

@@ -145,7 +145,7 @@ namespace AhpCtrl
 
             xRow = DuARipKVkC.Items.Add((string)cols[0]);
             xRow.UseItemStyleForSubItems = false;
-            xRow.ForeColor = this.w20R2mqHcR;
+            xRow.ForeColor = this.m_headingTextColor;
 
             for (int i = 1; i < cols.Count; i++)
             {
@@ -153,17 +153,17 @@ namespace AhpCtrl
 
                 if (isFirstRow)
                 {
-                    subItem.ForeColor = this.w20R2mqHcR;
+                    subItem.ForeColor = this.m_headingTextColor;
                 }
                 else
                 {
-                    subItem.ForeColor = this.trjRxFwmJx;
+                    subItem.ForeColor = this.m_valueTextColor;
                 }
             }
 
             xRow.Group = group;
             xRow.Tag = dataType;
-            DuARipKVkC.SmallImageList = wNtRHu22mi;
+            DuARipKVkC.SmallImageList = m_rowHeightImages;
         }
 
         /// <summary>
@@ -182,10 +182,10 @@ namespace AhpCtrl
 
             // The matrix group is created once, on first use, and every later matrix row goes into
             // that same group.
-            if ( F56RbfG83f == null )
+            if ( m_matrixGroup == null )
             {
-                F56RbfG83f = new ListViewGroup( "MatrixGroup" , "MatrixGroup" );
-                mL06ePFZUA.Groups.Add( F56RbfG83f );
+                m_matrixGroup = new ListViewGroup( "MatrixGroup" , "MatrixGroup" );
+                mL06ePFZUA.Groups.Add( m_matrixGroup );
             }
 
             // Rows wider than 128 columns are rejected before anything is added, so the list stays
@@ -200,7 +200,7 @@ namespace AhpCtrl
             xRow = this.mL06ePFZUA.Items.Add( (string)cols[ 0 ] );
             // Without this, the row's own style overrides each sub-item's ForeColor set below.
             xRow.UseItemStyleForSubItems = false;
-            xRow.ForeColor = w20R2mqHcR;
+            xRow.ForeColor = m_headingTextColor;
 
             for ( int i = 1; i < cols.Count; i++ )
             {
@@ -210,11 +210,11 @@ namespace AhpCtrl
                 // look; all other rows use the second color.
                 if (isFirstRow)
                 {
-                    subItem.ForeColor = w20R2mqHcR;
+                    subItem.ForeColor = m_headingTextColor;
                 }
                 else
                 {
-                    subItem.ForeColor = trjRxFwmJx;
+                    subItem.ForeColor = m_valueTextColor;
                 }
 
                 if ( noAdjustedMarix != null && arrayRowNoAdjustShowFlag != null )
@@ -239,9 +239,9 @@ namespace AhpCtrl
                 }
             }
 
-            xRow.Group = F56RbfG83f;
+            xRow.Group = m_matrixGroup;
             xRow.Tag = dataType;
-            mL06ePFZUA.SmallImageList = wNtRHu22mi;
+            mL06ePFZUA.SmallImageList = m_rowHeightImages;
         }
 
         /// <summary>
@@ -256,10 +256,10 @@ namespace AhpCtrl
 
             // When the flag is set, matrices come from the first selected expert only. With no
             // selection, a message is shown and no buttons are built.
-            if ( ONXRyuLg0X )
+            if ( m_isShowGroupDecision )
             {
                 Document.Expert findExp = null;
-                foreach ( Document.Expert expert in WY4wMALaeK.Experts )
+                foreach ( Document.Expert expert in m_doc.Experts )
                 {
                     if ( expert.Enable )
                     {
@@ -278,7 +278,7 @@ namespace AhpCtrl
             }
             else
             {
-                matrixs = AJFwzmYxrC;
+                matrixs = m_judgeMatrixs;
             }
 
             // This builds one button per matrix. The ID gives the name (ID 7 gives "btnMatrix7")
@@ -286,7 +286,7 @@ namespace AhpCtrl
             // mutually exclusive.
             for ( int matrixIdx = 0; matrixIdx < matrixs.Count; matrixIdx++ )
             {
-                title = (string)WY4wMALaeK.GetTextByShapeID( matrixs[ matrixIdx ].UpperShapeID );
+                title = (string)m_doc.GetTextByShapeID( matrixs[ matrixIdx ].UpperShapeID );
                 btnItm = new ButtonItem();
                 btnItm.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
                 btnItm.Name = "btnMatrix" + matrixs[ matrixIdx ].UpperShapeID.ToString();
@@ -310,9 +310,9 @@ namespace AhpCtrl
         private bool ContainsHeader(string header)
         {
             // The comparison is exact and case-sensitive.
-            for (int i = 0; i < lapRGkYQW7.Count; i++)
+            for (int i = 0; i < m_expertIds.Count; i++)
             {
-                if (string.Equals((string)lapRGkYQW7[i], header))
+                if (string.Equals((string)m_expertIds[i], header))
                 {
                     return true;
                 }

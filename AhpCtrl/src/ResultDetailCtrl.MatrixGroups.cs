@@ -71,9 +71,9 @@ namespace AhpCtrl
             }
 
             Expert tag = null;
-            // The expert is looked up only when ONXRyuLg0X is set; otherwise, or when no expert
+            // The expert is looked up only when m_isShowGroupDecision is set; otherwise, or when no expert
             // button is checked, null is passed on.
-            if (ONXRyuLg0X)
+            if (m_isShowGroupDecision)
             {
                 // 遍历专家
                 for (int i = 0; i < j6O6pwPVmA.Items.Count; i++)
@@ -92,27 +92,27 @@ namespace AhpCtrl
         }
 
         /// <summary>
-        /// totalExpertNum indexes WY4wMALaeK.Experts; expertID is used only in the group titles.
+        /// totalExpertNum indexes m_doc.Experts; expertID is used only in the group titles.
         /// </summary>
         private void UpdateInfoList(int totalExpertNum, int expertID)
         {
-            Expert expert = (Expert)WY4wMALaeK.Experts[totalExpertNum];
+            Expert expert = (Expert)m_doc.Experts[totalExpertNum];
 
             for (int i = 0; i < expert.MatrixCalculate.Count; i++)
             {
                 CalRelative.JudgeMatrix m = (CalRelative.JudgeMatrix)expert.MatrixCalculate[i];
 
                 double weight;
-                // A weight of -1, or cWORlMQKQE being set, means an equal share among valid
+                // A weight of -1, or m_isAverageExpertWeight being set, means an equal share among valid
                 // experts. For example, 4 valid experts give 0.250 each. With no valid expert, 1d
                 // / 0 gives infinity rather than throwing.
-                if (-1d == expert.Weight || cWORlMQKQE)
+                if (-1d == expert.Weight || m_isAverageExpertWeight)
                 {
                     // 平均分配给有效的专家
                     int validCount = 0;
-                    for (int n = 0; n < WY4wMALaeK.ExpertNumber; n++)
+                    for (int n = 0; n < m_doc.ExpertNumber; n++)
                     {
-                        if (((Expert)WY4wMALaeK.Experts[n]).Enable)
+                        if (((Expert)m_doc.Experts[n]).Enable)
                         {
                             validCount++;
                         }
@@ -126,7 +126,7 @@ namespace AhpCtrl
 
                 string strConsistency;
                 // The same flag that hides the consistency ratio is also passed to CalWeightiness.
-                if (oIwR8OTTx4)
+                if (m_usingPSOglobal)
                 {
                     strConsistency = "";
                 }
@@ -152,13 +152,13 @@ namespace AhpCtrl
                         Properties.Resources.LabelWeight,
                         weight.ToString("F3"),
                         " 对 ",
-                        WY4wMALaeK.GetTextByShapeID(m.UpperShapeID),
+                        m_doc.GetTextByShapeID(m.UpperShapeID),
                         " 的",
                         Properties.Resources.LabelWeightiness,
-                        m.CalWeightiness(oIwR8OTTx4, x7SRcoVYYp, VeaRBYANfw, oU9RPxxpMF).ToString("F3"),
+                        m.CalWeightiness(m_usingPSOglobal, m_preciseLevelPSO, m_matrixCalcMethod, m_emPrecise).ToString("F3"),
                         " ",
                         Properties.Resources.LabelMethod,
-                        SqGR1tXH5g,
+                        m_goalText,
                         Properties.Resources.LabelLambdaMax,
                         m.LambdaMax.ToString("F3"),
                         strConsistency
@@ -179,10 +179,10 @@ namespace AhpCtrl
             ArrayList row = new ArrayList(16);
 
             // 表头：矩阵节点及其下级节点
-            row.Add(WY4wMALaeK.GetTextByShapeID(matrix.UpperShapeID));
+            row.Add(m_doc.GetTextByShapeID(matrix.UpperShapeID));
             for (int i = 0; i < matrix.LowerShapeCount; i++)
             {
-                row.Add(WY4wMALaeK.GetTextByShapeID(matrix.GetLowerShapeIDByIndex(i)));
+                row.Add(m_doc.GetTextByShapeID(matrix.GetLowerShapeIDByIndex(i)));
             }
             row.Add("权重");
             InsertListRow(row, group, true, ListRowDataType.Matrix);
@@ -192,7 +192,7 @@ namespace AhpCtrl
             {
                 // One list is reused for every row and must be emptied before each refill.
                 row.Clear();
-                row.Add(WY4wMALaeK.GetTextByShapeID(matrix.GetLowerShapeIDByIndex(i)));
+                row.Add(m_doc.GetTextByShapeID(matrix.GetLowerShapeIDByIndex(i)));
 
                 for (int j = 0; j < matrix.LowerShapeCount; j++)
                 {
@@ -222,11 +222,11 @@ namespace AhpCtrl
         {
             ArrayList row = new ArrayList(16);
 
-            for (int l = 0; l < AJFwzmYxrC.Count; l++)
+            for (int l = 0; l < m_judgeMatrixs.Count; l++)
             {
                 row.Clear();
 
-                CalRelative.JudgeMatrix matrix = (CalRelative.JudgeMatrix)AJFwzmYxrC[l];
+                CalRelative.JudgeMatrix matrix = (CalRelative.JudgeMatrix)m_judgeMatrixs[l];
 
                 ListViewGroup group = CreateListGroup(
                     "matrixNode" + l.ToString(),
@@ -237,13 +237,13 @@ namespace AhpCtrl
                         "、",
                         Properties.Resources.LabelMerge,
                         " 对 ",
-                        WY4wMALaeK.GetTextByShapeID(matrix.UpperShapeID),
+                        m_doc.GetTextByShapeID(matrix.UpperShapeID),
                         " 的",
                         Properties.Resources.LabelWeightiness,
-                        matrix.CalWeightiness(oIwR8OTTx4, x7SRcoVYYp, VeaRBYANfw, oU9RPxxpMF).ToString("F3"),
+                        matrix.CalWeightiness(m_usingPSOglobal, m_preciseLevelPSO, m_matrixCalcMethod, m_emPrecise).ToString("F3"),
                         " ",
                         Properties.Resources.LabelMethod,
-                        SqGR1tXH5g,
+                        m_goalText,
                         Properties.Resources.LabelLambdaMax,
                         matrix.LambdaMax.ToString("F3")
                     }),
@@ -251,10 +251,10 @@ namespace AhpCtrl
                     );
 
                 // 表头：矩阵节点及其下级节点
-                row.Add(WY4wMALaeK.GetTextByShapeID(matrix.UpperShapeID));
+                row.Add(m_doc.GetTextByShapeID(matrix.UpperShapeID));
                 for (int m = 0; m < matrix.LowerShapeCount; m++)
                 {
-                    row.Add(WY4wMALaeK.GetTextByShapeID(matrix.GetLowerShapeIDByIndex(m)));
+                    row.Add(m_doc.GetTextByShapeID(matrix.GetLowerShapeIDByIndex(m)));
                 }
                 row.Add("权重");
                 InsertListRow(row, group, true, ListRowDataType.Matrix);
@@ -263,7 +263,7 @@ namespace AhpCtrl
                 for (int m = 0; m < matrix.LowerShapeCount; m++)
                 {
                     row.Clear();
-                    row.Add(WY4wMALaeK.GetTextByShapeID(matrix.GetLowerShapeIDByIndex(m)));
+                    row.Add(m_doc.GetTextByShapeID(matrix.GetLowerShapeIDByIndex(m)));
 
                     for (int n = 0; n < matrix.LowerShapeCount; n++)
                     {

@@ -31,10 +31,10 @@ public partial class ResultDetailCtrl : SlidePanel
         AddToArrayList(rowData, GetFirstLine2());
         // The title row goes in with true; every item row below it goes in with false.
         InsertListRow(rowData, group, true, ListRowDataType.BottomItem);
-        items = new List<TextValuePair>(GetArrayListCount(GetFinalResults(AJFwzmYxrC)));
-        for (i = 0; i < GetArrayListCount(GetFinalResults(AJFwzmYxrC)); i++)
+        items = new List<TextValuePair>(GetArrayListCount(GetFinalResults(m_judgeMatrixs)));
+        for (i = 0; i < GetArrayListCount(GetFinalResults(m_judgeMatrixs)); i++)
         {
-            item = new TextValuePair(GetResultItemShapeID((ResultItem)GetArrayListItem(GetFinalResults(AJFwzmYxrC), i)), (string)GetResultItemText((ResultItem)GetArrayListItem(GetFinalResults(AJFwzmYxrC), i)), GetResultItemValue((ResultItem)GetArrayListItem(GetFinalResults(AJFwzmYxrC), i)));
+            item = new TextValuePair(GetResultItemShapeID((ResultItem)GetArrayListItem(GetFinalResults(m_judgeMatrixs), i)), (string)GetResultItemText((ResultItem)GetArrayListItem(GetFinalResults(m_judgeMatrixs), i)), GetResultItemValue((ResultItem)GetArrayListItem(GetFinalResults(m_judgeMatrixs), i)));
             items.Add(item);
         }
         comparison = new Comparison<TextValuePair>(neRwb2CdNj);
@@ -72,14 +72,14 @@ public partial class ResultDetailCtrl : SlidePanel
         AddToArrayList(rowData, GetFirstLine1());
         AddToArrayList(rowData, GetFirstLine2());
         InsertListRow(rowData, group, true, ListRowDataType.BottomItem);
-        items = new List<TextValuePair>(GetArrayListCount(GetFinalResults(AJFwzmYxrC)));
-        for (i = 0; i < GetArrayListCount(GetFinalResults(AJFwzmYxrC)); i++)
+        items = new List<TextValuePair>(GetArrayListCount(GetFinalResults(m_judgeMatrixs)));
+        for (i = 0; i < GetArrayListCount(GetFinalResults(m_judgeMatrixs)); i++)
         {
             // Unlike the unfiltered ranking, items whose first value is 0 are left out of this
             // list.
-            if (0L != GetResultItemShapeID((ResultItem)GetArrayListItem(GetFinalResults(AJFwzmYxrC), i)))
+            if (0L != GetResultItemShapeID((ResultItem)GetArrayListItem(GetFinalResults(m_judgeMatrixs), i)))
             {
-                item = new TextValuePair(GetResultItemShapeID((ResultItem)GetArrayListItem(GetFinalResults(AJFwzmYxrC), i)), (string)GetResultItemText((ResultItem)GetArrayListItem(GetFinalResults(AJFwzmYxrC), i)), GetResultItemValue((ResultItem)GetArrayListItem(GetFinalResults(AJFwzmYxrC), i)));
+                item = new TextValuePair(GetResultItemShapeID((ResultItem)GetArrayListItem(GetFinalResults(m_judgeMatrixs), i)), (string)GetResultItemText((ResultItem)GetArrayListItem(GetFinalResults(m_judgeMatrixs), i)), GetResultItemValue((ResultItem)GetArrayListItem(GetFinalResults(m_judgeMatrixs), i)));
                 items.Add(item);
             }
         }
@@ -135,10 +135,10 @@ public partial class ResultDetailCtrl : SlidePanel
         string extra;
         string[] header;
         rowData = new ArrayList(16);
-        matrix = (JudgeMatrix)GetJudgeMatrixAt(AJFwzmYxrC, index);
+        matrix = (JudgeMatrix)GetJudgeMatrixAt(m_judgeMatrixs, index);
         // When this flag is set, the last header field stays empty. The same flag is also passed
         // to CalWeightiness.
-        if (oIwR8OTTx4)
+        if (m_usingPSOglobal)
         {
             extra = "";
         }
@@ -151,13 +151,13 @@ public partial class ResultDetailCtrl : SlidePanel
         {
             (index + 1).ToString(),
             OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47412),
-            (string)TrimString(GetTextByShapeID(WY4wMALaeK, GetUpperShapeID(matrix))),
+            (string)TrimString(GetTextByShapeID(m_doc, GetUpperShapeID(matrix))),
             OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47386),
             (string)GetConsistenceText(),
-            matrix.CalWeightiness(oIwR8OTTx4, x7SRcoVYYp, VeaRBYANfw, oU9RPxxpMF).ToString(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(8922)),
+            matrix.CalWeightiness(m_usingPSOglobal, m_preciseLevelPSO, m_matrixCalcMethod, m_emPrecise).ToString(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(8922)),
             OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47364),
             (string)GetWeightnessToGoalPart1(),
-            SqGR1tXH5g,
+            m_goalText,
             (string)GetWeightnessToGoalPart2(),
             GetWeightinessToGoal(matrix).ToString(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(8922)),
             extra
@@ -165,18 +165,18 @@ public partial class ResultDetailCtrl : SlidePanel
         group = CreateListGroup((string)Concat2(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47372), index.ToString()), (string)ConcatArray(header), ListRowDataType.Matrix);
         // The title row has one column per matrix row, between a leading label and a trailing
         // label. This keeps it aligned with the data rows built below.
-        AddToArrayList(rowData, TrimString(GetTextByShapeID(WY4wMALaeK, GetUpperShapeID(matrix))));
+        AddToArrayList(rowData, TrimString(GetTextByShapeID(m_doc, GetUpperShapeID(matrix))));
         // The matrix is square: the same count limits rows here and both loops below.
         for (row = 0; row < GetLowerShapeCount(matrix); row++)
         {
-            AddToArrayList(rowData, TrimString(GetTextByShapeID(WY4wMALaeK, GetLowerShapeIDByIndex(matrix, row))));
+            AddToArrayList(rowData, TrimString(GetTextByShapeID(m_doc, GetLowerShapeIDByIndex(matrix, row))));
         }
         AddToArrayList(rowData, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47396));
         InsertListRow(rowData, group, true, ListRowDataType.Matrix);
         for (row = 0; row < GetLowerShapeCount(matrix); row++)
         {
             ClearArrayList(rowData);
-            AddToArrayList(rowData, TrimString(GetTextByShapeID(WY4wMALaeK, GetLowerShapeIDByIndex(matrix, row))));
+            AddToArrayList(rowData, TrimString(GetTextByShapeID(m_doc, GetLowerShapeIDByIndex(matrix, row))));
             // Each data row has a row label, one cell per column, then the row's own value, which
             // makes n + 2 cells for an n-by-n matrix.
             for (col = 0; col < GetLowerShapeCount(matrix); col++)

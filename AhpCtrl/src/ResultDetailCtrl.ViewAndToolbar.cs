@@ -21,7 +21,7 @@ namespace AhpCtrl
 			}
 			// Both objects are needed for everything below, so show a message and stop if either
 			// is missing.
-			if (WY4wMALaeK == null || AJFwzmYxrC == null)
+			if (m_doc == null || m_judgeMatrixs == null)
 			{
 				ShowMessageBox(this, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47078), OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(1960),
 				                MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -41,7 +41,7 @@ namespace AhpCtrl
 			SetItemVisible(hZ7Jgia2WZ, true);
 
 			// Only 0 and 2 have their own text. Every other value shares the default text.
-			switch (VeaRBYANfw)
+			switch (m_matrixCalcMethod)
 			{
 				case 0:
 					SetItemText(hZ7Jgia2WZ, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47176));
@@ -57,21 +57,21 @@ namespace AhpCtrl
 			ArrayList aList;
 			ListViewGroup group;
 
-			if (ONXRyuLg0X)
+			if (m_isShowGroupDecision)
 			{
 				// If no expert passes the check, index 0 is used, so the scale comes from the
 				// first expert's first entry.
 				int expertIndex = 0;
-				for (int i = 0; i < GetExpertNumber(WY4wMALaeK); i++)
+				for (int i = 0; i < GetExpertNumber(m_doc); i++)
 				{
-					if (IsExpertEnabled((global::AhpCtrl.Document.Expert)GetArrayListItem(GetExperts(WY4wMALaeK), i)))
+					if (IsExpertEnabled((global::AhpCtrl.Document.Expert)GetArrayListItem(GetExperts(m_doc), i)))
 					{
 						expertIndex = i;
 						break;
 					}
 				}
 
-				ScaleType scale = GetMatrixScaleType(GetJudgeMatrixAt(GetExpertMatrixCalculate((global::AhpCtrl.Document.Expert)GetArrayListItem(GetExperts(WY4wMALaeK), expertIndex)), 0));
+				ScaleType scale = GetMatrixScaleType(GetJudgeMatrixAt(GetExpertMatrixCalculate((global::AhpCtrl.Document.Expert)GetArrayListItem(GetExperts(m_doc), expertIndex)), 0));
 				// There are three texts: None, any scale other than Normal19, and Normal19.
 				if (scale == ScaleType.None)
 				{
@@ -89,19 +89,19 @@ namespace AhpCtrl
 				SetItemText(KQ9JwWpiNR, Concat2(GetGroupDecisionText(), OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47354)));
 				SetItemText(KQ9JwWpiNR, Concat2(GetItemText(KQ9JwWpiNR), GetAggPrefixText()));
 
-				if (E12RE4U22b == AggregateType.ResultAggregateGeo)
+				if (m_aggregateType == AggregateType.ResultAggregateGeo)
 				{
 					SetItemText(KQ9JwWpiNR, Concat2(GetItemText(KQ9JwWpiNR), GetAggResultGeoText()));
 				}
-				else if (E12RE4U22b == AggregateType.None)
+				else if (m_aggregateType == AggregateType.None)
 				{
 					SetItemText(KQ9JwWpiNR, Concat2(GetItemText(KQ9JwWpiNR), GetAggUnknownText()));
 				}
-				else if (E12RE4U22b == AggregateType.MatrixAggregateGeo)
+				else if (m_aggregateType == AggregateType.MatrixAggregateGeo)
 				{
 					SetItemText(KQ9JwWpiNR, Concat2(GetItemText(KQ9JwWpiNR), GetAggMatrixGeoText()));
 				}
-				else if (E12RE4U22b == AggregateType.MatrixAggregateAri)
+				else if (m_aggregateType == AggregateType.MatrixAggregateAri)
 				{
 					SetItemText(KQ9JwWpiNR, Concat2(GetItemText(KQ9JwWpiNR), GetAggMatrixAriText()));
 				}
@@ -119,7 +119,7 @@ namespace AhpCtrl
 				group = CreateListGroup(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47298), (string)GetTotalGroupHeader(), ListRowDataType.BottomItem);
 				hjNwWWWWj9(aList, group);
 
-				for (int layer = 0; layer < GetArrayListCount(GetMiddleLay(WY4wMALaeK)); layer++)
+				for (int layer = 0; layer < GetArrayListCount(GetMiddleLay(m_doc)); layer++)
 				{
 					// The group key uses the 0-based layer, but the shown text uses layer + 1, so
 					// layer 0 is displayed as 1.
@@ -129,7 +129,7 @@ namespace AhpCtrl
 				}
 
 				// This extra step runs only for the two matrix aggregation modes.
-				if (E12RE4U22b == AggregateType.MatrixAggregateAri || E12RE4U22b == AggregateType.MatrixAggregateGeo)
+				if (m_aggregateType == AggregateType.MatrixAggregateAri || m_aggregateType == AggregateType.MatrixAggregateGeo)
 				{
 					ExportJudgeMatrixList();
 				}
@@ -137,9 +137,9 @@ namespace AhpCtrl
 				// count goes up before each call, so UpdateInfoList gets a 1-based position among the
 				// matching experts: the first match gets 1.
 				int count = 0;
-				for (int i = 0; i < GetExpertNumber(WY4wMALaeK); i++)
+				for (int i = 0; i < GetExpertNumber(m_doc); i++)
 				{
-					if (ContainsHeader((string)GetExpertID((global::AhpCtrl.Document.Expert)GetArrayListItem(GetExperts(WY4wMALaeK), i))))
+					if (ContainsHeader((string)GetExpertID((global::AhpCtrl.Document.Expert)GetArrayListItem(GetExperts(m_doc), i))))
 					{
 						count++;
 						UpdateInfoList(i, count);
@@ -148,7 +148,7 @@ namespace AhpCtrl
 			}
 			else
 			{
-				ScaleType scale = GetMatrixScaleType(GetJudgeMatrixAt(AJFwzmYxrC, 0));
+				ScaleType scale = GetMatrixScaleType(GetJudgeMatrixAt(m_judgeMatrixs, 0));
 				if (scale == ScaleType.None)
 				{
 					SetControlText(sFWRjfEbOF, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47254));
@@ -165,14 +165,14 @@ namespace AhpCtrl
 				int index;
 				// When no entry passes, the loop leaves index equal to the count, which hides
 				// KQ9JwWpiNR. An empty collection hides it too.
-				for (index = 0; index < GetMatrixsCount(GetDocMatrixs(WY4wMALaeK)); index++)
+				for (index = 0; index < GetMatrixsCount(GetDocMatrixs(m_doc)); index++)
 				{
-					if (IsAdjustMatrix(GetJudgementMatrixAt(GetDocMatrixs(WY4wMALaeK), index)))
+					if (IsAdjustMatrix(GetJudgementMatrixAt(GetDocMatrixs(m_doc), index)))
 					{
 						break;
 					}
 				}
-				if (index >= GetMatrixsCount(GetDocMatrixs(WY4wMALaeK)))
+				if (index >= GetMatrixsCount(GetDocMatrixs(m_doc)))
 				{
 					SetItemVisible(KQ9JwWpiNR, false);
 				}
@@ -186,21 +186,21 @@ namespace AhpCtrl
 				group = CreateListGroup(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47298), (string)GetTotalGroupHeader(), ListRowDataType.BottomItem);
 				rBqwSdm0KK(aList, group);
 
-				for (int layer = 0; layer < GetArrayListCount(GetMiddleLay(WY4wMALaeK)); layer++)
+				for (int layer = 0; layer < GetArrayListCount(GetMiddleLay(m_doc)); layer++)
 				{
 					group = CreateListGroup((string)Concat2(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47322), layer.ToString()),
 						(string)Concat3(GetMiddleGroupHeaderPre(), (layer + 1).ToString(), GetMiddleGroupHeaderPost()), ListRowDataType.MiddleItem);
 					un3wiTVrP7(layer, aList, group);
 				}
 
-				for (int i = 0; i < GetJudgeMatrixsCount(AJFwzmYxrC); i++)
+				for (int i = 0; i < GetJudgeMatrixsCount(m_judgeMatrixs); i++)
 				{
 					YMHw7v1Axu(i);
 				}
 			}
 
 			// The same flag that picks the branch above also sets this value to 200 or 0.
-			if (ONXRyuLg0X)
+			if (m_isShowGroupDecision)
 			{
 				SetControlWidth(y7m60eLCxO, 200);
 				SetControlVisible(lIb6QVTghU, true);
@@ -212,13 +212,13 @@ namespace AhpCtrl
 			}
 			InitMatrixButtons();
 
-			if (ONXRyuLg0X)
+			if (m_isShowGroupDecision)
 			{
 				LoadExpertButtons();
 			}
 			// The first item is selected only when the collection is non-empty, which avoids an
 			// index error.
-			if (ONXRyuLg0X && GetCollectionCount(GetItemPanelItems(j6O6pwPVmA)) > 0)
+			if (m_isShowGroupDecision && GetCollectionCount(GetItemPanelItems(j6O6pwPVmA)) > 0)
 			{
 				SetButtonChecked(GetSubItemAt(GetItemPanelItems(j6O6pwPVmA), 0) as ButtonItem, true);
 			}
@@ -240,8 +240,8 @@ namespace AhpCtrl
 			SetSelectedTabIndex(AIJ6AOeRXG, 0);
 			SetSelectedTabIndex(RdW6GIUOnA, 0);
 
-			// The export runs only when Q8mRWu4wWX is set.
-			if (Q8mRWu4wWX)
+			// The export runs only when m_directExport is set.
+			if (m_directExport)
 			{
 				ExportMatrix();
 				HideControl(this);

@@ -287,7 +287,7 @@ namespace AhpCtrl
             }
             else
             {
-                graph = this.PZTRORN3R8;
+                graph = this.m_graphMain;
             }
             if (!this.F6HJ6NpspP.Checked)
             {

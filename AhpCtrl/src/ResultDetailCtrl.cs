@@ -24,13 +24,13 @@ namespace AhpCtrl
         )
         {
             //背景
-            w20R2mqHcR = Color.FromArgb(245, 245, 255);
-            trjRxFwmJx = Color.FromArgb(255, 255, 255);
+            m_headingTextColor = Color.FromArgb(245, 245, 255);
+            m_valueTextColor = Color.FromArgb(255, 255, 255);
 
-            x7SRcoVYYp = 2;
-            oU9RPxxpMF = 0.00001;
-            E12RE4U22b = AggregateType.MatrixAggregateAri;
-            cWORlMQKQE = true;
+            m_preciseLevelPSO = 2;
+            m_emPrecise = 0.00001;
+            m_aggregateType = AggregateType.MatrixAggregateAri;
+            m_isAverageExpertWeight = true;
             kqaRUlWlP9 = -1;
 
             YcVRwM0qNR = 89.86f;
@@ -57,39 +57,39 @@ namespace AhpCtrl
             sIdRk85HBn = true;
 
             // Holds -1 only until exportType is stored below.
-            aA3R722Haq = -1;
+            m_exportType = -1;
 
             // Runs after the defaults above and before any constructor argument is stored, so none
             // of the arguments are available to it yet.
             InitializeComponent();
 
-            oIwR8OTTx4 = usingPSOglobal;
+            m_usingPSOglobal = usingPSOglobal;
             // From here on the arguments replace the earlier defaults of 2, 0.00001,
             // MatrixAggregateAri and true.
-            x7SRcoVYYp = preciseLevelPSO;
-            VeaRBYANfw = matrixCalcMethod;
-            oU9RPxxpMF = emPrecise;
+            m_preciseLevelPSO = preciseLevelPSO;
+            m_matrixCalcMethod = matrixCalcMethod;
+            m_emPrecise = emPrecise;
 
-            PZTRORN3R8 = graphMain;
-            WY4wMALaeK = doc;
-            AJFwzmYxrC = jms;
+            m_graphMain = graphMain;
+            m_doc = doc;
+            m_judgeMatrixs = jms;
 
-            ONXRyuLg0X = isShowGroupDecision;
+            m_isShowGroupDecision = isShowGroupDecision;
 
-            cWORlMQKQE = isAverageExpertWeight;
+            m_isAverageExpertWeight = isAverageExpertWeight;
 
-            lapRGkYQW7 = eids;  //指标参与群组专家号的标识
-            E12RE4U22b = aggType;
+            m_expertIds = eids;  //指标参与群组专家号的标识
+            m_aggregateType = aggType;
 
-            wNtRHu22mi = new ImageList();
-            wNtRHu22mi.ImageSize = new Size(1, 19);
+            m_rowHeightImages = new ImageList();
+            m_rowHeightImages.ImageSize = new Size(1, 19);
 
             //特殊状态
-            Q8mRWu4wWX = directExport;
+            m_directExport = directExport;
 
             //导出工作报告!!
-            aA3R722Haq = exportType;
-            SqGR1tXH5g = goalText;  //指定特殊指标图片导出
+            m_exportType = exportType;
+            m_goalText = goalText;  //指定特殊指标图片导出
 
             Cursor = Cursors.WaitCursor;
             // Builds the display last, once every field has been assigned; the wait cursor spans
