@@ -48,22 +48,22 @@ namespace AhpCtrl
         // The export settings: title, author, subject, header (shown, text, position), footer (shown,
         // position), the PDF page (size, landscape, margins left, right, top, bottom), whether tables
         // keep to a page, the shade of the tables' headings, and the caption of export errors.
-        private string GC8RuGnZSN;
-        private string SspRe4RNsh;
-        private string p39RfYaM3O;
-        private bool P5lRCWUdKa;
-        private string ewSRTQiREI;
-        private int d3gR3arcHE;
-        private bool sIdRk85HBn;
-        private int DjrRa8kh85;
-        private string E4RRQrY5ZT;
-        private bool mybRosu8pl;
-        private float piSR6TVP2k;
-        private float pcMRJnmcD1;
-        private float YcVRwM0qNR;
-        private float y4VRR8CLTM;
-        private bool kcNRnfMAHy;
-        private Color DuLRgNW2tZ;
+        private string m_title;
+        private string m_author;
+        private string m_subject;
+        private bool m_printHeader;
+        private string m_headerText;
+        private int m_headerPos;
+        private bool m_printFooter;
+        private int m_footerPos;
+        private string m_pageSize;
+        private bool m_landscape;
+        private float m_marginLeft;
+        private float m_marginRight;
+        private float m_marginTop;
+        private float m_marginBottom;
+        private bool m_tableFitsPage;
+        private Color m_headingShade;
         private readonly string ExportErrorMsg = MessageBoxCaption.Error;
 
         private DevComponents.DotNetBar.Bar bar1;

@@ -25,7 +25,7 @@ namespace AhpCtrl
             // file.
             string picName = System.IO.Path.GetTempPath() + "AhpResult" + DateTime.Now.Ticks.ToString() + ".jpg";
             StringBuilder strBuilder = new StringBuilder();
-            strBuilder.Append(this.GC8RuGnZSN);
+            strBuilder.Append(this.m_title);
             switch (Surface.Lang)
             {
                 case LaguageViewType.English:
@@ -84,7 +84,7 @@ namespace AhpCtrl
                 NPOI.SS.UserModel.IRow filedRow = sheet.CreateRow(0);
                 filedRow.HeightInPoints = 36;
                 NPOI.SS.UserModel.ICell cell = filedRow.CreateCell(0);
-                cell.SetCellValue(this.GC8RuGnZSN);
+                cell.SetCellValue(this.m_title);
                 cell.CellStyle = headStyle;
 
                 //插入图片

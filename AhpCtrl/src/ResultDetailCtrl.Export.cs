@@ -24,10 +24,10 @@ namespace AhpCtrl
         public void ExportMatrix()
         {
             // 默认路径
-            this.GC8RuGnZSN = this.m_goalText;
+            this.m_title = this.m_goalText;
             // Both paths start as this caption and keep it unless the parameter dialog supplies a
             // replacement, e.g. when no header is printed.
-            this.ewSRTQiREI = this.m_goalText;
+            this.m_headerText = this.m_goalText;
 
             // 是否需要设置导出参数
             bool showParameters;
@@ -44,7 +44,7 @@ namespace AhpCtrl
             if (showParameters) {
                 FormExportParameters formExportParameters = new FormExportParameters(this.GFVJRfDgEP.SelectedIndex);
                 // 初始化
-                formExportParameters.Author = this.SspRe4RNsh;
+                formExportParameters.Author = this.m_author;
                 formExportParameters.Subject = "";
                 formExportParameters.Title = this.m_goalText;
                 formExportParameters.HeaderText = this.m_goalText;
@@ -57,26 +57,26 @@ namespace AhpCtrl
                 if (DialogResult.OK != formExportParameters.ShowDialog()) {
                     return;
                 }
-                this.SspRe4RNsh = formExportParameters.Author;
-                this.GC8RuGnZSN = formExportParameters.Title;
-                this.p39RfYaM3O = formExportParameters.Subject;
+                this.m_author = formExportParameters.Author;
+                this.m_title = formExportParameters.Title;
+                this.m_subject = formExportParameters.Subject;
                 // 显示数据状态
                 if (formExportParameters.PrintHeader) {
-                    this.P5lRCWUdKa = true;
+                    this.m_printHeader = true;
                     // The header text is only replaced when the header is printed.
-                    this.ewSRTQiREI = formExportParameters.HeaderText;
-                    this.d3gR3arcHE = formExportParameters.HeaderPos;
+                    this.m_headerText = formExportParameters.HeaderText;
+                    this.m_headerPos = formExportParameters.HeaderPos;
                 }
                 else {
-                    this.P5lRCWUdKa = false;
+                    this.m_printHeader = false;
                 }
                 // 显示绘图状态
                 if (formExportParameters.PrintFooter) {
-                    this.sIdRk85HBn = true;
-                    this.DjrRa8kh85 = formExportParameters.FooterPos;
+                    this.m_printFooter = true;
+                    this.m_footerPos = formExportParameters.FooterPos;
                 }
                 else {
-                    this.sIdRk85HBn = false;
+                    this.m_printFooter = false;
                 }
             }
 

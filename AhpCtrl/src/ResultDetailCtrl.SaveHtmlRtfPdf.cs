@@ -142,7 +142,7 @@ namespace AhpCtrl
                 htmlFilename = null;
             iTextSharp.text.Rectangle rect = GetPageRectangle();
             // Margins are passed in iTextSharp's order: left, right, top, bottom.
-            iTextSharp.text.Document document = new iTextSharp.text.Document(rect, piSR6TVP2k, pcMRJnmcD1, YcVRwM0qNR, y4VRR8CLTM);
+            iTextSharp.text.Document document = new iTextSharp.text.Document(rect, m_marginLeft, m_marginRight, m_marginTop, m_marginBottom);
             iTextSharp.text.pdf.PdfWriter.GetInstance(document, new FileStream(fileName, FileMode.Create));
             ExportPdf(document, htmlFilename, 0);
             if (htmlFilename == null)
@@ -165,10 +165,10 @@ namespace AhpCtrl
         iTextSharp.text.Rectangle GetPageRectangle()
         {
             // Rotate swaps width and height to give landscape.
-            if (mybRosu8pl)
+            if (m_landscape)
             {
                 // 横打
-                switch (E4RRQrY5ZT)
+                switch (m_pageSize)
                 {
                     case "A3":
                         return iTextSharp.text.PageSize.A3.Rotate();
@@ -186,7 +186,7 @@ namespace AhpCtrl
                 }
             }
             // 缺省竖打
-            switch (E4RRQrY5ZT)
+            switch (m_pageSize)
             {
                 case "A3":
                     return iTextSharp.text.PageSize.A3;

@@ -25,9 +25,9 @@ namespace AhpCtrl
                 iTextSharp.text.Font font2 = new iTextSharp.text.Font(font, 24f, iTextSharp.text.Font.NORMAL);
                 iTextSharp.text.Font font3 = new iTextSharp.text.Font(font, 12f, iTextSharp.text.Font.NORMAL);
                 iTextSharp.text.Font font4 = new iTextSharp.text.Font(font, 12f, iTextSharp.text.Font.BOLD);
-                document.AddTitle(this.GC8RuGnZSN);
-                document.AddAuthor(this.SspRe4RNsh);
-                document.AddSubject(this.p39RfYaM3O);
+                document.AddTitle(this.m_title);
+                document.AddAuthor(this.m_author);
+                document.AddSubject(this.m_subject);
                 StringBuilder builder = new StringBuilder();
                 // The creator suffix comes from three two-character fields of one resource string,
                 // each parsed as an int, so leading zeros drop. For example, "070501" gives 7, 5
@@ -46,13 +46,13 @@ namespace AhpCtrl
                 builder.Append(num3.ToString());
                 document.AddCreator(string.Concat(StringResources.Get(13432), builder.ToString()));
                 HeaderFooter footer;
-                if (this.P5lRCWUdKa)
+                if (this.m_printHeader)
                 {
                     // false means the header carries no page number.
-                    footer = new HeaderFooter(new Phrase(this.ewSRTQiREI, font3), false);
+                    footer = new HeaderFooter(new Phrase(this.m_headerText, font3), false);
                     footer.Border = iTextSharp.text.Rectangle.BOTTOM_BORDER;
                     // 0 is left, 1 is centre and 2 is right. Any other value centres.
-                    switch (this.d3gR3arcHE)
+                    switch (this.m_headerPos)
                     {
                         case 0:
                             footer.Alignment = Element.ALIGN_LEFT;
@@ -73,13 +73,13 @@ namespace AhpCtrl
                     document.Header = footer;
                 }
                 HeaderFooter footer2;
-                if (this.sIdRk85HBn)
+                if (this.m_printFooter)
                 {
                     // The two-phrase constructor numbers the pages, placing the page number
                     // between the two phrases.
                     footer2 = new HeaderFooter(new Phrase(StringResources.Get(13448)), new Phrase(StringResources.Get(13448)));
                     footer2.Border = iTextSharp.text.Rectangle.TOP_BORDER;
-                    switch (this.DjrRa8kh85)
+                    switch (this.m_footerPos)
                     {
                         case 0:
                             footer2.Alignment = Element.ALIGN_LEFT;
@@ -103,7 +103,7 @@ namespace AhpCtrl
                 // because iTextSharp applies document properties and header/footer only when they
                 // are set before the document is opened.
                 document.Open();
-                Paragraph paragraph = new Paragraph(this.GC8RuGnZSN, font2);
+                Paragraph paragraph = new Paragraph(this.m_title, font2);
                 paragraph.Alignment = Element.ALIGN_CENTER;
                 document.Add(paragraph);
                 Paragraph paragraph2 = new Paragraph(StringResources.Get(8578), font2);
@@ -195,7 +195,7 @@ namespace AhpCtrl
                                 table = new Table(((ListViewItem) this.GetDetailRows(this.DuARipKVkC.Items[index])[0]).SubItems.Count);
                                 // Controls whether a table and its cells may be split across
                                 // pages.
-                                if (this.kcNRnfMAHy)
+                                if (this.m_tableFitsPage)
                                 {
                                     table.TableFitsPage = true;
                                     table.CellsFitPage = true;
@@ -253,7 +253,7 @@ namespace AhpCtrl
                                         // headings.
                                         if ((num7 == 0) || (num8 == 0))
                                         {
-                                            cell.BackgroundColor = new iTextSharp.text.BaseColor(this.DuLRgNW2tZ);
+                                            cell.BackgroundColor = new iTextSharp.text.BaseColor(this.m_headingShade);
                                         }
                                         table.AddCell(cell);
                                     }

@@ -33,28 +33,28 @@ namespace AhpCtrl
             m_isAverageExpertWeight = true;
             kqaRUlWlP9 = -1;
 
-            YcVRwM0qNR = 89.86f;
-            y4VRR8CLTM = 89.86f;
-            piSR6TVP2k = 72f;
-            pcMRJnmcD1 = 72f;
+            m_marginTop = 89.86f;
+            m_marginBottom = 89.86f;
+            m_marginLeft = 72f;
+            m_marginRight = 72f;
 
-            E4RRQrY5ZT = "";
-            SspRe4RNsh = "";
-            p39RfYaM3O = "";
+            m_pageSize = "";
+            m_author = "";
+            m_subject = "";
 
             //摘要部分
-            kcNRnfMAHy = true;
+            m_tableFitsPage = true;
 
-            DuLRgNW2tZ = Color.FromArgb(236, 236, 255);
+            m_headingShade = Color.FromArgb(236, 236, 255);
 
-            DjrRa8kh85 = 1;
-            d3gR3arcHE = 1;
+            m_footerPos = 1;
+            m_headerPos = 1;
 
-            GC8RuGnZSN = "";
-            ewSRTQiREI = "";
+            m_title = "";
+            m_headerText = "";
 
-            P5lRCWUdKa = true;
-            sIdRk85HBn = true;
+            m_printHeader = true;
+            m_printFooter = true;
 
             // Holds -1 only until exportType is stored below.
             m_exportType = -1;
