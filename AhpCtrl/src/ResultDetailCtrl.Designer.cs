@@ -67,29 +67,29 @@ namespace AhpCtrl
         private readonly string ExportErrorMsg = MessageBoxCaption.Error;
 
         private DevComponents.DotNetBar.Bar bar1;
-        private ComboBoxItem GFVJRfDgEP;
-        private ButtonItem IDpJUmB9ci;
-        private CheckBoxItem F6HJ6NpspP;
-        private CheckBoxItem WA8JnGWlXY;
-        private CheckBoxItem TbuQi6o0x9;
-        private CheckBoxItem GhAQSeYHEJ;
-        private CheckBoxItem vvkQbPVxuG;
-        private ButtonItem iSLJlatlgo;
-        private LabelItem hZ7Jgia2WZ;
-        private LabelItem KQ9JwWpiNR;
-        private LabelX n7WRqfDiQ0;
-        private LabelX sFWRjfEbOF;
-        private PanelEx y7m60eLCxO;
-        private ItemPanel j6O6pwPVmA;
-        private ExpandableSplitter lIb6QVTghU;
-        private DevComponents.DotNetBar.TabControl RdW6GIUOnA;
-        private GraphControl dArJBaLTij;
-        private ListView DuARipKVkC;
-        private ItemPanel ruM6XBhfmh;
-        private DevComponents.DotNetBar.TabControl AIJ6AOeRXG;
-        private ListView mL06ePFZUA;
-        private ZedGraphControl UYEJxrZSmD;
-        private SaveFileDialog EkQRDXVlWG;
+        private ComboBoxItem comboFormat;
+        private ButtonItem btnExport;
+        private CheckBoxItem chkModelPicture;
+        private CheckBoxItem chkWithWeights;
+        private CheckBoxItem chkRanking;
+        private CheckBoxItem chkLayerWeights;
+        private CheckBoxItem chkGoalLevel;
+        private ButtonItem btnGrid;
+        private LabelItem lblMethod;
+        private LabelItem lblNote;
+        private LabelX lblScaleCaption;
+        private LabelX lblScale;
+        private PanelEx panelExperts;
+        private ItemPanel itemPanelExperts;
+        private ExpandableSplitter splitterExperts;
+        private DevComponents.DotNetBar.TabControl tabMain;
+        private GraphControl graphResult;
+        private ListView listResults;
+        private ItemPanel itemPanelMatrices;
+        private DevComponents.DotNetBar.TabControl tabMatrix;
+        private ListView listMatrix;
+        private ZedGraphControl chartWeights;
+        private SaveFileDialog saveFileDialog;
 
         /// <summary> 
         /// 清理所有正在使用的资源。
@@ -117,58 +117,58 @@ namespace AhpCtrl
         {
             this.components = new System.ComponentModel.Container();
             bool zh = Thread.CurrentThread.CurrentUICulture.Name.ToLower() == "zh-cn";
-            GFVJRfDgEP = new ComboBoxItem { Name = "GFVJRfDgEP", Text = zh ? "格式" : "Format" };
-            GFVJRfDgEP.Items.AddRange(zh ? new object[] { "PDF", "RTF", "HTML", "Excel", "图片" } : new object[] { "PDF", "RTF", "HTML", "Excel", "Picture" });
-            GFVJRfDgEP.SelectedIndexChanged += ScaleComboBox_SelectedIndexChanged;
-            IDpJUmB9ci = new ButtonItem { Name = "IDpJUmB9ci", Text = zh ? "导出" : "Export" };
-            IDpJUmB9ci.Click += ExportButton_Click;
-            F6HJ6NpspP = new CheckBoxItem { Name = "F6HJ6NpspP", Text = zh ? "模型图" : "Model picture", Checked = true };
-            F6HJ6NpspP.CheckedChanged += ShowOptionsCheckBox_CheckedChanged;
-            WA8JnGWlXY = new CheckBoxItem { Name = "WA8JnGWlXY", Text = zh ? "含权重" : "with weights", Checked = true };
-            TbuQi6o0x9 = new CheckBoxItem { Name = "TbuQi6o0x9", Text = zh ? "总排序" : "Ranking", Checked = true };
-            GhAQSeYHEJ = new CheckBoxItem { Name = "GhAQSeYHEJ", Text = zh ? "层次权重" : "Layer weights", Checked = true };
-            vvkQbPVxuG = new CheckBoxItem { Name = "vvkQbPVxuG", Text = zh ? "目标层" : "Goal level", Checked = true };
+            comboFormat = new ComboBoxItem { Name = "GFVJRfDgEP", Text = zh ? "格式" : "Format" };
+            comboFormat.Items.AddRange(zh ? new object[] { "PDF", "RTF", "HTML", "Excel", "图片" } : new object[] { "PDF", "RTF", "HTML", "Excel", "Picture" });
+            comboFormat.SelectedIndexChanged += ScaleComboBox_SelectedIndexChanged;
+            btnExport = new ButtonItem { Name = "IDpJUmB9ci", Text = zh ? "导出" : "Export" };
+            btnExport.Click += ExportButton_Click;
+            chkModelPicture = new CheckBoxItem { Name = "F6HJ6NpspP", Text = zh ? "模型图" : "Model picture", Checked = true };
+            chkModelPicture.CheckedChanged += ShowOptionsCheckBox_CheckedChanged;
+            chkWithWeights = new CheckBoxItem { Name = "WA8JnGWlXY", Text = zh ? "含权重" : "with weights", Checked = true };
+            chkRanking = new CheckBoxItem { Name = "TbuQi6o0x9", Text = zh ? "总排序" : "Ranking", Checked = true };
+            chkLayerWeights = new CheckBoxItem { Name = "GhAQSeYHEJ", Text = zh ? "层次权重" : "Layer weights", Checked = true };
+            chkGoalLevel = new CheckBoxItem { Name = "vvkQbPVxuG", Text = zh ? "目标层" : "Goal level", Checked = true };
             ButtonItem zoomIn = new ButtonItem { Text = zh ? "放大" : "Zoom in" };
             zoomIn.Click += ZoomInButton_Click;
             ButtonItem zoomOut = new ButtonItem { Text = zh ? "缩小" : "Zoom out" };
             zoomOut.Click += ZoomOutButton_Click;
             ButtonItem zoomReset = new ButtonItem { Text = "100%" };
             zoomReset.Click += ZoomResetButton_Click;
-            iSLJlatlgo = new ButtonItem { Name = "iSLJlatlgo", Text = zh ? "网格" : "Grid", AutoCheckOnClick = true };
-            iSLJlatlgo.Click += RefreshButton_Click;
-            hZ7Jgia2WZ = new LabelItem { Name = "hZ7Jgia2WZ", Visible = false };
-            KQ9JwWpiNR = new LabelItem { Name = "KQ9JwWpiNR", Text = zh ? "（含调整过的判断矩阵）" : "(some matrices were adjusted)", Visible = false };
+            btnGrid = new ButtonItem { Name = "iSLJlatlgo", Text = zh ? "网格" : "Grid", AutoCheckOnClick = true };
+            btnGrid.Click += RefreshButton_Click;
+            lblMethod = new LabelItem { Name = "hZ7Jgia2WZ", Visible = false };
+            lblNote = new LabelItem { Name = "KQ9JwWpiNR", Text = zh ? "（含调整过的判断矩阵）" : "(some matrices were adjusted)", Visible = false };
             bar1 = new DevComponents.DotNetBar.Bar { Name = "bar1", Dock = DockStyle.Top, Height = 32 };
-            bar1.Items.AddRange(new BaseItem[] { GFVJRfDgEP, IDpJUmB9ci, F6HJ6NpspP, WA8JnGWlXY, TbuQi6o0x9, GhAQSeYHEJ, vvkQbPVxuG, zoomIn, zoomOut, zoomReset, iSLJlatlgo, hZ7Jgia2WZ, KQ9JwWpiNR });
-            n7WRqfDiQ0 = new LabelX { Name = "n7WRqfDiQ0", Dock = DockStyle.Left, AutoSize = true, Text = zh ? "标度：" : "Scale: " };
-            sFWRjfEbOF = new LabelX { Name = "sFWRjfEbOF", Dock = DockStyle.Left, AutoSize = true };
+            bar1.Items.AddRange(new BaseItem[] { comboFormat, btnExport, chkModelPicture, chkWithWeights, chkRanking, chkLayerWeights, chkGoalLevel, zoomIn, zoomOut, zoomReset, btnGrid, lblMethod, lblNote });
+            lblScaleCaption = new LabelX { Name = "n7WRqfDiQ0", Dock = DockStyle.Left, AutoSize = true, Text = zh ? "标度：" : "Scale: " };
+            lblScale = new LabelX { Name = "sFWRjfEbOF", Dock = DockStyle.Left, AutoSize = true };
             PanelEx panelScale = new PanelEx { Dock = DockStyle.Top, Height = 22 };
-            panelScale.Controls.AddRange(new Control[] { sFWRjfEbOF, n7WRqfDiQ0 });
-            j6O6pwPVmA = new ItemPanel { Name = "j6O6pwPVmA", Dock = DockStyle.Fill };
-            y7m60eLCxO = new PanelEx { Name = "y7m60eLCxO", Dock = DockStyle.Left, Width = 200 };
-            y7m60eLCxO.Controls.Add(j6O6pwPVmA);
-            lIb6QVTghU = new ExpandableSplitter { Name = "lIb6QVTghU", Dock = DockStyle.Left };
+            panelScale.Controls.AddRange(new Control[] { lblScale, lblScaleCaption });
+            itemPanelExperts = new ItemPanel { Name = "j6O6pwPVmA", Dock = DockStyle.Fill };
+            panelExperts = new PanelEx { Name = "y7m60eLCxO", Dock = DockStyle.Left, Width = 200 };
+            panelExperts.Controls.Add(itemPanelExperts);
+            splitterExperts = new ExpandableSplitter { Name = "lIb6QVTghU", Dock = DockStyle.Left };
 
-            dArJBaLTij = new GraphControl { Name = "dArJBaLTij", Dock = DockStyle.Top, Height = 260, AllowMoveShape = false };
-            dArJBaLTij.Click += GraphMouseSelect;
-            DuARipKVkC = new ListView { Name = "DuARipKVkC", Dock = DockStyle.Fill };
+            graphResult = new GraphControl { Name = "dArJBaLTij", Dock = DockStyle.Top, Height = 260, AllowMoveShape = false };
+            graphResult.Click += GraphMouseSelect;
+            listResults = new ListView { Name = "DuARipKVkC", Dock = DockStyle.Fill };
             TabControlPanel panelResult = new TabControlPanel { Dock = DockStyle.Fill, TabItem = new TabItem { Text = zh ? "结果" : "Results" } };
-            panelResult.Controls.AddRange(new Control[] { DuARipKVkC, dArJBaLTij });
-            ruM6XBhfmh = new ItemPanel { Name = "ruM6XBhfmh", Dock = DockStyle.Left, Width = 170 };
-            mL06ePFZUA = new ListView { Name = "mL06ePFZUA", Dock = DockStyle.Fill };
+            panelResult.Controls.AddRange(new Control[] { listResults, graphResult });
+            itemPanelMatrices = new ItemPanel { Name = "ruM6XBhfmh", Dock = DockStyle.Left, Width = 170 };
+            listMatrix = new ListView { Name = "mL06ePFZUA", Dock = DockStyle.Fill };
             TabControlPanel panelList = new TabControlPanel { Dock = DockStyle.Fill, TabItem = new TabItem { Text = zh ? "矩阵" : "Matrix" } };
-            panelList.Controls.Add(mL06ePFZUA);
-            UYEJxrZSmD = new ZedGraphControl { Name = "UYEJxrZSmD", Dock = DockStyle.Fill };
+            panelList.Controls.Add(listMatrix);
+            chartWeights = new ZedGraphControl { Name = "UYEJxrZSmD", Dock = DockStyle.Fill };
             TabControlPanel panelBars = new TabControlPanel { Dock = DockStyle.Fill, TabItem = new TabItem { Text = zh ? "权重图" : "Weights" } };
-            panelBars.Controls.Add(UYEJxrZSmD);
-            AIJ6AOeRXG = new DevComponents.DotNetBar.TabControl { Name = "AIJ6AOeRXG", Dock = DockStyle.Fill };
-            AIJ6AOeRXG.Controls.AddRange(new Control[] { panelList, panelBars });
-            AIJ6AOeRXG.Tabs.Add(panelList.TabItem);
-            AIJ6AOeRXG.Tabs.Add(panelBars.TabItem);
+            panelBars.Controls.Add(chartWeights);
+            tabMatrix = new DevComponents.DotNetBar.TabControl { Name = "AIJ6AOeRXG", Dock = DockStyle.Fill };
+            tabMatrix.Controls.AddRange(new Control[] { panelList, panelBars });
+            tabMatrix.Tabs.Add(panelList.TabItem);
+            tabMatrix.Tabs.Add(panelBars.TabItem);
             TabControlPanel panelMatrix = new TabControlPanel { Dock = DockStyle.Fill, TabItem = new TabItem { Text = zh ? "判断矩阵" : "Judgement matrices" } };
-            panelMatrix.Controls.AddRange(new Control[] { AIJ6AOeRXG, ruM6XBhfmh });
+            panelMatrix.Controls.AddRange(new Control[] { tabMatrix, itemPanelMatrices });
             // The rows' texts are drawn in the light row colours, on a dark list.
-            foreach (ListView list in new[] { DuARipKVkC, mL06ePFZUA })
+            foreach (ListView list in new[] { listResults, listMatrix })
             {
                 list.View = View.Details;
                 list.FullRowSelect = true;
@@ -178,15 +178,15 @@ namespace AhpCtrl
                 for (int i = 0; i < 16; i++)
                     list.Columns.Add("", i == 0 ? 160 : 80);
             }
-            RdW6GIUOnA = new DevComponents.DotNetBar.TabControl { Name = "RdW6GIUOnA", Dock = DockStyle.Fill };
-            RdW6GIUOnA.Controls.AddRange(new Control[] { panelResult, panelMatrix });
-            RdW6GIUOnA.Tabs.Add(panelResult.TabItem);
-            RdW6GIUOnA.Tabs.Add(panelMatrix.TabItem);
-            EkQRDXVlWG = new SaveFileDialog();
+            tabMain = new DevComponents.DotNetBar.TabControl { Name = "RdW6GIUOnA", Dock = DockStyle.Fill };
+            tabMain.Controls.AddRange(new Control[] { panelResult, panelMatrix });
+            tabMain.Tabs.Add(panelResult.TabItem);
+            tabMain.Tabs.Add(panelMatrix.TabItem);
+            saveFileDialog = new SaveFileDialog();
 
             this.Name = "ResultDetailCtrl";
             this.Size = new Size(960, 640);
-            this.Controls.AddRange(new Control[] { RdW6GIUOnA, lIb6QVTghU, y7m60eLCxO, panelScale, bar1 });
+            this.Controls.AddRange(new Control[] { tabMain, splitterExperts, panelExperts, panelScale, bar1 });
         }
 
         #endregion
@@ -223,7 +223,7 @@ namespace AhpCtrl
             JudgeMatrix matrix = (expert == null ? m_judgeMatrixs : expert.MatrixCalculate).GetMatrixByShapeID(matrixId);
             if (matrix == null)
                 return;
-            mL06ePFZUA.Items.Clear();
+            listMatrix.Items.Clear();
             ArrayList cols = new ArrayList(16);
             cols.Add(m_doc.GetTextByShapeID(matrix.UpperShapeID));
             for (int i = 0; i < matrix.LowerShapeCount; i++)

@@ -89,18 +89,18 @@ namespace AhpCtrl
 
                 //插入图片
                 GraphControl container = null;
-                if (this.WA8JnGWlXY.Checked)
+                if (this.chkWithWeights.Checked)
                 {
-                    container = this.dArJBaLTij;
+                    container = this.graphResult;
                 }
                 else
                 {
                     container = this.m_graphMain;
                 }
 
-                // The picture is added only when F6HJ6NpspP is checked and a graph control is
-                // present. WA8JnGWlXY chooses which control is captured.
-                if (this.F6HJ6NpspP.Checked && container != null)
+                // The picture is added only when chkModelPicture is checked and a graph control is
+                // present. chkWithWeights chooses which control is captured.
+                if (this.chkModelPicture.Checked && container != null)
                 {
                     container.Refresh();
                     container.SaveImage(picName, true);
@@ -135,13 +135,13 @@ namespace AhpCtrl
 
                 StringBuilder strTitle = new StringBuilder();
                 MergeCell(sheet, headRowIndex, headColIndex, headRowIndex, headColIndex + 9);
-                strTitle.Append(n7WRqfDiQ0.Text);
-                strTitle.Append(sFWRjfEbOF.Text);
+                strTitle.Append(lblScaleCaption.Text);
+                strTitle.Append(lblScale.Text);
                 strTitle.Append(" 导出时间: ");
                 // Without a tooltip, the line ends with the time label and no value.
-                if (KQ9JwWpiNR.HasTooltip)
+                if (lblNote.HasTooltip)
                 {
-                    strTitle.Append(KQ9JwWpiNR.Tooltip);
+                    strTitle.Append(lblNote.Tooltip);
                 }
                 filedRow = sheet.CreateRow(headRowIndex);
                 cell = filedRow.CreateCell(headColIndex);
@@ -155,18 +155,18 @@ namespace AhpCtrl
                 var item = default(ListViewItem);
 
                 i = 0;
-                while (i < DuARipKVkC.Groups.Count)
+                while (i < listResults.Groups.Count)
                 {
                     // A group is skipped only when its Tag matches a level whose box is unchecked.
                     // Groups tagged with any other value are always exported.
-                    if ((ListRowDataType)DuARipKVkC.Groups[i].Tag != ListRowDataType.BottomItem || this.TbuQi6o0x9.Checked)
+                    if ((ListRowDataType)listResults.Groups[i].Tag != ListRowDataType.BottomItem || this.chkRanking.Checked)
                     {
-                        if ((ListRowDataType)DuARipKVkC.Groups[i].Tag != ListRowDataType.MiddleItem || this.GhAQSeYHEJ.Checked)
+                        if ((ListRowDataType)listResults.Groups[i].Tag != ListRowDataType.MiddleItem || this.chkLayerWeights.Checked)
                         {
-                            if ((ListRowDataType)DuARipKVkC.Groups[i].Tag != ListRowDataType.TopItem || this.vvkQbPVxuG.Checked)
+                            if ((ListRowDataType)listResults.Groups[i].Tag != ListRowDataType.TopItem || this.chkGoalLevel.Checked)
                             {
                                 strTitle.Clear();
-                                strTitle.Insert(0, this.DuARipKVkC.Groups[i].Header);
+                                strTitle.Insert(0, this.listResults.Groups[i].Header);
                                 // This step leaves one blank row before each group header.
                                 // Together with the step after each group, two blank rows separate
                                 // groups. For example, if data ends on row 20, the next header
@@ -181,9 +181,9 @@ namespace AhpCtrl
                                 //填充数据
                                 NPOI.SS.UserModel.IRow cellRow;
                                 j = 0;
-                                while (j < this.DuARipKVkC.Groups[i].Items.Count)
+                                while (j < this.listResults.Groups[i].Items.Count)
                                 {
-                                    item = this.DuARipKVkC.Groups[i].Items[j];
+                                    item = this.listResults.Groups[i].Items[j];
                                     cellRow = sheet.CreateRow(headRowIndex);
                                     k = 0;
                                     // The column is reset per item so each data row starts at

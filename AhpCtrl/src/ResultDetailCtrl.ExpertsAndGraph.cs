@@ -40,7 +40,7 @@ namespace AhpCtrl
                 button.Category = "A";
                 button.HotTrackingStyle = eHotTrackingStyle.Color;
                 button.Tag = null;
-                j6O6pwPVmA.Items.Add(button);
+                itemPanelExperts.Items.Add(button);
             }
             for (int i = 0; i < m_doc.ExpertNumber; i++)
             {
@@ -83,7 +83,7 @@ namespace AhpCtrl
                 button.Category = "E";
                 button.HotTrackingStyle = eHotTrackingStyle.Color;
                 button.Tag = expert;
-                j6O6pwPVmA.Items.Add(button);
+                itemPanelExperts.Items.Add(button);
             }
         }
         /// <summary>
@@ -95,11 +95,11 @@ namespace AhpCtrl
             // When m_isShowGroupDecision is false, expert stays null even if an expert button is checked.
             if (m_isShowGroupDecision)
             {
-                for (int i = 0; i < j6O6pwPVmA.Items.Count; i++)
+                for (int i = 0; i < itemPanelExperts.Items.Count; i++)
                 {
-                    if ((j6O6pwPVmA.Items[i] as ButtonItem).Checked)
+                    if ((itemPanelExperts.Items[i] as ButtonItem).Checked)
                     {
-                        expert = (j6O6pwPVmA.Items[i] as ButtonItem).Tag as Expert;
+                        expert = (itemPanelExperts.Items[i] as ButtonItem).Tag as Expert;
                         break;
                     }
                 }
@@ -115,11 +115,11 @@ namespace AhpCtrl
         {
             // Stays -1 when no matrix button is checked.
             long index = -1L;
-            for (int i = 0; i < ruM6XBhfmh.Items.Count; i++)
+            for (int i = 0; i < itemPanelMatrices.Items.Count; i++)
             {
-                if ((ruM6XBhfmh.Items[i] as ButtonItem).Checked)
+                if ((itemPanelMatrices.Items[i] as ButtonItem).Checked)
                 {
-                    index = (long)(ruM6XBhfmh.Items[i] as ButtonItem).Tag;
+                    index = (long)(itemPanelMatrices.Items[i] as ButtonItem).Tag;
                     break;
                 }
             }
@@ -134,7 +134,7 @@ namespace AhpCtrl
             // Any failure while drawing is reported only as false.
             try
             {
-                m_doc.DrawGraphs(m_graphMain, dArJBaLTij);
+                m_doc.DrawGraphs(m_graphMain, graphResult);
                 return true;
             }
             catch (Exception)
@@ -156,7 +156,7 @@ namespace AhpCtrl
                 for (int i = 0; i < m_judgeMatrixs.Count; i++)
                 {
                     matrix = (JudgeMatrix)m_judgeMatrixs[i];
-                    foreach (Shape shape in dArJBaLTij.Shapes)
+                    foreach (Shape shape in graphResult.Shapes)
                     {
                         if (!Equals(shape.Tag, matrix.UpperShapeID))
                         {
@@ -167,7 +167,7 @@ namespace AhpCtrl
                 }
                 for (int i = 0; i < m_judgeMatrixs.FinalResults.Count; i++)
                 {
-                    foreach (Shape shape in dArJBaLTij.Shapes)
+                    foreach (Shape shape in graphResult.Shapes)
                     {
                         if (!Equals(shape.Tag, ((AssistantCtrl.ResultItem)m_judgeMatrixs.FinalResults[i]).ShapeID))
                         {
@@ -202,7 +202,7 @@ namespace AhpCtrl
             for (int i = 0; i < firstExpert.MatrixCalculate.Count; i++)
             {
                 matrix = (JudgeMatrix)firstExpert.MatrixCalculate[i];
-                foreach (Shape shape in dArJBaLTij.Shapes)
+                foreach (Shape shape in graphResult.Shapes)
                 {
                     if (Equals(shape.Tag, matrix.UpperShapeID))
                     {
@@ -229,7 +229,7 @@ namespace AhpCtrl
             // expert's list must be at least as long.
             for (int i = 0; i < m_judgeMatrixs.FinalResults.Count; i++)
             {
-                foreach (Shape shape in dArJBaLTij.Shapes)
+                foreach (Shape shape in graphResult.Shapes)
                 {
                     if (!Equals(shape.Tag, ((AssistantCtrl.ResultItem)firstExpert.MatrixCalculate.FinalResults[i]).ShapeID))
                     {

@@ -34,7 +34,7 @@ namespace AhpCtrl
             // A value of -1 means no fixed format, so the combo box selection decides; formats 0,
             // 1 and 2 need export parameters.
             if (this.m_exportType == -1) {
-                int selectedFormat = this.GFVJRfDgEP.SelectedIndex;
+                int selectedFormat = this.comboFormat.SelectedIndex;
                 showParameters = selectedFormat == 0 || selectedFormat == 1 || selectedFormat == 2;
             }
             else {
@@ -42,7 +42,7 @@ namespace AhpCtrl
             }
 
             if (showParameters) {
-                FormExportParameters formExportParameters = new FormExportParameters(this.GFVJRfDgEP.SelectedIndex);
+                FormExportParameters formExportParameters = new FormExportParameters(this.comboFormat.SelectedIndex);
                 // 初始化
                 formExportParameters.Author = this.m_author;
                 formExportParameters.Subject = "";
@@ -97,26 +97,26 @@ namespace AhpCtrl
             }
 
             // 导出格式
-            int format = this.m_exportType >= 0 ? this.m_exportType : this.GFVJRfDgEP.SelectedIndex;
+            int format = this.m_exportType >= 0 ? this.m_exportType : this.comboFormat.SelectedIndex;
 
             // 获取文件类型
             switch (format) {
                 // Only format 4 offers the sort-file filter; every other value, including unknown
                 // ones, uses the matrix-file filter.
                 case 4:
-                    this.EkQRDXVlWG.Filter = sortName.ToString() + "|*.*";
+                    this.saveFileDialog.Filter = sortName.ToString() + "|*.*";
                     break;
                 default:
-                    this.EkQRDXVlWG.Filter = matrixName.ToString() + "|*.*";
+                    this.saveFileDialog.Filter = matrixName.ToString() + "|*.*";
                     break;
             }
             // The suggested file name is the caption with '>' turned into '-', since '>' is not
             // allowed in Windows file names.
-            this.EkQRDXVlWG.AddExtension = true;
+            this.saveFileDialog.AddExtension = true;
 
             // 设置文件名称
-            this.EkQRDXVlWG.FileName = this.m_goalText.Replace('>', '-');
-            if (DialogResult.OK != this.EkQRDXVlWG.ShowDialog()) {
+            this.saveFileDialog.FileName = this.m_goalText.Replace('>', '-');
+            if (DialogResult.OK != this.saveFileDialog.ShowDialog()) {
                 return;
             }
 
@@ -125,19 +125,19 @@ namespace AhpCtrl
                 // Format 0 and any value outside 1–4 go to SavePDF.
                 switch (format) {
                     case 1:
-                        SaveRtf(this.EkQRDXVlWG.FileName);
+                        SaveRtf(this.saveFileDialog.FileName);
                         break;
                     case 2:
-                        SaveHtml(this.EkQRDXVlWG.FileName);
+                        SaveHtml(this.saveFileDialog.FileName);
                         break;
                     case 3:
-                        ExportToExcel(this.EkQRDXVlWG.FileName);
+                        ExportToExcel(this.saveFileDialog.FileName);
                         break;
                     case 4:
-                        SaveGraphImage(this.EkQRDXVlWG.FileName);
+                        SaveGraphImage(this.saveFileDialog.FileName);
                         break;
                     default:
-                        SavePDF(this.EkQRDXVlWG.FileName);
+                        SavePDF(this.saveFileDialog.FileName);
                         break;
                 }
                 this.Cursor = Cursors.Default;

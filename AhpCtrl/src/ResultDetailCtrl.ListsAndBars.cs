@@ -21,15 +21,15 @@ namespace AhpCtrl
         [MethodImpl( MethodImplOptions.NoInlining)]
         private void RefreshBarDatas(List<double> doubleValues,List<string> stringValues,List<Color> colorValues) 
         {
-            ZedGraph.GraphPane firstPane1 = this.UYEJxrZSmD.GraphPane;
+            ZedGraph.GraphPane firstPane1 = this.chartWeights.GraphPane;
             // 控件属性设置
-            this.UYEJxrZSmD.IsShowPointValues = true;
-            this.UYEJxrZSmD.PointValueEvent += new ZedGraphControl.PointValueHandler( VREwFXhZTu );
-            this.UYEJxrZSmD.ContextMenuBuilder += new ZedGraphControl.ContextMenuBuilderEventHandler( OnZedGraphContextMenuBuilder );
+            this.chartWeights.IsShowPointValues = true;
+            this.chartWeights.PointValueEvent += new ZedGraphControl.PointValueHandler( VREwFXhZTu );
+            this.chartWeights.ContextMenuBuilder += new ZedGraphControl.ContextMenuBuilderEventHandler( OnZedGraphContextMenuBuilder );
             //chart背景色
             firstPane1.Chart.Fill = new ZedGraph.Fill( Color.White, Color.LightGray, 45 );
             //让控件缩放图形至最大化
-            this.UYEJxrZSmD.ZoomOutAll( firstPane1 );
+            this.chartWeights.ZoomOutAll( firstPane1 );
             //图形设置
             firstPane1.CurveList.Clear();
             firstPane1.GraphObjList.Clear();
@@ -62,10 +62,10 @@ namespace AhpCtrl
             firstPane1.XAxis.Type = AxisType.Text;
             // This call must run after the bars are added so the axis scales take them into
             // account.
-            this.UYEJxrZSmD.AxisChange();
+            this.chartWeights.AxisChange();
             // 显示BarItem值
             ZedGraph.BarItem.CreateBarLabels( firstPane1, false, "f0" );
-            this.UYEJxrZSmD.Invalidate();
+            this.chartWeights.Invalidate();
         }
 
         [MethodImpl( MethodImplOptions.NoInlining)]
@@ -109,7 +109,7 @@ namespace AhpCtrl
             group.Tag = dataType;
             // Add returns the new index, and -1 is turned into null, so callers must handle a null
             // group.
-            if ( DuARipKVkC.Groups.Add( group ) != -1 )
+            if ( listResults.Groups.Add( group ) != -1 )
             {
                 return group;
             }
@@ -143,7 +143,7 @@ namespace AhpCtrl
                 return;
             }
 
-            xRow = DuARipKVkC.Items.Add((string)cols[0]);
+            xRow = listResults.Items.Add((string)cols[0]);
             xRow.UseItemStyleForSubItems = false;
             xRow.ForeColor = this.m_headingTextColor;
 
@@ -163,7 +163,7 @@ namespace AhpCtrl
 
             xRow.Group = group;
             xRow.Tag = dataType;
-            DuARipKVkC.SmallImageList = m_rowHeightImages;
+            listResults.SmallImageList = m_rowHeightImages;
         }
 
         /// <summary>
@@ -185,7 +185,7 @@ namespace AhpCtrl
             if ( m_matrixGroup == null )
             {
                 m_matrixGroup = new ListViewGroup( "MatrixGroup" , "MatrixGroup" );
-                mL06ePFZUA.Groups.Add( m_matrixGroup );
+                listMatrix.Groups.Add( m_matrixGroup );
             }
 
             // Rows wider than 128 columns are rejected before anything is added, so the list stays
@@ -197,7 +197,7 @@ namespace AhpCtrl
                 return;
             }
 
-            xRow = this.mL06ePFZUA.Items.Add( (string)cols[ 0 ] );
+            xRow = this.listMatrix.Items.Add( (string)cols[ 0 ] );
             // Without this, the row's own style overrides each sub-item's ForeColor set below.
             xRow.UseItemStyleForSubItems = false;
             xRow.ForeColor = m_headingTextColor;
@@ -241,7 +241,7 @@ namespace AhpCtrl
 
             xRow.Group = m_matrixGroup;
             xRow.Tag = dataType;
-            mL06ePFZUA.SmallImageList = m_rowHeightImages;
+            listMatrix.SmallImageList = m_rowHeightImages;
         }
 
         /// <summary>
@@ -297,7 +297,7 @@ namespace AhpCtrl
                 btnItm.ColorTable = eButtonColor.Flat;
                 btnItm.Tooltip = "查看判断矩阵";
                 btnItm.Tag = matrixs[ matrixIdx ].UpperShapeID;
-                ruM6XBhfmh.Items.Add( btnItm );
+                itemPanelMatrices.Items.Add( btnItm );
             }
         }
 

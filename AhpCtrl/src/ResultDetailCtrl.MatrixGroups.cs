@@ -19,7 +19,7 @@ namespace AhpCtrl
         /// </summary>
         private void GraphMouseSelect(object sender, EventArgs e)
         {
-            if (dArJBaLTij.Shapes.Count <= 0)
+            if (graphResult.Shapes.Count <= 0)
             {
                 return;
             }
@@ -28,9 +28,9 @@ namespace AhpCtrl
             bool hasFind = false;
 
             // 获取图形节点对应的矩阵状态值
-            foreach (Shape s in dArJBaLTij.SelectedShapes)
+            foreach (Shape s in graphResult.SelectedShapes)
             {
-                foreach (ButtonItem item in ruM6XBhfmh.Items)
+                foreach (ButtonItem item in itemPanelMatrices.Items)
                 {
                     if (s.InternalID != (long)item.Tag)
                     {
@@ -57,7 +57,7 @@ namespace AhpCtrl
             }
 
             // 遍历节点
-            foreach (ButtonItem item in ruM6XBhfmh.Items)
+            foreach (ButtonItem item in itemPanelMatrices.Items)
             {
                 // Exactly the matching button ends up checked; all others are cleared.
                 if (iStatu == (long)item.Tag)
@@ -76,11 +76,11 @@ namespace AhpCtrl
             if (m_isShowGroupDecision)
             {
                 // 遍历专家
-                for (int i = 0; i < j6O6pwPVmA.Items.Count; i++)
+                for (int i = 0; i < itemPanelExperts.Items.Count; i++)
                 {
-                    if ((j6O6pwPVmA.Items[i] as ButtonItem).Checked)
+                    if ((itemPanelExperts.Items[i] as ButtonItem).Checked)
                     {
-                        tag = (j6O6pwPVmA.Items[i] as ButtonItem).Tag as Expert;
+                        tag = (itemPanelExperts.Items[i] as ButtonItem).Tag as Expert;
                         break;
                     }
                 }
@@ -88,7 +88,7 @@ namespace AhpCtrl
 
             ShowExpertDetail(tag, iStatu);
             // Switches the tab only after ShowExpertDetail has been given the new selection.
-            RdW6GIUOnA.SelectedTabIndex = 1;
+            tabMain.SelectedTabIndex = 1;
         }
 
         /// <summary>

@@ -32,8 +32,8 @@ namespace AhpCtrl
             splitAt = filesDir.LastIndexOf('\\');
             // 相对路径
             string relativeName = filesDir.Substring(splitAt + 1) + "\\" + tempName;
-            // The side folder is created only when F6HJ6NpspP is checked.
-            if (F6HJ6NpspP.Checked)
+            // The side folder is created only when chkModelPicture is checked.
+            if (chkModelPicture.Checked)
                 Directory.CreateDirectory(filesDir);
             // When SaveGraphImage returns false, no side file is used and the page is written without
             // the path rewrite below.

@@ -28,7 +28,7 @@ namespace AhpCtrl
 				return;
 			}
 
-			SetComboSelectedIndex(GFVJRfDgEP, 0);
+			SetComboSelectedIndex(comboFormat, 0);
 
 			if (!ShowGraphShapes())
 			{
@@ -38,19 +38,19 @@ namespace AhpCtrl
 			}
 
 			ShowMatrixWeights();
-			SetItemVisible(hZ7Jgia2WZ, true);
+			SetItemVisible(lblMethod, true);
 
 			// Only 0 and 2 have their own text. Every other value shares the default text.
 			switch (m_matrixCalcMethod)
 			{
 				case 0:
-					SetItemText(hZ7Jgia2WZ, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47176));
+					SetItemText(lblMethod, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47176));
 					break;
 				case 2:
-					SetItemText(hZ7Jgia2WZ, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47228));
+					SetItemText(lblMethod, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47228));
 					break;
 				default:
-					SetItemText(hZ7Jgia2WZ, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47202));
+					SetItemText(lblMethod, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47202));
 					break;
 			}
 
@@ -75,42 +75,42 @@ namespace AhpCtrl
 				// There are three texts: None, any scale other than Normal19, and Normal19.
 				if (scale == ScaleType.None)
 				{
-					SetControlText(sFWRjfEbOF, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47254));
+					SetControlText(lblScale, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47254));
 				}
 				else if (scale != ScaleType.Normal19)
 				{
-					SetControlText(sFWRjfEbOF, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(2728));
+					SetControlText(lblScale, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(2728));
 				}
 				else
 				{
-					SetControlText(sFWRjfEbOF, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47288));
+					SetControlText(lblScale, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47288));
 				}
 
-				SetItemText(KQ9JwWpiNR, Concat2(GetGroupDecisionText(), OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47354)));
-				SetItemText(KQ9JwWpiNR, Concat2(GetItemText(KQ9JwWpiNR), GetAggPrefixText()));
+				SetItemText(lblNote, Concat2(GetGroupDecisionText(), OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47354)));
+				SetItemText(lblNote, Concat2(GetItemText(lblNote), GetAggPrefixText()));
 
 				if (m_aggregateType == AggregateType.ResultAggregateGeo)
 				{
-					SetItemText(KQ9JwWpiNR, Concat2(GetItemText(KQ9JwWpiNR), GetAggResultGeoText()));
+					SetItemText(lblNote, Concat2(GetItemText(lblNote), GetAggResultGeoText()));
 				}
 				else if (m_aggregateType == AggregateType.None)
 				{
-					SetItemText(KQ9JwWpiNR, Concat2(GetItemText(KQ9JwWpiNR), GetAggUnknownText()));
+					SetItemText(lblNote, Concat2(GetItemText(lblNote), GetAggUnknownText()));
 				}
 				else if (m_aggregateType == AggregateType.MatrixAggregateGeo)
 				{
-					SetItemText(KQ9JwWpiNR, Concat2(GetItemText(KQ9JwWpiNR), GetAggMatrixGeoText()));
+					SetItemText(lblNote, Concat2(GetItemText(lblNote), GetAggMatrixGeoText()));
 				}
 				else if (m_aggregateType == AggregateType.MatrixAggregateAri)
 				{
-					SetItemText(KQ9JwWpiNR, Concat2(GetItemText(KQ9JwWpiNR), GetAggMatrixAriText()));
+					SetItemText(lblNote, Concat2(GetItemText(lblNote), GetAggMatrixAriText()));
 				}
 				else
 				{
-					SetItemText(KQ9JwWpiNR, Concat2(GetItemText(KQ9JwWpiNR), GetAggResultAriText()));
+					SetItemText(lblNote, Concat2(GetItemText(lblNote), GetAggResultAriText()));
 				}
 
-				SetItemVisible(KQ9JwWpiNR, true);
+				SetItemVisible(lblNote, true);
 
 				aList = new ArrayList(16);
 				group = null;
@@ -151,20 +151,20 @@ namespace AhpCtrl
 				ScaleType scale = GetMatrixScaleType(GetJudgeMatrixAt(m_judgeMatrixs, 0));
 				if (scale == ScaleType.None)
 				{
-					SetControlText(sFWRjfEbOF, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47254));
+					SetControlText(lblScale, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47254));
 				}
 				else if (scale != ScaleType.Normal19)
 				{
-					SetControlText(sFWRjfEbOF, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(2728));
+					SetControlText(lblScale, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(2728));
 				}
 				else
 				{
-					SetControlText(sFWRjfEbOF, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47288));
+					SetControlText(lblScale, OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47288));
 				}
 
 				int index;
 				// When no entry passes, the loop leaves index equal to the count, which hides
-				// KQ9JwWpiNR. An empty collection hides it too.
+				// lblNote. An empty collection hides it too.
 				for (index = 0; index < GetMatrixsCount(GetDocMatrixs(m_doc)); index++)
 				{
 					if (IsAdjustMatrix(GetJudgementMatrixAt(GetDocMatrixs(m_doc), index)))
@@ -174,11 +174,11 @@ namespace AhpCtrl
 				}
 				if (index >= GetMatrixsCount(GetDocMatrixs(m_doc)))
 				{
-					SetItemVisible(KQ9JwWpiNR, false);
+					SetItemVisible(lblNote, false);
 				}
 				else
 				{
-					SetItemVisible(KQ9JwWpiNR, true);
+					SetItemVisible(lblNote, true);
 				}
 
 				aList = new ArrayList(16);
@@ -202,13 +202,13 @@ namespace AhpCtrl
 			// The same flag that picks the branch above also sets this value to 200 or 0.
 			if (m_isShowGroupDecision)
 			{
-				SetControlWidth(y7m60eLCxO, 200);
-				SetControlVisible(lIb6QVTghU, true);
+				SetControlWidth(panelExperts, 200);
+				SetControlVisible(splitterExperts, true);
 			}
 			else
 			{
-				SetControlWidth(y7m60eLCxO, 0);
-				SetControlVisible(lIb6QVTghU, false);
+				SetControlWidth(panelExperts, 0);
+				SetControlVisible(splitterExperts, false);
 			}
 			InitMatrixButtons();
 
@@ -218,27 +218,27 @@ namespace AhpCtrl
 			}
 			// The first item is selected only when the collection is non-empty, which avoids an
 			// index error.
-			if (m_isShowGroupDecision && GetCollectionCount(GetItemPanelItems(j6O6pwPVmA)) > 0)
+			if (m_isShowGroupDecision && GetCollectionCount(GetItemPanelItems(itemPanelExperts)) > 0)
 			{
-				SetButtonChecked(GetSubItemAt(GetItemPanelItems(j6O6pwPVmA), 0) as ButtonItem, true);
+				SetButtonChecked(GetSubItemAt(GetItemPanelItems(itemPanelExperts), 0) as ButtonItem, true);
 			}
 
-			if (GetCollectionCount(GetItemPanelItems(ruM6XBhfmh)) > 0)
+			if (GetCollectionCount(GetItemPanelItems(itemPanelMatrices)) > 0)
 			{
-				SetButtonChecked(GetSubItemAt(GetItemPanelItems(ruM6XBhfmh), 0) as ButtonItem, true);
+				SetButtonChecked(GetSubItemAt(GetItemPanelItems(itemPanelMatrices), 0) as ButtonItem, true);
 				global::AhpCtrl.Document.Expert expert = null;
-				// expert stays null when j6O6pwPVmA has no items, and ShowExpertDetail is still called
+				// expert stays null when itemPanelExperts has no items, and ShowExpertDetail is still called
 				// with it.
-				if (GetCollectionCount(GetItemPanelItems(j6O6pwPVmA)) > 0)
+				if (GetCollectionCount(GetItemPanelItems(itemPanelExperts)) > 0)
 				{
-					expert = GetItemTag(GetSubItemAt(GetItemPanelItems(j6O6pwPVmA), 0) as ButtonItem) as global::AhpCtrl.Document.Expert;
+					expert = GetItemTag(GetSubItemAt(GetItemPanelItems(itemPanelExperts), 0) as ButtonItem) as global::AhpCtrl.Document.Expert;
 				}
 				// The first item's tag is cast to long here, so it must hold a boxed long.
-				ShowExpertDetail(expert, (long)GetItemTag(GetSubItemAt(GetItemPanelItems(ruM6XBhfmh), 0) as ButtonItem));
+				ShowExpertDetail(expert, (long)GetItemTag(GetSubItemAt(GetItemPanelItems(itemPanelMatrices), 0) as ButtonItem));
 			}
 
-			SetSelectedTabIndex(AIJ6AOeRXG, 0);
-			SetSelectedTabIndex(RdW6GIUOnA, 0);
+			SetSelectedTabIndex(tabMatrix, 0);
+			SetSelectedTabIndex(tabMain, 0);
 
 			// The export runs only when m_directExport is set.
 			if (m_directExport)
@@ -249,7 +249,7 @@ namespace AhpCtrl
 			}
 			if (kqaRUlWlP9 == 0)
 			{
-				SetItemEnabled(IDpJUmB9ci, false);
+				SetItemEnabled(btnExport, false);
 			}
 		}
 
@@ -261,15 +261,15 @@ namespace AhpCtrl
 		private void ScaleComboBox_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// Index 3 disables both controls. Any other index enables them.
-			if (GetComboSelectedIndex(GFVJRfDgEP) != 3)
+			if (GetComboSelectedIndex(comboFormat) != 3)
 			{
-				SetItemEnabled(F6HJ6NpspP, true);
-				SetItemEnabled(WA8JnGWlXY, true);
+				SetItemEnabled(chkModelPicture, true);
+				SetItemEnabled(chkWithWeights, true);
 			}
 			else
 			{
-				SetItemEnabled(F6HJ6NpspP, false);
-				SetItemEnabled(WA8JnGWlXY, false);
+				SetItemEnabled(chkModelPicture, false);
+				SetItemEnabled(chkWithWeights, false);
 			}
 		}
 
@@ -277,9 +277,9 @@ namespace AhpCtrl
 		{
 			// Zoom-in only steps while the zoom is below 3, so the largest reachable value is
 			// about 3.2 (2.8 goes to 3.0, and a float just under 3.0 still goes to 3.2).
-			if(GetGraphZoom(dArJBaLTij)<3)
+			if(GetGraphZoom(graphResult)<3)
 			{
-				SetGraphZoom(dArJBaLTij, GetGraphZoom(dArJBaLTij) + 0.2f);
+				SetGraphZoom(graphResult, GetGraphZoom(graphResult) + 0.2f);
 			}
 		}
 
@@ -287,33 +287,33 @@ namespace AhpCtrl
 		{
 			// Zoom-out only steps while the zoom is above 0.3, so it can end just under that bound
 			// (0.35 goes to 0.25).
-			if (GetGraphZoom(dArJBaLTij) > 0.3f) 
+			if (GetGraphZoom(graphResult) > 0.3f) 
 			{
-				SetGraphZoom(dArJBaLTij, GetGraphZoom(dArJBaLTij) - 0.1f);
+				SetGraphZoom(graphResult, GetGraphZoom(graphResult) - 0.1f);
 			}
 		}
 
 		private void ZoomResetButton_Click(object sender, EventArgs e)
 		{
-			SetGraphZoom(dArJBaLTij, 1f);
+			SetGraphZoom(graphResult, 1f);
 		}
 		//视图刷新
 		private void RefreshButton_Click(object sender, EventArgs e)
 		{
-			SetGraphShowGrid(dArJBaLTij, IsButtonChecked(iSLJlatlgo));
+			SetGraphShowGrid(graphResult, IsButtonChecked(btnGrid));
 		}
 		//是否显示方案
 
 		private void ShowOptionsCheckBox_CheckedChanged(object sender, DevComponents.DotNetBar.CheckBoxChangeEventArgs e)
 		{
-			// WA8JnGWlXY is enabled only while F6HJ6NpspP is checked.
-			if(IsCheckBoxChecked(F6HJ6NpspP))
+			// chkWithWeights is enabled only while chkModelPicture is checked.
+			if(IsCheckBoxChecked(chkModelPicture))
 			{
-				SetItemEnabled(WA8JnGWlXY, true);
+				SetItemEnabled(chkWithWeights, true);
 			}
 			else
 			{
-				SetItemEnabled(WA8JnGWlXY, false);
+				SetItemEnabled(chkWithWeights, false);
 			}
 		}
 	}

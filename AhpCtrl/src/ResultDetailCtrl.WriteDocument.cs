@@ -155,8 +155,8 @@ namespace AhpCtrl
                 }
                 document.Add(paragraph2);
                 StringBuilder builder3 = new StringBuilder();
-                builder3.Append(this.n7WRqfDiQ0.Text);
-                builder3.Append(this.sFWRjfEbOF.Text);
+                builder3.Append(this.lblScaleCaption.Text);
+                builder3.Append(this.lblScale.Text);
                 Paragraph paragraph3 = new Paragraph(builder3.ToString(), font4);
                 paragraph3.Alignment = Element.ALIGN_LEFT;
                 document.Add(paragraph3);
@@ -165,9 +165,9 @@ namespace AhpCtrl
                 builder3.Remove(0, builder3.Length);
                 // When the label is hidden, an empty bold paragraph is still added, so the layout
                 // that follows stays the same.
-                if (this.KQ9JwWpiNR.Visible)
+                if (this.lblNote.Visible)
                 {
-                    builder3.Append(this.KQ9JwWpiNR.Text);
+                    builder3.Append(this.lblNote.Text);
                 }
                 Paragraph paragraph4 = new Paragraph(builder3.ToString(), font4);
                 paragraph4.Alignment = Element.ALIGN_LEFT;
@@ -181,18 +181,18 @@ namespace AhpCtrl
                 // Adds one table per list row. Rows tagged BottomItem, MiddleItem or TopItem are
                 // included only when their checkbox is checked, and rows with any other tag are
                 // always included. Every Tag must be a ListRowDataType, or the cast throws.
-                for (index = 0; index < this.DuARipKVkC.Items.Count; index++)
+                for (index = 0; index < this.listResults.Items.Count; index++)
                 {
-                    if ((((ListRowDataType) this.DuARipKVkC.Items[index].Tag) != ListRowDataType.BottomItem) || this.TbuQi6o0x9.Checked)
+                    if ((((ListRowDataType) this.listResults.Items[index].Tag) != ListRowDataType.BottomItem) || this.chkRanking.Checked)
                     {
-                        if ((((ListRowDataType) this.DuARipKVkC.Items[index].Tag) != ListRowDataType.MiddleItem) || this.GhAQSeYHEJ.Checked)
+                        if ((((ListRowDataType) this.listResults.Items[index].Tag) != ListRowDataType.MiddleItem) || this.chkLayerWeights.Checked)
                         {
-                            if ((((ListRowDataType) this.DuARipKVkC.Items[index].Tag) != ListRowDataType.TopItem) || this.vvkQbPVxuG.Checked)
+                            if ((((ListRowDataType) this.listResults.Items[index].Tag) != ListRowDataType.TopItem) || this.chkGoalLevel.Checked)
                             {
                                 // The column count comes from the first detail row, so
                                 // GetDetailRows must return at least one row for every exported
                                 // list row.
-                                table = new Table(((ListViewItem) this.GetDetailRows(this.DuARipKVkC.Items[index])[0]).SubItems.Count);
+                                table = new Table(((ListViewItem) this.GetDetailRows(this.listResults.Items[index])[0]).SubItems.Count);
                                 // Controls whether a table and its cells may be split across
                                 // pages.
                                 if (this.m_tableFitsPage)
@@ -229,21 +229,21 @@ namespace AhpCtrl
                                         break;
                                 }
                                 builder3.Remove(0, builder3.Length);
-                                builder3.Append(this.DuARipKVkC.Items[index].Text);
+                                builder3.Append(this.listResults.Items[index].Text);
                                 cell = new Cell(new Phrase(builder3.ToString(), font4));
                                 cell.HorizontalAlignment = Element.ALIGN_LEFT;
                                 // The title cell spans every column and has no border, so it reads
                                 // as a caption above the grid.
-                                cell.Colspan = ((ListViewItem) this.GetDetailRows(this.DuARipKVkC.Items[index])[0]).SubItems.Count;
+                                cell.Colspan = ((ListViewItem) this.GetDetailRows(this.listResults.Items[index])[0]).SubItems.Count;
                                 cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
                                 table.AddCell(cell);
                                 table.DefaultColspan = 1;
                                 table.DefaultCellBorderWidth = 1f;
                                 table.DefaultHorizontalAlignment = Element.ALIGN_CENTER;
                                 table.DefaultRowspan = 1;
-                                for (num7 = 0; num7 < this.GetDetailRows(this.DuARipKVkC.Items[index]).Count; num7++)
+                                for (num7 = 0; num7 < this.GetDetailRows(this.listResults.Items[index]).Count; num7++)
                                 {
-                                    item = (ListViewItem) this.GetDetailRows(this.DuARipKVkC.Items[index])[num7];
+                                    item = (ListViewItem) this.GetDetailRows(this.listResults.Items[index])[num7];
                                     for (num8 = 0; num8 < item.SubItems.Count; num8++)
                                     {
                                         builder3.Remove(0, builder3.Length);
@@ -281,15 +281,15 @@ namespace AhpCtrl
         private bool SaveGraphImage(string path)
         {
             GraphControl graph = null;
-            if (this.WA8JnGWlXY.Checked)
+            if (this.chkWithWeights.Checked)
             {
-                graph = this.dArJBaLTij;
+                graph = this.graphResult;
             }
             else
             {
                 graph = this.m_graphMain;
             }
-            if (!this.F6HJ6NpspP.Checked)
+            if (!this.chkModelPicture.Checked)
             {
                 return false;
             }

@@ -141,7 +141,7 @@ namespace Ahp.Tests
                         ((Button)form.Controls.Find("buttonOK", true)[0]).PerformClick();
                     else if (form.GetType().Name == "DialogForm")
                     {
-                        FileDialog save = (FileDialog)typeof(ResultDetailCtrl).GetField("EkQRDXVlWG", Hidden).GetValue(panel);
+                        FileDialog save = (FileDialog)typeof(ResultDetailCtrl).GetField("saveFileDialog", Hidden).GetValue(panel);
                         ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Hidden).GetValue(save)).Text = path;
                         ((Button)typeof(FileDialog).GetField(path == null ? "cancelButton" : "openSaveButton", Hidden).GetValue(save)).PerformClick();
                     }
