@@ -193,7 +193,7 @@ namespace AhpCtrl
 
         // A layer's group of the results: a title row, then each element of the layer that leads a
         // matrix, with its weight to the goal, the largest first (as the ranking).
-        private void un3wiTVrP7(int layer, ArrayList rowData, ListViewGroup group)
+        private void InsertLayerRows(int layer, ArrayList rowData, ListViewGroup group)
         {
             List<TextValuePair> items = new List<TextValuePair>();
             foreach (Netron.GraphLib.Shape shape in (ArrayList)m_doc.MiddleLay[layer])
@@ -202,7 +202,7 @@ namespace AhpCtrl
                 if (matrix != null)
                     items.Add(new TextValuePair(shape.ShapeID, shape.Text, matrix.WeightinessToGoal));
             }
-            items.Sort(neRwb2CdNj);
+            items.Sort(CompareWeightsDescending);
             rowData.Clear();
             rowData.Add(ResultDetail.MiddleFirstLine1);
             rowData.Add(ResultDetail.MiddleFirstLine2);
@@ -255,7 +255,7 @@ namespace AhpCtrl
         }
 
         // The tooltip of a bar: its element.
-        private string VREwFXhZTu(ZedGraphControl sender, GraphPane pane, CurveItem curve, int iPt)
+        private string GetBarTooltip(ZedGraphControl sender, GraphPane pane, CurveItem curve, int iPt)
         {
             return curve.Tag.ToString();
         }

@@ -24,7 +24,7 @@ namespace AhpCtrl
             ZedGraph.GraphPane firstPane1 = this.chartWeights.GraphPane;
             // 控件属性设置
             this.chartWeights.IsShowPointValues = true;
-            this.chartWeights.PointValueEvent += new ZedGraphControl.PointValueHandler( VREwFXhZTu );
+            this.chartWeights.PointValueEvent += new ZedGraphControl.PointValueHandler( GetBarTooltip );
             this.chartWeights.ContextMenuBuilder += new ZedGraphControl.ContextMenuBuilderEventHandler( OnZedGraphContextMenuBuilder );
             //chart背景色
             firstPane1.Chart.Fill = new ZedGraph.Fill( Color.White, Color.LightGray, 45 );

@@ -19,7 +19,7 @@ public partial class ResultDetailCtrl : SlidePanel
     /// <summary>
     /// 排序
     /// </summary>
-    private void hjNwWWWWj9(ArrayList rowData, ListViewGroup group)
+    private void InsertRankingRows(ArrayList rowData, ListViewGroup group)
     {
         TextValuePair item = null;
         List<TextValuePair> items;
@@ -37,7 +37,7 @@ public partial class ResultDetailCtrl : SlidePanel
             item = new TextValuePair(GetResultItemShapeID((ResultItem)GetArrayListItem(GetFinalResults(m_judgeMatrixs), i)), (string)GetResultItemText((ResultItem)GetArrayListItem(GetFinalResults(m_judgeMatrixs), i)), GetResultItemValue((ResultItem)GetArrayListItem(GetFinalResults(m_judgeMatrixs), i)));
             items.Add(item);
         }
-        comparison = new Comparison<TextValuePair>(neRwb2CdNj);
+        comparison = new Comparison<TextValuePair>(CompareWeightsDescending);
         items.Sort(comparison);
         for (j = 0; j < GetPairListCount(items); j++)
         {
@@ -61,7 +61,7 @@ public partial class ResultDetailCtrl : SlidePanel
     /// <summary>
     /// 权重排序
     /// </summary>
-    private void rBqwSdm0KK(ArrayList rowData, ListViewGroup group)
+    private void InsertRankingRowsWithShapes(ArrayList rowData, ListViewGroup group)
     {
         TextValuePair item = null;
         List<TextValuePair> items = null;
@@ -83,7 +83,7 @@ public partial class ResultDetailCtrl : SlidePanel
                 items.Add(item);
             }
         }
-        items.Sort(comparison = new Comparison<TextValuePair>(neRwb2CdNj));
+        items.Sort(comparison = new Comparison<TextValuePair>(CompareWeightsDescending));
         for (j = 0; j < GetPairListCount(items); j++)
         {
             ClearArrayList(rowData);
@@ -105,7 +105,7 @@ public partial class ResultDetailCtrl : SlidePanel
     /// Orders by weight, largest first. Weights closer than 0.00000001 count as equal, and
     /// List.Sort does not keep their original order.
     /// </summary>
-    private int neRwb2CdNj(TextValuePair first, TextValuePair second)
+    private int CompareWeightsDescending(TextValuePair first, TextValuePair second)
     {
         if (AbsoluteValue(GetPairValue(first) - GetPairValue(second)) < 0.00000001)
         {
@@ -125,7 +125,7 @@ public partial class ResultDetailCtrl : SlidePanel
     /// <summary>
     /// 判断矩阵过程
     /// </summary>
-    private void YMHw7v1Axu(int index)
+    private void InsertMatrixGroup(int index)
     {
         ArrayList rowData = null;
         JudgeMatrix matrix;

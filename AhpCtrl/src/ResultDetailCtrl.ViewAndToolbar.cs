@@ -117,7 +117,7 @@ namespace AhpCtrl
 				// The BottomItem group is added before the per-layer MiddleItem groups, so it
 				// comes first in the list.
 				group = CreateListGroup(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47298), (string)GetTotalGroupHeader(), ListRowDataType.BottomItem);
-				hjNwWWWWj9(aList, group);
+				InsertRankingRows(aList, group);
 
 				for (int layer = 0; layer < GetArrayListCount(GetMiddleLay(m_doc)); layer++)
 				{
@@ -125,7 +125,7 @@ namespace AhpCtrl
 					// layer 0 is displayed as 1.
 					group = CreateListGroup((string)Concat2(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47322), layer.ToString()),
 						(string)Concat3(GetMiddleGroupHeaderPre(), (layer + 1).ToString(), GetMiddleGroupHeaderPost()), ListRowDataType.MiddleItem);
-					un3wiTVrP7(layer, aList, group);
+					InsertLayerRows(layer, aList, group);
 				}
 
 				// This extra step runs only for the two matrix aggregation modes.
@@ -184,18 +184,18 @@ namespace AhpCtrl
 				aList = new ArrayList(16);
 				group = null;
 				group = CreateListGroup(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47298), (string)GetTotalGroupHeader(), ListRowDataType.BottomItem);
-				rBqwSdm0KK(aList, group);
+				InsertRankingRowsWithShapes(aList, group);
 
 				for (int layer = 0; layer < GetArrayListCount(GetMiddleLay(m_doc)); layer++)
 				{
 					group = CreateListGroup((string)Concat2(OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(47322), layer.ToString()),
 						(string)Concat3(GetMiddleGroupHeaderPre(), (layer + 1).ToString(), GetMiddleGroupHeaderPost()), ListRowDataType.MiddleItem);
-					un3wiTVrP7(layer, aList, group);
+					InsertLayerRows(layer, aList, group);
 				}
 
 				for (int i = 0; i < GetJudgeMatrixsCount(m_judgeMatrixs); i++)
 				{
-					YMHw7v1Axu(i);
+					InsertMatrixGroup(i);
 				}
 			}
 
