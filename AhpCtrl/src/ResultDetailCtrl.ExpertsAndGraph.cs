@@ -155,7 +155,7 @@ namespace AhpCtrl
                 #region 聚合结果
                 for (int i = 0; i < m_judgeMatrixs.Count; i++)
                 {
-                    matrix = (JudgeMatrix)m_judgeMatrixs[i];
+                    matrix = m_judgeMatrixs[i];
                     foreach (Shape shape in graphResult.Shapes)
                     {
                         if (!Equals(shape.Tag, matrix.UpperShapeID))
@@ -201,7 +201,7 @@ namespace AhpCtrl
             }
             for (int i = 0; i < firstExpert.MatrixCalculate.Count; i++)
             {
-                matrix = (JudgeMatrix)firstExpert.MatrixCalculate[i];
+                matrix = firstExpert.MatrixCalculate[i];
                 foreach (Shape shape in graphResult.Shapes)
                 {
                     if (Equals(shape.Tag, matrix.UpperShapeID))
@@ -216,7 +216,7 @@ namespace AhpCtrl
                             if (expert.Enable)
                             {
                                 iCount++;
-                                dSum += ((JudgeMatrix)expert.MatrixCalculate[i]).WeightinessToGoal;
+                                dSum += expert.MatrixCalculate[i].WeightinessToGoal;
                             }
                         }
                         dAverage = dSum / iCount;

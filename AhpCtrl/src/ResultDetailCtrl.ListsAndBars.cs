@@ -274,7 +274,7 @@ namespace AhpCtrl
                     return;
                 }
 
-                matrixs = (CalRelative.JudgeMatrixs)findExp.MatrixCalculate;
+                matrixs = findExp.MatrixCalculate;
             }
             else
             {
@@ -286,7 +286,7 @@ namespace AhpCtrl
             // mutually exclusive.
             for ( int matrixIdx = 0; matrixIdx < matrixs.Count; matrixIdx++ )
             {
-                title = (string)m_doc.GetTextByShapeID( matrixs[ matrixIdx ].UpperShapeID );
+                title = m_doc.GetTextByShapeID( matrixs[ matrixIdx ].UpperShapeID );
                 btnItm = new ButtonItem();
                 btnItm.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
                 btnItm.Name = "btnMatrix" + matrixs[ matrixIdx ].UpperShapeID.ToString();

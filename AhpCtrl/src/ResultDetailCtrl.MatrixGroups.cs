@@ -100,7 +100,7 @@ namespace AhpCtrl
 
             for (int i = 0; i < expert.MatrixCalculate.Count; i++)
             {
-                CalRelative.JudgeMatrix m = (CalRelative.JudgeMatrix)expert.MatrixCalculate[i];
+                CalRelative.JudgeMatrix m = expert.MatrixCalculate[i];
 
                 double weight;
                 // A weight of -1, or m_isAverageExpertWeight being set, means an equal share among valid
@@ -226,7 +226,7 @@ namespace AhpCtrl
             {
                 row.Clear();
 
-                CalRelative.JudgeMatrix matrix = (CalRelative.JudgeMatrix)m_judgeMatrixs[l];
+                CalRelative.JudgeMatrix matrix = m_judgeMatrixs[l];
 
                 ListViewGroup group = CreateListGroup(
                     "matrixNode" + l.ToString(),
