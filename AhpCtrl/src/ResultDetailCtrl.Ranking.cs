@@ -24,7 +24,6 @@ public partial class ResultDetailCtrl : SlidePanel
         TextValuePair item = null;
         List<TextValuePair> items;
         int i;
-        Comparison<TextValuePair> comparison;
         int j;
         ClearArrayList(rowData);
         AddToArrayList(rowData, GetFirstLine1());
@@ -37,8 +36,7 @@ public partial class ResultDetailCtrl : SlidePanel
             item = new TextValuePair(GetResultItemShapeID((ResultItem)GetArrayListItem(GetFinalResults(m_judgeMatrixs), i)), (string)GetResultItemText((ResultItem)GetArrayListItem(GetFinalResults(m_judgeMatrixs), i)), GetResultItemValue((ResultItem)GetArrayListItem(GetFinalResults(m_judgeMatrixs), i)));
             items.Add(item);
         }
-        comparison = new Comparison<TextValuePair>(CompareWeightsDescending);
-        items.Sort(comparison);
+        items.Sort(CompareWeightsDescending);
         for (j = 0; j < GetPairListCount(items); j++)
         {
             // The same rowData list is reused, so it is reset before each row's cells are added.
@@ -66,7 +64,6 @@ public partial class ResultDetailCtrl : SlidePanel
         TextValuePair item = null;
         List<TextValuePair> items = null;
         int i;
-        Comparison<TextValuePair> comparison;
         int j;
         ClearArrayList(rowData);
         AddToArrayList(rowData, GetFirstLine1());
@@ -83,7 +80,7 @@ public partial class ResultDetailCtrl : SlidePanel
                 items.Add(item);
             }
         }
-        items.Sort(comparison = new Comparison<TextValuePair>(CompareWeightsDescending));
+        items.Sort(CompareWeightsDescending);
         for (j = 0; j < GetPairListCount(items); j++)
         {
             ClearArrayList(rowData);
