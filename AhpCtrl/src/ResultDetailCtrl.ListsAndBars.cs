@@ -21,15 +21,15 @@ namespace AhpCtrl
         [MethodImpl( MethodImplOptions.NoInlining)]
         private void RefreshBarDatas(List<double> doubleValues,List<string> stringValues,List<Color> colorValues) 
         {
-            ZedGraph.GraphPane firstPane1 = this.UYEJxrZSmD.GraphPane;
+            ZedGraph.GraphPane firstPane1 = this.chartWeights.GraphPane;
             // 控件属性设置
-            this.UYEJxrZSmD.IsShowPointValues = true;
-            this.UYEJxrZSmD.PointValueEvent += new ZedGraphControl.PointValueHandler( VREwFXhZTu );
-            this.UYEJxrZSmD.ContextMenuBuilder += new ZedGraphControl.ContextMenuBuilderEventHandler( OnZedGraphContextMenuBuilder );
+            this.chartWeights.IsShowPointValues = true;
+            this.chartWeights.PointValueEvent += new ZedGraphControl.PointValueHandler( GetBarTooltip );
+            this.chartWeights.ContextMenuBuilder += new ZedGraphControl.ContextMenuBuilderEventHandler( OnZedGraphContextMenuBuilder );
             //chart背景色
             firstPane1.Chart.Fill = new ZedGraph.Fill( Color.White, Color.LightGray, 45 );
             //让控件缩放图形至最大化
-            this.UYEJxrZSmD.ZoomOutAll( firstPane1 );
+            this.chartWeights.ZoomOutAll( firstPane1 );
             //图形设置
             firstPane1.CurveList.Clear();
             firstPane1.GraphObjList.Clear();
@@ -62,10 +62,10 @@ namespace AhpCtrl
             firstPane1.XAxis.Type = AxisType.Text;
             // This call must run after the bars are added so the axis scales take them into
             // account.
-            this.UYEJxrZSmD.AxisChange();
+            this.chartWeights.AxisChange();
             // 显示BarItem值
             ZedGraph.BarItem.CreateBarLabels( firstPane1, false, "f0" );
-            this.UYEJxrZSmD.Invalidate();
+            this.chartWeights.Invalidate();
         }
 
         [MethodImpl( MethodImplOptions.NoInlining)]
@@ -109,7 +109,7 @@ namespace AhpCtrl
             group.Tag = dataType;
             // Add returns the new index, and -1 is turned into null, so callers must handle a null
             // group.
-            if ( DuARipKVkC.Groups.Add( group ) != -1 )
+            if ( listResults.Groups.Add( group ) != -1 )
             {
                 return group;
             }
@@ -143,9 +143,9 @@ namespace AhpCtrl
                 return;
             }
 
-            xRow = DuARipKVkC.Items.Add((string)cols[0]);
+            xRow = listResults.Items.Add((string)cols[0]);
             xRow.UseItemStyleForSubItems = false;
-            xRow.ForeColor = this.w20R2mqHcR;
+            xRow.ForeColor = this.m_headingTextColor;
 
             for (int i = 1; i < cols.Count; i++)
             {
@@ -153,17 +153,17 @@ namespace AhpCtrl
 
                 if (isFirstRow)
                 {
-                    subItem.ForeColor = this.w20R2mqHcR;
+                    subItem.ForeColor = this.m_headingTextColor;
                 }
                 else
                 {
-                    subItem.ForeColor = this.trjRxFwmJx;
+                    subItem.ForeColor = this.m_valueTextColor;
                 }
             }
 
             xRow.Group = group;
             xRow.Tag = dataType;
-            DuARipKVkC.SmallImageList = wNtRHu22mi;
+            listResults.SmallImageList = m_rowHeightImages;
         }
 
         /// <summary>
@@ -182,10 +182,10 @@ namespace AhpCtrl
 
             // The matrix group is created once, on first use, and every later matrix row goes into
             // that same group.
-            if ( F56RbfG83f == null )
+            if ( m_matrixGroup == null )
             {
-                F56RbfG83f = new ListViewGroup( "MatrixGroup" , "MatrixGroup" );
-                mL06ePFZUA.Groups.Add( F56RbfG83f );
+                m_matrixGroup = new ListViewGroup( "MatrixGroup" , "MatrixGroup" );
+                listMatrix.Groups.Add( m_matrixGroup );
             }
 
             // Rows wider than 128 columns are rejected before anything is added, so the list stays
@@ -197,10 +197,10 @@ namespace AhpCtrl
                 return;
             }
 
-            xRow = this.mL06ePFZUA.Items.Add( (string)cols[ 0 ] );
+            xRow = this.listMatrix.Items.Add( (string)cols[ 0 ] );
             // Without this, the row's own style overrides each sub-item's ForeColor set below.
             xRow.UseItemStyleForSubItems = false;
-            xRow.ForeColor = w20R2mqHcR;
+            xRow.ForeColor = m_headingTextColor;
 
             for ( int i = 1; i < cols.Count; i++ )
             {
@@ -210,11 +210,11 @@ namespace AhpCtrl
                 // look; all other rows use the second color.
                 if (isFirstRow)
                 {
-                    subItem.ForeColor = w20R2mqHcR;
+                    subItem.ForeColor = m_headingTextColor;
                 }
                 else
                 {
-                    subItem.ForeColor = trjRxFwmJx;
+                    subItem.ForeColor = m_valueTextColor;
                 }
 
                 if ( noAdjustedMarix != null && arrayRowNoAdjustShowFlag != null )
@@ -239,9 +239,9 @@ namespace AhpCtrl
                 }
             }
 
-            xRow.Group = F56RbfG83f;
+            xRow.Group = m_matrixGroup;
             xRow.Tag = dataType;
-            mL06ePFZUA.SmallImageList = wNtRHu22mi;
+            listMatrix.SmallImageList = m_rowHeightImages;
         }
 
         /// <summary>
@@ -256,10 +256,10 @@ namespace AhpCtrl
 
             // When the flag is set, matrices come from the first selected expert only. With no
             // selection, a message is shown and no buttons are built.
-            if ( ONXRyuLg0X )
+            if ( m_isShowGroupDecision )
             {
                 Document.Expert findExp = null;
-                foreach ( Document.Expert expert in WY4wMALaeK.Experts )
+                foreach ( Document.Expert expert in m_doc.Experts )
                 {
                     if ( expert.Enable )
                     {
@@ -274,11 +274,11 @@ namespace AhpCtrl
                     return;
                 }
 
-                matrixs = (CalRelative.JudgeMatrixs)findExp.MatrixCalculate;
+                matrixs = findExp.MatrixCalculate;
             }
             else
             {
-                matrixs = AJFwzmYxrC;
+                matrixs = m_judgeMatrixs;
             }
 
             // This builds one button per matrix. The ID gives the name (ID 7 gives "btnMatrix7")
@@ -286,7 +286,7 @@ namespace AhpCtrl
             // mutually exclusive.
             for ( int matrixIdx = 0; matrixIdx < matrixs.Count; matrixIdx++ )
             {
-                title = (string)WY4wMALaeK.GetTextByShapeID( matrixs[ matrixIdx ].UpperShapeID );
+                title = m_doc.GetTextByShapeID( matrixs[ matrixIdx ].UpperShapeID );
                 btnItm = new ButtonItem();
                 btnItm.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
                 btnItm.Name = "btnMatrix" + matrixs[ matrixIdx ].UpperShapeID.ToString();
@@ -297,7 +297,7 @@ namespace AhpCtrl
                 btnItm.ColorTable = eButtonColor.Flat;
                 btnItm.Tooltip = "查看判断矩阵";
                 btnItm.Tag = matrixs[ matrixIdx ].UpperShapeID;
-                ruM6XBhfmh.Items.Add( btnItm );
+                itemPanelMatrices.Items.Add( btnItm );
             }
         }
 
@@ -310,9 +310,9 @@ namespace AhpCtrl
         private bool ContainsHeader(string header)
         {
             // The comparison is exact and case-sensitive.
-            for (int i = 0; i < lapRGkYQW7.Count; i++)
+            for (int i = 0; i < m_expertIds.Count; i++)
             {
-                if (string.Equals((string)lapRGkYQW7[i], header))
+                if (string.Equals((string)m_expertIds[i], header))
                 {
                     return true;
                 }

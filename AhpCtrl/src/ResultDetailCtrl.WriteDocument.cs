@@ -25,9 +25,9 @@ namespace AhpCtrl
                 iTextSharp.text.Font font2 = new iTextSharp.text.Font(font, 24f, iTextSharp.text.Font.NORMAL);
                 iTextSharp.text.Font font3 = new iTextSharp.text.Font(font, 12f, iTextSharp.text.Font.NORMAL);
                 iTextSharp.text.Font font4 = new iTextSharp.text.Font(font, 12f, iTextSharp.text.Font.BOLD);
-                document.AddTitle(this.GC8RuGnZSN);
-                document.AddAuthor(this.SspRe4RNsh);
-                document.AddSubject(this.p39RfYaM3O);
+                document.AddTitle(this.m_title);
+                document.AddAuthor(this.m_author);
+                document.AddSubject(this.m_subject);
                 StringBuilder builder = new StringBuilder();
                 // The creator suffix comes from three two-character fields of one resource string,
                 // each parsed as an int, so leading zeros drop. For example, "070501" gives 7, 5
@@ -46,13 +46,13 @@ namespace AhpCtrl
                 builder.Append(num3.ToString());
                 document.AddCreator(string.Concat(StringResources.Get(13432), builder.ToString()));
                 HeaderFooter footer;
-                if (this.P5lRCWUdKa)
+                if (this.m_printHeader)
                 {
                     // false means the header carries no page number.
-                    footer = new HeaderFooter(new Phrase(this.ewSRTQiREI, font3), false);
+                    footer = new HeaderFooter(new Phrase(this.m_headerText, font3), false);
                     footer.Border = iTextSharp.text.Rectangle.BOTTOM_BORDER;
                     // 0 is left, 1 is centre and 2 is right. Any other value centres.
-                    switch (this.d3gR3arcHE)
+                    switch (this.m_headerPos)
                     {
                         case 0:
                             footer.Alignment = Element.ALIGN_LEFT;
@@ -73,13 +73,13 @@ namespace AhpCtrl
                     document.Header = footer;
                 }
                 HeaderFooter footer2;
-                if (this.sIdRk85HBn)
+                if (this.m_printFooter)
                 {
                     // The two-phrase constructor numbers the pages, placing the page number
                     // between the two phrases.
                     footer2 = new HeaderFooter(new Phrase(StringResources.Get(13448)), new Phrase(StringResources.Get(13448)));
                     footer2.Border = iTextSharp.text.Rectangle.TOP_BORDER;
-                    switch (this.DjrRa8kh85)
+                    switch (this.m_footerPos)
                     {
                         case 0:
                             footer2.Alignment = Element.ALIGN_LEFT;
@@ -103,7 +103,7 @@ namespace AhpCtrl
                 // because iTextSharp applies document properties and header/footer only when they
                 // are set before the document is opened.
                 document.Open();
-                Paragraph paragraph = new Paragraph(this.GC8RuGnZSN, font2);
+                Paragraph paragraph = new Paragraph(this.m_title, font2);
                 paragraph.Alignment = Element.ALIGN_CENTER;
                 document.Add(paragraph);
                 Paragraph paragraph2 = new Paragraph(StringResources.Get(8578), font2);
@@ -155,8 +155,8 @@ namespace AhpCtrl
                 }
                 document.Add(paragraph2);
                 StringBuilder builder3 = new StringBuilder();
-                builder3.Append(this.n7WRqfDiQ0.Text);
-                builder3.Append(this.sFWRjfEbOF.Text);
+                builder3.Append(this.lblScaleCaption.Text);
+                builder3.Append(this.lblScale.Text);
                 Paragraph paragraph3 = new Paragraph(builder3.ToString(), font4);
                 paragraph3.Alignment = Element.ALIGN_LEFT;
                 document.Add(paragraph3);
@@ -165,9 +165,9 @@ namespace AhpCtrl
                 builder3.Remove(0, builder3.Length);
                 // When the label is hidden, an empty bold paragraph is still added, so the layout
                 // that follows stays the same.
-                if (this.KQ9JwWpiNR.Visible)
+                if (this.lblNote.Visible)
                 {
-                    builder3.Append(this.KQ9JwWpiNR.Text);
+                    builder3.Append(this.lblNote.Text);
                 }
                 Paragraph paragraph4 = new Paragraph(builder3.ToString(), font4);
                 paragraph4.Alignment = Element.ALIGN_LEFT;
@@ -181,21 +181,21 @@ namespace AhpCtrl
                 // Adds one table per list row. Rows tagged BottomItem, MiddleItem or TopItem are
                 // included only when their checkbox is checked, and rows with any other tag are
                 // always included. Every Tag must be a ListRowDataType, or the cast throws.
-                for (index = 0; index < this.DuARipKVkC.Items.Count; index++)
+                for (index = 0; index < this.listResults.Items.Count; index++)
                 {
-                    if ((((ListRowDataType) this.DuARipKVkC.Items[index].Tag) != ListRowDataType.BottomItem) || this.TbuQi6o0x9.Checked)
+                    if ((((ListRowDataType) this.listResults.Items[index].Tag) != ListRowDataType.BottomItem) || this.chkRanking.Checked)
                     {
-                        if ((((ListRowDataType) this.DuARipKVkC.Items[index].Tag) != ListRowDataType.MiddleItem) || this.GhAQSeYHEJ.Checked)
+                        if ((((ListRowDataType) this.listResults.Items[index].Tag) != ListRowDataType.MiddleItem) || this.chkLayerWeights.Checked)
                         {
-                            if ((((ListRowDataType) this.DuARipKVkC.Items[index].Tag) != ListRowDataType.TopItem) || this.vvkQbPVxuG.Checked)
+                            if ((((ListRowDataType) this.listResults.Items[index].Tag) != ListRowDataType.TopItem) || this.chkGoalLevel.Checked)
                             {
                                 // The column count comes from the first detail row, so
                                 // GetDetailRows must return at least one row for every exported
                                 // list row.
-                                table = new Table(((ListViewItem) this.GetDetailRows(this.DuARipKVkC.Items[index])[0]).SubItems.Count);
+                                table = new Table(((ListViewItem) this.GetDetailRows(this.listResults.Items[index])[0]).SubItems.Count);
                                 // Controls whether a table and its cells may be split across
                                 // pages.
-                                if (this.kcNRnfMAHy)
+                                if (this.m_tableFitsPage)
                                 {
                                     table.TableFitsPage = true;
                                     table.CellsFitPage = true;
@@ -229,21 +229,21 @@ namespace AhpCtrl
                                         break;
                                 }
                                 builder3.Remove(0, builder3.Length);
-                                builder3.Append(this.DuARipKVkC.Items[index].Text);
+                                builder3.Append(this.listResults.Items[index].Text);
                                 cell = new Cell(new Phrase(builder3.ToString(), font4));
                                 cell.HorizontalAlignment = Element.ALIGN_LEFT;
                                 // The title cell spans every column and has no border, so it reads
                                 // as a caption above the grid.
-                                cell.Colspan = ((ListViewItem) this.GetDetailRows(this.DuARipKVkC.Items[index])[0]).SubItems.Count;
+                                cell.Colspan = ((ListViewItem) this.GetDetailRows(this.listResults.Items[index])[0]).SubItems.Count;
                                 cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
                                 table.AddCell(cell);
                                 table.DefaultColspan = 1;
                                 table.DefaultCellBorderWidth = 1f;
                                 table.DefaultHorizontalAlignment = Element.ALIGN_CENTER;
                                 table.DefaultRowspan = 1;
-                                for (num7 = 0; num7 < this.GetDetailRows(this.DuARipKVkC.Items[index]).Count; num7++)
+                                for (num7 = 0; num7 < this.GetDetailRows(this.listResults.Items[index]).Count; num7++)
                                 {
-                                    item = (ListViewItem) this.GetDetailRows(this.DuARipKVkC.Items[index])[num7];
+                                    item = (ListViewItem) this.GetDetailRows(this.listResults.Items[index])[num7];
                                     for (num8 = 0; num8 < item.SubItems.Count; num8++)
                                     {
                                         builder3.Remove(0, builder3.Length);
@@ -253,7 +253,7 @@ namespace AhpCtrl
                                         // headings.
                                         if ((num7 == 0) || (num8 == 0))
                                         {
-                                            cell.BackgroundColor = new iTextSharp.text.BaseColor(this.DuLRgNW2tZ);
+                                            cell.BackgroundColor = new iTextSharp.text.BaseColor(this.m_headingShade);
                                         }
                                         table.AddCell(cell);
                                     }
@@ -281,15 +281,15 @@ namespace AhpCtrl
         private bool SaveGraphImage(string path)
         {
             GraphControl graph = null;
-            if (this.WA8JnGWlXY.Checked)
+            if (this.chkWithWeights.Checked)
             {
-                graph = this.dArJBaLTij;
+                graph = this.graphResult;
             }
             else
             {
-                graph = this.PZTRORN3R8;
+                graph = this.m_graphMain;
             }
-            if (!this.F6HJ6NpspP.Checked)
+            if (!this.chkModelPicture.Checked)
             {
                 return false;
             }

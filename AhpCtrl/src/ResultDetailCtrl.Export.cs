@@ -24,30 +24,30 @@ namespace AhpCtrl
         public void ExportMatrix()
         {
             // 默认路径
-            this.GC8RuGnZSN = this.SqGR1tXH5g;
+            this.m_title = this.m_goalText;
             // Both paths start as this caption and keep it unless the parameter dialog supplies a
             // replacement, e.g. when no header is printed.
-            this.ewSRTQiREI = this.SqGR1tXH5g;
+            this.m_headerText = this.m_goalText;
 
             // 是否需要设置导出参数
             bool showParameters;
             // A value of -1 means no fixed format, so the combo box selection decides; formats 0,
             // 1 and 2 need export parameters.
-            if (this.aA3R722Haq == -1) {
-                int selectedFormat = this.GFVJRfDgEP.SelectedIndex;
+            if (this.m_exportType == -1) {
+                int selectedFormat = this.comboFormat.SelectedIndex;
                 showParameters = selectedFormat == 0 || selectedFormat == 1 || selectedFormat == 2;
             }
             else {
-                showParameters = this.aA3R722Haq == 0 || this.aA3R722Haq == 1 || this.aA3R722Haq == 2;
+                showParameters = this.m_exportType == 0 || this.m_exportType == 1 || this.m_exportType == 2;
             }
 
             if (showParameters) {
-                FormExportParameters formExportParameters = new FormExportParameters(this.GFVJRfDgEP.SelectedIndex);
+                FormExportParameters formExportParameters = new FormExportParameters(this.comboFormat.SelectedIndex);
                 // 初始化
-                formExportParameters.Author = this.SspRe4RNsh;
+                formExportParameters.Author = this.m_author;
                 formExportParameters.Subject = "";
-                formExportParameters.Title = this.SqGR1tXH5g;
-                formExportParameters.HeaderText = this.SqGR1tXH5g;
+                formExportParameters.Title = this.m_goalText;
+                formExportParameters.HeaderText = this.m_goalText;
                 formExportParameters.FooterPos = 1;
                 formExportParameters.HeaderPos = 1;
                 formExportParameters.PrintHeader = true;
@@ -57,26 +57,26 @@ namespace AhpCtrl
                 if (DialogResult.OK != formExportParameters.ShowDialog()) {
                     return;
                 }
-                this.SspRe4RNsh = formExportParameters.Author;
-                this.GC8RuGnZSN = formExportParameters.Title;
-                this.p39RfYaM3O = formExportParameters.Subject;
+                this.m_author = formExportParameters.Author;
+                this.m_title = formExportParameters.Title;
+                this.m_subject = formExportParameters.Subject;
                 // 显示数据状态
                 if (formExportParameters.PrintHeader) {
-                    this.P5lRCWUdKa = true;
+                    this.m_printHeader = true;
                     // The header text is only replaced when the header is printed.
-                    this.ewSRTQiREI = formExportParameters.HeaderText;
-                    this.d3gR3arcHE = formExportParameters.HeaderPos;
+                    this.m_headerText = formExportParameters.HeaderText;
+                    this.m_headerPos = formExportParameters.HeaderPos;
                 }
                 else {
-                    this.P5lRCWUdKa = false;
+                    this.m_printHeader = false;
                 }
                 // 显示绘图状态
                 if (formExportParameters.PrintFooter) {
-                    this.sIdRk85HBn = true;
-                    this.DjrRa8kh85 = formExportParameters.FooterPos;
+                    this.m_printFooter = true;
+                    this.m_footerPos = formExportParameters.FooterPos;
                 }
                 else {
-                    this.sIdRk85HBn = false;
+                    this.m_printFooter = false;
                 }
             }
 
@@ -97,26 +97,26 @@ namespace AhpCtrl
             }
 
             // 导出格式
-            int format = this.aA3R722Haq >= 0 ? this.aA3R722Haq : this.GFVJRfDgEP.SelectedIndex;
+            int format = this.m_exportType >= 0 ? this.m_exportType : this.comboFormat.SelectedIndex;
 
             // 获取文件类型
             switch (format) {
                 // Only format 4 offers the sort-file filter; every other value, including unknown
                 // ones, uses the matrix-file filter.
                 case 4:
-                    this.EkQRDXVlWG.Filter = sortName.ToString() + "|*.*";
+                    this.saveFileDialog.Filter = sortName.ToString() + "|*.*";
                     break;
                 default:
-                    this.EkQRDXVlWG.Filter = matrixName.ToString() + "|*.*";
+                    this.saveFileDialog.Filter = matrixName.ToString() + "|*.*";
                     break;
             }
             // The suggested file name is the caption with '>' turned into '-', since '>' is not
             // allowed in Windows file names.
-            this.EkQRDXVlWG.AddExtension = true;
+            this.saveFileDialog.AddExtension = true;
 
             // 设置文件名称
-            this.EkQRDXVlWG.FileName = this.SqGR1tXH5g.Replace('>', '-');
-            if (DialogResult.OK != this.EkQRDXVlWG.ShowDialog()) {
+            this.saveFileDialog.FileName = this.m_goalText.Replace('>', '-');
+            if (DialogResult.OK != this.saveFileDialog.ShowDialog()) {
                 return;
             }
 
@@ -125,19 +125,19 @@ namespace AhpCtrl
                 // Format 0 and any value outside 1–4 go to SavePDF.
                 switch (format) {
                     case 1:
-                        SaveRtf(this.EkQRDXVlWG.FileName);
+                        SaveRtf(this.saveFileDialog.FileName);
                         break;
                     case 2:
-                        SaveHtml(this.EkQRDXVlWG.FileName);
+                        SaveHtml(this.saveFileDialog.FileName);
                         break;
                     case 3:
-                        ExportToExcel(this.EkQRDXVlWG.FileName);
+                        ExportToExcel(this.saveFileDialog.FileName);
                         break;
                     case 4:
-                        SaveGraphImage(this.EkQRDXVlWG.FileName);
+                        SaveGraphImage(this.saveFileDialog.FileName);
                         break;
                     default:
-                        SavePDF(this.EkQRDXVlWG.FileName);
+                        SavePDF(this.saveFileDialog.FileName);
                         break;
                 }
                 this.Cursor = Cursors.Default;

@@ -32,8 +32,8 @@ namespace AhpCtrl
             splitAt = filesDir.LastIndexOf('\\');
             // 相对路径
             string relativeName = filesDir.Substring(splitAt + 1) + "\\" + tempName;
-            // The side folder is created only when F6HJ6NpspP is checked.
-            if (F6HJ6NpspP.Checked)
+            // The side folder is created only when chkModelPicture is checked.
+            if (chkModelPicture.Checked)
                 Directory.CreateDirectory(filesDir);
             // When SaveGraphImage returns false, no side file is used and the page is written without
             // the path rewrite below.
@@ -142,7 +142,7 @@ namespace AhpCtrl
                 htmlFilename = null;
             iTextSharp.text.Rectangle rect = GetPageRectangle();
             // Margins are passed in iTextSharp's order: left, right, top, bottom.
-            iTextSharp.text.Document document = new iTextSharp.text.Document(rect, piSR6TVP2k, pcMRJnmcD1, YcVRwM0qNR, y4VRR8CLTM);
+            iTextSharp.text.Document document = new iTextSharp.text.Document(rect, m_marginLeft, m_marginRight, m_marginTop, m_marginBottom);
             iTextSharp.text.pdf.PdfWriter.GetInstance(document, new FileStream(fileName, FileMode.Create));
             ExportPdf(document, htmlFilename, 0);
             if (htmlFilename == null)
@@ -165,10 +165,10 @@ namespace AhpCtrl
         iTextSharp.text.Rectangle GetPageRectangle()
         {
             // Rotate swaps width and height to give landscape.
-            if (mybRosu8pl)
+            if (m_landscape)
             {
                 // 横打
-                switch (E4RRQrY5ZT)
+                switch (m_pageSize)
                 {
                     case "A3":
                         return iTextSharp.text.PageSize.A3.Rotate();
@@ -186,7 +186,7 @@ namespace AhpCtrl
                 }
             }
             // 缺省竖打
-            switch (E4RRQrY5ZT)
+            switch (m_pageSize)
             {
                 case "A3":
                     return iTextSharp.text.PageSize.A3;
