@@ -55,8 +55,8 @@ namespace AhpCtrl.Document
                 m_OpinionsList.Clear();
 
             m_CurrentExpertIndex = -1;
-            qoWecUuEp3 = false;
-            TcYeBRXgPw = "";
+            m_ContainChildDocument = false;
+            m_TemplatePath = "";
             fs = null;
             sr = null;
 
@@ -79,9 +79,9 @@ namespace AhpCtrl.Document
                 if (version != "#VER_1.2.10#" && version != "" && version != "V10.0.0.0")
                     throw new System.Exception("");
 
-                qoWecUuEp3 = sr.ReadBoolean();
-                TcYeBRXgPw = sr.ReadString();
-                AEve8PsTh7 = sr.ReadBoolean();
+                m_ContainChildDocument = sr.ReadBoolean();
+                m_TemplatePath = sr.ReadString();
+                m_ContainTemplateDocument = sr.ReadBoolean();
                 // The twelve skipped fields and the string and float after them are unused here,
                 // but they must still be consumed so later reads stay aligned with the file
                 // layout.
@@ -99,7 +99,7 @@ namespace AhpCtrl.Document
                 SkipField(sr);
                 sr.ReadString();
                 sr.ReadSingle();
-                S0Ieak4FWE = sr.ReadBoolean();
+                m_CreateDecisionScheme = sr.ReadBoolean();
 
                 intNode = 0;
                 intShapes = sr.ReadInt32();

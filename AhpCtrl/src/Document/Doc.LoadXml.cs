@@ -41,8 +41,8 @@ namespace AhpCtrl.Document
         m_OpinionsList.Clear();
       }
       m_CurrentExpertIndex = -1;
-      qoWecUuEp3 = false;
-      TcYeBRXgPw = "";
+      m_ContainChildDocument = false;
+      m_TemplatePath = "";
 
       try
       {
@@ -64,16 +64,16 @@ namespace AhpCtrl.Document
         {
           m_Pwd = null;
         }
-        qoWecUuEp3 = Convert.ToBoolean(ReadGraphElementText(xmldoc, "ContainChildDocument"));
-        TcYeBRXgPw = ReadGraphElementText(xmldoc, "TemplatePath");
-        AEve8PsTh7 = Convert.ToBoolean(ReadGraphElementText(xmldoc, "ContainTemplateDocument"));
+        m_ContainChildDocument = Convert.ToBoolean(ReadGraphElementText(xmldoc, "ContainChildDocument"));
+        m_TemplatePath = ReadGraphElementText(xmldoc, "TemplatePath");
+        m_ContainTemplateDocument = Convert.ToBoolean(ReadGraphElementText(xmldoc, "ContainTemplateDocument"));
         try
         {
-          S0Ieak4FWE = Convert.ToBoolean(ReadGraphElementText(xmldoc, "CreateDecisionScheme"));
+          m_CreateDecisionScheme = Convert.ToBoolean(ReadGraphElementText(xmldoc, "CreateDecisionScheme"));
         }
         catch (Exception)
         {
-          S0Ieak4FWE = false;
+          m_CreateDecisionScheme = false;
         }
 
         //图形对象
@@ -161,9 +161,9 @@ namespace AhpCtrl.Document
 
         if (isResolvePath)
         {
-          l3Cee6JOXn = ReadGraphElementText(xmldoc, "TemplateFullpath");
-          A4FefulcLO = ReadGraphElementText(xmldoc, "originaldocumentfullPath");
-          Eojen7wyHA = ReadGraphElementText(xmldoc, "templatedocumentfullpath");
+          m_TemplateFullPath = ReadGraphElementText(xmldoc, "TemplateFullpath");
+          m_OriginalDocumentFullPath = ReadGraphElementText(xmldoc, "originaldocumentfullPath");
+          m_TemplateDocumentFullPath = ReadGraphElementText(xmldoc, "templatedocumentfullpath");
         }
 
         //判断矩阵或专家数据

@@ -149,8 +149,8 @@ namespace AhpCtrl.Document
             }
 
             this.m_CurrentExpertIndex = -1;
-            this.qoWecUuEp3 = false;
-            this.TcYeBRXgPw = "";
+            this.m_ContainChildDocument = false;
+            this.m_TemplatePath = "";
 
             try
             {
@@ -175,10 +175,10 @@ namespace AhpCtrl.Document
 
                 // Convert.ToBoolean accepts only "True" or "False" in any case, and any other text
                 // throws.
-                this.qoWecUuEp3 = Convert.ToBoolean(xml[FormulationAndSchemeCtrl.TSSchemeFrom.RootName][FormulationAndSchemeCtrl.TSSchemeFrom.UseGrayEvaluation].InnerText.Trim());
+                this.m_ContainChildDocument = Convert.ToBoolean(xml[FormulationAndSchemeCtrl.TSSchemeFrom.RootName][FormulationAndSchemeCtrl.TSSchemeFrom.UseGrayEvaluation].InnerText.Trim());
 
-                this.TcYeBRXgPw = xml[FormulationAndSchemeCtrl.TSSchemeFrom.RootName][FormulationAndSchemeCtrl.TSSchemeFrom.RootModelName].InnerText.Trim();
-                this.AEve8PsTh7 = Convert.ToBoolean(xml[FormulationAndSchemeCtrl.TSSchemeFrom.RootName][FormulationAndSchemeCtrl.TSSchemeFrom.ProbabilityAndValueFunctionExist].InnerText.Trim());
+                this.m_TemplatePath = xml[FormulationAndSchemeCtrl.TSSchemeFrom.RootName][FormulationAndSchemeCtrl.TSSchemeFrom.RootModelName].InnerText.Trim();
+                this.m_ContainTemplateDocument = Convert.ToBoolean(xml[FormulationAndSchemeCtrl.TSSchemeFrom.RootName][FormulationAndSchemeCtrl.TSSchemeFrom.ProbabilityAndValueFunctionExist].InnerText.Trim());
 
                 int i = 0;
                 int count = 0;

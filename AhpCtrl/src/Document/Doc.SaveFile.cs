@@ -40,18 +40,18 @@ namespace AhpCtrl.Document
             if (strExt == ".ahp")
             {
                 // 2 selects the binary format, the same value SaveFileV2 sets.
-                dKpey2TwmE = 2;
+                m_SaveFormat = 2;
             }
             else if (strExt == ".ahpx" || strExt == ".xml")
             {
-                dKpey2TwmE = 3;
+                m_SaveFormat = 3;
             }
             else
             {
                 throw new Exception("不支持的文件格式");
             }
             //3.保存数据
-            if (dKpey2TwmE == 2)
+            if (m_SaveFormat == 2)
             {
                 SaveFileV2(m_FilePathname, graph);
             }
@@ -74,7 +74,7 @@ namespace AhpCtrl.Document
             if (filepathname == null)
                 throw new Exception("文件路径不能为空");
             m_FilePathname = filepathname;
-            dKpey2TwmE = 2;
+            m_SaveFormat = 2;
             FileStream fs = null;
             BinaryWriter w = null;
             try
@@ -98,9 +98,9 @@ namespace AhpCtrl.Document
                 w.Write(strVersion);                                        // 版本号
 
                 //3.2 保存文档的设置
-                w.Write(qoWecUuEp3);
-                w.Write(TcYeBRXgPw);
-                w.Write(AEve8PsTh7);
+                w.Write(m_ContainChildDocument);
+                w.Write(m_TemplatePath);
+                w.Write(m_ContainTemplateDocument);
 
                 //保存图形的三色信息
                 w.Write(color0.R);
@@ -119,7 +119,7 @@ namespace AhpCtrl.Document
                 w.Write(m_FontText.Name);                                   // 字体名称
                 // Size is written as a float.
                 w.Write(m_FontText.Size);                                   // 字体大小
-                w.Write(S0Ieak4FWE);
+                w.Write(m_CreateDecisionScheme);
 
                 //3.3 保存层次结构图的图形
                 w.Write(graph.Shapes.Count);

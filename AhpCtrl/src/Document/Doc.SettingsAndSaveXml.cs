@@ -27,14 +27,14 @@ namespace AhpCtrl.Document
         }
 
         // Document settings read and written with the model (LoadPath, Open, SaveFileV2, SaveFileXml).
-        private bool qoWecUuEp3;            // ContainChildDocument
-        private string TcYeBRXgPw = "";     // TemplatePath
-        private bool AEve8PsTh7;            // ContainTemplateDocument
-        private bool S0Ieak4FWE;            // CreateDecisionScheme
-        private string l3Cee6JOXn = "";     // TemplateFullpath
-        private string A4FefulcLO = "";     // originaldocumentfullPath
-        private string Eojen7wyHA = "";     // templatedocumentfullpath
-        private int dKpey2TwmE;             // format of the last save: 2 binary, 3 XML
+        private bool m_ContainChildDocument;             // ContainChildDocument
+        private string m_TemplatePath = "";              // TemplatePath
+        private bool m_ContainTemplateDocument;          // ContainTemplateDocument
+        private bool m_CreateDecisionScheme;             // CreateDecisionScheme
+        private string m_TemplateFullPath = "";          // TemplateFullpath
+        private string m_OriginalDocumentFullPath = "";  // originaldocumentfullPath
+        private string m_TemplateDocumentFullPath = "";  // templatedocumentfullpath
+        private int m_SaveFormat;                        // format of the last save: 2 binary, 3 XML
 
         // The shape kinds a shape's Tag holds and the type names LoadPath reads for them, in the same order.
         private static readonly string[] Kinds = { TSSchemeFrom.TopText, TSSchemeFrom.MiddleText, TSSchemeFrom.BottomText, TSSchemeFrom.LabelText };
@@ -102,7 +102,7 @@ namespace AhpCtrl.Document
             if (filepathname == null)
                 throw new Exception("文件路径不能为空");
             m_FilePathname = filepathname;
-            dKpey2TwmE = 3;
+            m_SaveFormat = 3;
             XmlDocument xmldoc = new XmlDocument();
             XmlElement root = AddElement(xmldoc, xmldoc, "graph", null);
             try
@@ -110,13 +110,13 @@ namespace AhpCtrl.Document
                 AddElement(xmldoc, root, "version", Version);
                 if (m_Encrypted)
                     AddElement(xmldoc, root, "HashValue", m_Pwd);
-                AddElement(xmldoc, root, "ContainChildDocument", qoWecUuEp3.ToString());
-                AddElement(xmldoc, root, "TemplatePath", TcYeBRXgPw);
-                AddElement(xmldoc, root, "ContainTemplateDocument", AEve8PsTh7.ToString());
-                AddElement(xmldoc, root, "CreateDecisionScheme", S0Ieak4FWE.ToString());
-                AddElement(xmldoc, root, "TemplateFullpath", l3Cee6JOXn);
-                AddElement(xmldoc, root, "originaldocumentfullPath", A4FefulcLO);
-                AddElement(xmldoc, root, "templatedocumentfullpath", Eojen7wyHA);
+                AddElement(xmldoc, root, "ContainChildDocument", m_ContainChildDocument.ToString());
+                AddElement(xmldoc, root, "TemplatePath", m_TemplatePath);
+                AddElement(xmldoc, root, "ContainTemplateDocument", m_ContainTemplateDocument.ToString());
+                AddElement(xmldoc, root, "CreateDecisionScheme", m_CreateDecisionScheme.ToString());
+                AddElement(xmldoc, root, "TemplateFullpath", m_TemplateFullPath);
+                AddElement(xmldoc, root, "originaldocumentfullPath", m_OriginalDocumentFullPath);
+                AddElement(xmldoc, root, "templatedocumentfullpath", m_TemplateDocumentFullPath);
 
                 XmlElement list = AddElement(xmldoc, root, "graphobjectlist", null);
                 list.SetAttribute("CurrentModelRule", graph.Shapes.Count.ToString());
