@@ -7,7 +7,7 @@ namespace Common
         /// <summary>
         /// The average random index RI of a matrix of order n; -1 past the table.
         /// </summary>
-        public static double lX9WQTRZZ(int n)
+        public static double AverageRandomIndex(int n)
         {
             if (n < 1 || n > randomIndexes.Length)
                 return -1;

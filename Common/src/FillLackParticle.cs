@@ -174,8 +174,8 @@ namespace Common
             allWiSum /= n;
             // Consistency index (lambda - n)/(n - 1). Example: n=3, mean 3.06 gives 0.03.
             r = (allWiSum - n) / (n - 1);
-            ri = lX9WQTRZZ(n);
-            // A zero index from lX9WQTRZZ gives a ratio of 0, and -1 is passed through unchanged
+            ri = AverageRandomIndex(n);
+            // A zero index from AverageRandomIndex gives a ratio of 0, and -1 is passed through unchanged
             // to the caller.
             if (ri == 0.0)
                 return 0.0;

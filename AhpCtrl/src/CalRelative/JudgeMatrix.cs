@@ -71,7 +71,7 @@ namespace AhpCtrl.CalRelative
         /// </summary>
         public double AVGRandomityIndex
         {
-            get { return FillLackParticle.lX9WQTRZZ(values.Length); }
+            get { return FillLackParticle.AverageRandomIndex(values.Length); }
         }
 
         /// <summary>
