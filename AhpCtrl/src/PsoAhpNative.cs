@@ -52,7 +52,7 @@ namespace AhpCtrl {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public PsoAhpNative() {
       PrepareModule();
-      JAUmdmBqBfeiUDbMJ2M(this);
+      OnPsoAhpNativeCreated(this);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -82,10 +82,10 @@ namespace AhpCtrl {
       private static object argumentOutOfRangeDelegate;
 
       [DllImport("psoahp", EntryPoint = "SWIGRegisterExceptionCallbacks_psoahp")]
-      public static extern void RegisterExceptionCallbacks(cjGSfF5b3ERKgpXiO6 applicationCallback, cjGSfF5b3ERKgpXiO6 arithmeticCallback, cjGSfF5b3ERKgpXiO6 divideByZeroCallback, cjGSfF5b3ERKgpXiO6 indexOutOfRangeCallback, cjGSfF5b3ERKgpXiO6 invalidCastCallback, cjGSfF5b3ERKgpXiO6 invalidOperationCallback, cjGSfF5b3ERKgpXiO6 ioCallback, cjGSfF5b3ERKgpXiO6 nullReferenceCallback, cjGSfF5b3ERKgpXiO6 outOfMemoryCallback, cjGSfF5b3ERKgpXiO6 overflowCallback, cjGSfF5b3ERKgpXiO6 systemCallback);
+      public static extern void RegisterExceptionCallbacks(ExceptionDelegate applicationCallback, ExceptionDelegate arithmeticCallback, ExceptionDelegate divideByZeroCallback, ExceptionDelegate indexOutOfRangeCallback, ExceptionDelegate invalidCastCallback, ExceptionDelegate invalidOperationCallback, ExceptionDelegate ioCallback, ExceptionDelegate nullReferenceCallback, ExceptionDelegate outOfMemoryCallback, ExceptionDelegate overflowCallback, ExceptionDelegate systemCallback);
 
       [DllImport("psoahp", EntryPoint = "SWIGRegisterExceptionArgumentCallbacks_psoahp")]
-      public static extern void RegisterExceptionArgumentCallbacks(VBfGwlsaOCimZI7teY argumentCallback, VBfGwlsaOCimZI7teY argumentNullCallback, VBfGwlsaOCimZI7teY argumentOutOfRangeCallback);
+      public static extern void RegisterExceptionArgumentCallbacks(ExceptionArgumentDelegate argumentCallback, ExceptionArgumentDelegate argumentNullCallback, ExceptionArgumentDelegate argumentOutOfRangeCallback);
 
       /// <summary>
       /// Each setter first takes any exception already pending and nests it as the inner exception,
@@ -146,30 +146,30 @@ namespace AhpCtrl {
           return;
         PrepareRuntime();
         PrepareModule();
-        applicationDelegate = new cjGSfF5b3ERKgpXiO6(SetPendingApplicationException);
-        arithmeticDelegate = new cjGSfF5b3ERKgpXiO6(SetPendingArithmeticException);
-        divideByZeroDelegate = new cjGSfF5b3ERKgpXiO6(SetPendingDivideByZeroException);
-        indexOutOfRangeDelegate = new cjGSfF5b3ERKgpXiO6(SetPendingIndexOutOfRangeException);
-        invalidCastDelegate = new cjGSfF5b3ERKgpXiO6(SetPendingInvalidCastException);
-        invalidOperationDelegate = new cjGSfF5b3ERKgpXiO6(SetPendingInvalidOperationException);
-        ioDelegate = new cjGSfF5b3ERKgpXiO6(SetPendingIOException);
-        nullReferenceDelegate = new cjGSfF5b3ERKgpXiO6(SetPendingNullReferenceException);
-        outOfMemoryDelegate = new cjGSfF5b3ERKgpXiO6(SetPendingOutOfMemoryException);
-        overflowDelegate = new cjGSfF5b3ERKgpXiO6(SetPendingOverflowException);
-        systemDelegate = new cjGSfF5b3ERKgpXiO6(SetPendingSystemException);
-        argumentDelegate = new VBfGwlsaOCimZI7teY(SetPendingArgumentException);
-        argumentNullDelegate = new VBfGwlsaOCimZI7teY(SetPendingArgumentNullException);
-        argumentOutOfRangeDelegate = new VBfGwlsaOCimZI7teY(SetPendingArgumentOutOfRangeException);
+        applicationDelegate = new ExceptionDelegate(SetPendingApplicationException);
+        arithmeticDelegate = new ExceptionDelegate(SetPendingArithmeticException);
+        divideByZeroDelegate = new ExceptionDelegate(SetPendingDivideByZeroException);
+        indexOutOfRangeDelegate = new ExceptionDelegate(SetPendingIndexOutOfRangeException);
+        invalidCastDelegate = new ExceptionDelegate(SetPendingInvalidCastException);
+        invalidOperationDelegate = new ExceptionDelegate(SetPendingInvalidOperationException);
+        ioDelegate = new ExceptionDelegate(SetPendingIOException);
+        nullReferenceDelegate = new ExceptionDelegate(SetPendingNullReferenceException);
+        outOfMemoryDelegate = new ExceptionDelegate(SetPendingOutOfMemoryException);
+        overflowDelegate = new ExceptionDelegate(SetPendingOverflowException);
+        systemDelegate = new ExceptionDelegate(SetPendingSystemException);
+        argumentDelegate = new ExceptionArgumentDelegate(SetPendingArgumentException);
+        argumentNullDelegate = new ExceptionArgumentDelegate(SetPendingArgumentNullException);
+        argumentOutOfRangeDelegate = new ExceptionArgumentDelegate(SetPendingArgumentOutOfRangeException);
         // Registration has to follow the delegate assignments above, since the native side keeps
         // these pointers and calls them later.
-        RegisterExceptionCallbacks((cjGSfF5b3ERKgpXiO6) applicationDelegate, (cjGSfF5b3ERKgpXiO6) arithmeticDelegate, (cjGSfF5b3ERKgpXiO6) divideByZeroDelegate, (cjGSfF5b3ERKgpXiO6) indexOutOfRangeDelegate, (cjGSfF5b3ERKgpXiO6) invalidCastDelegate, (cjGSfF5b3ERKgpXiO6) invalidOperationDelegate, (cjGSfF5b3ERKgpXiO6) ioDelegate, (cjGSfF5b3ERKgpXiO6) nullReferenceDelegate, (cjGSfF5b3ERKgpXiO6) outOfMemoryDelegate, (cjGSfF5b3ERKgpXiO6) overflowDelegate, (cjGSfF5b3ERKgpXiO6) systemDelegate);
-        RegisterExceptionArgumentCallbacks((VBfGwlsaOCimZI7teY) argumentDelegate, (VBfGwlsaOCimZI7teY) argumentNullDelegate, (VBfGwlsaOCimZI7teY) argumentOutOfRangeDelegate);
+        RegisterExceptionCallbacks((ExceptionDelegate) applicationDelegate, (ExceptionDelegate) arithmeticDelegate, (ExceptionDelegate) divideByZeroDelegate, (ExceptionDelegate) indexOutOfRangeDelegate, (ExceptionDelegate) invalidCastDelegate, (ExceptionDelegate) invalidOperationDelegate, (ExceptionDelegate) ioDelegate, (ExceptionDelegate) nullReferenceDelegate, (ExceptionDelegate) outOfMemoryDelegate, (ExceptionDelegate) overflowDelegate, (ExceptionDelegate) systemDelegate);
+        RegisterExceptionArgumentCallbacks((ExceptionArgumentDelegate) argumentDelegate, (ExceptionArgumentDelegate) argumentNullDelegate, (ExceptionArgumentDelegate) argumentOutOfRangeDelegate);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       public ExceptionHelper() {
         PrepareModule();
-        wu2qYYUaQaBWIkJ9mnM(this);
+        OnExceptionHelperCreated(this);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -263,7 +263,7 @@ namespace AhpCtrl {
       [MethodImpl(MethodImplOptions.NoInlining)]
       public PendingException() {
         PrepareModule();
-        RtkGHeUvRwqlx02BLQt(this);
+        OnPendingExceptionCreated(this);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -302,7 +302,7 @@ namespace AhpCtrl {
       private static object stringDelegate;
 
       [DllImport("psoahp", EntryPoint = "SWIGRegisterStringCallback_psoahp")]
-      public static extern void RegisterStringCallback(Yfcoxp2u8bmeh82Vwa stringCallback);
+      public static extern void RegisterStringCallback(StringDelegate stringCallback);
 
       /// <summary>
       /// The native side calls this to build managed strings, such as exception messages; the text
@@ -315,14 +315,14 @@ namespace AhpCtrl {
       static StringHelper() {
         PrepareRuntime();
         PrepareModule();
-        stringDelegate = new Yfcoxp2u8bmeh82Vwa(CreateString);
-        RegisterStringCallback((Yfcoxp2u8bmeh82Vwa) stringDelegate);
+        stringDelegate = new StringDelegate(CreateString);
+        RegisterStringCallback((StringDelegate) stringDelegate);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       public StringHelper() {
         PrepareModule();
-        WaNDaUUJRjZPGFN4o4P(this);
+        OnStringHelperCreated(this);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
