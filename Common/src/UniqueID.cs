@@ -22,7 +22,7 @@ namespace Common
             date=DateTime.Now;
             longValue =  date.Ticks; 
             str = longValue.ToString();
-            str = (string)str.Substring(2, str.Length - 2);  //因為08年2千萬年之後的Ticks到小數點第三位數會固定不前進, 所以把它去掉
+            str = str.Substring(2, str.Length - 2);  //因為08年2千萬年之後的Ticks到小數點第三位數會固定不前進, 所以把它去掉
 
             longValue = Convert.ToInt64(str);
             lock (_lockObj)

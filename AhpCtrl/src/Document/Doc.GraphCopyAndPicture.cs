@@ -157,7 +157,7 @@ namespace AhpCtrl.Document
         {
             long shapeSize = 0;
             byte[] modelPic = null;
-            string myPath = PathAndCreateDir((string)WinSysInfo.TempPath, "ahpmodel_", ((long)DateTime.Now.Ticks).ToString(), ".png");
+            string myPath = PathAndCreateDir(WinSysInfo.TempPath, "ahpmodel_", DateTime.Now.Ticks.ToString(), ".png");
             if (!SaveModelPic(myPath, graph))
             {
                 // A failed render leaves myPath null, so the FileStream below throws. The catch
@@ -198,7 +198,7 @@ namespace AhpCtrl.Document
         {
             string modelPic = "";
             long shapeSize = 0;
-            string myPath = PathAndCreateDir((string)WinSysInfo.TempPath, "ahpmodel_", ((long)DateTime.Now.Ticks).ToString(), ".png");
+            string myPath = PathAndCreateDir(WinSysInfo.TempPath, "ahpmodel_", DateTime.Now.Ticks.ToString(), ".png");
             if (!SaveModelPic(myPath, graph))
             {
                 myPath = null;
@@ -295,7 +295,7 @@ namespace AhpCtrl.Document
                 XmlNode node2 = node1.SelectSingleNode("graph0");
                 graphData = node2.InnerText.Trim();
 
-                bitmapAddr = PathAndCreateDir(savePath, "image_", ((long)DateTime.Now.Ticks).ToString(), ".png");
+                bitmapAddr = PathAndCreateDir(savePath, "image_", DateTime.Now.Ticks.ToString(), ".png");
                 // CreateNew throws if the file already exists. The tick count in the name keeps
                 // repeated calls apart.
                 fs = new FileStream(bitmapAddr, FileMode.CreateNew);

@@ -48,9 +48,9 @@ namespace AhpCtrl.Document
 
                 //Reach here, experts are found
                 ccell = (HSSFCell)crow.GetCell(i);
-                string evaluatorID = (string)ccell.ToString().Trim();
+                string evaluatorID = ccell.ToString().Trim();
                 ccell = (HSSFCell)crow.GetCell(j);
-                string evaluatorName = (string)ccell.ToString().Trim();
+                string evaluatorName = ccell.ToString().Trim();
                 xl_line_start++;
                 if (evaluatorID.Length <= 0)//Extract from filename           
                 {
@@ -87,7 +87,7 @@ namespace AhpCtrl.Document
                     ccell = (HSSFCell)crow.GetCell(xl_col_start);
                     try
                     {
-                        temp = (string)ccell.ToString().Trim();
+                        temp = ccell.ToString().Trim();
                     }
                     catch (Exception e1)
                     {
@@ -125,7 +125,7 @@ namespace AhpCtrl.Document
                     ccell = (HSSFCell)crow.GetCell(xl_col_start);
                     try
                     {
-                        id = Convert.ToInt64(((string)ccell.ToString().Trim()));
+                        id = Convert.ToInt64(ccell.ToString().Trim());
                     }
                     catch (Exception e2)
                     {
@@ -196,7 +196,7 @@ namespace AhpCtrl.Document
                 ccell = (HSSFCell)crow.GetCell(xl_col_start);
                 try
                 {
-                    nodeid = Convert.ToInt64(((string)ccell.ToString().Trim()));
+                    nodeid = Convert.ToInt64(ccell.ToString().Trim());
                 }
                 catch (Exception e)
                 {
@@ -219,7 +219,7 @@ namespace AhpCtrl.Document
                 ccell = (HSSFCell)crow.GetCell(xl_col_end);
                 try
                 {
-                    xls_cell_index = Convert.ToInt64(((string)ccell.ToString().Trim()));
+                    xls_cell_index = Convert.ToInt64(ccell.ToString().Trim());
                 }
                 catch (Exception e)
                 {
@@ -229,7 +229,7 @@ namespace AhpCtrl.Document
                 ccell = (HSSFCell)crow.GetCell(indexXlsRelative);
                 try
                 {
-                    id = Convert.ToInt64(((string)ccell.ToString().Trim()));
+                    id = Convert.ToInt64(ccell.ToString().Trim());
                 }
                 catch (Exception e)
                 {

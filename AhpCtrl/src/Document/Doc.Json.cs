@@ -129,12 +129,12 @@ namespace AhpCtrl.Document
 
             try
             {
-                modleString = (string)model.GetJsonString();
+                modleString = model.GetJsonString();
 
                 if (isFuzzy)
-                    dataString = (string)dataFuzzy.GetJson();
+                    dataString = dataFuzzy.GetJson();
                 else
-                    dataString = (string)dataNoFuzzy.GetJson();
+                    dataString = dataNoFuzzy.GetJson();
             }
             catch (Exception e2)
             {

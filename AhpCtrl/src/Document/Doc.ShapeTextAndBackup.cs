@@ -30,7 +30,7 @@ namespace AhpCtrl.Document
                 xdoc.Load(ahpFilePathName);
                 // Expects the path config/model/pic. A missing node gives a null in the chain and
                 // throws, which is passed on to the caller.
-                std64 = (string)xdoc.SelectSingleNode("config").SelectSingleNode("model").SelectSingleNode("pic").InnerText.Trim();
+                std64 = xdoc.SelectSingleNode("config").SelectSingleNode("model").SelectSingleNode("pic").InnerText.Trim();
                 // Text that is not valid Base64 throws FormatException here.
                 ms = new System.IO.MemoryStream(Convert.FromBase64String(std64));
             }

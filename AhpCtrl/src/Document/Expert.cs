@@ -253,10 +253,10 @@ namespace AhpCtrl.Document
             JudgementMatrix jm;
             try
             {
-                _ID = (string)br.ReadString();
+                _ID = br.ReadString();
                 _enable = br.ReadBoolean();
                 _weight = br.ReadDouble();
-                _lastChange = (string)br.ReadString();
+                _lastChange = br.ReadString();
                 _m = br.ReadInt32();
                 _jds = new JudgementMatrixs(_m);
                 for (int i = 0; i < _m; i++)
@@ -280,11 +280,11 @@ namespace AhpCtrl.Document
             JudgementMatrix jm;
             try
             {
-                _ID = (string)expertNode.Attributes[Names.Expert.ID].Value.Trim();
+                _ID = expertNode.Attributes[Names.Expert.ID].Value.Trim();
                 // Accepts the "True"/"False" text that bool.ToString writes.
-                _enable = Convert.ToBoolean((string)expertNode.Attributes[Names.Expert.ENABLE].Value.Trim());
-                _weight = Convert.ToDouble((string)expertNode.Attributes[Names.Expert.WEIGHT].Value.Trim());
-                _lastChange = (string)expertNode.Attributes[Names.Expert.LASTCHANGE].Value.Trim();
+                _enable = Convert.ToBoolean(expertNode.Attributes[Names.Expert.ENABLE].Value.Trim());
+                _weight = Convert.ToDouble(expertNode.Attributes[Names.Expert.WEIGHT].Value.Trim());
+                _lastChange = expertNode.Attributes[Names.Expert.LASTCHANGE].Value.Trim();
                 _m = Convert.ToInt32(expertNode.Attributes[Names.Expert.M].Value.Trim());
 
                 _jds = new JudgementMatrixs(_m);
@@ -313,7 +313,7 @@ namespace AhpCtrl.Document
             {
                 // Only the name and the matrices come from the EME node. Enable, weight and
                 // last-change time keep their current values.
-                _ID = (string)expertNode[Names.EME.NAME].InnerText.Trim();
+                _ID = expertNode[Names.EME.NAME].InnerText.Trim();
                 // The matrix count comes from the sheets node's attribute, and the matrices are
                 // that node's children.
                 _m = Convert.ToInt32(expertNode[Names.EME.SHEETS].Attributes["No_Of_Sheet"].Value.Trim());

@@ -150,7 +150,7 @@ namespace AhpCtrl.Document
 			// Lookup is by ordered pair. (a, b) matches only an entry stored with ShapeID1 a and
 			// ShapeID2 b, never one stored as (b, a), and a miss throws rather than returning a
 			// default; the getters and setters below behave the same way.
-			for (int i = 0; i < (Int32)relativeMatrix.Count; i++)
+			for (int i = 0; i < relativeMatrix.Count; i++)
 			{
 				if (((RelativeImportance)relativeMatrix[i]).ShapeID1 == shapeID1)
 				{
@@ -175,7 +175,7 @@ namespace AhpCtrl.Document
 		/// <returns></returns>
 		public bool GetIsDirectValue(long shapeID1, long shapeID2)
 		{
-			for (int i = 0; i < (Int32)relativeMatrix.Count; i++)
+			for (int i = 0; i < relativeMatrix.Count; i++)
 			{
 				if (((RelativeImportance)relativeMatrix[i]).ShapeID1 == shapeID1)
 				{
@@ -198,7 +198,7 @@ namespace AhpCtrl.Document
 		/// <returns></returns>
 		public string GetRelativeValueDirect(long shapeID1, long shapeID2)
 		{
-			for (int i = 0; i < (Int32)relativeMatrix.Count; i++)
+			for (int i = 0; i < relativeMatrix.Count; i++)
 			{
 				if (((RelativeImportance)relativeMatrix[i]).ShapeID1 == shapeID1)
 				{
@@ -221,7 +221,7 @@ namespace AhpCtrl.Document
 		/// <returns></returns>
 		public string GetRelativeNoType(long shapeID1, long shapeID2)
 		{
-			for (int i = 0; i < (Int32)relativeMatrix.Count; i++)
+			for (int i = 0; i < relativeMatrix.Count; i++)
 			{
 				if (((RelativeImportance)relativeMatrix[i]).ShapeID1 == shapeID1)
 				{
@@ -248,7 +248,7 @@ namespace AhpCtrl.Document
 
 			// The range defaults to -1, so a call with only a score also clears any earlier lower
 			// and upper values.
-			for (int i = 0; i < (Int32)relativeMatrix.Count; i++)
+			for (int i = 0; i < relativeMatrix.Count; i++)
 			{
 				if (((RelativeImportance)relativeMatrix[i]).ShapeID1 == shapeID1)
 				{
@@ -272,7 +272,7 @@ namespace AhpCtrl.Document
 		/// <param name="isdirect"></param>
 		public void SetIsIsDirectValue(long shapeID1, long shapeID2, bool isdirect)
 		{
-			for (int i = 0; i < (Int32)relativeMatrix.Count; i++)
+			for (int i = 0; i < relativeMatrix.Count; i++)
 			{
 				if (((RelativeImportance)relativeMatrix[i]).ShapeID1 == shapeID1)
 				{
@@ -295,7 +295,7 @@ namespace AhpCtrl.Document
 		public void SetRelativeValueDirect(long shapeID1, long shapeID2, string relativeValueDirect)
 		{
 
-			for (int i = 0; i < (Int32)relativeMatrix.Count; i++)
+			for (int i = 0; i < relativeMatrix.Count; i++)
 			{
 				if (((RelativeImportance)relativeMatrix[i]).ShapeID1 == shapeID1)
 				{
@@ -316,7 +316,7 @@ namespace AhpCtrl.Document
 		public void SetRelative(long shapeID1, long shapeID2, string relativeNoType)
 		{
 
-			for (int i = 0; i < (Int32)relativeMatrix.Count; i++)
+			for (int i = 0; i < relativeMatrix.Count; i++)
 			{
 				if (((RelativeImportance)relativeMatrix[i]).ShapeID1 == shapeID1)
 				{
@@ -637,7 +637,7 @@ namespace AhpCtrl.Document
 					int lowerRelative = br.ReadInt32();
 					int upperRelative = br.ReadInt32();
 					bool isdirect = br.ReadBoolean();
-					string relativeValueDirect = (string)br.ReadString();
+					string relativeValueDirect = br.ReadString();
 
 					// Pairs read from binary are never read-only, since the format has no such
 					// field.
@@ -729,7 +729,7 @@ namespace AhpCtrl.Document
 					{
 						try
 						{
-							relativeValueDirect = (string)attributes[OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(62658)].Value.Trim();
+							relativeValueDirect = attributes[OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(62658)].Value.Trim();
 						}
 						catch (Exception)
 						{
