@@ -277,9 +277,7 @@ namespace AhpCtrl.Document
         public string GetModelPic(string ahpFilePathName, string savePath)
         {
             string bitmapAddr, graphData;
-            XmlDocument myDocument;
-            XmlDocument myDocument0 = new XmlDocument();
-            myDocument = myDocument0;
+            XmlDocument myDocument = new XmlDocument();
             graphData = "";
             bitmapAddr = "";
             FileStream fs;
