@@ -74,11 +74,11 @@ namespace MatrixInputCtrls
         /// <summary>
         /// For plain changes, -1 bounds mean no range was given.
         /// </summary>
-        internal void RaiseValueChanged(long e, long id1, long id2, int relative, int lowerValue = -1, int upperValue = -1)
+        internal void RaiseValueChanged(long upperID, long id1, long id2, int relative, int lowerValue = -1, int upperValue = -1)
         {
             if (OnValueChanged != null)
             {
-                OnValueChanged(this, new DetailInputValueChangedEventArgs(e, id1, id2, relative, lowerValue, upperValue));
+                OnValueChanged(this, new DetailInputValueChangedEventArgs(upperID, id1, id2, relative, lowerValue, upperValue));
             }
         }
 

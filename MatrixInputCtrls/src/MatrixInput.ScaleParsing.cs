@@ -14,67 +14,67 @@ namespace MatrixInputCtrls
 		};
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private int GetScaleStep(string e)
+		private int GetScaleStep(string text)
 		{
-			double o = ParseDouble(TrimString(e));
-			if (o >= 8.5) return 9;
-			if (o >= 7.5) return 8;
-			if (o >= 6.5) return 7;
-			if (o >= 5.5) return 6;
-			if (o >= 4.5) return 5;
-			if (o >= 3.5) return 4;
-			if (o >= 2.5) return 3;
-			if (o >= 1.5) return 2;
-			if (o >= 0.75) return 1;
+			double ratio = ParseDouble(TrimString(text));
+			if (ratio >= 8.5) return 9;
+			if (ratio >= 7.5) return 8;
+			if (ratio >= 6.5) return 7;
+			if (ratio >= 5.5) return 6;
+			if (ratio >= 4.5) return 5;
+			if (ratio >= 3.5) return 4;
+			if (ratio >= 2.5) return 3;
+			if (ratio >= 1.5) return 2;
+			if (ratio >= 0.75) return 1;
 			// There is no step -1: ratios from 0.41 up to 0.75 map to -2, and anything from 0.75
 			// up to 1.5 counts as 1.
-			if (o >= 0.41) return -2;
-			if (o >= 0.29) return -3;
-			if (o >= 0.225) return -4;
-			if (o >= 0.19) return -5;
-			if (o >= 0.155) return -6;
-			if (o >= 0.133) return -7;
-			if (o >= 0.118) return -8;
+			if (ratio >= 0.41) return -2;
+			if (ratio >= 0.29) return -3;
+			if (ratio >= 0.225) return -4;
+			if (ratio >= 0.19) return -5;
+			if (ratio >= 0.155) return -6;
+			if (ratio >= 0.133) return -7;
+			if (ratio >= 0.118) return -8;
 			// This is always true once the checks above fail, so the final return is reached only
-			// if o is NaN.
-			if (o < 0.118) return -9;
+			// if ratio is NaN.
+			if (ratio < 0.118) return -9;
 			return 1;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private int ParseSegments(string e, out int o, out int y, out int z)
+		private int ParseSegments(string text, out int lower, out int middle, out int upper)
 		{
 			// On this match all three outputs are -1 and the method returns -1 without splitting.
-			if (AreStringsEqual(e, Messages.StringTable.anPj37XXeu(3048)))
+			if (AreStringsEqual(text, Messages.StringTable.anPj37XXeu(3048)))
 			{
-				o = -1;
-				y = -1;
-				z = -1;
+				lower = -1;
+				middle = -1;
+				upper = -1;
 				return -1;
 			}
 
 			int start = 0;
-			int end = IndexOfChar(e, ';');
+			int end = IndexOfChar(text, ';');
 			if (end == -1)
 			{
 				throw new System.Exception(Messages.StringTable.anPj37XXeu(3350));
 			}
-			string first = (string)SubstringRange(e, start, end - start);
+			string first = (string)SubstringRange(text, start, end - start);
 
 			start = end + 1;
-			end = IndexOfCharFrom(e, ';', start);
+			end = IndexOfCharFrom(text, ';', start);
 			if (end == -1)
 			{
 				throw new System.Exception(Messages.StringTable.anPj37XXeu(3350));
 			}
-			string second = (string)SubstringRange(e, start, end - start);
+			string second = (string)SubstringRange(text, start, end - start);
 			// The third part is everything after the second separator, so any further ';' stays in
 			// it.
-			string third = (string)SubstringFrom(e, end + 1);
+			string third = (string)SubstringFrom(text, end + 1);
 
-			o = ToScaleStep(first, ref LookupTables.CodeIndex);
-			y = ToScaleStep(second, ref LookupTables.NameIndex);
-			z = ToScaleStep(third, ref LookupTables.KeyIndex);
+			lower = ToScaleStep(first, ref LookupTables.CodeIndex);
+			middle = ToScaleStep(second, ref LookupTables.NameIndex);
+			upper = ToScaleStep(third, ref LookupTables.KeyIndex);
 			return 0;
 		}
 
