@@ -16,71 +16,71 @@ namespace MatrixInputCtrls
 		/// than a GlacialList throws InvalidCastException at call time, not at compile time.
 		/// NoInlining keeps every helper a separate call rather than folding it into its caller.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetAllowMultiselect(object e, bool o) { ((GlacialList)e).AllowMultiselect = o; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetAllowMultiselect(object list, bool value) { ((GlacialList)list).AllowMultiselect = value; }
 		[MethodImpl(MethodImplOptions.NoInlining)] internal static Color GetDarkGreenColor() { return Color.DarkGreen; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetAlternateBackground(object e, Color o) { ((GlacialList)e).AlternateBackground = o; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetAlternatingColors(object e, bool o) { ((GlacialList)e).AlternatingColors = o; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetAutoHeight(object e, bool o) { ((GlacialList)e).AutoHeight = o; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetAlternateBackground(object list, Color value) { ((GlacialList)list).AlternateBackground = value; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetAlternatingColors(object list, bool value) { ((GlacialList)list).AlternatingColors = value; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetAutoHeight(object list, bool value) { ((GlacialList)list).AutoHeight = value; }
 		[MethodImpl(MethodImplOptions.NoInlining)] internal static Color GetControlLightLightColor() { return SystemColors.ControlLightLight; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetBackgroundStretchToFit(object e, bool o) { ((GlacialList)e).BackgroundStretchToFit = o; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetControlStyle(object e, GLControlStyles o) { ((GlacialList)e).ControlStyle = o; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetFullRowSelect(object e, bool o) { ((GlacialList)e).FullRowSelect = o; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetBackgroundStretchToFit(object list, bool value) { ((GlacialList)list).BackgroundStretchToFit = value; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetControlStyle(object list, GLControlStyles value) { ((GlacialList)list).ControlStyle = value; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetFullRowSelect(object list, bool value) { ((GlacialList)list).FullRowSelect = value; }
 		[MethodImpl(MethodImplOptions.NoInlining)] internal static Color GetLightGrayColor() { return Color.LightGray; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetGridColor(object e, Color o) { ((GlacialList)e).GridColor = o; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetGridLines(object e, GLGridLines o) { ((GlacialList)e).GridLines = o; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetGridLineStyle(object e, GLGridLineStyles o) { ((GlacialList)e).GridLineStyle = o; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetGridTypes(object e, GLGridTypes o) { ((GlacialList)e).GridTypes = o; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetHeaderHeight(object e, int o) { ((GlacialList)e).HeaderHeight = o; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetHeaderVisible(object e, bool o) { ((GlacialList)e).HeaderVisible = o; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetHeaderWordWrap(object e, bool o) { ((GlacialList)e).HeaderWordWrap = o; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetHotColumnTracking(object e, bool o) { ((GlacialList)e).HotColumnTracking = o; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetHotItemTracking(object e, bool o) { ((GlacialList)e).HotItemTracking = o; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetHotTrackingColor(object e, Color o) { ((GlacialList)e).HotTrackingColor = o; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetHoverEvents(object e, bool o) { ((GlacialList)e).HoverEvents = o; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetHoverTime(object e, int o) { ((GlacialList)e).HoverTime = o; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetGridColor(object list, Color value) { ((GlacialList)list).GridColor = value; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetGridLines(object list, GLGridLines value) { ((GlacialList)list).GridLines = value; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetGridLineStyle(object list, GLGridLineStyles value) { ((GlacialList)list).GridLineStyle = value; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetGridTypes(object list, GLGridTypes value) { ((GlacialList)list).GridTypes = value; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetHeaderHeight(object list, int value) { ((GlacialList)list).HeaderHeight = value; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetHeaderVisible(object list, bool value) { ((GlacialList)list).HeaderVisible = value; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetHeaderWordWrap(object list, bool value) { ((GlacialList)list).HeaderWordWrap = value; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetHotColumnTracking(object list, bool value) { ((GlacialList)list).HotColumnTracking = value; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetHotItemTracking(object list, bool value) { ((GlacialList)list).HotItemTracking = value; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetHotTrackingColor(object list, Color value) { ((GlacialList)list).HotTrackingColor = value; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetHoverEvents(object list, bool value) { ((GlacialList)list).HoverEvents = value; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetHoverTime(object list, int value) { ((GlacialList)list).HoverTime = value; }
 		/// <summary>
 		/// A null value passes the ImageList cast, so null can be assigned through this helper. A
 		/// non-null object of another type throws.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetImageList(object e, object o) { ((GlacialList)e).ImageList = (ImageList)o; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetInplaceEditType(object e, int o) { ((GlacialList)e).InplaceEditType = o; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetItemHeight(object e, int o) { ((GlacialList)e).ItemHeight = o; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetItemWordWrap(object e, bool o) { ((GlacialList)e).ItemWordWrap = o; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetSelectable(object e, bool o) { ((GlacialList)e).Selectable = o; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetSelectedTextColor(object e, Color o) { ((GlacialList)e).SelectedTextColor = o; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetShowBorder(object e, bool o) { ((GlacialList)e).ShowBorder = o; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetShowFocusRect(object e, bool o) { ((GlacialList)e).ShowFocusRect = o; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetSortType(object e, SortTypes o) { ((GlacialList)e).SortType = o; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetSuperFlatHeaderColor(object e, Color o) { ((GlacialList)e).SuperFlatHeaderColor = o; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetImageList(object list, object value) { ((GlacialList)list).ImageList = (ImageList)value; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetInplaceEditType(object list, int value) { ((GlacialList)list).InplaceEditType = value; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetItemHeight(object list, int value) { ((GlacialList)list).ItemHeight = value; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetItemWordWrap(object list, bool value) { ((GlacialList)list).ItemWordWrap = value; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetSelectable(object list, bool value) { ((GlacialList)list).Selectable = value; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetSelectedTextColor(object list, Color value) { ((GlacialList)list).SelectedTextColor = value; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetShowBorder(object list, bool value) { ((GlacialList)list).ShowBorder = value; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetShowFocusRect(object list, bool value) { ((GlacialList)list).ShowFocusRect = value; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetSortType(object list, SortTypes value) { ((GlacialList)list).SortType = value; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetSuperFlatHeaderColor(object list, Color value) { ((GlacialList)list).SuperFlatHeaderColor = value; }
 		/// <summary>
 		/// The handler is cast to the exact GlacialList delegate type, so a delegate of any other
 		/// type throws here. Handlers are only ever added in these helpers, never removed, so
 		/// calling one twice subscribes the same handler twice and it then runs twice per event.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void AddInplaceEditEndHandler(object e, object o) { ((GlacialList)e).OnInplaceEditEnd += (GlacialList.InplaceEditEnd)o; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void AddInplaceEditBeginHandler(object e, object o) { ((GlacialList)e).OnInplaceEditBegin += (GlacialList.InplaceEditBegin)o; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void AddInplaceEditCancelHandler(object e, object o) { ((GlacialList)e).OnInplaceEditCancel += (GlacialList.InplaceEditCancel)o; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void AddSelectedIndexChangedHandler(object e, object o) { ((GlacialList)e).SelectedIndexChanged += (GlacialList.ClickedEventHandler)o; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void AddInplaceEditEndHandler(object list, object handler) { ((GlacialList)list).OnInplaceEditEnd += (GlacialList.InplaceEditEnd)handler; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void AddInplaceEditBeginHandler(object list, object handler) { ((GlacialList)list).OnInplaceEditBegin += (GlacialList.InplaceEditBegin)handler; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void AddInplaceEditCancelHandler(object list, object handler) { ((GlacialList)list).OnInplaceEditCancel += (GlacialList.InplaceEditCancel)handler; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void AddSelectedIndexChangedHandler(object list, object handler) { ((GlacialList)list).SelectedIndexChanged += (GlacialList.ClickedEventHandler)handler; }
 		/// <summary>
 		/// The event name is spelled OnItemLableClicked on CompareScaleCtrl and must be used as it
 		/// stands.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void AddItemLabelClickedHandler(object e, object o) { ((CompareScaleCtrl)e).OnItemLableClicked += (CompareScaleCtrl.ItemLabelClicked)o; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void AddValueChangedHandler(object e, object o) { ((CompareScaleCtrl)e).OnValueChanged += (CompareScaleCtrl.ValueChanged)o; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetAutoScaleMode(object e, AutoScaleMode o) { ((ContainerControl)e).AutoScaleMode = o; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void AddItemLabelClickedHandler(object ctrl, object handler) { ((CompareScaleCtrl)ctrl).OnItemLableClicked += (CompareScaleCtrl.ItemLabelClicked)handler; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void AddValueChangedHandler(object ctrl, object handler) { ((CompareScaleCtrl)ctrl).OnValueChanged += (CompareScaleCtrl.ValueChanged)handler; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetAutoScaleMode(object control, AutoScaleMode value) { ((ContainerControl)control).AutoScaleMode = value; }
 		[MethodImpl(MethodImplOptions.NoInlining)] internal static Color GetTransparentColor() { return Color.Transparent; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static object GetControls(object e) { return ((System.Windows.Forms.Control)e).Controls; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static object GetControls(object control) { return ((System.Windows.Forms.Control)control).Controls; }
 		/// <summary>
 		/// The string cast also lets null through to Name.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetName(object e, object o) { ((System.Windows.Forms.Control)e).Name = (string)o; }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void ResumeControlLayout(object e, bool o) { ((System.Windows.Forms.Control)e).ResumeLayout(o); }
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void PerformControlLayout(object e) { ((System.Windows.Forms.Control)e).PerformLayout(); }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void SetName(object control, object name) { ((System.Windows.Forms.Control)control).Name = (string)name; }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void ResumeControlLayout(object control, bool performLayout) { ((System.Windows.Forms.Control)control).ResumeLayout(performLayout); }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void PerformControlLayout(object control) { ((System.Windows.Forms.Control)control).PerformLayout(); }
 		/// <summary>
 		/// This has the same body as ResumeControlLayout; both forward the flag to
 		/// Control.ResumeLayout.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)] internal static void ResumeSubLayout(object e, bool o) { ((System.Windows.Forms.Control)e).ResumeLayout(o); }
+		[MethodImpl(MethodImplOptions.NoInlining)] internal static void ResumeSubLayout(object control, bool performLayout) { ((System.Windows.Forms.Control)control).ResumeLayout(performLayout); }
 		/// <summary>
 		/// This must run before anything that relies on the embedded resources, because it is the
 		/// only call here that makes ResourceLoader initialise.
