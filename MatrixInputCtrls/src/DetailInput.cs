@@ -395,8 +395,7 @@ namespace MatrixInputCtrls
             // text, closes the slider and notifies the host.
             if (e.isGlide)
                 return false;
-            String sb1; sb1 = this.GetDescriptionByValue(this.CompareScaleFuzzyCtrl1.Value);
-            this.lastClickedItem.SubItems[1].Text = sb1;
+            this.lastClickedItem.SubItems[1].Text = this.GetDescriptionByValue(this.CompareScaleFuzzyCtrl1.Value);
             this.CompareScaleFuzzyCtrl1.Visible = false;
             // The host receives the fuzzy slider's current lower and upper bounds along with the
             // central value.
@@ -411,8 +410,7 @@ namespace MatrixInputCtrls
         {
             if (e.isGlide)
                 return false;
-            String sb1; sb1 = this.GetDescriptionByValue(this.CompareScaleCtrl1.Value);
-            this.lastClickedItem.SubItems[1].Text = sb1;
+            this.lastClickedItem.SubItems[1].Text = this.GetDescriptionByValue(this.CompareScaleCtrl1.Value);
             this.CompareScaleCtrl1.Visible = false;
             // The plain slider has no range, so -1 is passed for both bounds, matching the event
             // args defaults.

@@ -132,7 +132,7 @@ namespace MatrixInputCtrls
 					else
 						text = "";
 
-					GLSubItem subItem = (GLSubItem)glacialList.Items[i].SubItems.Add(text);
+					GLSubItem subItem = glacialList.Items[i].SubItems.Add(text);
 					if (i >= j)
 						subItem.BackColor = valueNoInputBkgnd;
 					else
