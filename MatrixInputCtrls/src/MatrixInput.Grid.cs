@@ -93,9 +93,9 @@ namespace MatrixInputCtrls
 				GLColumn column;
 				MatrixItem item = (MatrixItem)this.items[i];
 				if (inplaceEditEnabled)
-					column = glacialList.Columns.Add(item.ShapeText, 99, HorizontalAlignment.Center);
+					column = glacialList.Columns.Add(item.ShapeText, ListControlValues.FuzzyWidth, HorizontalAlignment.Center);
 				else
-					column = glacialList.Columns.Add(item.ShapeText, 66, HorizontalAlignment.Center);
+					column = glacialList.Columns.Add(item.ShapeText, ListControlValues.Width, HorizontalAlignment.Center);
 
 				if (isGridLocked)
 				{
