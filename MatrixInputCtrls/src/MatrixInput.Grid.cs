@@ -93,9 +93,9 @@ namespace MatrixInputCtrls
 				GLColumn column;
 				MatrixItem item = (MatrixItem)this.items[i];
 				if (inplaceEditEnabled)
-					column = glacialList.Columns.Add(item.ShapeText, 99, HorizontalAlignment.Center);
+					column = glacialList.Columns.Add(item.ShapeText, ListControlValues.FuzzyWidth, HorizontalAlignment.Center);
 				else
-					column = glacialList.Columns.Add(item.ShapeText, 66, HorizontalAlignment.Center);
+					column = glacialList.Columns.Add(item.ShapeText, ListControlValues.Width, HorizontalAlignment.Center);
 
 				if (isGridLocked)
 				{
@@ -132,7 +132,7 @@ namespace MatrixInputCtrls
 					else
 						text = "";
 
-					GLSubItem subItem = (GLSubItem)glacialList.Items[i].SubItems.Add(text);
+					GLSubItem subItem = glacialList.Items[i].SubItems.Add(text);
 					if (i >= j)
 						subItem.BackColor = valueNoInputBkgnd;
 					else
