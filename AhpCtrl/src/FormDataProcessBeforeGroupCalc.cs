@@ -594,7 +594,7 @@ namespace AhpCtrl
         private void buttonHelp_Click(object sender, System.EventArgs args)
         {
             // The culture name is lowercased so that the comparisons below do not depend on case.
-            string cultureName = (string)System.Threading.Thread.CurrentThread.CurrentUICulture.Name.ToLower();
+            string cultureName = System.Threading.Thread.CurrentThread.CurrentUICulture.Name.ToLower();
 
             StringBuilder helpPath;
             if (cultureName == "zh-cn")

@@ -94,7 +94,7 @@ namespace AhpCtrl
                 validCount++;
             }
 
-            average = (double)sum / validCount;
+            average = sum / validCount;
 
             sum = 0;
             for (int i = 0; i < this.experts.Count; i++)
@@ -109,7 +109,7 @@ namespace AhpCtrl
                 sum += (value - average) * (value - average);
             }
 
-            deviation = SqrtValue((double)sum / validCount);
+            deviation = SqrtValue(sum / validCount);
             average = Get129FromEvenValue(average);
             deviation = Get129FromEvenValue(deviation);
 
@@ -191,7 +191,7 @@ namespace AhpCtrl
 
         private GridRow CreateExceptRow(ExceptDataOfMatrixItem data)
         {
-            GridPanel primaryPanel = (GridPanel)this.superGridControl1.PrimaryGrid;
+            GridPanel primaryPanel = this.superGridControl1.PrimaryGrid;
             GridCell cell;
             List<GridCell> cells;
             GridRow row;

@@ -133,7 +133,7 @@ namespace AhpCtrl
             compareValue = 0.0d;
             int scaleIndex = 0;
 
-            matrix = (JudgementMatrix)expert.Matrixs.GetMatrixByUpperShapeID(matrixShapeId);
+            matrix = expert.Matrixs.GetMatrixByUpperShapeID(matrixShapeId);
             isDirectValue = matrix.GetIsDirectValue(importance.ShapeID1, importance.ShapeID2);
             // A directly entered value is returned as stored, without the scale mapping.
             if (isDirectValue)
@@ -177,7 +177,7 @@ namespace AhpCtrl
             // expert in the list.
             for (Int32 index = 0; index < ((Expert)this.experts[0]).Matrixs.MatrixsCount; index++)
             {
-                shapeName = (string)this.doc.GetTextByShapeID(((Expert)this.experts[0]).Matrixs[index].UpperShpaeid);
+                shapeName = this.doc.GetTextByShapeID(((Expert)this.experts[0]).Matrixs[index].UpperShpaeid);
                 matrixButton = new ButtonItem();
                 matrixButton.ButtonStyle = eButtonStyle.ImageAndText;
                 matrixButton.Tooltip = OlVyAav8UAXyst5u8Z.R6mBuvexa2I4lPHXtU.XHubtwtPYa(44826)

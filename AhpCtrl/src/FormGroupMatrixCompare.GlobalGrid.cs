@@ -36,7 +36,7 @@ namespace AhpCtrl
             // with a different count, stops the load and leaves the grid empty.
             for (int e = 0; e < experts.Count; e++)
             {
-                judge = (JudgementMatrixs)((Expert)experts[e]).Matrixs;
+                judge = ((Expert)experts[e]).Matrixs;
                 if (judge == null || judge.MatrixsCount == 0)
                 {
                     MessageBox.Show(this, "专家判断矩阵为空", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -56,7 +56,7 @@ namespace AhpCtrl
 
             // The rows are built from the first expert's matrices only. The other experts were
             // checked above just for matching counts.
-            judge = (JudgementMatrixs)((Expert)experts[0]).Matrixs;
+            judge = ((Expert)experts[0]).Matrixs;
             if (exceptData != null)
                 exceptData.Clear();
             else

@@ -104,7 +104,7 @@ namespace AhpCtrl
         {
             // The Tag must be a boxed long, or the cast throws.
             long ID = (long)e.Item.Tag;
-            string fullName = m_ahpCtrl.GetIndexNameByID((long)ID);
+            string fullName = m_ahpCtrl.GetIndexNameByID(ID);
             Text = "当前评价准则是：" + fullName;
             labelRightValue.Text = fullName;
             ReShowForSubTree(ID);
@@ -159,7 +159,7 @@ namespace AhpCtrl
             for (count = 0; count < curJm.LowerShapeCount; count++)
             {
                 subID = curJm.GetLowerShapeIDByIndex(count);
-                zItem = new ZSliderItem2(subID, curJm.GetWeightinessScaleByShapeID(subID), (string)m_ahpCtrl.GetIndexNameByID(subID));
+                zItem = new ZSliderItem2(subID, curJm.GetWeightinessScaleByShapeID(subID), m_ahpCtrl.GetIndexNameByID(subID));
                 weights.Add(zItem);
             }
             List<Color> colors = new List<Color>(1);
@@ -172,7 +172,7 @@ namespace AhpCtrl
             for (count = 0; count < judgeMatrices.FinalResults.Count; count++)
             {
                 ri = (ResultItem)judgeMatrices.FinalResults[count];
-                zItem = new ZSliderItem2(ri.ShapeID, ri.Value, (string)ri.Text);
+                zItem = new ZSliderItem2(ri.ShapeID, ri.Value, ri.Text);
                 weights.Add(zItem);
             }
             multiSliderRight.ReInitCtrl(weights, null, false);
@@ -181,7 +181,7 @@ namespace AhpCtrl
             for (count = 0; count < curJm.LowerShapeCount; count++)
             {
                 subID = curJm.GetLowerShapeIDByIndex(count);
-                zItem = new ZSliderItem2(subID, curJm.GetWeightinessScaleByShapeID(subID), (string)m_ahpCtrl.GetIndexNameByID(subID));
+                zItem = new ZSliderItem2(subID, curJm.GetWeightinessScaleByShapeID(subID), m_ahpCtrl.GetIndexNameByID(subID));
                 weights.Add(zItem);
             }
             // The sort uses ZSliderItem2's own ordering. The loop below walks it backwards, so the
@@ -215,7 +215,7 @@ namespace AhpCtrl
             for (count = 0; count < curJm.LowerShapeCount; count++)
             {
                 subID = curJm.GetLowerShapeIDByIndex(count);
-                subName = (string)m_ahpCtrl.hierarchyModelCtrl.GetIndexNameByID(subID);
+                subName = m_ahpCtrl.hierarchyModelCtrl.GetIndexNameByID(subID);
                 subCriterionNames.Add(subName);
                 subJms = m_ahpCtrl.CalWeighingForSubTree(subID, false, false, false, -1L, null);
                 sub = new List<ResultItem>(subJms.FinalResults.Count);
@@ -233,7 +233,7 @@ namespace AhpCtrl
                 ri.Text = ((ResultItem)judgeMatrices.FinalResults[count]).Text;
                 weightOfGoal.Add(ri);
             }
-            performanceGraphic.ReDraw(ID, (string)m_ahpCtrl.hierarchyModelCtrl.GetIndexNameByID(ID), subCriterionNames, len2sub, weightOfGoal);
+            performanceGraphic.ReDraw(ID, m_ahpCtrl.hierarchyModelCtrl.GetIndexNameByID(ID), subCriterionNames, len2sub, weightOfGoal);
         }
 
         //当指标权重发生变化

@@ -17,7 +17,7 @@ namespace AhpCtrl
                 #region/// <summary>                ///根据界面语言判断，默认为中文                /// </summary>
                 // Only exact "en-us" gets English; any other culture, including en-GB or an empty
                 // invariant name, falls through to Chinese.
-                string strCulture = (string)Thread.CurrentThread.CurrentUICulture.Name.ToLower();
+                string strCulture = Thread.CurrentThread.CurrentUICulture.Name.ToLower();
                 if (strCulture == @"zh-cn")
                     return @"两次输入的新密码不匹配！";
                 else if (strCulture == @"en-us")
@@ -39,7 +39,7 @@ namespace AhpCtrl
             get
             {
                 #region/// <summary>                ///根据界面语言判断，默认为中文                /// </summary>
-                string strCulture = (string)Thread.CurrentThread.CurrentUICulture.Name.ToLower();
+                string strCulture = Thread.CurrentThread.CurrentUICulture.Name.ToLower();
                 if (strCulture == @"zh-cn")
                     return @"新密码过短，请至少输入6位。";
                 else if (strCulture == @"en-us")
@@ -57,7 +57,7 @@ namespace AhpCtrl
             get
             {
                 #region/// <summary>                ///根据界面语言判断，默认为中文                /// </summary>
-                string strCulture = (string)Thread.CurrentThread.CurrentUICulture.Name.ToLower();
+                string strCulture = Thread.CurrentThread.CurrentUICulture.Name.ToLower();
                 if (strCulture == @"zh-cn")
                     return @"原密码错误，请重新输入。";
                 else if (strCulture == @"en-us")
