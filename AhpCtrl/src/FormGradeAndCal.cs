@@ -103,7 +103,7 @@ namespace AhpCtrl
 				}
 				catch
 				{
-					DevComponents.DotNetBar.MessageBoxEx.Show(GradeCalFailedMsg.InvalidateValueInputed.ToString(), MessageBoxCaption.Error.ToString(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					DevComponents.DotNetBar.MessageBoxEx.Show(GradeCalFailedMsg.InvalidateValueInputed, MessageBoxCaption.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return;
 				}
 				num += num2 * num3;
@@ -147,7 +147,7 @@ namespace AhpCtrl
 				{
 					// Any score that fails to parse aborts the whole pass, so label_status keeps
 					// the previous total.
-					DevComponents.DotNetBar.MessageBoxEx.Show(GradeCalFailedMsg.InvalidateValueInputed.ToString(), MessageBoxCaption.Error.ToString(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					DevComponents.DotNetBar.MessageBoxEx.Show(GradeCalFailedMsg.InvalidateValueInputed, MessageBoxCaption.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return;
 				}
 				num += num2 * num3;

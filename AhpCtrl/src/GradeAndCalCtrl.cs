@@ -253,7 +253,7 @@ namespace AhpCtrl
                         if (this.dgvGradeResult.Rows[index].Cells[2].Value != null)
                         {
                             value = this.ListedResult(index).Value;
-                            weight = Convert.ToDouble(((string)this.dgvGradeResult.Rows[index].Cells[2].Value).Trim().ToString());
+                            weight = Convert.ToDouble(((string)this.dgvGradeResult.Rows[index].Cells[2].Value).Trim());
                         }
                     }
                 }
