@@ -51,7 +51,7 @@ namespace MatrixInputCtrls
 
             // With in-place editing on, the fuzzy three-value editor is used instead of the crisp
             // compare scale.
-            if (inplaceEditEnabled)
+            if (isFuzzy)
             {
                 int lower;
                 int middle;
@@ -140,7 +140,7 @@ namespace MatrixInputCtrls
             // cleared.
             shapeInfo.IsDirectValue = false;
             // Crisp mode has no bounds, so -1 is passed for lower and upper.
-            RaiseValueChanged(EditKey, shapeInfo.FormerID, shapeInfo.LatterID, compareScale.Value, -1, -1);
+            RaiseValueChanged(upperShapeID, shapeInfo.FormerID, shapeInfo.LatterID, compareScale.Value, -1, -1);
 
             return false;
         }
@@ -207,7 +207,7 @@ namespace MatrixInputCtrls
 
             ShapeInfoPair shapeInfo = (ShapeInfoPair)currentSubItem.Tag;
             shapeInfo.IsDirectValue = false;
-            RaiseValueChanged(EditKey, shapeInfo.FormerID, shapeInfo.LatterID,
+            RaiseValueChanged(upperShapeID, shapeInfo.FormerID, shapeInfo.LatterID,
                               fuzzyScaleCtrl.Value, fuzzyScaleCtrl.LowerValue, fuzzyScaleCtrl.UpperValue);
 
             return false;
@@ -277,7 +277,7 @@ namespace MatrixInputCtrls
                     ToastNotification.Show(this, "固定地址值不能为0", null, 6666, eToastGlowColor.Red, eToastPosition.TopCenter);
 
                     glacialList.Items[e.ItemIndex].SubItems[e.SubItemIndex].Text = Messages.StringTable.Get(3042);
-                    RaiseInplaceEditValueChanged(EditKey, ((ShapeInfoPair)currentSubItem.Tag).FormerID, ((ShapeInfoPair)currentSubItem.Tag).LatterID, Messages.StringTable.Get(3042));
+                    RaiseInplaceEditValueChanged(upperShapeID, ((ShapeInfoPair)currentSubItem.Tag).FormerID, ((ShapeInfoPair)currentSubItem.Tag).LatterID, Messages.StringTable.Get(3042));
                     SetControlEnabled(compareScale, true);
 
                     return false;
@@ -313,13 +313,13 @@ namespace MatrixInputCtrls
                 ToastNotification.Show(this, "输入的不是一个合法数字 \"" + e.Text + "\"", null, 6666, eToastGlowColor.Red, eToastPosition.TopCenter);
 
                 glacialList.Items[e.ItemIndex].SubItems[e.SubItemIndex].Text = Messages.StringTable.Get(3042);
-                RaiseInplaceEditValueChanged(EditKey, ((ShapeInfoPair)currentSubItem.Tag).FormerID, ((ShapeInfoPair)currentSubItem.Tag).LatterID, Messages.StringTable.Get(3042));
+                RaiseInplaceEditValueChanged(upperShapeID, ((ShapeInfoPair)currentSubItem.Tag).FormerID, ((ShapeInfoPair)currentSubItem.Tag).LatterID, Messages.StringTable.Get(3042));
                 SetControlEnabled(compareScale, true);
 
                 return false;
             }
 
-            RaiseInplaceEditValueChanged(EditKey, ((ShapeInfoPair)currentSubItem.Tag).FormerID, ((ShapeInfoPair)currentSubItem.Tag).LatterID, returnStr);
+            RaiseInplaceEditValueChanged(upperShapeID, ((ShapeInfoPair)currentSubItem.Tag).FormerID, ((ShapeInfoPair)currentSubItem.Tag).LatterID, returnStr);
             SetControlEnabled(compareScale, true);
 
             return false;

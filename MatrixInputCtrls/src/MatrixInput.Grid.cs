@@ -46,7 +46,7 @@ namespace MatrixInputCtrls
 						if (subItem.ReadOnly)
 							subItem.BackColor = influencedColor;
 						else
-							subItem.BackColor = selectedColor;
+							subItem.BackColor = valueBkgnd;
 					}
 				}
 			}
@@ -63,7 +63,7 @@ namespace MatrixInputCtrls
 			{
 				if (isInplaceEdit)
 				{
-					if (inplaceEditEnabled)
+					if (isFuzzy)
 						glacialList.Columns[i].ActivatedEmbeddedType = GLActivatedEmbeddedTypes.ComboBox;
 					else
 						glacialList.Columns[i].ActivatedEmbeddedType = GLActivatedEmbeddedTypes.TextBox;
@@ -92,14 +92,14 @@ namespace MatrixInputCtrls
 			{
 				GLColumn column;
 				MatrixItem item = (MatrixItem)this.items[i];
-				if (inplaceEditEnabled)
+				if (isFuzzy)
 					column = glacialList.Columns.Add(item.ShapeText, ListControlValues.FuzzyWidth, HorizontalAlignment.Center);
 				else
 					column = glacialList.Columns.Add(item.ShapeText, ListControlValues.Width, HorizontalAlignment.Center);
 
-				if (isGridLocked)
+				if (inplaceEdit)
 				{
-					if (inplaceEditEnabled)
+					if (isFuzzy)
 						column.ActivatedEmbeddedType = GLActivatedEmbeddedTypes.ComboBox;
 					else
 						column.ActivatedEmbeddedType = GLActivatedEmbeddedTypes.TextBox;
@@ -136,7 +136,7 @@ namespace MatrixInputCtrls
 					if (i >= j)
 						subItem.BackColor = valueNoInputBkgnd;
 					else
-						subItem.BackColor = selectedColor;
+						subItem.BackColor = valueBkgnd;
 					subItem.Tag = pair;
 				}
 			}

@@ -14,10 +14,10 @@ namespace MatrixInputCtrls
 {
     public partial class MatrixInput : UserControl
     {
-        private long EditKey;
+        private long upperShapeID;
         private ArrayList items;
         private Color headerBkgnd;
-        private Color selectedColor;
+        private Color valueBkgnd;
         private Color valueNoInputBkgnd;
         private Color influencedColor;
         private Color headerTextColor;
@@ -26,8 +26,8 @@ namespace MatrixInputCtrls
         private Color invalidBkgnd;
         private GLSubItem currentSubItem;
         private bool scaleCtrlEnable;
-        private bool isGridLocked;
-        private bool inplaceEditEnabled;
+        private bool inplaceEdit;
+        private bool isFuzzy;
         private ValueChanged valueChanged;
         private InplaceEditValueChanged inplaceEditValueChanged;
         private bool isCommentShown;
@@ -57,15 +57,13 @@ namespace MatrixInputCtrls
         /// </summary>
         public bool IsFuzzy
         {
-            // The fuzzy flag is stored in the inplaceEditEnabled field, and the constructor that
-            // takes isFuzzy writes the same field.
-            get { return inplaceEditEnabled; }
+            get { return isFuzzy; }
             set
             {
-                inplaceEditEnabled = value;
+                isFuzzy = value;
                 // Only one scale panel is visible at a time, and the list is switched to the
                 // matching mode so the cells follow the chosen scale.
-                if (inplaceEditEnabled)
+                if (isFuzzy)
                 {
                     fuzzyScaleCtrl.Visible = true;
                     compareScale.Visible = false;
@@ -88,7 +86,7 @@ namespace MatrixInputCtrls
             // The default colours are set before InitializeComponent, so they already hold when
             // the designer code runs.
             headerBkgnd = Color.Yellow;
-            selectedColor = Color.White;
+            valueBkgnd = Color.White;
             valueNoInputBkgnd = Color.DarkGray;
             influencedColor = Color.DarkGray;
             headerTextColor = Color.Black;
@@ -112,7 +110,7 @@ namespace MatrixInputCtrls
         public MatrixInput(bool isFuzzy = false)
         {
             headerBkgnd = Color.Yellow;
-            selectedColor = Color.White;
+            valueBkgnd = Color.White;
             valueNoInputBkgnd = Color.DarkGray;
             influencedColor = Color.DarkGray;
             headerTextColor = Color.Black;
@@ -123,8 +121,8 @@ namespace MatrixInputCtrls
             items = new ArrayList();
 
             // The panel visibility and the list mode follow isFuzzy here, as in the IsFuzzy setter.
-            inplaceEditEnabled = isFuzzy;
-            if (inplaceEditEnabled)
+            this.isFuzzy = isFuzzy;
+            if (isFuzzy)
             {
                 fuzzyScaleCtrl.Visible = true;
                 compareScale.Visible = false;
@@ -160,10 +158,10 @@ namespace MatrixInputCtrls
         [Category("Behavior")]
         public bool IsInplaceEdit
         {
-            get { return isGridLocked; }
+            get { return inplaceEdit; }
             set
             {
-                isGridLocked = value;
+                inplaceEdit = value;
             }
         }
         
@@ -203,8 +201,8 @@ namespace MatrixInputCtrls
         [Description("判断矩阵值单元格背景颜色.")]
         public Color ValueBkgnd
         {
-            get { return selectedColor; }
-            set { selectedColor = value; }
+            get { return valueBkgnd; }
+            set { valueBkgnd = value; }
         }
 
         /// <summary>
@@ -364,10 +362,8 @@ namespace MatrixInputCtrls
         /// </summary>
         public long UpperShapeID
         {
-            // The upper element ID is kept in EditKey and passed back unchanged through this
-            // property.
-            get { return EditKey; }
-            set { EditKey = value; }
+            get { return upperShapeID; }
+            set { upperShapeID = value; }
         }
 
         private void SyncListSelection()
@@ -422,7 +418,7 @@ namespace MatrixInputCtrls
                     if (subItem.ReadOnly)
                         subItem.BackColor = influencedColor;
                     else
-                        subItem.BackColor = selectedColor;
+                        subItem.BackColor = valueBkgnd;
                 }
         }
     }
