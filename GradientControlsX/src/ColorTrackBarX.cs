@@ -194,10 +194,10 @@ namespace GradientControlsX
 			{ return this.barOrientation; }
 			set
 			{
-				// Width and height are swapped on every assignment, in both branches.
-				if(barOrientation == Orientations.Horizontal)
+				// Width and height are swapped only when the orientation changes.
+				if(barOrientation == Orientations.Horizontal && value == Orientations.Vertical)
 					this.Size = new Size(this.Size.Height, this.Size.Width);
-				else
+				else if(barOrientation == Orientations.Vertical && value == Orientations.Horizontal)
 					this.Size = new Size(this.Size.Height, this.Size.Width);
 				// The orientation is stored before MaximumValueSide is set, because that setter
 				// validates against the current orientation and would otherwise throw.
@@ -523,8 +523,9 @@ namespace GradientControlsX
 				Point point = new Point((int)LowWord((uint)(int)m.LParam), (int)HighWord((uint)(int)m.LParam));
 
 				// Hit testing runs lower thumb, then upper thumb, then the range. The range
-				// rectangle starts at the lower thumb and overlaps it, so testing the range first
-				// would make the lower thumb impossible to grab.
+				// rectangle starts at the lower thumb (the upper one when the maximum is on the
+				// left or top) and overlaps it, so testing the range first would make that thumb
+				// impossible to grab.
 				if(this.lowerTrackRect.Contains(point))
 				{
 					this.leftbuttonDown = true;
@@ -693,8 +694,9 @@ namespace GradientControlsX
 										else
 											normalizedValue = point.X - this.lowerTrackRect.X - this.mousestartPos;
 										// The lower thumb can never pass the main thumb's
-										// position. Its step is cut so it stops exactly on it.
-										if(this.lowerTrackRect.X + normalizedValue > this.trackRect.X)
+										// position (to its right, or to its left when the maximum
+										// is on the left). Its step is cut so it stops exactly on it.
+										if(this.maxSide == Poles.Left ? this.lowerTrackRect.X + normalizedValue < this.trackRect.X : this.lowerTrackRect.X + normalizedValue > this.trackRect.X)
 											normalizedValue = this.trackRect.X - this.lowerTrackRect.X;
 										this.allTrackRect.Width += (this.allTrackRect.X - this.lowerTrackRect.X);
 										this.allTrackRect.X = this.lowerTrackRect.X;
@@ -712,7 +714,7 @@ namespace GradientControlsX
 											normalizedValue = (this.lowerTrackRect.Top - 1) * (-1);
 										else
 											normalizedValue = point.Y - this.lowerTrackRect.Y - this.mousestartPos;
-										if(this.lowerTrackRect.Y + normalizedValue > this.trackRect.Y)
+										if(this.maxSide == Poles.Top ? this.lowerTrackRect.Y + normalizedValue < this.trackRect.Y : this.lowerTrackRect.Y + normalizedValue > this.trackRect.Y)
 											normalizedValue = this.trackRect.Y - this.lowerTrackRect.Y;
 										this.allTrackRect.Height += (this.allTrackRect.Y - this.lowerTrackRect.Y);
 										this.allTrackRect.Y = this.lowerTrackRect.Y;
@@ -756,7 +758,7 @@ namespace GradientControlsX
 											normalizedValue = point.X - this.upperTrackRect.X - this.mousestartPos;
 										// The upper thumb can never go below the main thumb's
 										// position.
-										if(this.upperTrackRect.X + normalizedValue < this.trackRect.X)
+										if(this.maxSide == Poles.Left ? this.upperTrackRect.X + normalizedValue > this.trackRect.X : this.upperTrackRect.X + normalizedValue < this.trackRect.X)
 											normalizedValue = this.trackRect.X - this.upperTrackRect.X;
 										this.allTrackRect.Width += normalizedValue;
 										this.upperTrackRect.Offset(normalizedValue, 0);
@@ -773,7 +775,7 @@ namespace GradientControlsX
 											normalizedValue = (this.upperTrackRect.Top - 1) * (-1);
 										else
 											normalizedValue = point.Y - this.upperTrackRect.Y - this.mousestartPos;
-										if(this.upperTrackRect.Y + normalizedValue < this.trackRect.Y)
+										if(this.maxSide == Poles.Top ? this.upperTrackRect.Y + normalizedValue > this.trackRect.Y : this.upperTrackRect.Y + normalizedValue < this.trackRect.Y)
 											normalizedValue = this.trackRect.Y - this.upperTrackRect.Y;
 										this.allTrackRect.Height += normalizedValue;
 										this.upperTrackRect.Offset(0, normalizedValue);
@@ -864,9 +866,9 @@ namespace GradientControlsX
 							}
 						}
 					}
-				// After any drag step the range rectangle is rebuilt to span from the lower
-				// thumb's left edge to the upper thumb's left edge. The per-branch width changes
-				// above are therefore overwritten here.
+				// After any drag step the range rectangle is rebuilt to span between the lower
+				// and the upper thumb's left edges, whichever lies first. The per-branch width
+				// changes above are therefore overwritten here.
 				if(this.leftbuttonDown == true)
 				{
 					try
@@ -874,17 +876,17 @@ namespace GradientControlsX
 						switch(barOrientation)
 						{
 							case Orientations.Horizontal:
-								if(allTrackRect.X != lowerTrackRect.X)
-									allTrackRect.X = lowerTrackRect.X;
-								if(allTrackRect.Width != (upperTrackRect.X - lowerTrackRect.X))
-									allTrackRect.Width = (upperTrackRect.X - lowerTrackRect.X);
+								if(allTrackRect.X != Math.Min(lowerTrackRect.X, upperTrackRect.X))
+									allTrackRect.X = Math.Min(lowerTrackRect.X, upperTrackRect.X);
+								if(allTrackRect.Width != Math.Abs(upperTrackRect.X - lowerTrackRect.X))
+									allTrackRect.Width = Math.Abs(upperTrackRect.X - lowerTrackRect.X);
 								break;
 
 							case Orientations.Vertical:
-								if(allTrackRect.Y != lowerTrackRect.Y)
-									allTrackRect.Y = lowerTrackRect.Y;
-								if(allTrackRect.Height != (upperTrackRect.Y - lowerTrackRect.Y))
-									allTrackRect.Height = (upperTrackRect.Y - lowerTrackRect.Y);
+								if(allTrackRect.Y != Math.Min(lowerTrackRect.Y, upperTrackRect.Y))
+									allTrackRect.Y = Math.Min(lowerTrackRect.Y, upperTrackRect.Y);
+								if(allTrackRect.Height != Math.Abs(upperTrackRect.Y - lowerTrackRect.Y))
+									allTrackRect.Height = Math.Abs(upperTrackRect.Y - lowerTrackRect.Y);
 								break;
 						}
 					}
@@ -928,9 +930,11 @@ namespace GradientControlsX
 
 		protected override void OnSizeChanged(EventArgs e)
 		{
-			// Only the main thumb is marked for rebuild on resize. The lower, upper and range
-			// rectangles keep their old pixel positions.
+			// All thumbs and the range are marked for rebuild from their values on resize.
 			trackRect = Rectangle.Empty;
+			lowerTrackRect = Rectangle.Empty;
+			upperTrackRect = Rectangle.Empty;
+			allTrackRect = Rectangle.Empty;
 			base.OnSizeChanged(e);
 		}
 
@@ -1000,10 +1004,10 @@ namespace GradientControlsX
 						}
 						if(this.allTrackRect == Rectangle.Empty)
 						{
-							// The range rectangle spans from the lower thumb's X to the upper
-							// thumb's X, so its width is negative if the upper thumb is left of
-							// the lower one.
-							this.allTrackRect = new Rectangle(this.lowerTrackRect.X, 1, this.upperTrackRect.X - this.lowerTrackRect.X, this.ClientRectangle.Height-2);
+							// The range rectangle spans between the lower and the upper thumb's
+							// X, whichever lies first (the upper one when the maximum is on the
+							// left).
+							this.allTrackRect = new Rectangle(Math.Min(this.lowerTrackRect.X, this.upperTrackRect.X), 1, Math.Abs(this.upperTrackRect.X - this.lowerTrackRect.X), this.ClientRectangle.Height-2);
 						}
 						break;
 
@@ -1037,7 +1041,7 @@ namespace GradientControlsX
 						}
 						if(this.allTrackRect == Rectangle.Empty)
 						{
-							this.allTrackRect = new Rectangle(1, this.lowerTrackRect.Y, this.ClientRectangle.Width-2, this.upperTrackRect.Y - this.lowerTrackRect.Y);
+							this.allTrackRect = new Rectangle(1, Math.Min(this.lowerTrackRect.Y, this.upperTrackRect.Y), this.ClientRectangle.Width-2, Math.Abs(this.upperTrackRect.Y - this.lowerTrackRect.Y));
 						}
 						break;
 				}

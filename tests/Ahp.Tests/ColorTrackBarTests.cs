@@ -50,5 +50,66 @@ namespace Ahp.Tests
                 Assert.InRange(bar.UpperTrackerValue, bar.Value + 9, bar.Value + 11);
             }
         }
+
+        // With the maximum on the left (top) the lower thumb lies right of (below) the main one and the
+        // upper left of (above) it: each drags outwards, and the range between them is grabbed, not jumped to.
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void OnAMirroredBarTheThumbsDragOutwardsAndTheRangeIsGrabbed(bool vertical)
+        {
+            Bar bar = new Bar { Width = 150, Height = 25 };
+            if (vertical)
+                bar.BarOrientation = Orientations.Vertical;
+            bar.MaximumValueSide = vertical ? Poles.Top : Poles.Left;
+            bar.Value = 50;
+            bar.LowerTrackerValue = 40;
+            bar.UpperTrackerValue = 60;
+            Action<int, int> mouse = (msg, at) => bar.Mouse(msg, vertical ? 12 : at, vertical ? at : 12);
+            using (Form form = new Form())
+            {
+                form.Controls.Add(bar);
+                form.Show();
+                Application.DoEvents();
+                mouse(513, 65);
+                mouse(514, 65);
+                Assert.Equal(50, bar.Value);
+                mouse(513, 90);
+                mouse(512, 100);
+                mouse(514, 100);
+                Assert.InRange(bar.LowerTrackerValue, 30, 35);
+                mouse(513, 60);
+                mouse(512, 50);
+                mouse(514, 50);
+                Assert.InRange(bar.UpperTrackerValue, 65, 70);
+                Assert.Equal(50, bar.Value);
+            }
+        }
+
+        // Resized after its first paint the thumbs are found where their values now lie; setting the
+        // orientation it already has leaves the size alone.
+        [Fact]
+        public void AResizedBarKeepsItsThumbsOnTheirValuesAndItsOrientation()
+        {
+            Bar bar = new Bar { Width = 150, Height = 25 };
+            bar.Value = 50;
+            bar.LowerTrackerValue = 40;
+            bar.UpperTrackerValue = 60;
+            using (Form form = new Form { Width = 400 })
+            {
+                form.Controls.Add(bar);
+                form.Show();
+                Application.DoEvents();
+                bar.BarOrientation = Orientations.Horizontal;
+                Assert.Equal(new System.Drawing.Size(150, 25), bar.Size);
+                bar.Width = 300;
+                bar.Refresh();
+                bar.Mouse(513, 119, 12);
+                bar.Mouse(512, 110, 12);
+                bar.Mouse(514, 110, 12);
+                Assert.Equal(50, bar.Value);
+                Assert.InRange(bar.LowerTrackerValue, 35, 38);
+            }
+        }
     }
 }
