@@ -412,6 +412,18 @@ namespace Ahp.Tests
             }
         }
 
+        // The copy of the model that the results are drawn on holds its label (the rectangle-ellipse
+        // union) too, so each copy takes its own shape's id.
+        [Fact]
+        public void TheResultCopyOfTheModelHoldsEveryShape()
+        {
+            BuildModel();
+            Add(BasicShapeType.Label, TSSchemeFrom.LabelText, "Note", 400, 20);
+            GraphControl copy = new GraphControl();
+            Doc.DrawGraphs(Graph, copy);
+            Assert.Equal(Graph.Shapes.Cast<Shape>().Select(s => s.ShapeID), copy.Shapes.Cast<Shape>().Select(s => s.ShapeID));
+        }
+
         [Theory]
         [InlineData(0)]
         [InlineData(2)]

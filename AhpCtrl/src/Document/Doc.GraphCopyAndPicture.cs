@@ -42,9 +42,10 @@ namespace AhpCtrl.Document
                 x = source.Nodes[k].Width;
                 y = source.Nodes[k].Height;
                 shapeCaption = source.Nodes[k].Text;
-                // The full type name, including its namespace, selects the case. A node of any
-                // other type gets no copy.
-                shapeTypeName = source.Nodes[k].GetType().ToString();
+                // The shape's kind in its Tag (for the layers' shapes the same as their full type
+                // name), else its full type name, selects the case. A node of any other kind gets
+                // no copy.
+                shapeTypeName = source.Nodes[k].Tag as string ?? source.Nodes[k].GetType().ToString();
                 _shapeSize = source.Nodes[k].Size;
                 newShape = null;
                 switch (shapeTypeName)
