@@ -141,6 +141,7 @@ namespace AhpCtrl
             this.GroupBoxSelectUsers.Controls.Add(this.ButtonRemoveAll);
             this.GroupBoxSelectUsers.Controls.Add(this.ButtonAddAll);
             resources.ApplyResources(this.GroupBoxSelectUsers, "GroupBoxSelectUsers");
+            this.GroupBoxSelectUsers.Enabled = false;
             this.GroupBoxSelectUsers.ForeColor = System.Drawing.Color.Black;
             this.GroupBoxSelectUsers.Name = "GroupBoxSelectUsers";
             this.GroupBoxSelectUsers.TabStop = false;

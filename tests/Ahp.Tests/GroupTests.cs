@@ -157,7 +157,8 @@ namespace Ahp.Tests
         };
 
         // The chosen experts make the group result and the result details (E3, never calculated, left
-        // out: Cost's weight is the mean of E1's .75 and E2's .5); all experts enables all again.
+        // out: Cost's weight is the mean of E1's .75 and E2's .5); all experts, ticked when the window
+        // opens and so with no choice to make, enables all again.
         [Fact]
         public void TwoOfThreeChosenExpertsMakeTheGroupResultAndItsDetails()
         {
@@ -178,8 +179,14 @@ namespace Ahp.Tests
             using (FormResultDetail detail = Application.OpenForms.OfType<FormResultDetail>().Single())
                 Assert.Equal(new[] { "Cost", "0.625" }, ((ListView)detail.Controls.Find("EKYa4kfvx3", true).Single()).Groups.Cast<ListViewGroup>()
                     .Single(g => g.Header == ResultDetail.MiddleGroupHeaderPre + "1" + ResultDetail.MiddleGroupHeaderPost).Items[1].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(x => x.Text));
-            Answer(f => f is FormGroupDetailSetting, form => Find<Button>(form, "ButtonOK").PerformClick());
+            bool choosable = true;
+            Answer(f => f is FormGroupDetailSetting, delegate(Form form)
+            {
+                choosable = Find<GroupBox>(form, "GroupBoxSelectUsers").Enabled;
+                Find<Button>(form, "ButtonOK").PerformClick();
+            });
             Group(1).PerformClick();
+            Assert.False(choosable);
             Assert.True(Ahp.MainDoc.Experts.Cast<Expert>().All(e => e.Enable));
         }
 
