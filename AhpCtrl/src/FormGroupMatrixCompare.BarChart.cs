@@ -94,6 +94,9 @@ namespace AhpCtrl
             GraphPane myPane = zedGraphControl1.GraphPane;
             
             zedGraphControl1.IsShowPointValues = true;
+            // Taken off first, so each redraw leaves the handlers subscribed once.
+            zedGraphControl1.PointValueEvent -= new ZedGraphControl.PointValueHandler(zedGraphControl_PointValueEvent);
+            zedGraphControl1.ContextMenuBuilder -= new ZedGraphControl.ContextMenuBuilderEventHandler(zedGraphControl_ContextMenuBuilder);
             zedGraphControl1.PointValueEvent += new ZedGraphControl.PointValueHandler(zedGraphControl_PointValueEvent);
             zedGraphControl1.ContextMenuBuilder += new ZedGraphControl.ContextMenuBuilderEventHandler(zedGraphControl_ContextMenuBuilder);
 

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using AhpApp;
 using AhpCtrl;
@@ -87,7 +88,9 @@ namespace Ahp.Tests
             Assert.Equal(new[] { "E1", "E2", "E3" }, experts.Rows.Cast<GridRow>().Select(r => r.Cells[0].Value));
 
             Rows.SetActiveRow(row);
-            CurveList bars = Find<ZedGraphControl>("zedGraphControl1").GraphPane.CurveList;
+            ZedGraphControl chart = Find<ZedGraphControl>("zedGraphControl1");
+            Assert.Single(((Delegate)typeof(ZedGraphControl).GetField("ContextMenuBuilder", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(chart)).GetInvocationList());
+            CurveList bars = chart.GraphPane.CurveList;
             Assert.Equal(new double[] { 8, 8, -8 }, bars.Select(b => b.Points[0].Y));
             Assert.Equal(colors.Take(3), bars.Select(b => b.Color));
 
