@@ -359,7 +359,7 @@ namespace AhpCtrl
 
                     if (a_strLines[i].IndexOf("B1(Factor set)") == 0)
                     {
-                        a_bResult = a_bResult && (a_strLines[i].IndexOf("B1(Factor set)") > 0 || a_strLines[i].IndexOf("B1(Solution set)") > 0); // 1 2
+                        a_bResult = a_bResult && (a_strLines[i].IndexOf("B1(Factor set)") >= 0 || a_strLines[i].IndexOf("B1(Solution set)") > 0); // 1 2
                         // Checking also loads data: the line after the factor-set header is parsed
                         // into dgvResultDetail, clearing the rows it had. If the header is the
                         // last line, this is skipped and the check fails.
