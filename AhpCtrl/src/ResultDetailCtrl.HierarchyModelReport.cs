@@ -663,10 +663,10 @@ namespace AhpCtrl
 
             }
 
-            FileStream fs;
+            Stream fs;
 
-            // This builds the same chart workbook as the Excel export, targeting path. Any failure
-            // is swallowed so doc.Close still runs.
+            // This builds the same chart workbook as the Excel export, written in memory: path is
+            // the PDF, still held by writer. Any failure is swallowed so doc.Close still runs.
             try
             {
                 IWorkbook workbook = new HSSFWorkbook();
@@ -727,7 +727,7 @@ namespace AhpCtrl
                 }
 
 
-                fs = new FileStream(path, FileMode.Create, FileAccess.ReadWrite);
+                fs = new MemoryStream();
 
                 workbook.Write(fs);
                 
