@@ -218,6 +218,9 @@ namespace AhpCtrl
         {
             ZedGraph.GraphPane myPane = zedGraphMatrix.GraphPane;
             zedGraphMatrix.IsShowPointValues = true;
+            // Taken off first, so each redraw leaves the handlers subscribed once.
+            zedGraphMatrix.PointValueEvent -= new ZedGraphControl.PointValueHandler(ZedGraph_PointValueEvent);
+            zedGraphMatrix.ContextMenuBuilder -= new ZedGraphControl.ContextMenuBuilderEventHandler(ZedGraph_ContextMenuBuilder);
             zedGraphMatrix.PointValueEvent += new ZedGraphControl.PointValueHandler(ZedGraph_PointValueEvent);
             zedGraphMatrix.ContextMenuBuilder += new ZedGraphControl.ContextMenuBuilderEventHandler(ZedGraph_ContextMenuBuilder);
 

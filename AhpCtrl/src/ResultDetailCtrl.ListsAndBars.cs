@@ -24,6 +24,9 @@ namespace AhpCtrl
             ZedGraph.GraphPane firstPane1 = this.chartWeights.GraphPane;
             // 控件属性设置
             this.chartWeights.IsShowPointValues = true;
+            // Taken off first, so each redraw leaves the handlers subscribed once.
+            this.chartWeights.PointValueEvent -= new ZedGraphControl.PointValueHandler( GetBarTooltip );
+            this.chartWeights.ContextMenuBuilder -= new ZedGraphControl.ContextMenuBuilderEventHandler( OnZedGraphContextMenuBuilder );
             this.chartWeights.PointValueEvent += new ZedGraphControl.PointValueHandler( GetBarTooltip );
             this.chartWeights.ContextMenuBuilder += new ZedGraphControl.ContextMenuBuilderEventHandler( OnZedGraphContextMenuBuilder );
             //chart背景色

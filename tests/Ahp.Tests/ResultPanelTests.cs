@@ -224,6 +224,7 @@ namespace Ahp.Tests
             Click(Find<ItemPanel>("ruM6XBhfmh").Items[1]);
             Assert.Equal(new[] { new[] { "Cost", "A", "B", "权重" }, new[] { "A", "1.000", "2.000", "0.667" }, new[] { "B", "0.500", "1.000", "0.333" } }, Rows(matrix.Items));
             Assert.StartsWith("E2 Cost", matrix.Groups[0].Header);
+            Assert.Single(((Delegate)typeof(ZedGraphControl).GetField("ContextMenuBuilder", Hidden).GetValue(Find<ZedGraphControl>("UYEJxrZSmD"))).GetInvocationList());
         }
 
         [Fact]
